@@ -1,0 +1,11 @@
+namespace Zendavia.Analytics;
+
+/// <summary>
+/// Every member needs a case in ToAnalyticsAction, or it throws.
+/// </summary>
+public enum GameAnalyticsAction
+{
+    Accessed,
+    Launched,
+    Viewed
+}

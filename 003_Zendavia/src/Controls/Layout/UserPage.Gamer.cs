@@ -1,0 +1,11 @@
+using Zendavia.Models.Search;
+using Zendavia.Pages.Abstractions;
+using Microsoft.Maui.Dispatching;
+
+namespace Zendavia.Controls.Layout
+{
+    public partial class UserContentPage : PageBase
+    {
+
+    }
+}

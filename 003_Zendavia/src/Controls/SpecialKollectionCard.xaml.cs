@@ -1,0 +1,66 @@
+#if WINDOWS
+using WinRT;
+#endif
+
+using CommunityToolkit.Mvvm.Input;
+using System.Collections.Concurrent;
+using Zendavia.Models;
+using Zendavia.Models.Accounts.Inventories;
+using Zendavia.ShellViewModels;
+using Zendavia.ViewModels.Kollections;
+using Zendavia.ViewModels.Play;
+using Zendavia.Controls;
+using Zendavia.Extensions;
+
+namespace Zendavia.Controls;
+
+public partial class SpecialKollectionCard : GameMediaCore
+{
+	public SpecialKollectionCard()
+	{
+		this.InitializeComponent();
+		this.RegisterParts(MediaHost, BackgroundImage, MuteButton);
+	}
+
+	public new Zendavia.ViewModels.Kollections.DetailedKollectionGameViewModel? Game => base.BindingContext as Zendavia.ViewModels.Kollections.DetailedKollectionGameViewModel;
+
+	protected override void OnPointerOverlayServiceCall()
+	{
+		bool isHovering = IsPreviewEnabled;
+		if (!isHovering) return;
+
+		Zendavia.ViewModels.Kollections.DetailedKollectionGameViewModel? item = Game;
+		if (item is null) return;
+
+        if (Window is not Zendavia.Windowing.ZendaviaWindow zendaviaWindow) return;
+		if (zendaviaWindow.Shell?.OverlayService is null) return;
+
+        var resourceKey = "DetailedKollectionHoverTemplate";
+
+		if (!TryGetTemplate(resourceKey, out DataTemplate template)) return;
+
+		var visualSize = this.GetActualRenderedSize();
+		var visualPosition = this.GetScaledAndScrolledLocationOnScreen();
+
+		var item2 = new Zendavia.Controls.SmartLayoutItem {
+			LayoutKey = -1,
+			CollapsedWidth = visualSize.Width,
+			CollapsedHeight = visualSize.Height,
+			ExpandedWidth = (visualSize.Width+0) * 1.5,
+			ExpandedHeight = (visualSize.Height + 40) * 1.5,				
+			ContentTemplate = template,
+			TemplateContext = this,
+			CloseDelayMs = 200
+		};
+
+		item2.ShowAt(new Point(visualPosition.X, visualPosition.Y));
+	}
+
+	private bool TryGetTemplate(string key, out DataTemplate template)
+	{
+		template = null;
+		if (Resources.TryGetValue(key, out var res) && res is DataTemplate dt) { template = dt; return true; }
+		return false;
+	}
+
+}

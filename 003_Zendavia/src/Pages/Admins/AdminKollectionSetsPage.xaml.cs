@@ -1,0 +1,23 @@
+namespace Zendavia.Pages.Admins;
+
+using Zendavia.Controls.Layout;
+using Zendavia.Extensions;
+using Zendavia.ViewModels.Admins;
+
+/// <summary>
+/// Page where admins can manage kollection sets.
+/// </summary>
+public partial class AdminKollectionSetsPage : CoreContentPage
+{
+    /// <summary>
+    /// Initializes a new instance of the <see cref="AdminKollectionSetsPage"/> class.
+    /// </summary>
+    public AdminKollectionSetsPage(AdminKollectionSetsViewModel viewModel) : base(viewModel)
+    {
+        this.InitializeComponent();
+
+        // The XAML's compiled bindings and its Editing triggers resolve against this view model
+        // type.
+        this.BindingContext = viewModel;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Net.Http;
+using Refit;
+using Zendavia.Controls;
+using Zendavia.Controls.Layout;
+using LormeDor.Core;
+using LormeDor.Core.Data;
+using LormeDor.Core.Files;
+using KPG = Zendavia.Shared.Domain.ZendaviaPublic;
+using Microsoft.Maui.Storage;
+using Microsoft.Maui.Controls;
+using Microsoft.Windows.AppLifecycle;
+
+namespace Zendavia.Pages.Admins;
+
+public partial class AdminVersioningPage : CoreContentPage
+{
+}

@@ -1,0 +1,9 @@
+using Zendavia.Models.Search.Gamers;
+using Zendavia.Models;
+using Zendavia.Controls.Layout;
+
+namespace Zendavia.Pages.Admins;
+
+public partial class AdminVersioningPage : CoreContentPage
+{
+}

@@ -1,0 +1,41 @@
+using System.Runtime.CompilerServices;
+using WinRT;
+using Microsoft.UI.Xaml.Data;
+using Zendavia.Controls.Extensions;
+using Zendavia.Services;
+using Zendavia.Controls.Layout;
+using Zendavia.Converters;
+using Zendavia.Enums;
+using Zendavia.Helpers;
+using Zendavia.Models.Search;
+using Zendavia.Resources.Languages;
+using Zendavia.Services.API;
+using Zendavia.Services.Database;
+using Zendavia.Services.Translation;
+using ArrowIconConverter = Zendavia.Resources.AppTheme.Converters.ArrowIconConverter;
+using Bugsnag;
+using Microsoft.Extensions.Logging;
+using Serilog;
+using ILogger = Serilog.ILogger;
+using Zendavia.Controls.Navigation;
+using Zendavia.Services.Stores;
+using Microsoft.Maui.Layouts;
+using Microsoft.Maui.Graphics;
+namespace Zendavia.Pages.Admins;
+
+public partial class AdminVersioningPage : CoreContentPage
+{
+private sealed partial class bcr
+{
+    internal sealed partial class bct
+    {
+        /// <summary>
+        /// Takes no arguments and adds no work of its own. Any field initializers declared in other
+        /// parts of this partial class still run before this empty body.
+        /// </summary>
+        public bct()
+        {
+        }
+    }
+}
+}

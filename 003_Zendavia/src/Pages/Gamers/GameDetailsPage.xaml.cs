@@ -1,0 +1,87 @@
+using CommunityToolkit.Maui.MediaElement.Converters;
+using Zendavia.Controls.Layout;
+using Zendavia.Models;
+using Zendavia.Pages.Settings;
+using Zendavia.ViewModels.Gamers;
+using Zendavia.Views.Games;
+using Microsoft.Maui.Controls.Platform;
+using System.ComponentModel;
+
+namespace Zendavia.Pages.Gamers;
+
+public partial class GameDetailsPage : CoreContentPage
+{
+    [DefaultValue(false)]
+    public bool IsPopup { get; set; }
+
+    public GameDetailsPage()
+    {
+        InitializeComponent();
+
+        FocusContainer.PropertyChanged += FocusContainer_PropertyChanged;
+    }
+
+    public GameDetailsPage(GameDetailsViewModel viewModel)
+    {
+        InitializeComponent();
+
+        ViewModel = viewModel;
+
+        FocusContainer.PropertyChanged += FocusContainer_PropertyChanged;
+    }
+
+    private void FocusContainer_PropertyChanged(object? sender, PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName == Grid.HeightProperty.PropertyName)
+        {
+            GamesScrollView.HeightRequest = FocusContainer.Height;
+        }
+    }
+
+    private void GameDetailsPage_Loaded(object sender, EventArgs e)
+    {
+
+    }
+
+    bool MouseWheelHookRegistered;
+
+    private void RunHooks()
+    {
+        if (!MouseWheelHookRegistered)
+        {
+            Message.MouseWheelUp += Message_MouseWheelUp;
+            Message.MouseWheelDown += Message_MouseWheelDown;
+
+            MouseWheelHookRegistered = true;
+        }
+    }
+
+    private void KillHooks()
+    {
+        if (MouseWheelHookRegistered)
+        {
+            Message.MouseWheelUp -= Message_MouseWheelUp;
+            Message.MouseWheelDown -= Message_MouseWheelDown;
+
+            MouseWheelHookRegistered = false;
+        }
+    }
+
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+
+#if WINDOWS
+        RunHooks();
+#endif
+    }
+
+    protected override void OnDisappearing()
+    {
+        base.OnDisappearing();
+
+#if WINDOWS
+        KillHooks();
+#endif
+    }
+}

@@ -1,0 +1,5 @@
+using Zendavia.Controls.Layout;
+using SimpleToolkit.SimpleShell;
+namespace Zendavia.Pages.Gamers;
+public partial class LocalGameDetailsPage : CoreContentPage {
+}

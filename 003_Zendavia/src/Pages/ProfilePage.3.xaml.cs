@@ -1,0 +1,7 @@
+using Zendavia.Controls.Layout;
+
+namespace Zendavia.Pages;
+
+public partial class ProfilePage : CoreContentPage
+{
+}

@@ -1,0 +1,181 @@
+using Zendavia.ApiClients;
+using Zendavia.Extensions;
+using Zendavia.Models;
+using Zendavia.Models.Accounts;
+using Zendavia.Models.Accounts.Library;
+using Zendavia.Models.Accounts.Library.Playtime;
+using Zendavia.Models.Compatibility;
+using Zendavia.Services.Abstractions;
+using Zendavia.Shared.Dtos.v1;
+using Zendavia.Shared.Dtos.v1.Accounts;
+using Zendavia.Shared.Dtos.v1.Accounts.Library;
+using Zendavia.Shared.Dtos.v1.Compatibility;
+using Zendavia.Shared.Dtos.v1.Playtime;
+using Zendavia.Shared.Dtos.v1.Products;
+using Zendavia.Shared.Dtos.v1.SuperDevelopers;
+using Zendavia.Shared.Enums;
+using MapsterMapper;
+using Microsoft.Extensions.Logging;
+
+namespace Zendavia.Services.Accounts;
+
+/// <summary>
+/// Reads and changes the user's library. Calls that change the library invalidate the matching
+/// cache scopes.
+/// </summary>
+public class LibraryService : ZendaviaServiceBase, ILibraryService
+{
+    private readonly IMapper _mapper;
+    private readonly IGameApiClient _gameClient;
+    private readonly IInvoiceApiClient _invoiceClient;
+    private readonly ILibraryCacheService _libraryCacheService;
+
+    public LibraryService(ILoggerFactory loggerFactory,
+        IGameApiClient gameClient,
+        IInvoiceApiClient invoiceClient,
+        IMapper mapper,
+        ILibraryCacheService libraryCacheService) : base(loggerFactory.CreateLogger<LibraryService>())
+    {
+        _gameClient = gameClient;
+        _invoiceClient = invoiceClient;
+        _mapper = mapper;
+        _libraryCacheService = libraryCacheService;
+    }
+
+    public async Task<List<LibraryEntitlement>> GetLibrary(CancellationToken cancellationToken = default)
+    {
+        var response = await _gameClient.GetLibrary(cancellationToken);
+
+        if (!response.IsSuccessful || response.Content == null)
+            return new List<LibraryEntitlement>();
+
+        return _mapper.Map<List<LibraryEntitlement>>(response.Content);
+    }
+
+    public async Task<LibraryGameDetail?> GetLibraryGame(int gameId)
+    {
+        var response = await _gameClient.GetLibraryGame(gameId);
+        if (!response.IsSuccessful || response.Content is null)
+            return null;
+
+        return _mapper.Map<LibraryGameDetail>(response.Content);
+    }
+
+    /// <inheritdoc />
+    public async Task<List<LibraryEntitlement>> GetGiftedLibrary(CancellationToken cancellationToken = default)
+    {
+        var response = await _gameClient.GetGiftedLibrary(cancellationToken);
+
+        if (!response.IsSuccessful || response.Content == null)
+            return new List<LibraryEntitlement>();
+
+        return _mapper.Map<List<LibraryEntitlement>>(response.Content);
+    }
+
+    /// <inheritdoc />
+    public async Task Redeem(RedeemGameEntitlementDto dto)
+    {
+        var response = await _invoiceClient.Redeem(dto);
+
+        // A failed redeem also clears the gifted-library cache.
+        if (!response.IsSuccessful)
+        {
+            _logger.LogError("Failed to redeem gift: {ErrorMessage}", response.Error?.Message);
+            _libraryCacheService.Invalidate(LibraryCacheScope.GiftedLibrary);
+        }
+
+        // The library cache is cleared whether or not the redeem succeeded.
+        _libraryCacheService.Invalidate(LibraryCacheScope.Library);
+    }
+    
+    public async Task<StoreForeignGameResponse?> StoreForeignGames(string gameName, string productSourceInternalName)
+    {
+        var response = await _gameClient.StoreForeignGame(new StoreForeignGameDto()
+        {
+            GameName = gameName,
+            ProductSourceInternalName = productSourceInternalName
+        });
+
+        // Returns null on any failure. No error is logged.
+        if (response.IsSuccessful && response.Content is not null)
+        {
+            return _mapper.Map<StoreForeignGameResponse>(response.Content);
+        }
+        
+        
+        return null;
+    }
+    
+    public async Task<bool> HideFromLibrary(int gameId)
+    {
+        var response = await _gameClient.HideFromLibrary(gameId);
+
+        // The cache is invalidated only after the server has accepted the change, so a failed hide
+        // leaves the cached library as it was.
+        if (response.IsSuccessful)
+        {
+            _libraryCacheService.Invalidate(LibraryCacheScope.Library);
+            return true;
+        }
+        return false;
+    }
+    
+    public async Task<bool> UnhideFromLibrary(int gameId)
+    {
+        var response = await _gameClient.UnhideFromLibrary(gameId);
+
+        // As with hiding, the library cache is cleared only on success.
+        if (response.IsSuccessful)
+        {
+            _libraryCacheService.Invalidate(LibraryCacheScope.Library);
+            return true;
+        }
+        return false;
+        
+    }
+
+    /// <inheritdoc />
+    public async Task<PublicLaunchInformation?> GetPublicLaunchInformation(long entitlementId)
+    {
+        var response = await _gameClient.GetPublicLaunchInformation(entitlementId);
+
+        if (response.IsSuccessful && response.Content is not null)
+        {
+            return _mapper.Map<PublicLaunchInformation?>(response.Content);
+        }
+
+        return null;
+    }
+
+    /// <inheritdoc />
+    public async Task DeletePublicLaunchInformation(long entitlementId)
+    {
+        var response = await _gameClient.DeletePublicLaunchInformation(entitlementId);
+
+        // A failed delete is logged with the error message, if any, and is not reported to the
+        // caller.
+        if (!response.IsSuccessful)
+        {
+            _logger.LogError("Failed to delete public launch information: {ErrorMessage}", response.Error?.Message);
+        }
+    }
+
+    #region PlaySessions
+
+    public async Task<List<PlaySession>> GetPlaySessions(long entitlementId, CancellationToken cancellationToken = default)
+    {
+        // The cancellation token is accepted but not passed on to the request.
+        var response = await _gameClient.GetPlaySessions(entitlementId);
+
+        // A failed call or an empty body gives an empty list.
+        if (!response.IsSuccessful || response.Content is null)
+        {
+            return [];
+        }
+
+        return _mapper.Map<List<PlaySession>>(response.Content);
+    }
+
+    #endregion
+    
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Zendavia.Services;
+
+/// <summary>
+/// Loads all player modes; the result is not returned.
+/// </summary>
+public interface IGamingPlayerModeService
+{
+    Task GetAll();
+}

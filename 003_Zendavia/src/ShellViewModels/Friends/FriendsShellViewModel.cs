@@ -1,0 +1,69 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Zendavia.Analytics;
+using Zendavia.Constants;
+using Zendavia.Constants.ConstantObjects;
+using Zendavia.Models;
+using Zendavia.Services;
+using Zendavia.ShellViewModels.Abstractions;
+using Zendavia.Shells;
+using Zendavia.StateManagement;
+
+namespace Zendavia.ShellViewModels.Friends
+{
+    public partial class FriendsShellViewModel : ShellViewModelBase
+    {
+        #region Constructor
+
+        public FriendsShellViewModel(
+            IUserSession userSession,
+            ShellInitializationContext ctx
+        ) : base(ctx)
+        {
+            _userSession = userSession;
+        }
+
+        #endregion
+
+        #region Lifecycle
+        public override async Task InitializeAsync()
+        {
+            await base.InitializeAsync();
+            try
+            {
+                // If the session cannot provide a role, ActiveRole keeps its default value and
+                // initialization still completes.
+                ActiveRole = _userSession.CurrentAccountRole;
+            }
+            catch (Exception) { }
+        }
+        #endregion
+
+        private readonly IUserSession _userSession;
+        [ObservableProperty]
+        public partial AccountRole ActiveRole { get; set; }
+
+        #region Commands
+
+        [RelayCommand]
+        private async Task GoToProfilePage(long id)
+        {
+            // The id is passed as the target account role, and the page requires an athlete
+            // account.
+            await _shellManagementService.GoToPageAsync(
+                pageType: "ProfilePage",
+                pageName: NavigationPageName.UserProfile,
+                athleteRequired: true,
+                navigationArgs: new Dictionary<string, object>() { { "TargetAccountRoleId", id } }
+            );
+        }
+        #endregion
+
+        /// <summary>
+        /// This shell has no popups, so closing them does nothing.
+        /// </summary>
+        public override void ClosePopups() { }
+
+
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.Maui.Controls;
+
+namespace Zendavia.Templates.DataTemplates.Stores;
+
+public partial class GenreFilterTemplate : DataTemplate
+{ public GenreFilterTemplate()
+  { InitializeComponent();
+  }
+}

@@ -1,0 +1,12 @@
+using Zendavia.Localizations;
+
+namespace Zendavia.ViewModels;
+
+/// <summary>
+/// Account type picked during account creation.
+/// </summary>
+public enum AccountTypeOption
+{
+    Standard,
+    Plus
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Zendavia.ViewModels.Library;
+
+/// <summary>
+/// Section needing asynchronous setup before use.
+/// </summary>
+public interface IAsyncInitializableSection
+{
+    Task InitializeAsync();
+}

@@ -1,0 +1,10 @@
+namespace Zendavia.Windowing;
+
+/// <summary>
+/// Reports whether the app may keep running.
+/// </summary>
+public enum ExitStatusType
+{
+    Viable,
+    MustExit
+}

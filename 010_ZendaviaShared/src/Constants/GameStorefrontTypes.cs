@@ -1,0 +1,9 @@
+namespace Zendavia.Shared.Constants;
+
+public static class GameStorefrontTypes
+{
+  public const string GreenManGaming = "GreenManGaming";
+
+  public static List<string> GetAll()
+      => [GreenManGaming];
+}

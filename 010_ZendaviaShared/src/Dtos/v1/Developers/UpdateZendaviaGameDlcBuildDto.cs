@@ -1,0 +1,21 @@
+using Zendavia.Shared.Enums;
+using System.ComponentModel.DataAnnotations;
+
+namespace Zendavia.Shared.Dtos.v1.Developers;
+
+/// <summary>
+/// Same fields as the DLC create input.
+/// </summary>
+public class UpdateZendaviaGameDlcBuildDto
+{
+    [Required]
+    public required string Name { get; set; }
+
+    public string Description { get; set; }
+
+    [Required]
+    public EnvironmentType EnvironmentType { get; set; }
+
+    [Required]
+    public PlatformType PlatformType { get; set; }
+}

@@ -1,0 +1,26 @@
+using Zendavia.Shared.Enums;
+
+namespace Zendavia.Shared.Dtos.v1.Organizations;
+
+/// <summary>
+/// Theme as returned; it derives from DtoBase, not TrackedDtoBase.
+/// </summary>
+public class OrganizationAppThemeDto : DtoBase
+{
+    public AppThemeType AppThemeType { get; set; }
+
+    public string? Primary { get; set; }
+    public string? PrimaryVariant { get; set; }
+    public string? Secondary { get; set; }
+    public string? SecondaryVariant { get; set; }
+    public string? Background { get; set; }
+    public string? Surface { get; set; }
+    public string? Foundation { get; set; }
+    public string? Error { get; set; }
+    public string? OnPrimary { get; set; }
+    public string? OnSecondary { get; set; }
+    public string? OnBackground { get; set; }
+    public string? OnSurface { get; set; }
+    public string? OnFoundation { get; set; }
+    public string? OnError { get; set; }
+}

@@ -1,0 +1,17 @@
+using System.Text.Json.Serialization;
+
+namespace Zendavia.Shared.Enums;
+
+[JsonConverter(typeof(JsonStringEnumConverter))]
+public enum StoreTypeFilter
+{
+    /// <summary>
+    /// None is the default value of 0.
+    /// </summary>
+    None,
+    TopSellers,
+    MostPlayed,
+    NewReleases,
+    PreReleases,
+    UpcomingReleases,
+}

@@ -1,0 +1,6 @@
+namespace Zendavia.Shared.Exceptions.General;
+
+/// <summary>
+/// Error code "UnknownError".
+/// </summary>
+public class UnknownApiError() : ApiError("UnknownError");

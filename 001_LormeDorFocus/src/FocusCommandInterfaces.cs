@@ -2,6 +2,11 @@ using System.Windows.Input;
 
 namespace LormeDor.Focus;
 
+/// <summary>
+/// Marks a type that answers controller focus commands; the contracts below name each command.
+/// </summary>
+public interface IFocusCommand;
+
 // Directional focus commands
 public interface IFocusMoveLeft : IFocusCommand { ICommand MoveLeftCommand { get; } object MoveLeftParameter { get; } }
 /// <summary>

@@ -26,7 +26,7 @@ public static class KnownFileTypes
     public static readonly FileTypeDescriptor Webp = new(
         ".webp",
         "image/webp",
-        [new FileSignature([0x57, 0x45, 0x42, 0x50], offset: 8)]);
+        [new FileSignature([0x57, 0x45, 0x42, 0x50], Offset: 8)]);
 
     public static IReadOnlyList<FileTypeDescriptor> Images { get; } = [Jpeg, Png, Webp];
 

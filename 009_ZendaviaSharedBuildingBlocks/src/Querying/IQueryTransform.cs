@@ -9,6 +9,8 @@ public interface IQueryTransform
 {
 	/// <summary>
 	/// Applies the transformation to the provided query.
+	/// Works on non-generic queryables so transforms can be composed without knowing the element
+	/// type.
 	/// </summary>
 	/// <param name="query">The queryable to apply transformation to.</param>
 	/// <returns>The transformed queryable.</returns>
@@ -34,3 +36,16 @@ public interface IQueryTransform<T> : IQueryTransform
 	/// </summary>
 	IQueryable IQueryTransform.Apply(IQueryable query) => Apply((IQueryable<T>)query);
 }
+
+/// <summary>
+/// A transform made of other transforms, applied in the order added.
+/// </summary>
+public interface IQueryTransformCollection<TTransform> : IQueryTransform where TTransform : IQueryTransform
+{
+    void Add(TTransform transform);
+}
+
+/// <summary>
+/// A typed transform collection over queries of <typeparamref name="T"/>.
+/// </summary>
+public interface IQueryTransformCollection<T, TTransform> : IQueryTransformCollection<TTransform>, IQueryTransform<T> where TTransform : IQueryTransform<T>;

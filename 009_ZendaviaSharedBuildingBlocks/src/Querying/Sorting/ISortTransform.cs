@@ -10,6 +10,7 @@ public interface ISortTransform : IQueryTransform
 	/// <summary>
 	/// Applies the sorting transformation to an existing IOrderedQueryable.
 	/// This allows chaining multiple sort operations together.
+	/// Adds a secondary ordering after an earlier sort, where Apply starts a new one.
 	/// </summary>
 	/// <param name="query">The ordered queryable to apply sorting to.</param>
 	/// <returns>The sorted queryable with additional sort criteria applied.</returns>

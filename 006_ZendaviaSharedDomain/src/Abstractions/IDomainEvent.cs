@@ -1,0 +1,6 @@
+namespace Zendavia.Shared.Domain.Abstractions;
+
+/// <summary>
+/// Something that happened to an aggregate, recorded by AddDomainEvent.
+/// </summary>
+public interface IDomainEvent;

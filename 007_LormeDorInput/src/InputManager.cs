@@ -193,7 +193,7 @@ public class InputManager: IInputManager {
         if(type != InputDeviceType) {
             var originalInputDevice = InputDeviceType;
             InputDeviceType = type;
-            InputDeviceChanged?.Invoke(this, new InputDeviceChangedEvent(PreviousDevice: originalInputDevice, NewDevice: InputDeviceType));
+            InputDeviceChanged?.Invoke(this, new InputDeviceChangedEvent(OldDeviceType: originalInputDevice, NewDeviceType: InputDeviceType));
         }
     }
 

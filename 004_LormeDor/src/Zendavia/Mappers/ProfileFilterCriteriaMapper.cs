@@ -7,7 +7,7 @@ namespace Zendavia.Mappers;
 public static class ProfileFilterCriteriaMapper
 {
     /// <summary>
-    /// PlaystyleFilter is always null here because the account DTO has no matching field, so a
+    /// PlatformFilter is always null here because the account DTO has no matching field, so a
     /// round trip through this mapper drops it.
     /// </summary>
     public static ProfileFilterCriteria ToCriteria(AccountGameFilterDto dto)
@@ -15,7 +15,7 @@ public static class ProfileFilterCriteriaMapper
             FilterType: dto.FilterType,
             SourceFilter: (int?)dto.SourceFilter,
             FeaturedFilter: (int?)dto.FeaturedFilter,
-            PlaystyleFilter: null,
+            PlatformFilter: null,
             Genres: dto.Genres,
             Hidden: dto.Hidden,
             Favorite: dto.Favorite,

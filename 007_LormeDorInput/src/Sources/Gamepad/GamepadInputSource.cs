@@ -1,7 +1,6 @@
 using LormeDor.Input.Enums;
 using LormeDor.Input.Events;
 using LormeDor.Input.Interfaces;
-using LormeDor.Core.SDL.Events;
 using LormeDor.Core.SDL.Interfaces;
 using Microsoft.Extensions.Logging;
 using SDL;

@@ -1,5 +1,3 @@
-using Zendavia.Shared.Dtos.v1.Shared;
-
 namespace Zendavia.Shared.Dtos.v1.Accounts.GeForceNOW;
 
 public class GeForceNOWGameDto : DtoBase

@@ -1,5 +1,4 @@
-using Zendavia.Shared.Dtos.v1.Games.Achievements;
-using EntitlementDto = Zendavia.Shared.Dtos.v1.Games.Items.EntitlementDto;
+using EntitlementDto = Zendavia.Shared.Dtos.v1.Accounts.EntitlementDto;
 
 namespace Zendavia.Shared.Dtos.v1.Accounts.Inventories;
 

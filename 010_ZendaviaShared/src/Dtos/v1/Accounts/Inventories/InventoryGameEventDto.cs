@@ -1,6 +1,3 @@
-using Zendavia.Shared.Dtos.v1.Events.Games;
-using Zendavia.Shared.Dtos.v1.Games;
-
 namespace Zendavia.Shared.Dtos.v1.Accounts.Inventories;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using Zendavia.Shared.Dtos.v1.Streaming;
-
 namespace Zendavia.Shared.Dtos.v1.Accounts.Inventories;
 
 /// <summary>

@@ -1,5 +1,3 @@
-using Zendavia.Shared.Dtos.v1.Games.Items;
-
 namespace Zendavia.Shared.Dtos.v1.Accounts.Inventories;
 
 public class InventoryGameItemDto :  DtoBase

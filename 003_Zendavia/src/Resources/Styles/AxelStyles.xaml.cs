@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Zendavia.Resources.Styles;
 
-[XamlFilePath("Resources\\Styles\\AxelStyles.xaml")]
 public partial class AxelStyles : ResourceDictionary
 {
     /// <summary>

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Zendavia.Resources.Styles;
 
-[XamlFilePath("Resources\\Styles\\FionaStyles.xaml")]
 public partial class FionaStyles : ResourceDictionary
 {
 	/// <summary>

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Graphics;
 
 namespace Zendavia.Resources.Styles {
-    [Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute("Resources\\Styles\\FocusableStyles.xaml")]
     public partial class FocusableStyles : Microsoft.Maui.Controls.ResourceDictionary {
         /// <summary>
         /// Loaded as a resource collection at startup; the styles exist only after

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Zendavia.Resources.Styles;
 
-[XamlFilePath("Resources\\Styles\\HalloweenStyles.xaml")]
 public partial class HalloweenStyles : ResourceDictionary
 {
     /// <summary>

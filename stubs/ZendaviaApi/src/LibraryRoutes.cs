@@ -1,0 +1,263 @@
+// Stands in for the Zendavia backend's v1 library-side routes: saved game filters, the gamer role's
+// name and biography, play history ("continue exploring"), suggestions, other profiles' games and
+// the game subscription services an account has.
+using Microsoft.AspNetCore.Http;
+using Zendavia.Shared.Constants;
+using Zendavia.Shared.Dtos.v1;
+using Zendavia.Shared.Dtos.v1.Accounts;
+using Zendavia.Shared.Dtos.v1.Accounts.Inventories;
+using Zendavia.Shared.Dtos.v1.Accounts.Profiles;
+using Zendavia.Shared.Dtos.v1.SuperDevelopers;
+using Zendavia.Shared.Enums;
+
+namespace ZendaviaApi;
+
+public static class LibraryRoutes
+{
+    private static Profile? Me(Store store, HttpContext ctx) =>
+        ctx.Current().ProfileId is { } id ? store.ProfileById(id) : null;
+
+    private static IResult NoProfile() => Http.Error(409, "ProfileRequired", "Select a profile first.");
+
+    private static ParentalRatingDto? Rating(SeedGame g) =>
+        g.Rating is { } r ? new ParentalRatingDto { Id = r.Id, RatingBody = r.RatingBody, RatingName = r.RatingName } : null;
+
+    /// <summary>Games the profile holds an entitlement for.</summary>
+    private static IEnumerable<SeedGame> Owned(Store store, Guid profileId) =>
+        store.Entitlements.Where(e => e.ProfileId == profileId).Select(e => e.ItemId).Distinct().Select(store.Game).OfType<SeedGame>();
+
+    /// <summary>A profile's games are shown to the profile itself, its account and its friends.</summary>
+    private static bool MaySee(Store store, Profile me, Profile target) =>
+        target.AccountId == me.AccountId || store.StatusFor(me.Id, target.Id) == Zendavia.Shared.Domain.Enums.UserRelationshipRelativeStatus.AcceptedFriendRequest;
+
+    public static void Map(Api api)
+    {
+        var g = api.V1Authed;
+
+        g.MapGet("/account-game-filters", (HttpContext ctx, Store store) =>
+        {
+            var filterType = Http.Str(ctx, "filterType");
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return Http.V1(me.Filters.Values.Where(f => filterType is null || f.FilterType == filterType).OrderBy(f => f.Id).ToList());
+            }
+        });
+
+        // Id 0 saves a new filter; another id replaces that saved filter.
+        g.MapPost("/account-game-filters", async (HttpContext ctx, Store store) =>
+        {
+            var dto = await Http.Body<AccountGameFilterDto>(ctx, ApiJson.V1);
+            if (dto is null || string.IsNullOrWhiteSpace(dto.FilterType))
+                return Http.Error(400, SolrelioErrorCode.Validation, "A filter needs a filter type.");
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                if (dto.Id == 0)
+                    dto.Id = store.NextId();
+                else if (!me.Filters.ContainsKey(dto.Id))
+                    return Http.NotFound($"Filter {dto.Id}");
+                me.Filters[dto.Id] = dto;
+                return Http.V1(dto);
+            }
+        });
+
+        g.MapDelete("/account-game-filters/{id:long}", (long id, HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return me.Filters.Remove(id) ? Results.NoContent() : Http.NotFound($"Filter {id}");
+            }
+        });
+
+        // Suggested store filters: one per catalogue genre.
+        api.V1Public.MapGet("/public/store/games/suggested-filters", (HttpContext ctx, Store store) =>
+        {
+            var filterType = Http.Str(ctx, "filterType") ?? "Store";
+            return Http.V1(store.Seed.Genres.OrderByDescending(x => x.Power).Select(x => new AccountGameFilterDto
+            {
+                Id = x.Id, Name = x.Name, FilterType = filterType, Genres = [x.Id]
+            }).ToList());
+        });
+
+        // The gamer role's name and biography are the primary profile's.
+        g.MapPut("/account-roles", async (HttpContext ctx, Store store) =>
+        {
+            if ((Http.Enum<Role>(Http.Str(ctx, "Role")) ?? Role.Gamer) != Role.Gamer)
+                return Http.Error(403, SolrelioErrorCode.InvalidUserAction, "This account has only a gamer role.");
+            var dto = await Http.Body<UpdateAccountRoleDto>(ctx, ApiJson.V1);
+            if (dto is null || string.IsNullOrWhiteSpace(dto.DisplayName))
+                return Http.Error(400, SolrelioErrorCode.Validation, "A display name is required.");
+            lock (store.Gate)
+            {
+                var account = store.AccountOf(ctx.Current());
+                var primary = store.PrimaryProfile(account);
+                primary.DisplayName = dto.DisplayName.Trim();
+                primary.Biography = dto.Biography;
+                return Http.V1(new AccountRoleDto
+                {
+                    Id = account.RoleId, DisplayName = primary.DisplayName, Role = Role.Gamer, Biography = primary.Biography,
+                    FallbackColorIndex = primary.FallbackColorIndex, SolrelioSkinId = account.SolrelioSkinId,
+                    CreatedDate = primary.CreatedAt.UtcDateTime, UpdatedDate = DateTime.UtcNow
+                });
+            }
+        });
+
+        // Records what the profile did with a game (?action=...).
+        g.MapPost("/games/{productId:long}/history", (long productId, HttpContext ctx, Store store) =>
+        {
+            var action = Http.Str(ctx, "action");
+            if (action is null)
+                return Http.Error(400, SolrelioErrorCode.Validation, "An action is required.");
+            lock (store.Gate)
+            {
+                if (store.Game(productId) is null)
+                    return Http.NotFound($"Game {productId}");
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                var entry = new GameHistory { Id = store.NextId(), ProductId = productId, ActionType = action, At = DateTime.UtcNow };
+                me.History.Add(entry);
+                return Http.V1(new { entry.Id, entry.ProductId, entry.ActionType });
+            }
+        });
+
+        g.MapDelete("/games/{productId:long}/history", (long productId, HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return me.History.RemoveAll(h => h.ProductId == productId) > 0 ? Results.NoContent() : Http.NotFound($"History of game {productId}");
+            }
+        });
+
+        // "Continue exploring": each game the profile has history with, latest action first.
+        g.MapGet("/games/recent/history", (HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return Http.V1(me.History.GroupBy(h => h.ProductId).Select(h => h.MaxBy(x => x.At)!).OrderByDescending(h => h.At)
+                    .Select(h => (h, game: store.Game(h.ProductId)))
+                    .Where(x => x.game is not null)
+                    .Select(x => new AccountProductHistoryGameDto
+                    {
+                        Id = x.game!.Id, Name = x.game.Name, ActionType = x.h.ActionType, Cover = x.game.Cover,
+                        BackgroundTitleCard = x.game.BackgroundTitleCard, Rating = Rating(x.game)
+                    }).ToList());
+            }
+        });
+
+        // Suggestions: games the profile neither holds nor hid, those sharing most genres with its
+        // own and favourite games first.
+        g.MapGet("/games/suggested", (HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                var account = store.AccountOf(ctx.Current());
+                var owned = Owned(store, me.Id).Select(x => x.Id).ToHashSet();
+                var liked = store.Seed.Games.Where(x => owned.Contains(x.Id) || (me.Games.TryGetValue(x.Id, out var m) && m.Favorite))
+                    .SelectMany(x => x.GenreIds).ToHashSet();
+                var suggestions = store.Seed.Games
+                    .Where(x => !owned.Contains(x.Id) && !(me.Games.TryGetValue(x.Id, out var m) && m.Hidden))
+                    .OrderByDescending(x => x.GenreIds.Count(liked.Contains)).ThenBy(x => x.Name)
+                    .Select((x, i) => new
+                    {
+                        GameId = x.Id,
+                        CountryId = account.CountryId,
+                        SortOrder = i + 1,
+                        OrganizationName = store.Seed.Organizations.FirstOrDefault(o => o.Id == x.OrganizationId)?.Name ?? string.Empty,
+                        Game = GameRoutes.Summary(store, x, me),
+                        Sources = x.Platforms.Select(p => new InventoryGameSourceDto
+                        {
+                            ProductId = x.Id, InternalName = p.InternalName, ExternalId = p.ExternalId,
+                            DisplayName = ProductSourceTypes.IdToDisplayName(ProductSourceTypes.InternalNameToId(p.InternalName)),
+                            StorePageUrl = p.StorePageUrl ?? string.Empty
+                        }).ToList(),
+                        IsActive = true
+                    });
+                return Http.V1(Http.Paginate(suggestions, Http.Page(ctx)));
+            }
+        });
+
+        g.MapGet("/profiles/by-profile-id/{targetProfileId:guid}/games", (Guid targetProfileId, HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                if (store.ProfileById(targetProfileId) is not { } target)
+                    return Http.NotFound("Profile");
+                if (!MaySee(store, me, target))
+                    return Http.Error(403, "LibraryHidden", "Only friends see this library.");
+                var games = Owned(store, target.Id).OrderBy(x => x.Name)
+                    .Select(x => new ProfileGameDto { Id = x.Id, Name = x.Name, Icon = x.Icon, Cover = x.Cover, Rating = Rating(x) });
+                return Http.V1(Http.Paginate(games, Http.Page(ctx)));
+            }
+        });
+
+        // Game counts; null for a profile whose library the caller may not see.
+        g.MapPost("/profiles/by-profile-id/games-counts", async (HttpContext ctx, Store store) =>
+        {
+            var request = await Http.Body<ProfileGamesCountsRequestDto>(ctx, ApiJson.V1);
+            if (request is null)
+                return Http.Error(400, SolrelioErrorCode.Validation, "The body is not a list of profile ids.");
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return Http.V1(request.ProfileIds.Distinct().Select(store.ProfileById).OfType<Profile>().Select(p => new ProfileGamesCountDto
+                {
+                    ProfileId = p.Id,
+                    GamesCount = MaySee(store, me, p) ? Owned(store, p.Id).Count() : null
+                }).ToList());
+            }
+        });
+
+        g.MapGet("/game-subscription-services", (Store store) =>
+            Http.V1(store.Seed.GameSubscriptionServices.Select(s =>
+            {
+                var sourceId = ProductSourceTypes.InternalNameToId(s.ProductSource);
+                return new GameSubscriptionServiceInfoDto
+                {
+                    Id = s.Id, DisplayName = s.DisplayName, InternalName = s.InternalName,
+                    ProductSourceId = sourceId, ProductSourceDisplayName = ProductSourceTypes.IdToDisplayName(sourceId)
+                };
+            }).ToList()));
+
+        g.MapGet("/game-subscription-services/active-subscriptions", (HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+                return Http.V1(store.AccountOf(ctx.Current()).GameSubscriptionServices.Order()
+                    .Select(id => new AccountGameSubscriptionServiceDto { GameSubscriptionServiceSourceId = id, IsActive = true }).ToList());
+        });
+
+        g.MapPut("/game-subscription-services/{id:long}", (long id, HttpContext ctx, Store store) =>
+            SetSubscriptionService(id, ctx, store, active: true));
+
+        g.MapDelete("/game-subscription-services/{id:long}", (long id, HttpContext ctx, Store store) =>
+            SetSubscriptionService(id, ctx, store, active: false));
+    }
+
+    private static IResult SetSubscriptionService(long id, HttpContext ctx, Store store, bool active)
+    {
+        lock (store.Gate)
+        {
+            if (store.Seed.GameSubscriptionServices.All(s => s.Id != id))
+                return Http.NotFound($"Game subscription service {id}");
+            var services = store.AccountOf(ctx.Current()).GameSubscriptionServices;
+            if (active)
+                services.Add(id);
+            else
+                services.Remove(id);
+            return Results.NoContent();
+        }
+    }
+}

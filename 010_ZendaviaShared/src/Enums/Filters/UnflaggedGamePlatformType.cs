@@ -16,5 +16,7 @@ public enum UnflaggedGamePlatformType
 	Battlestate,
 	Riot,
 	Gog,
-	UbisoftConnect
+	UbisoftConnect,
+	Archived,
+	UserCreated
 }

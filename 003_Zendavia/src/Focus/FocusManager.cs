@@ -212,7 +212,7 @@ public sealed class FocusManager : IDisposable
             FocusDirection.Up => (0, -step),
             FocusDirection.Down => (0, step),
             FocusDirection.Next => (0, 0),
-            FocusDirection.Prev => (0, 0),
+            FocusDirection.Previous => (0, 0),
             _ => (0, 0)
         };
     }
@@ -530,14 +530,14 @@ public sealed class FocusManager : IDisposable
             NavigationButton.Right => MoveOrRoute(FocusDirection.Right, typeof(IFocusMoveRight)),
             NavigationButton.ScrollUp => ScrollOrRouteWithSound(FocusDirection.Up, typeof(IFocusScrollUp)),
             NavigationButton.ScrollDown => ScrollOrRouteWithSound(FocusDirection.Down, typeof(IFocusScrollDown)),
-            NavigationButton.Search => RouteInputWithSound(typeof(IFocusSearch), Zendavia.Services.Audio.SoundEffectKeys.Open),
-            NavigationButton.ShellMenu => RouteInputWithSound(typeof(IFocusMenu), Zendavia.Services.Audio.SoundEffectKeys.Open),
+            NavigationButton.Context2 => RouteInputWithSound(typeof(IFocusSearch), Zendavia.Services.Audio.SoundEffectKeys.Open),
+            NavigationButton.Menu => RouteInputWithSound(typeof(IFocusMenu), Zendavia.Services.Audio.SoundEffectKeys.Open),
             NavigationButton.Accept => TryHandleComboBoxAccept(GetFocused()) || SelectFocusedWithSound(),
-            NavigationButton.ShellView => RouteInputWithSound(typeof(IFocusView), Zendavia.Services.Audio.SoundEffectKeys.Open),
-            NavigationButton.TabNext => RouteInputWithSound(typeof(IFocusNextTab), Zendavia.Services.Audio.SoundEffectKeys.Swish),
-            NavigationButton.TabPrev => RouteInputWithSound(typeof(IFocusPrevTab), Zendavia.Services.Audio.SoundEffectKeys.Swish),
-            NavigationButton.PageNext => RouteInputWithSound(typeof(IFocusNextPage), Zendavia.Services.Audio.SoundEffectKeys.Swish),
-            NavigationButton.PagePrev => RouteInputWithSound(typeof(IFocusPrevPage), Zendavia.Services.Audio.SoundEffectKeys.Swish),
+            NavigationButton.View => RouteInputWithSound(typeof(IFocusView), Zendavia.Services.Audio.SoundEffectKeys.Open),
+            NavigationButton.NextTab => RouteInputWithSound(typeof(IFocusNextTab), Zendavia.Services.Audio.SoundEffectKeys.Swish),
+            NavigationButton.PrevTab => RouteInputWithSound(typeof(IFocusPrevTab), Zendavia.Services.Audio.SoundEffectKeys.Swish),
+            NavigationButton.NextPage => RouteInputWithSound(typeof(IFocusNextPage), Zendavia.Services.Audio.SoundEffectKeys.Swish),
+            NavigationButton.PrevPage => RouteInputWithSound(typeof(IFocusPrevPage), Zendavia.Services.Audio.SoundEffectKeys.Swish),
             NavigationButton.Cancel => TryHandleComboBoxCancel(GetFocused()) || RouteInputWithSound(typeof(IFocusCancel), Zendavia.Services.Audio.SoundEffectKeys.Close),
             _ => false,
         };
@@ -574,7 +574,7 @@ public sealed class FocusManager : IDisposable
             FocusDirection.Up => FocusNavigationDirection.Up,
             FocusDirection.Down => FocusNavigationDirection.Down,
             FocusDirection.Next => FocusNavigationDirection.Next,
-            FocusDirection.Prev => FocusNavigationDirection.Previous,
+            FocusDirection.Previous => FocusNavigationDirection.Previous,
             _ => FocusNavigationDirection.Left
         };
 

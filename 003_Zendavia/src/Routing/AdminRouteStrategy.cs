@@ -22,6 +22,8 @@ namespace Zendavia.Routing
 			registerAction.Invoke(nameof(ProfilePage), typeof(ProfilePage));
 			registerAction.Invoke(nameof(TransferPage), typeof(TransferPage));
 			registerAction.Invoke(nameof(KollectionGamesPage), typeof(KollectionGamesPage));
+			// The admin shell opens game details from its game lists.
+			registerAction.Invoke(nameof(GameDetailsPage), typeof(GameDetailsPage));
 
 			registerAction.Invoke(nameof(AdminKollectionGamesPage), typeof(AdminKollectionGamesPage));
 			registerAction.Invoke(nameof(AdminKollectionsPage), typeof(AdminKollectionsPage));

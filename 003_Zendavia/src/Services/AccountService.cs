@@ -191,7 +191,7 @@ public class AccountService : ZendaviaServiceBase, IAccountService
 
         // Only a manual logout calls the server and clears stored auth data; other reasons keep
         // it.
-        if (reason == SessionEndReason.ManualLogout)
+        if (reason == SessionEndReason.UserInitiated)
         {
             await _authService.Logout();
             _authService.ClearAllData();

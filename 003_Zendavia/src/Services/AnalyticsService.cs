@@ -49,8 +49,8 @@ public class AnalyticsService : IAnalyticsService, IDisposable, IRecipient<Navig
 
     public void Receive(NavigationMessage message)
     {
-        // Messages carrying PageNames.None are dropped and never reach the server.
-        if (message.PageName == Shared.Enums.v2.Navigation.PageNames.None)
+        // Messages carrying NavigationPageName.Untracked are dropped and never reach the server.
+        if (message.PageName == Zendavia.Analytics.NavigationPageName.Untracked)
             return;
         EnqueueMessage(message);
     }

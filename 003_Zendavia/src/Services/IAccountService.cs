@@ -1,9 +1,6 @@
 using Zendavia.Enums.Users;
 using Zendavia.Models;
 using Zendavia.Shared.Domain.Enums.Commerce;
-using Zendavia.Shared.Dtos.v1.Users;
-using Zendavia.Shared.Requests.v1.Accounts;
-using Zendavia.Shared.Requests.v1.Users;
 
 namespace Zendavia.Services;
 

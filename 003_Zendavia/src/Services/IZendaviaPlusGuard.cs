@@ -12,5 +12,5 @@ public interface IZendaviaPlusGuard
     /// <summary>
     /// Returns false when access is denied; host picks where any popup is shown.
     /// </summary>
-    Task<bool>TryAccessAsync(PopupHost host = PopupHost.AppShell);
+    Task<bool>TryAccessAsync(PopupHost host = default);
 }

@@ -81,11 +81,11 @@ public class ZendaviaPreferencesService : IZendaviaPreferences
 
     public Shared.Enums.Role SavedRole
     {
-        // Stored as the enum name; unknown or unparsable text falls back to User.
+        // Stored as the enum name; unknown or unparsable text falls back to None.
         get
         {
-            var stored = _preferences.Get(nameof(SavedRole), Shared.Enums.Role.User.ToString());
-            return Enum.TryParse(stored, out Shared.Enums.Role role) ? role : Shared.Enums.Role.User;
+            var stored = _preferences.Get(nameof(SavedRole), Shared.Enums.Role.None.ToString());
+            return Enum.TryParse(stored, out Shared.Enums.Role role) ? role : Shared.Enums.Role.None;
         }
         set => _preferences.Set(nameof(SavedRole), value.ToString());
     }

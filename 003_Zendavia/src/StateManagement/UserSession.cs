@@ -9,12 +9,9 @@ using Zendavia.Logging;
 using Zendavia.Models;
 using LormeDor.Core.Services;
 using Zendavia.Models.Users;
-using Zendavia.Settings;
-using Zendavia.Shared.CodeGen.Validators;
 using Zendavia.Shared.Contracts.Auth;
 using Zendavia.Shared.Domain.Enums.EntityIds;
 using Zendavia.Shared.Dtos.v1.Accounts;
-using Zendavia.Shared.Dtos.v1.Accounts.Authentication;
 using Zendavia.Shared.Enums;
 
 namespace Zendavia.StateManagement;
@@ -44,7 +41,7 @@ public partial class UserSession : ObservableObject, IUserSession
 
     private Guid? _accountId;
     private Guid? _profileId;
-    private AgeGroupId _ageGroup = AgeGroupId.Generic;
+    private AgeGroupId _ageGroup = default(AgeGroupId);
 
     public UserSession(IMessenger messenger, IZendaviaPreferences preferences, IExceptionReporter exceptionReporter)
     {
@@ -58,7 +55,7 @@ public partial class UserSession : ObservableObject, IUserSession
     public event EventHandler? RoleChanged;
 
     public bool IsAuthenticated => CurrentUser != null;
-    public Role CurrentRole => CurrentAccountRole?.Role ?? Role.ReadOnly;
+    public Role CurrentRole => CurrentAccountRole?.Role ?? Role.None;
 
     public bool HasZendaviaPlus => CurrentUser?.HasZendaviaPlus ?? false;
     public bool IsAccountTypeSelected => CurrentUser?.IsAccountTypeSelected ?? false;
@@ -116,15 +113,15 @@ public partial class UserSession : ObservableObject, IUserSession
     public void SelectProfile(Guid? profileId, AgeGroupId? ageGroupId)
     {
         _profileId = profileId;
-        // A null age group falls back to Generic, the same as a fresh session.
-        _ageGroup = ageGroupId ?? AgeGroupId.Generic;
+        // A null age group falls back to no age group (the default), the same as a fresh session.
+        _ageGroup = ageGroupId ?? default(AgeGroupId);
         _messenger.Send(new UserProfileSelectedMessage(profileId));
     }
 
     public void ClearSession()
     {
         // Clear the sticky role before ending the session.
-        _preferences.SavedRole = Role.Public;
+        _preferences.SavedRole = Role.None;
         EndSession("Session cleared");
     }
 
@@ -133,17 +130,17 @@ public partial class UserSession : ObservableObject, IUserSession
         _exceptionReporter.LeaveBreadcrumb(breadcrumb);
 
         // Role and user are cleared before RoleChanged fires, so handlers already see
-        // IsAuthenticated false and CurrentRole as ReadOnly.
+        // IsAuthenticated false and CurrentRole as None.
         CurrentUser = null;
         CurrentAccountRole = null;
         CurrentFamilyRole = null;
-        RoleChanged?.Invoke(this, new UserSessionRoleChangedArgs { NewRole = Role.ReadOnly });
+        RoleChanged?.Invoke(this, new UserSessionRoleChangedArgs { NewRole = Role.None });
         SessionEnded?.Invoke(this, EventArgs.Empty);
         // Ids, age group and profile count are reset only after SessionEnded has fired, so its
         // handlers can still read AccountId and ProfileId.
         _accountId = null;
         _profileId = null;
-        _ageGroup = AgeGroupId.Generic;
+        _ageGroup = default(AgeGroupId);
         SetProfileCount(0);
     }
 
@@ -151,9 +148,9 @@ public partial class UserSession : ObservableObject, IUserSession
     {
         CurrentFamilyRole = null;
         _profileId = null;
-        // Unlike the default and EndSession, which use Generic, clearing only the profile leaves
-        // the Adults age group in force for rating checks.
-        _ageGroup = AgeGroupId.Adults;
+        // Unlike the default and EndSession, which use no age group, clearing only the profile leaves
+        // the Adult age group in force for rating checks.
+        _ageGroup = AgeGroupId.Adult;
     }
 
     public bool HasRole(string roleName)
@@ -187,7 +184,7 @@ public partial class UserSession : ObservableObject, IUserSession
     {
         return new AccountRoleRequestDto
         {
-            Role = CurrentAccountRole?.Role ?? Role.Public,
+            Role = CurrentAccountRole?.Role ?? Role.None,
             OrganizationId = CurrentAccountRole?.OrganizationMember?.OrganizationId
         };
     }

@@ -44,7 +44,7 @@ public class LibraryStore : ILibraryStore, ISessionService
     public IReadOnlyList<InventoryGame> Games { get; private set; } = [];
 
     public LibraryStore(
-        [FromKeyedServices(LibraryType.Steam)] ILibraryService libraryServices,
+        [FromKeyedServices(LibraryType.General)] ILibraryService libraryServices,
         IGameService gameService,
         ILibraryCache libraryCache,
         IMainThreadDispatcher mainThreadDispatcher,
@@ -449,7 +449,7 @@ public class LibraryStore : ILibraryStore, ISessionService
     public async Task ToggleGameMetadataBoolean(long inventoryGameId, GameMetadataBoolean metadataBoolean)
     {
         // Any other flag is rejected before any state is touched or counted.
-        if (metadataBoolean is not (GameMetadataBoolean.IsFavorite or GameMetadataBoolean.IsHidden))
+        if (metadataBoolean is not (GameMetadataBoolean.Favorite or GameMetadataBoolean.Hidden))
         {
             throw new ArgumentOutOfRangeException(nameof(metadataBoolean), metadataBoolean, null);
         }
@@ -461,7 +461,7 @@ public class LibraryStore : ILibraryStore, ISessionService
             Set(game, metadataBoolean, !before);
 
             return new PersonalChange(
-                () => _gameService.ToggleGameMetaDataBoolean(LibraryType.Steam, game.Id, metadataBoolean),
+                () => _gameService.ToggleGameMetaDataBoolean(LibraryType.General, game.Id, metadataBoolean),
                 () => Set(game, metadataBoolean, before));
         });
     }
@@ -496,7 +496,7 @@ public class LibraryStore : ILibraryStore, ISessionService
             game.DefaultSource = chosen;
 
             return new PersonalChange(
-                () => _gameService.SetInventoryGameDefaultSource(LibraryType.Steam, chosen),
+                () => _gameService.SetInventoryGameDefaultSource(LibraryType.General, chosen),
                 () =>
                 {
                     foreach (var candidate in game.Sources)
@@ -1103,13 +1103,13 @@ public class LibraryStore : ILibraryStore, ISessionService
     }
 
     private static bool Get(InventoryGame game, GameMetadataBoolean metadataBoolean) =>
-        metadataBoolean is GameMetadataBoolean.IsFavorite
+        metadataBoolean is GameMetadataBoolean.Favorite
             ? game.Favorite
             : game.Hidden;
 
     private static void Set(InventoryGame game, GameMetadataBoolean metadataBoolean, bool value)
     {
-        if (metadataBoolean is GameMetadataBoolean.IsFavorite)
+        if (metadataBoolean is GameMetadataBoolean.Favorite)
         {
             game.Favorite = value;
         }

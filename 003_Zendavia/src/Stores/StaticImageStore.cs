@@ -166,7 +166,7 @@ public class StaticImageStore : IStaticImageStore
         };
 
         canvas.Clear(SKColors.Transparent);
-        canvas.DrawBitmap(original, new SKPoint(0, 0), SKSamplingOptions.Default, paint);
+        canvas.DrawBitmap(original, new SKPoint(0, 0), paint);
         canvas.Flush();
 
         return tinted;

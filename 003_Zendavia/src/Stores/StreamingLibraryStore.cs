@@ -2,6 +2,7 @@ using Zendavia.Logging;
 using Zendavia.Services.Abstractions;
 using Zendavia.Services.Accounts;
 using Zendavia.Shared.Enums;
+using Zendavia.Shared.Dtos.v1.Accounts;
 using Zendavia.Shared.Enums.Filters;
 using Zendavia.Models.Accounts.Inventories;
 using Microsoft.Extensions.DependencyInjection;
@@ -43,7 +44,7 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
     public event EventHandler<long>? GameUpdated;
 
     public StreamingLibraryStore(
-        [FromKeyedServices(LibraryType.Steam)] ILibraryService libraryService,
+        [FromKeyedServices(LibraryType.Streamable)] ILibraryService libraryService,
         IGameService gameService,
         ILogger<StreamingLibraryStore> logger,
         IExceptionReporter exceptionReporter
@@ -161,6 +162,31 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
         return game;
     }
 
+    public async Task RefreshAtId(long id)
+    {
+        var game = await _libraryService.GetLibraryGameAtIdWithoutSideEffects(id);
+        if (game is null)
+        {
+            return;
+        }
+
+        await _loadLock.WaitAsync();
+        try
+        {
+            _games[game.Id] = game;
+        }
+        finally
+        {
+            _loadLock.Release();
+        }
+
+        GameUpdated?.Invoke(this, game.Id);
+    }
+
+    public void ApplyFilter(AccountGameFilterDto filter, string searchString) { }
+
+    public void ApplyFilter(AccountGameFilterDto filter, InventoryGame game) { }
+
     public async Task SetDefaultSourceAsync(long gameId, InventoryGameSource source)
     {
         var game = GetGameById(gameId);
@@ -178,7 +204,7 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
         game.DefaultSource = source;
         source.IsDefault = true;
 
-        await _gameService.SetInventoryGameDefaultSource(LibraryType.Steam, source);
+        await _gameService.SetInventoryGameDefaultSource(LibraryType.Streamable, source);
     }
 
     public async Task ToggleGameMetadataBoolean(long inventoryGameId, GameMetadataBoolean metadataBoolean)
@@ -212,7 +238,7 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
 
         try
         {
-            await _gameService.ToggleGameMetaDataBoolean(LibraryType.Steam, inventoryGameId, metadataBoolean);
+            await _gameService.ToggleGameMetaDataBoolean(LibraryType.Streamable, inventoryGameId, metadataBoolean);
             GameUpdated?.Invoke(this, inventoryGameId);
         }
         catch (ApiException ex)

@@ -1,8 +1,6 @@
 using Zendavia.Models;
 using Zendavia.Models.Users;
 using Zendavia.Services.Accounts;
-using Zendavia.Shared.Enums.Users;
-using Zendavia.Services.Data;
 using LormeDor.Core.Repositories;
 using LormeDor.Domain.Models;
 using MapsterMapper;

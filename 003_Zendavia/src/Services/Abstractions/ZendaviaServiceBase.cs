@@ -1,4 +1,3 @@
-using zendavia_shared.Abstractions;
 using Zendavia.Models;
 using Zendavia.Shared.Dtos.v1;
 using Microsoft.Extensions.Logging;

@@ -91,7 +91,7 @@ public class AIConversationService : ZendaviaServiceBase, IAIConversationService
     }
 
     public async Task<AIConversation?> CreateConversation(string prompt,
-        AIConversationMode mode = AIConversationMode.General,
+        AIConversationMode mode = AIConversationMode.GameDiscovery,
         long? productId = null)
     {
         var skinId = _appearanceService.ActiveSkin.Id;

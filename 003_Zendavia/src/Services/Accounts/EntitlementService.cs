@@ -27,7 +27,7 @@ public class EntitlementService : ZendaviaServiceBase, IEntitlementService
     public EntitlementService(
         ILogger<EntitlementService> logger,
         IRepository repository,
-        [FromKeyedServices(LibraryType.Owned)]
+        [FromKeyedServices(LibraryType.General)]
         ILibraryStore libraryStore,
         IEntitlementsApiClient entitlementsApiClient,
         IUserSession userSession) : base(logger)

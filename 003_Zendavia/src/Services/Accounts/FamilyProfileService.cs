@@ -261,7 +261,7 @@ public class FamilyProfileService : ZendaviaServiceBase, IFamilyProfileService
             Biography = profile.Biography,
             ProfileAgeType = profile.AgeGroupId switch
             {
-                AgeGroupId.Child => FamilyType.Child,
+                AgeGroupId.Child => FamilyType.Kid,
                 AgeGroupId.Teen => FamilyType.Teen,
                 AgeGroupId.Adult => FamilyType.Adult,
                 _ => FamilyType.Adult,

@@ -49,14 +49,14 @@ public class GameService : ZendaviaServiceBase, IGameService
     public async Task SetInventoryGameDefaultSource(LibraryType libraryType,
         InventoryGameSource source)
     {
-        // Only Owned and Streaming are supported; any other library type throws before a request
+        // Only General and Streamable are supported; any other library type throws before a request
         // is made.
         switch (libraryType)
         {
-            case LibraryType.Owned:
+            case LibraryType.General:
                 await _gameApiClient.SetInventoryGameDefaultSource(source);
                 break;
-            case LibraryType.Streaming:
+            case LibraryType.Streamable:
                 await _gameApiClient.SetInventoryGameStreamingDefaultSource(source);
                 break;
             default:
@@ -117,13 +117,13 @@ public class GameService : ZendaviaServiceBase, IGameService
     {
         switch (libraryType)
         {
-            case LibraryType.Owned:
+            case LibraryType.General:
                 switch (metadataBoolean)
                 {
                     case GameMetadataBoolean.Hidden:
                         await ToggleHidden(id);
                         break;
-                    case GameMetadataBoolean.Favorited:
+                    case GameMetadataBoolean.Favorite:
                         await ToggleFavorited(id);
                         break;
                     case GameMetadataBoolean.HasMods:
@@ -135,13 +135,13 @@ public class GameService : ZendaviaServiceBase, IGameService
                 }
                 break;
 
-            case LibraryType.Streaming:
+            case LibraryType.Streamable:
                 switch (metadataBoolean)
                 {
                     case GameMetadataBoolean.Hidden:
                         await ToggleHiddenStreaming(id);
                         break;
-                    case GameMetadataBoolean.Favorited:
+                    case GameMetadataBoolean.Favorite:
                         await ToggleFavoritedStreaming(id);
                         break;
                     case GameMetadataBoolean.HasMods:

@@ -23,10 +23,10 @@ public interface IAIConversationService
     Task<AIConversation> CreateSuggestedConversation(long premadeKaiQueryId);
 
     /// <summary>
-    /// Mode defaults to GamePerformance; productId is optional and ties the conversation to a
+    /// Mode defaults to GameDiscovery; productId is optional and ties the conversation to a
     /// product.
     /// </summary>
-    Task<AIConversation> CreateConversation(string prompt, AIConversationMode mode = AIConversationMode.GamePerformance, long? productId = null);
+    Task<AIConversation> CreateConversation(string prompt, AIConversationMode mode = AIConversationMode.GameDiscovery, long? productId = null);
 
     /// <summary>
     /// conversationId is nullable, so a point can be added without an existing conversation.

@@ -3,7 +3,6 @@ using Zendavia.Models.Accounts.Inventories;
 using Zendavia.Models.Stores;
 using Zendavia.Shared.Dtos.v1.Accounts;
 using Zendavia.Shared.Dtos.v1.Accounts.Inventories;
-using Zendavia.Shared.Dtos.v1.Accounts.Settings;
 using Zendavia.Shared.Enums;
 using Zendavia.Shared.Enums.Filters;
 using LormeDor.Domain.Models;

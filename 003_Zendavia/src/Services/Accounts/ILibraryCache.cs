@@ -5,28 +5,18 @@ using System.Threading.Tasks;
 
 namespace Zendavia.Services.Accounts;
 
-/// <summary>
-/// Holds the library split into the four lists that SaveAsync writes; one game may appear in more
-/// than one list.
-/// </summary>
-public record LibraryCacheSnapshot(
-    IReadOnlyList<InventoryGame> InstalledGames,
-    IReadOnlyList<InventoryGame> UnplayedGames,
-    IReadOnlyList<InventoryGame> ZendaviaGames,
-    IReadOnlyList<InventoryGame> EngineGames);
-
 public interface ILibraryCache
 {
 	/// <summary>
 	/// Returns the games saved by an earlier SaveAsync, so the library can show before launchers
 	/// report in.
 	/// </summary>
-	Task<List<InventoryGame>> LoadAsync(CancellationToken cancellationToken = default);
+	Task<List<InventoryGame>?> LoadAsync(CancellationToken cancellationToken = default);
 
 	/// <summary>
-	/// Builds the lists from the given games without writing anything; call SaveAsync to keep them.
+	/// Builds the snapshot from the given games without writing anything; call SaveAsync to keep them.
 	/// </summary>
-	LibraryCacheSnapshot CreateSnapshot(IReadOnlyList<InventoryGame> games);
+	LibraryCacheSnapshot? CreateSnapshot(IReadOnlyList<InventoryGame> games);
 
 	Task SaveAsync(LibraryCacheSnapshot snapshot, CancellationToken cancellationToken = default);
 }

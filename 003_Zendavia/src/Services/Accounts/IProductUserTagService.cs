@@ -1,4 +1,3 @@
-using Zendavia.Shared.Contracts.Products;
 using Zendavia.Shared.Enums;
 using System.Threading.Tasks;
 

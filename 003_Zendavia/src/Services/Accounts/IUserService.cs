@@ -3,7 +3,6 @@ using Zendavia.Models.Accounts;
 using Zendavia.Models.Accounts.Profiles;
 using Zendavia.Models.Users;
 using Zendavia.Shared.Contracts.Relationships;
-using Zendavia.Shared.Dtos.v1.Users;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -2,6 +2,7 @@ using Zendavia.ApiClients;
 using Zendavia.Extensions;
 using Zendavia.Models;
 using Zendavia.Models.Accounts;
+using Zendavia.Models.Accounts.Inventories;
 using Zendavia.Models.Accounts.Library;
 using Zendavia.Models.Accounts.Library.Playtime;
 using Zendavia.Models.Compatibility;
@@ -27,19 +28,137 @@ public class LibraryService : ZendaviaServiceBase, ILibraryService
 {
     private readonly IMapper _mapper;
     private readonly IGameApiClient _gameClient;
+    private readonly ILibraryApiClient _libraryClient;
+    private readonly IAccountsApiClient _accountsClient;
     private readonly IInvoiceApiClient _invoiceClient;
     private readonly ILibraryCacheService _libraryCacheService;
 
     public LibraryService(ILoggerFactory loggerFactory,
         IGameApiClient gameClient,
+        ILibraryApiClient libraryClient,
+        IAccountsApiClient accountsClient,
         IInvoiceApiClient invoiceClient,
         IMapper mapper,
         ILibraryCacheService libraryCacheService) : base(loggerFactory.CreateLogger<LibraryService>())
     {
         _gameClient = gameClient;
+        _libraryClient = libraryClient;
+        _accountsClient = accountsClient;
         _invoiceClient = invoiceClient;
         _mapper = mapper;
         _libraryCacheService = libraryCacheService;
+    }
+
+    /// <summary>
+    /// The user's own library; registered under General and Local.
+    /// </summary>
+    public LibraryType LibraryType => LibraryType.General;
+
+    /// <inheritdoc />
+    public async Task<InventoryGame?> GetLibraryGameAtIdWithoutSideEffects(long id)
+    {
+        var response = await _libraryClient.GetLibraryGameById(id);
+        if (!response.IsSuccessful || response.Content is null)
+            return null;
+
+        return _mapper.Map<InventoryGame>(response.Content);
+    }
+
+    /// <summary>
+    /// Reads every page, hidden games included; null when any page fails, an empty list when the
+    /// library is empty.
+    /// </summary>
+    public async Task<List<InventoryGame>?> GetAllLibraryGamesWithoutSideEffects(CancellationToken cancellationToken = default)
+    {
+        var games = new List<InventoryGame>();
+        await foreach (var page in StreamPagesAsync(cancellationToken))
+        {
+            if (page is null)
+                return null;
+
+            games.AddRange(page.Value.batch);
+        }
+
+        return games;
+    }
+
+    /// <inheritdoc />
+    public async IAsyncEnumerable<(List<InventoryGame> batch, int batchSize, int totalSize, int totalCount)> StreamLibraryGamesAsync()
+    {
+        await foreach (var page in StreamPagesAsync(CancellationToken.None))
+        {
+            // A failed page ends the stream; the batches already yielded stand.
+            if (page is null)
+                yield break;
+
+            yield return page.Value;
+        }
+    }
+
+    private async IAsyncEnumerable<(List<InventoryGame> batch, int batchSize, int totalSize, int totalCount)?> StreamPagesAsync(
+        [System.Runtime.CompilerServices.EnumeratorCancellation] CancellationToken cancellationToken)
+    {
+        var pageNumber = 1;
+        var received = 0;
+        while (true)
+        {
+            var query = new PaginationQuery(pageNumber, 100);
+            var response = await _libraryClient.GetLibraryGames(query, includeHidden: true, cancellationToken: cancellationToken);
+            if (!response.IsSuccessful || response.Content is null)
+            {
+                _logger.LogWarning("Library page {PageNumber} failed: {StatusCode}", pageNumber, (int?)response.StatusCode);
+                yield return null;
+                yield break;
+            }
+
+            var batch = _mapper.Map<List<InventoryGame>>(response.Content.Items);
+            received += batch.Count;
+            yield return (batch, query.PageSize, received, response.Content.TotalCount);
+
+            if (pageNumber >= response.Content.TotalPages)
+                yield break;
+
+            pageNumber++;
+        }
+    }
+
+    /// <inheritdoc />
+    public async Task<List<AccountGameFilterDto>> GetAccountGameFiltersAsync(string filterType)
+    {
+        var response = await _accountsClient.GetAccountGameFilters(filterType);
+        if (!response.IsSuccessful || response.Content == null)
+            return [];
+
+        return response.Content;
+    }
+
+    /// <inheritdoc />
+    public async Task<List<AccountGameFilterDto>> GetSuggestedLibraryFilter(string filterType)
+    {
+        var response = await _gameClient.GetSuggestedLibraryFilters(filterType);
+        if (!response.IsSuccessful || response.Content == null)
+            return [];
+
+        return response.Content;
+    }
+
+    /// <summary>
+    /// Null when the save failed.
+    /// </summary>
+    public async Task<AccountGameFilterDto?> SaveLibraryFilterAsync(AccountGameFilterDto entity)
+    {
+        var response = await _accountsClient.SaveAccountGameFilter(entity);
+        if (!response.IsSuccessful || response.Content == null)
+            return null;
+
+        return response.Content;
+    }
+
+    /// <inheritdoc />
+    public async Task<bool> DeleteLibraryFilterAsync(AccountGameFilterDto entity)
+    {
+        var response = await _accountsClient.DeleteAccountGameFilter(entity.Id);
+        return response.IsSuccessStatusCode;
     }
 
     public async Task<List<LibraryEntitlement>> GetLibrary(CancellationToken cancellationToken = default)

@@ -1,7 +1,6 @@
 using LormeDor.Core.Repositories;
 using LormeDor.Domain.Models;
 using Zendavia.Models.Accounts;
-using Zendavia.Services.Files;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Enums.Filters;
 using Zendavia.StateManagement;

@@ -4,7 +4,6 @@ using Zendavia.Models.Users;
 using Zendavia.Extensions;
 using Zendavia.Models.Stores;
 using Zendavia.Services.Abstractions;
-using Zendavia.Services.Models.Stores;
 using Microsoft.Extensions.DependencyInjection;
 using LormeDor.Core.Services;
 using Zendavia.Shared.Dtos.v1;
@@ -40,7 +39,7 @@ public class StoreService : ZendaviaServiceBase, IStoreService
     public StoreService(
         ILogger<StoreService> logger,
         IMapper mapper,
-        [FromKeyedServices(LibraryType.Steam)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore,
         IStoreApiClient storeApiClient,
         IGameApiClient gameApiClient,
         IPublicApiClient publicApiClient,
@@ -226,6 +225,17 @@ public class StoreService : ZendaviaServiceBase, IStoreService
         {
             return [];
         }
+    }
+
+    public async Task<List<PublicGame>> GetBookmarkedGames(int pageSize = 100)
+    {
+        var response = await _gameApiClient.GetBookmarkedGames(new PaginationQuery(1, pageSize));
+        if (!response.IsSuccessful || response.Content == null)
+        {
+            return [];
+        }
+
+        return _mapper.Map<List<PublicGame>>(response.Content.Items);
     }
 
     public async Task<List<AccountGameFilterDto>> GetAccountGameFiltersAsync()

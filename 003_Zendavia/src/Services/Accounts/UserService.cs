@@ -61,10 +61,10 @@ public class UserService : ZendaviaServiceBase, IUserService
         const int pageSize = 500;
         var users = await GetUsersFromApi(
         [
-            UserRelationshipRelativeStatus.Requested,
-            UserRelationshipRelativeStatus.Pending,
-            UserRelationshipRelativeStatus.Friended,
-            UserRelationshipRelativeStatus.Blocked
+            UserRelationshipRelativeStatus.SentFriendRequest,
+            UserRelationshipRelativeStatus.ReceivedFriendRequest,
+            UserRelationshipRelativeStatus.AcceptedFriendRequest,
+            UserRelationshipRelativeStatus.SentBlock
         ], search: default, pageNumber: 1, pageSize: pageSize);
         // A full page means there may be more users on later pages, so the results may be cut
         // short.
@@ -117,7 +117,7 @@ public class UserService : ZendaviaServiceBase, IUserService
         // Pending queries, and any call that is not the first load, refresh from the API before
         // reading the store, so new requests show up; the first load reads the cached store
         // directly.
-        if (userQuery.Statuses.Any(s => s == UserRelationshipRelativeStatus.Pending) || init == false)
+        if (userQuery.Statuses.Any(s => s == UserRelationshipRelativeStatus.ReceivedFriendRequest) || init == false)
         {
             await Refresh();
         }

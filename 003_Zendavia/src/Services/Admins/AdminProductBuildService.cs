@@ -1,12 +1,9 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Zendavia.ApiClients;
 using Zendavia.Extensions;
-using Zendavia.Messages.Transfers;
 using Zendavia.Models;
 using Zendavia.Models.Admins;
 using Zendavia.Models.Transfers;
-using Zendavia.Services.Alerts;
-using Zendavia.Services.Transfers;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Admins;
 using Zendavia.Shared.Exceptions;

@@ -36,9 +36,9 @@ public class AdminReframeService : IAdminReframeService
         // outside the three throws before any request is sent.
         var response = verdict switch
         {
-            ReframeVerdict.Approve => await _adminApiClient.ApproveReframeRender(renderId, request),
-            ReframeVerdict.Reject => await _adminApiClient.RejectReframeRender(renderId, request),
-            ReframeVerdict.Pull => await _adminApiClient.PullReframeRender(renderId, request),
+            ReframeVerdict.Approved => await _adminApiClient.ApproveReframeRender(renderId, request),
+            ReframeVerdict.Rejected => await _adminApiClient.RejectReframeRender(renderId, request),
+            ReframeVerdict.Pulled => await _adminApiClient.PullReframeRender(renderId, request),
             _ => throw new ArgumentOutOfRangeException(nameof(verdict), verdict, null),
         };
 

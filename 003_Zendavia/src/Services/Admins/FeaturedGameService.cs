@@ -1,6 +1,7 @@
 using Zendavia.ApiClients;
 using Zendavia.Models.Admins;
 using Zendavia.Models.Stores;
+using FeatureGame = Zendavia.Models.Admins.FeatureGame;
 using MapsterMapper;
 
 namespace Zendavia.Services.Admins;

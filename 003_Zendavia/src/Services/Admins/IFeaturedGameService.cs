@@ -1,6 +1,5 @@
 using Zendavia.Models.Admins;
 using Zendavia.Models.Stores;
-using Zendavia.Shared.Dtos.v1.Filters;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FeatureGame = Zendavia.Models.Admins.FeatureGame;

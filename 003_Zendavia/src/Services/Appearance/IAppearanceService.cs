@@ -1,5 +1,4 @@
 using Zendavia.Models;
-using Zendavia.Models.Appearance;
 using Zendavia.Shells.Abstractions;
 
 namespace Zendavia.Services.Appearance;

@@ -2,14 +2,12 @@ using System.Net;
 using Zendavia.ApiClients.V2;
 using Zendavia.Enums.Users;
 using Zendavia.Extensions;
-using Zendavia.Localization;
 using Zendavia.Logging;
 using Zendavia.Models;
 using Zendavia.Resources.Strings;
 using Zendavia.Shared.Contracts.Auth;
 using Microsoft.Extensions.Logging;
 using LormeDor.Core.Services;
-using LormeDor.Core.Types;
 using SecureStorageKey = LormeDor.Core.Services.SecureStorageKey;
 
 namespace Zendavia.Services.Auth;
@@ -102,8 +100,8 @@ public class AuthService : IAuthService
     {
         try
         {
-            await _secureStorage.SetAsync(SecureStorageKey.SavedEmail, email);
-            await _secureStorage.SetAsync(SecureStorageKey.SavedPassword, password);
+            await _secureStorage.SetAsync(SecureStorageKey.Email, email);
+            await _secureStorage.SetAsync(SecureStorageKey.Password, password);
         }
         catch (Exception ex)
         {
@@ -116,8 +114,8 @@ public class AuthService : IAuthService
     /// </summary>
     public void DeleteLoginInfo()
     {
-        _secureStorage.Remove(SecureStorageKey.SavedEmail);
-        _secureStorage.Remove(SecureStorageKey.SavedPassword);
+        _secureStorage.Remove(SecureStorageKey.Email);
+        _secureStorage.Remove(SecureStorageKey.Password);
     }
 
     public void ClearAllData()
@@ -138,7 +136,7 @@ public class AuthService : IAuthService
     {
         try
         {
-            return await _secureStorage.GetAsync(SecureStorageKey.SavedEmail);
+            return await _secureStorage.GetAsync(SecureStorageKey.Email);
         }
         catch (Exception ex)
         {
@@ -151,7 +149,7 @@ public class AuthService : IAuthService
     {
         try
         {
-            return await _secureStorage.GetAsync(SecureStorageKey.SavedPassword);
+            return await _secureStorage.GetAsync(SecureStorageKey.Password);
         }
         catch (Exception ex)
         {
@@ -161,14 +159,14 @@ public class AuthService : IAuthService
     }
 
     /// <summary>
-    /// Clears restart and last-page keys kept in secure storage; it is called from ClearAllData, so
+    /// Clears the restart keys kept in secure storage; it is called from ClearAllData, so
     /// signing out also drops them.
     /// </summary>
     public void DeleteLegacyRestartData()
     {
-        _secureStorage.Remove(SecureStorageKey.RestartId);
-        _secureStorage.Remove(SecureStorageKey.RestartTitle);
-        _secureStorage.Remove(SecureStorageKey.LastZendaviaPageType);
-        _secureStorage.Remove(SecureStorageKey.LastZendaviaPageIdentifier);
+        _secureStorage.Remove(SecureStorageKey.RestartEmail);
+        _secureStorage.Remove(SecureStorageKey.RestartPassword);
+        _secureStorage.Remove(SecureStorageKey.RestartPin);
+        _secureStorage.Remove(SecureStorageKey.RestartSessionCookies);
     }
 }

@@ -171,7 +171,7 @@ public sealed class SessionStateWatcher : IDisposable
         // A fresh scope per attempt gives each one its own scoped API client, which is disposed
         // with the scope.
         using var scope = _serviceProvider.CreateScope();
-        var authApiClient = scope.ServiceProvider.GetRequiredService<IAuthApiClient>();
+        var authApiClient = scope.ServiceProvider.GetRequiredService<Zendavia.ApiClients.V2.IAuthApiClient>();
 
         try
         {

@@ -55,7 +55,7 @@ public class LogoutOrchestration : ILogoutOrchestration, IDisposable
             // A user-requested logout waits its turn behind a logout for another reason, so an
             // explicit sign-out is never lost. Any other overlapping request, or a second user
             // logout, is dropped.
-            if (reason != SessionEndReason.UserLoggedOut || _inProgress == SessionEndReason.UserLoggedOut)
+            if (reason != SessionEndReason.UserInitiated || _inProgress == SessionEndReason.UserInitiated)
             {
                 _logger.LogInformation("Logout already in progress ({InProgress}); dropping {Reason}.", _inProgress, reason);
                 return;

@@ -1,7 +1,6 @@
 using System;
 using LormeDor.Core.Services;
 using Zendavia.Analytics;
-using Zendavia.Controls.Extensions;
 using Zendavia.Extensions;
 using Zendavia.Models;
 using Zendavia.Services.Appearance;

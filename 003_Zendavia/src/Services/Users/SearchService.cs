@@ -5,7 +5,6 @@ using Zendavia.Models.Search.Gamers;
 using Zendavia.Services.Abstractions;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Public;
-using LormeDor.Domain.Utilities;
 using MapsterMapper;
 using Microsoft.Extensions.Logging;
 using Refit;

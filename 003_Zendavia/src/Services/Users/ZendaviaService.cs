@@ -4,12 +4,10 @@ using Refit;
 using Zendavia.ApiClients;
 using Zendavia.Enums;
 using Zendavia.Models.Accounts.Inventories;
-using Zendavia.Models.Installations;
 using Zendavia.Models.Transfers;
 using Zendavia.Services;
 using Zendavia.Services.Abstractions;
 using Zendavia.Shared.Domain;
-using ZendaviaInstallation = Zendavia.Shared.Contracts.Installation;
 
 namespace Zendavia.Services.Users;
 

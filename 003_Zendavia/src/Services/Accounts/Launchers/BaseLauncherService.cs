@@ -214,7 +214,7 @@ public abstract class BaseLauncherService<T>
         foreach (var source in LibrarySources())
         {
             var my = allGames.TryGetValue(source.InstallationId, out var localGame);
-            source.InstallStatus = my ? localGame!.InstallStatus : InstallStatus.Undetected;
+            source.InstallStatus = my ? localGame!.InstallStatus : InstallStatus.Owned;
             source.CanInstallThroughLauncher = my && InstallsOnLaunch;
             source.InstallProgress = my ? localGame!.InstallProgress : null;
         }
@@ -289,7 +289,7 @@ public abstract class BaseLauncherService<T>
     /// </summary>
     private static bool HasLocalInstall(InstallStatus status) =>
         status is InstallStatus.Installed
-            or InstallStatus.Downloading
+            or InstallStatus.Installing
             or InstallStatus.Installing
             or InstallStatus.Paused;
 

@@ -102,7 +102,7 @@ public class BattleNetLauncherService : WatchedLauncherService<BattleNetGame>, I
 
         // Poll quickly while a game is downloading or installing; recheck at the slower
         // interval while the scan may be stale.
-        var isTransferring = games.Values.Any(game => game.InstallStatus is InstallStatus.Downloading or InstallStatus.Installing);
+        var isTransferring = games.Values.Any(game => game.InstallStatus is InstallStatus.Installing);
         // A null scan, a paused game or an incomplete catalog may change without a watched file
         // changing, so a timed recheck covers them; otherwise polling stops and the file watchers
         // drive updates.

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Zendavia.Models.Accounts.Inventories;
-using Zendavia.Models.Allocations;
 using Zendavia.Models.Launchers;
 using Zendavia.Services.Accounts.Launchers.Battlestate;
 using Zendavia.Shared.Enums;
@@ -190,7 +189,7 @@ public class BattlestateGamesLauncherService : WatchedLauncherService<LauncherGa
         var settingsFolder = new WatchedFolder(
             Path.GetDirectoryName(files.SettingsFile)!,
             _settingsFiles,
-            watchSubdirectories: false);
+            IncludeSubdirectories: false);
         // The settings folder is watched before scanning so a change made during the scan still
         // triggers a rescan.
         Watch([settingsFolder]);
@@ -199,7 +198,7 @@ public class BattlestateGamesLauncherService : WatchedLauncherService<LauncherGa
 
         IEnumerable<WatchedFolder> watchedInstallFolders = scan.GamesFolders
             .Where(Directory.Exists)
-            .Select(gamesFolder => new WatchedFolder(gamesFolder, _installFiles, watchSubdirectories: true));
+            .Select(gamesFolder => new WatchedFolder(gamesFolder, _installFiles, IncludeSubdirectories: true));
         // Watch is called again with the full set once the games folders are known; the settings
         // folder is prepended so it stays watched.
         Watch(watchedInstallFolders.Prepend(settingsFolder));
@@ -225,7 +224,7 @@ public class BattlestateGamesLauncherService : WatchedLauncherService<LauncherGa
         }
 
         bool anyGameInProgress = games.Values.Any(static game =>
-            game.InstallStatus is InstallStatus.Downloading or InstallStatus.Paused);
+            game.InstallStatus is InstallStatus.Installing or InstallStatus.Paused);
         // Polls at PollInterval while something downloads or is paused, otherwise every 15
         // seconds.
         PollEvery(anyGameInProgress ? PollInterval : _recheckInterval);
@@ -301,7 +300,7 @@ public class BattlestateGamesLauncherService : WatchedLauncherService<LauncherGa
         FilePath = entry.ExecutablePath,
         InstallStatus = entry.InstallStatus,
         InstallProgress = entry.InstallProgress,
-        Platform = UnflaggedGamePlatformType.Windows64Bit,
+        Platform = UnflaggedGamePlatformType.Battlestate,
     };
 
     private void StartLauncher()

@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using Zendavia.Models.Accounts.Inventories;
-using Zendavia.Models.Allocations;
 using Zendavia.Models.Launchers;
 using Zendavia.Services.Accounts.Launchers.Epic;
 using Zendavia.Shared.Dtos.v1.Accounts.Inventories;
@@ -88,7 +87,7 @@ public class EpicLauncherService : WatchedLauncherService<EpicGame>, IEpicLaunch
         Watch([new WatchedFolder(
             EpicLibraryScanner.DataFolder(_manifestsFolder),
             _watchedFiles,
-            watchSubdirectories: true)]);
+            IncludeSubdirectories: true)]);
 
         // Keyed by catalog id with the default comparer; two entries with the same id would make
         // ToDictionary throw.
@@ -100,7 +99,7 @@ public class EpicLauncherService : WatchedLauncherService<EpicGame>, IEpicLaunch
         // Polling runs only while a game is downloading or paused, since file watching covers
         // other changes.
         PollWhile(games.Values.Any(static game =>
-            game.InstallStatus is InstallStatus.Downloading or InstallStatus.Paused));
+            game.InstallStatus is InstallStatus.Installing or InstallStatus.Paused));
 
         return games;
     }
@@ -137,7 +136,7 @@ public class EpicLauncherService : WatchedLauncherService<EpicGame>, IEpicLaunch
         }
 
         // A game not yet installed opens the launcher's install flow instead of launching.
-        string code = game.InstallStatus == InstallStatus.NotInstalled ? _installCode : _launchCode;
+        string code = game.InstallStatus == InstallStatus.Owned ? _installCode : _launchCode;
         string uri = $"com.epicgames.launcher://apps/{game.AppName}{code}";
 
         Process.Start(new ProcessStartInfo
@@ -191,7 +190,7 @@ public class EpicLauncherService : WatchedLauncherService<EpicGame>, IEpicLaunch
         InstallStatus = entry.InstallStatus,
         InstallProgress = entry.InstallProgress,
         Name = entry.Name,
-        Platform = UnflaggedGamePlatformType.Windows,
+        Platform = UnflaggedGamePlatformType.Epic,
     };
 
     private static bool TryGetAppNameFromStorePageUrl(string? storePageUrl, [NotNullWhen(true)] out string? appName)

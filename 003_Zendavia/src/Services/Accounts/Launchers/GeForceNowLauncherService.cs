@@ -16,7 +16,7 @@ namespace Zendavia.Services.Accounts.Launchers
         private string? _installPath;
 
         public GeForceNowLauncherService(
-            [FromKeyedServices(LibraryType.Inventory)] ILibraryStore libraryStore,
+            [FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
             ILogger<GeForceNowLauncherService> logger,
             IBrowserLauncher browserLauncher,
             ILocalLibraryService localLibraryService)

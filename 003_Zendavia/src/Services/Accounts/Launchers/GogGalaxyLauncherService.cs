@@ -24,7 +24,7 @@ namespace Zendavia.Services.Accounts.Launchers;
 /// Launcher for GOG Galaxy.
 /// </summary>
 public class GogGalaxyLauncherService(
-    [FromKeyedServices(LibraryType.Global)]
+    [FromKeyedServices(LibraryType.Local)]
     ILibraryStore libraryStore,
     ILogger<GogGalaxyLauncherService> logger,
     IBrowserLauncher browserLauncher,
@@ -123,7 +123,7 @@ public class GogGalaxyLauncherService(
         return new GogFiles(
             GalaxyDatabase: Path.Combine(galaxyDataFolder, "storage", "galaxy-2.0.db"),
             JobsDatabase: Path.Combine(galaxyDataFolder, "storage", "jobs.db"),
-            LogFile: Path.Combine(galaxyDataFolder, "logs", "GalaxyClient.log")
+            ClientLog: Path.Combine(galaxyDataFolder, "logs", "GalaxyClient.log")
         );
     }
 
@@ -173,7 +173,7 @@ public class GogGalaxyLauncherService(
 
         _detectedGamesAreComplete = true;
         var games = scan.Entries.ToDictionary(entry => entry.ProductId, ToLauncherGame, StringComparer.OrdinalIgnoreCase);
-        bool activeGamesPresent = games.Values.Any(game => game.InstallStatus is InstallStatus.Downloading or InstallStatus.Installing);
+        bool activeGamesPresent = games.Values.Any(game => game.InstallStatus is InstallStatus.Installing);
 
         // Polls at PollInterval only while a download or install is running. Otherwise, when the
         // storage folder exists, the file watcher alone reports changes. When the folder is
@@ -220,7 +220,7 @@ public class GogGalaxyLauncherService(
         // A known but uninstalled game opens Galaxy's installation screen through the goggalaxy
         // URI handler. A game with an existing folder opens its game view. Anything else,
         // including unknown ids, just starts Galaxy and still counts as handled.
-        if (launcherGame is not null && launcherGame.InstallStatus == InstallStatus.None)
+        if (launcherGame is not null && launcherGame.InstallStatus == InstallStatus.Owned)
         {
             Process.Start(new ProcessStartInfo
             {
@@ -266,7 +266,7 @@ public class GogGalaxyLauncherService(
         FilePath = entry.Folder,
         InstallStatus = entry.InstallStatus,
         InstallProgress = entry.InstallProgress,
-        Platform = Zendavia.Shared.Enums.Filters.UnflaggedGamePlatformType.GalaxyGoG
+        Platform = Zendavia.Shared.Enums.Filters.UnflaggedGamePlatformType.Gog
     };
 
     /// <summary>

@@ -49,7 +49,7 @@ public class RiotGamesLauncherService : WatchedLauncherService<RiotGame>, IRiotG
 	private volatile bool _detectedGamesAreComplete = true;
 
 	public RiotGamesLauncherService(
-		[FromKeyedServices(LibraryType.Platform)] ILibraryStore libraryStore,
+		[FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
 		ILogger<RiotGamesLauncherService> logger,
 		IBrowserLauncher browserLauncher,
 		ILocalLibraryService localLibraryService,
@@ -155,14 +155,14 @@ public class RiotGamesLauncherService : WatchedLauncherService<RiotGame>, IRiotG
 			// regular polling resumes.
 			if (!RiotLibraryScanner.RecordsInstalledGames(files.MetadataFolder)) {
 				_detectedGamesAreComplete = true;
-				PollEvery();
+				PollEvery(PollInterval);
 				return new Dictionary<string, RiotGame>();
 			}
 
 			// The client is missing but metadata still lists games, which may mean it is
 			// mid-reinstall; keep the previous games, mark the result incomplete and recheck on
 			// the slow interval.
-			Watch(new WatchedFolder(files.MetadataFolder, _metadataFiles, Recursive: true));
+			Watch([new WatchedFolder(files.MetadataFolder, _metadataFiles, IncludeSubdirectories: true)]);
 			_detectedGamesAreComplete = false;
 			PollEvery(_recheckInterval);
 			return new Dictionary<string, RiotGame>(AllGames, StringComparer.OrdinalIgnoreCase);
@@ -170,7 +170,7 @@ public class RiotGamesLauncherService : WatchedLauncherService<RiotGame>, IRiotG
 
 		// Metadata lives under %ProgramData%, so a change to any of it gives delta-only coverage for
 		// all of it; a quiet client never notices an install flipping to uninstalled unless it polls.
-		Watch(new WatchedFolder(files.MetadataFolder, _metadataFiles, Recursive: true));
+		Watch([new WatchedFolder(files.MetadataFolder, _metadataFiles, IncludeSubdirectories: true)]);
 
 		var scan = _scanner.Scan(files, _time.GetUtcNow());
 		var games = scan.Entries.ToDictionary(
@@ -188,7 +188,7 @@ public class RiotGamesLauncherService : WatchedLauncherService<RiotGame>, IRiotG
 		_detectedGamesAreComplete = scan.UnreadableGameIds.All(games.ContainsKey);
 
 		// A pending install or repair can't be watched, so keep checking until nothing is left to land.
-		var pending = games.Values.Any(game => game.InstallStatus is InstallStatus.Installing or InstallStatus.Updating);
+		var pending = games.Values.Any(game => game.InstallStatus is InstallStatus.Installing);
 		// Fast polling while something is installing or updating, otherwise the slower recheck
 		// interval.
 		PollEvery(pending ? WatchedLauncherService<RiotGame>.PollInterval : _recheckInterval);
@@ -250,6 +250,6 @@ public class RiotGamesLauncherService : WatchedLauncherService<RiotGame>, IRiotG
 		LaunchProduct = entry.LaunchProduct,
 		InstallStatus = entry.InstallStatus,
 		InstallProgress = entry.InstallProgress,
-		Platform = UnflaggedGamePlatformType.Windows,
+		Platform = UnflaggedGamePlatformType.Riot,
 	};
 }

@@ -88,7 +88,7 @@ public class SteamLauncherService : WatchedLauncherService<Models.Launchers.Stea
             InstallationId = entry.AppId.ToString(CultureInfo.InvariantCulture),
             Name = entry.Name,
             InstallStatus = entry.InstallStatus,
-            Platform = UnflaggedGamePlatformType.UWP,
+            Platform = UnflaggedGamePlatformType.Steam,
             CoverFilePath = entry.CoverFilePath,
             StateFlags = entry.StateFlags,
             LastPlayed = entry.LastPlayed,

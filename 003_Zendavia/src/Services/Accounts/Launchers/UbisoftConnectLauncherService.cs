@@ -20,7 +20,7 @@ namespace Zendavia.Services.Accounts.Launchers;
 /// Ubisoft's <c>uplay://launch</c> protocol handler.
 /// </summary>
 public sealed class UbisoftConnectLauncherService(
-    [FromKeyedServices(LibraryType.Games)] ILibraryStore libraryStore,
+    [FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
     ILogger<UbisoftConnectLauncherService> logger,
     IBrowserLauncher browserLauncher,
     ILocalLibraryService localLibraryService)
@@ -323,7 +323,7 @@ public sealed class UbisoftConnectLauncherService(
             Name = gameName,
             FilePath = installDirectory,
             InstallStatus = Zendavia.Shared.Enums.InstallStatus.Installed,
-            Platform = Zendavia.Shared.Enums.Filters.UnflaggedGamePlatformType.Windows
+            Platform = Zendavia.Shared.Enums.Filters.UnflaggedGamePlatformType.UbisoftConnect
         };
 
         // Hives are scanned CurrentUser first, then LocalMachine, with the 64-bit view before the

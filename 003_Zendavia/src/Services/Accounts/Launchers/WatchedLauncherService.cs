@@ -183,7 +183,7 @@ public abstract class WatchedLauncherService<T>
 
 				// Not awaited; the comparison below relies on this reloading `AllGames` before it
 				// returns.
-				InitializeAsync(resetCache: true);
+				InitializeAsync(force: true);
 
 				if (AllGames.Keys.Any(key => !known.Contains(key))) 
 					NewGamesFound?.Invoke(this, EventArgs.Empty);

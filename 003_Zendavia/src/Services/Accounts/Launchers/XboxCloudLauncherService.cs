@@ -17,7 +17,7 @@ namespace Zendavia.Services.Accounts.Launchers;
 public class XboxCloudLauncherService : BaseLauncherService<LauncherGame>, IXboxCloudLauncherService
 {
 	public XboxCloudLauncherService(
-		[FromKeyedServices(LibraryType.Personal)] ILibraryStore libraryStore,
+		[FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
 		ILogger<XboxCloudLauncherService> logger,
 		IBrowserLauncher browserLauncher,
 		ILocalLibraryService localLibraryService
@@ -43,7 +43,7 @@ public class XboxCloudLauncherService : BaseLauncherService<LauncherGame>, IXbox
 			.SelectMany(inventoryGame => inventoryGame.Sources)
 			.Where(source => source.InternalName == ProductSourceInternalName)
 		)
-			source.InstallStatus = InstallStatus.Uninstalled;
+			source.InstallStatus = InstallStatus.Owned;
 
 		return Task.CompletedTask;
 	}

@@ -43,7 +43,7 @@ public class XboxLauncherService : WatchedLauncherService<XboxGame>, IXboxLaunch
 	private IReadOnlyDictionary<Guid, byte[]> _lastUnfinishedInstalls = new Dictionary<Guid, byte[]>();
 
 	public XboxLauncherService(
-		[FromKeyedServices(LibraryType.Personal)] ILibraryStore libraryStore,
+		[FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
 		ILogger<XboxLauncherService> logger,
 		IBrowserLauncher browserLauncher,
 		ILocalLibraryService localLibraryService,
@@ -132,7 +132,7 @@ public class XboxLauncherService : WatchedLauncherService<XboxGame>, IXboxLaunch
 
 		// Re-pointed on every scan, so folders added to or dropped from `.GamingRoot` are picked
 		// up.
-		Watch(_installFolders.Select(folder => new WatchedFolder(folder, _watchedFiles, Recursive: false)));
+		Watch(_installFolders.Select(folder => new WatchedFolder(folder, _watchedFiles, IncludeSubdirectories: false)));
 
 		var installs = ReadUnfinishedInstalls();
 		if (installs is not null)
@@ -147,7 +147,7 @@ public class XboxLauncherService : WatchedLauncherService<XboxGame>, IXboxLaunch
 		// Poll more often while the install tracking couldn't be read or a game is
 		// downloading, paused or being uninstalled.
 		var working = installs is null || games.Values.Any(
-			game => game.InstallStatus is InstallStatus.Downloading or InstallStatus.Uninstalling or InstallStatus.Paused
+			game => game.InstallStatus is InstallStatus.Installing or InstallStatus.Paused
 		);
 
 		PollEvery(working ? PollInterval : _idlePollInterval);

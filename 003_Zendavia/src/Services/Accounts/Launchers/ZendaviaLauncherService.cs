@@ -41,7 +41,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
 
     public ZendaviaLauncherService(
         IRepository repository,
-        [FromKeyedServices(LibraryType.Zendavia)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.Local)] ILibraryStore libraryStore,
         ITransferService transferService,
         IGameService gameService,
         ILogger<ZendaviaLauncherService> logger,
@@ -78,7 +78,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             
         // The status is set before queueing, so the game reads as in progress while the download
         // waits; the error callback puts it back to NotInstalled.
-        source.InstallStatus = InstallStatus.InProgress;
+        source.InstallStatus = InstallStatus.Installing;
                             
         // Add game to download queue
         _transferService.AddDownload(new DownloadItem 
@@ -122,7 +122,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
                 // presumably because the status is bound to the UI.
                 await _mainThreadDispatcher.InvokeOnMainThreadAsync(() =>
                 {
-                    source.InstallStatus = InstallStatus.NotInstalled;
+                    source.InstallStatus = InstallStatus.Owned;
                 });
             }
         });
@@ -174,11 +174,11 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
         // the game goes back to NotInstalled and the call still reports true.
         if (install == null)
         {
-            source.InstallStatus = InstallStatus.NotInstalled;
+            source.InstallStatus = InstallStatus.Owned;
             return true;
         }
         
-        source.InstallStatus = InstallStatus.InProgress;
+        source.InstallStatus = InstallStatus.Installing;
         
         _transferService.AddDownload(new DownloadItem 
         { 
@@ -205,7 +205,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
                 {
                     // A failed update download leaves the old build on disk, so the status returns
                     // to UpdatePending rather than NotInstalled.
-                    source.InstallStatus = InstallStatus.UpdatePending;
+                    source.InstallStatus = InstallStatus.Updateable;
                 });
             }
         });
@@ -215,7 +215,8 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
     
     public async ValueTask<bool> InstallingGame(InventoryGame game, InventoryGameSource source)
     {
-        await _navigationService.GoToTransferPageAsync(); 
+        // Transfers are shown in the main window, identifier -1.
+        await _navigationService.GoToTransferPageAsync(-1);
         return true;
     }
 
@@ -243,7 +244,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             _logger.LogWarning("InstallPath directory not found: '{InstallPath}'", install.InstallPath);
             
             await _repository.RemoveAsync(install);
-            source.InstallStatus = InstallStatus.NotInstalled;
+            source.InstallStatus = InstallStatus.Owned;
             _logger.LogInformation("Uninstall Successful");
             return true;
         }
@@ -263,12 +264,12 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             await _repository.RemoveAsync(install);
 
             // Update status in state transition
-            source.InstallStatus = InstallStatus.NotInstalled;
+            source.InstallStatus = InstallStatus.Owned;
             
             // The source passed in may not be the same object held in game.Sources, so the
             // matching entry there is also reset.
             var target = game.Sources.FirstOrDefault(a => a.InternalName == source.InternalName);
-            if (target != null) target.InstallStatus = InstallStatus.NotInstalled;
+            if (target != null) target.InstallStatus = InstallStatus.Owned;
             
             _logger.LogInformation("Uninstall Successful");
             return true;
@@ -318,7 +319,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             
             if (install is null)
             {
-                source.InstallStatus = InstallStatus.NotInstalled;
+                source.InstallStatus = InstallStatus.Owned;
                 continue;
             }
         
@@ -330,7 +331,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             }
             else
             {
-                source.InstallStatus = InstallStatus.UpdatePending;
+                source.InstallStatus = InstallStatus.Updateable;
             }
         }
     }
@@ -363,18 +364,18 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
         // the transfer page or starts an update, and the launch reports false.
         switch(source.InstallStatus)
         {
-            case InstallStatus.NotInstalled:
+            case InstallStatus.Owned:
             {
                 var popup = ActivatorUtilities.CreateInstance<GameInstallPopupViewModel>(_serviceProvider, game, source);
                 await _popupPresenter.ShowSingleAsync(new GameInstallPopup(popup), PopupHost.Main, new CommunityToolkit.Maui.PopupOptions { Shape = null });
                 return false;
             }
-            case InstallStatus.InProgress:
+            case InstallStatus.Installing:
             {
                 await InstallingGame(game, source);
                 return false;
             }
-            case InstallStatus.UpdatePending: 
+            case InstallStatus.Updateable: 
             {
                 await UpdateGame(game, source);
                 return false;
@@ -408,7 +409,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
     private async ValueTask<bool> HandleInstallRemoval(InventoryGameSource source, Install install)
     {
         await _repository.RemoveAsync(install);
-        source.InstallStatus = InstallStatus.NotInstalled;
+        source.InstallStatus = InstallStatus.Owned;
         return false;
     }
     

@@ -73,10 +73,10 @@ namespace Solrelio3.Services.Platform
         /// </summary>
         static readonly Dictionary<LormeDor.Core.Services.SecureStorageKey, string> _storageKeys = new Dictionary<LormeDor.Core.Services.SecureStorageKey, string>
         {
-            { LormeDor.Core.Services.SecureStorageKey.AccountEmail, WithSuffix(ACCOUNT_EMAIL_SS) },
-            { LormeDor.Core.Services.SecureStorageKey.AccountPassword, WithSuffix(ACCOUNT_PASSWORD_SS) },
-            { LormeDor.Core.Services.SecureStorageKey.AccountRefreshToken, WithSuffix(ACCOUNT_REFRESH_TOKEN) },
-            { LormeDor.Core.Services.SecureStorageKey.AccountAccessToken, WithSuffix(ACCOUNT_ACCESS_TOKEN) },
+            { LormeDor.Core.Services.SecureStorageKey.Email, WithSuffix(ACCOUNT_EMAIL_SS) },
+            { LormeDor.Core.Services.SecureStorageKey.Password, WithSuffix(ACCOUNT_PASSWORD_SS) },
+            { LormeDor.Core.Services.SecureStorageKey.RefreshToken, WithSuffix(ACCOUNT_REFRESH_TOKEN) },
+            { LormeDor.Core.Services.SecureStorageKey.AccessToken, WithSuffix(ACCOUNT_ACCESS_TOKEN) },
             { LormeDor.Core.Services.SecureStorageKey.RestartEmail, WithSuffix(ACCOUNT_RESTART_EMAIL) },
             { LormeDor.Core.Services.SecureStorageKey.RestartPassword, WithSuffix(ACCOUNT_RESTART_PASSWORD) },
             { LormeDor.Core.Services.SecureStorageKey.RestartPin, WithSuffix(ACCOUNT_RESTART_PIN) },

@@ -109,7 +109,7 @@ public sealed class BattleNetLibraryScanner(ILogger logger)
             foreach (var program in programs.Where(program => program.IsOwnedBy(account)))
             {
                 var gameId = GameId(program.ProgramId);
-                result.TryAdd(gameId, new BattleNetLibraryEntry(gameId, program.Name, null, InstallStatus.NotInstalled, null));
+                result.TryAdd(gameId, new BattleNetLibraryEntry(gameId, program.Name, null, InstallStatus.Owned, null));
             }
         }
         return result.Values.ToList();
@@ -211,14 +211,14 @@ public sealed class BattleNetLibraryScanner(ILogger logger)
         }
         if (live is { Paused: false } && !userPaused)
         {
-            return (InstallStatus.Downloading, live.Progress);
+            return (InstallStatus.Installing, live.Progress);
         }
         if (install.Installed)
         {
-            return (InstallStatus.InstallRequired, null);
+            return (InstallStatus.Owned, null);
         }
         // A user pause reported by the client config overrides any live agent progress.
-        return (userPaused ? InstallStatus.UpdatePaused : InstallStatus.Downloading, install.UpdateProgress);
+        return (userPaused ? InstallStatus.Paused : InstallStatus.Installing, install.UpdateProgress);
     }
 
     private IReadOnlyDictionary<string, BattleNetLiveUpdate> LiveUpdates(string agentFolder, DateTime now)

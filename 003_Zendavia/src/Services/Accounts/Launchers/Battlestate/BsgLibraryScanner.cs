@@ -109,21 +109,21 @@ public sealed class BsgLibraryScanner(ILogger logger)
 			: download.Update || download.FirstInstall))
 		{
 			if (logged?.UpdateState is "DownloadingUpdate" or "ConsistencyChecking" or "InstallingUpdate")
-				return (launcherOpen ? InstallStatus.Running : InstallStatus.Queued, logged.Progress);
+				return (launcherOpen ? InstallStatus.Installing : InstallStatus.Queued, logged.Progress);
 			if (logged?.UpdateState == "Pause")
 				return (InstallStatus.Queued, logged.Progress);
 			if (installing)
-				return (launcherOpen ? InstallStatus.Running : InstallStatus.Queued, null);
+				return (launcherOpen ? InstallStatus.Installing : InstallStatus.Queued, null);
 			if (logged?.UpdateState is null)
 				return (InstallStatus.Queued, null);
 		}
 		if (install is null)
-			return (InstallStatus.NotInstalled, null);
+			return (InstallStatus.Owned, null);
 		// The game counts as installed unless the log says UpdateRequired, and that log's version
 		// is either absent or matches the ConsistencyInfo version.
 		if (logged?.State != "UpdateRequired" || (logged.InstalledVersion is not null && logged.InstalledVersion != install.Version))
 			return (InstallStatus.Installed, null);
-		return (InstallStatus.UpdateAvailable, null);
+		return (InstallStatus.Updateable, null);
 	}
 
 	private bool TryFindInstall(IReadOnlyList<string> gamesFolders, BsgGame game, out Install? install)

@@ -99,7 +99,7 @@ public sealed class EpicLibraryScanner(ILogger logger)
 		{
 			// Manifest entries were added first, so a catalog game already covered keeps its
 			// manifest status.
-			entries.TryAdd(game.CatalogId, new EpicLibraryEntry(game.CatalogId, game.AppName, game.Title, InstallStatus.Play, null));
+			entries.TryAdd(game.CatalogId, new EpicLibraryEntry(game.CatalogId, game.AppName, game.Title, InstallStatus.Installed, null));
 		}
 		// Evicts cached manifests this scan never touched, so the cache holds only the builds of
 		// current downloads.

@@ -10,7 +10,7 @@ public sealed record GogLibraryEntry(
 	string Name,
 	string Folder,
 	InstallStatus InstallStatus,
-	double? InstallProgress
+	double? InstallProgress = null
 );
 
 /// <summary>

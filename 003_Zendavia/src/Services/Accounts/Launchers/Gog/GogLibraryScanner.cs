@@ -45,7 +45,7 @@ public sealed class GogLibraryScanner(ILogger logger)
                 // state, and the log must not show a pause. Otherwise a queued job shows as
                 // Installed.
                 var status = clientRunning && log.ClientRunning && !log.Paused
-                    ? InstallStatus.Downloading
+                    ? InstallStatus.Installing
                     : InstallStatus.Installed;
                 // A job for a product without an existing folder falls back to the folder the log
                 // reports for its download.
@@ -53,9 +53,9 @@ public sealed class GogLibraryScanner(ILogger logger)
                     folder ?? download?.Folder, status, download is null ? null : Progress(download)));
             }
             else if (folder is not null)
-                entries.Add(new GogLibraryEntry(productId, Name(productId, product?.Title, folder), folder, InstallStatus.InstalledOutside));
+                entries.Add(new GogLibraryEntry(productId, Name(productId, product?.Title, folder), folder, InstallStatus.Installed));
             else if (product is { Owned: true })
-                entries.Add(new GogLibraryEntry(productId, Name(productId, product.Title, null), null, InstallStatus.NotInstalled));
+                entries.Add(new GogLibraryEntry(productId, Name(productId, product.Title, null), null, InstallStatus.Owned));
         }
         return new GogScan(entries, true);
     }

@@ -106,7 +106,7 @@ public sealed class RiotLibraryScanner(ILogger logger, TimeZoneInfo? timeZone = 
         // the checks below.
         if (logged?.Status == "Updating" &&
             now.UtcDateTime - logged.Time <= LiveWindow)
-            return (InstallStatus.Updating, progress);
+            return (InstallStatus.Installing, progress);
 
         if (!hasInstallFolder)
             return null;
@@ -128,15 +128,15 @@ public sealed class RiotLibraryScanner(ILogger logger, TimeZoneInfo? timeZone = 
         if (logged?.Status is "UpToDate" or "OutOfDate" &&
             update is (var due, var finished) && finished > logged.Time)
             return due
-                ? (InstallStatus.Pending, null)
+                ? (InstallStatus.Queued, null)
                 : (InstallStatus.Installed, null);
 
         return logged?.Status switch
         {
             "UpToDate" => (InstallStatus.Installed, null),
             "OutOfDate" or "NeedsRepair" or
-                "Updating" => (InstallStatus.Pending, null),
-            _ => update?.Due == true ? (InstallStatus.Pending, null) : (InstallStatus.Installed, null),
+                "Updating" => (InstallStatus.Queued, null),
+            _ => update?.Due == true ? (InstallStatus.Queued, null) : (InstallStatus.Installed, null),
         };
     }
 

@@ -1,3 +1,4 @@
+using Zendavia.Models.Steam;
 using System.Globalization;
 using System.IO;
 

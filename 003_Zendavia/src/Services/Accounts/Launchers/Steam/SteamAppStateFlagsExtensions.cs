@@ -27,24 +27,24 @@ public static class SteamAppStateFlagsExtensions
     {
         // The uninstall flags win, even when transfer flags are also set.
         if ((flags & (SteamAppStateFlags.Uninstalled | SteamAppStateFlags.Uninstalling)) != 0)
-            return InstallStatus.NotInstalled;
+            return InstallStatus.Owned;
 
         // Any in-progress flag counts as a transfer. The update result only tells a paused
         // transfer from an active one.
         if ((flags & _inProgress) != 0)
             return updateResult == _updateResultPausedByUser
                 ? InstallStatus.Paused
-                : InstallStatus.Downloading;
+                : InstallStatus.Installing;
 
         // This is checked after the in-progress flags, so an update or repair already running
         // shows as downloading, not as update available.
         if ((flags & _needsUpdate) != 0)
-            return InstallStatus.UpdateAvailable;
+            return InstallStatus.Updateable;
 
         // Flags with none of the above and no FullyInstalled, such as zero, count as not
         // installed.
         return flags.HasFlag(SteamAppStateFlags.FullyInstalled)
             ? InstallStatus.Installed
-            : InstallStatus.NotInstalled;
+            : InstallStatus.Owned;
     }
 }

@@ -11,6 +11,24 @@ static class SteamKeyValues
     public static KVDocument Load(Stream stream)
         => _textSerializer.Deserialize(stream, new() { HasEscapeSequences = true });
 
+    // ValveKeyValue 0.13: a document is itself the root object, a child's name is its key, and an
+    // object is a collection when its value is one.
+    extension(KVDocument document)
+    {
+        public KVObject Root => document;
+    }
+
+    extension(KVObject kv)
+    {
+        public bool IsCollection => kv.Value.ValueType == KVValueType.Collection;
+    }
+
+    public static void Deconstruct(this KVObject kv, out string key, out KVObject value)
+    {
+        key = kv.Name;
+        value = kv;
+    }
+
     public static KVObject? Child(this KVObject parent, string name)
     {
         if (!parent.IsCollection)
@@ -39,7 +57,7 @@ static class SteamKeyValues
     }
 
     public static string? Text(this KVObject parent, string name)
-        => parent.Child(name) is { IsCollection: false } child ? child.ToString() : null;
+        => parent.Child(name) is { IsCollection: false } child ? child.Value.ToString(CultureInfo.InvariantCulture) : null;
 
     public static long?      Int64   (this KVObject parent, string name)
         => long.TryParse(parent.Text(name), NumberStyles.Integer, CultureInfo.InvariantCulture, out long value)

@@ -7,7 +7,7 @@ public static class SteamLibraryFoldersReader
     /// </summary>
     public static IReadOnlyList<string> Read(Stream stream) =>
         SteamKeyValues.Load(stream).Root.Children
-            .Select(folder => folder.Value.Text("path"))
+            .Select(folder => folder.Text("path"))
             .OfType<string>()
             .Where(path => path.Length > 0)
             .ToList();

@@ -73,7 +73,7 @@ public sealed class SteamLibraryScanner( ILogger logger )
 
             var usage = local.GetValueOrDefault( appId );
             // With no manifest the app counts as uninstalled, whatever its playtime says.
-            var status = manifest is null ? InstallStatus.Uninstalled : manifest.StateFlags.ToInstallStatus( manifest.UpdateResult );
+            var status = manifest is null ? InstallStatus.Owned : manifest.StateFlags.ToInstallStatus( manifest.UpdateResult );
 
             entries.Add( new SteamLibraryEntry(
                 appId,
@@ -245,7 +245,7 @@ public sealed class SteamLibraryScanner( ILogger logger )
     {
         // Progress is only computed during an update with a positive download size, which also
         // guarantees the division below never divides by zero.
-        if (status is not (InstallStatus.UpdateRequired or InstallStatus.Updating) || manifest is null || manifest.BytesToDownload <= 0)
+        if (status is not (InstallStatus.Updateable or InstallStatus.Installing) || manifest is null || manifest.BytesToDownload <= 0)
             return null;
 
         // The state files are used when they can be read, and the manifest's downloaded byte count

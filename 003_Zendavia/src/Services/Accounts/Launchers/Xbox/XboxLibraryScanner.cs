@@ -57,7 +57,7 @@ public sealed class XboxLibraryScanner(ILogger logger)
             logger.LogWarning(exception, "Skipped unreadable Gaming Services tracking data");
             // Tracking data that exists but cannot be read still means an install is in progress,
             // so Updating is assumed rather than Installed.
-            return InstallStatus.Updating;
+            return InstallStatus.Installing;
         }
     }
 

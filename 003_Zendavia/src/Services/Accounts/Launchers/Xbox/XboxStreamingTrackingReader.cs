@@ -29,9 +29,9 @@ public static class XboxStreamingTrackingReader
         // started.
         return BinaryPrimitives.ReadUInt32LittleEndian(data[_resultOffset..]) switch
         {
-            _resultRunning => InstallStatus.Updating,
-            _resultAborted => InstallStatus.Canceled,
-            _ => phase == _phaseNotStarted ? InstallStatus.Pending : InstallStatus.Updating
+            _resultRunning => InstallStatus.Installing,
+            _resultAborted => InstallStatus.Paused,
+            _ => phase == _phaseNotStarted ? InstallStatus.Queued : InstallStatus.Installing
         };
     }
 }

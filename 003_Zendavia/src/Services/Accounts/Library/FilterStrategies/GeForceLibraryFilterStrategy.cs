@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace Zendavia.Services.Accounts.Library.FilterStrategies
 {
     /// <summary>
-    /// Filter sections for the cloud-streaming library: genre and a yes/no metadata filter only,
+    /// Filter sections for the cloud-streaming library: genre and a favorite/hidden metadata filter only,
     /// with no platform section.
     /// </summary>
     public class GeForceLibraryFilterStrategy : ILibraryFilterStrategy
@@ -16,12 +16,12 @@ namespace Zendavia.Services.Accounts.Library.FilterStrategies
         private readonly ViewModelDeps _deps;
         private readonly IGamingGenreService _gamingGenreService;
         /// <summary>
-        /// Only Yes and No are offered here, unlike the general library, which also offers Unknown
-        /// and Indev.
+        /// Only Favorite and Hidden are offered here, unlike the general library, which also offers
+        /// Installed and HasMods.
         /// </summary>
         private readonly List<GameMetadataBoolean> _availableMetadata = [
-            GameMetadataBoolean.Yes,
-            GameMetadataBoolean.No
+            GameMetadataBoolean.Favorite,
+            GameMetadataBoolean.Hidden
         ];
         
         public GeForceLibraryFilterStrategy(ViewModelDeps deps, IGamingGenreService gamingGenreService)

@@ -32,9 +32,9 @@ namespace Zendavia.Services.Accounts.Library.FilterStrategies
         /// </summary>
         private static readonly IReadOnlyList<UnflaggedGamePlatformType> _candidatePlatforms =
         [
-            UnflaggedGamePlatformType.Minecraft,
+            UnflaggedGamePlatformType.Zendavia,
             UnflaggedGamePlatformType.Steam,
-            UnflaggedGamePlatformType.GOG
+            UnflaggedGamePlatformType.Gog
         ];
         
         /// <summary>
@@ -42,10 +42,10 @@ namespace Zendavia.Services.Accounts.Library.FilterStrategies
         /// </summary>
         private readonly List<GameMetadataBoolean> _availableMetadata =
         [
-            GameMetadataBoolean.Unknown,
-            GameMetadataBoolean.No,
-            GameMetadataBoolean.Yes,
-            GameMetadataBoolean.Indev
+            GameMetadataBoolean.Installed,
+            GameMetadataBoolean.Hidden,
+            GameMetadataBoolean.Favorite,
+            GameMetadataBoolean.HasMods
         ];
         
         public GeneralLibraryFilterStrategy(

@@ -1,6 +1,5 @@
 using Zendavia.Enums;
 using Zendavia.Filtering;
-using Zendavia.Shared.Contracts.Accounts.Reminders.Types;
 using Zendavia.Shared.Dtos.v1.Accounts;
 using Zendavia.Shared.Dtos.v1.Public;
 using Zendavia.Shared.Enums;

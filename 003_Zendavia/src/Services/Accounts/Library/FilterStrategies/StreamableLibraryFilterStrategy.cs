@@ -8,20 +8,20 @@ using System.Collections.Generic;
 namespace Zendavia.Services.Accounts.Library.FilterStrategies
 {
     /// <summary>
-    /// Filter sections for the streamable library: a fixed platform list of Twitch and Kick, plus
-    /// genre and yes/no metadata.
+    /// Filter sections for the streamable library: a fixed platform list of GeForce NOW and Xbox Cloud, plus
+    /// genre and favorite/hidden metadata.
     /// </summary>
     public class StreamableLibraryFilterStrategy : ILibraryFilterStrategy
     {
         private readonly ViewModelDeps _deps;
         private readonly IGamingGenreService _gamingGenreService;
         private readonly IReadOnlyList<UnflaggedGamePlatformType> _availablePlatforms = [
-            UnflaggedGamePlatformType.Twitch,
-            UnflaggedGamePlatformType.Kick
+            UnflaggedGamePlatformType.GeForceNOW,
+            UnflaggedGamePlatformType.XboxCloud
         ];
         private readonly List<GameMetadataBoolean> _availableMetadata = [
-            GameMetadataBoolean.Yes,
-            GameMetadataBoolean.No
+            GameMetadataBoolean.Favorite,
+            GameMetadataBoolean.Hidden
         ];
         
         public StreamableLibraryFilterStrategy(ViewModelDeps deps, IGamingGenreService gamingGenreService)

@@ -1,8 +1,6 @@
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Accounts;
-using Zendavia.Shared.Dtos.v1.Accounts.Requests;
 using Zendavia.Shared.Dtos.v1.Organizations;
-using Zendavia.Shared.Dtos.v1.Organizations.Requests;
 using Refit;
 
 namespace Zendavia.ApiClients

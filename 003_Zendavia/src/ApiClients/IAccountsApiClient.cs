@@ -1,12 +1,6 @@
 using Zendavia.Shared.Dtos.v1.Accounts;
-using Zendavia.Shared.Dtos.v1.Auth;
-using Zendavia.Shared.Dtos.v1.Dashboard;
-using Zendavia.Shared.Dtos.v1.Games;
-using Zendavia.Shared.Dtos.v1.Notify;
 using Zendavia.Shared.Dtos.v1.Organizations;
-using Zendavia.Shared.Dtos.v1.UserSubscriptionService;
 using Refit;
-using FileUpload = Zendavia.Shared.RefitExtensions.FileUpload;
 
 namespace Zendavia.ApiClients;
 

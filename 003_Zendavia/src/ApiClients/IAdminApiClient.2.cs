@@ -4,6 +4,7 @@ using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Admins;
 using Zendavia.Shared.Dtos.v1.Admins.GamingEvents;
 using Zendavia.Shared.Dtos.v1.Admins.KollectionSets;
+using Zendavia.Shared.Dtos.v1.Admins.ProductBuilds;
 using Zendavia.Shared.Dtos.v1.Admins.ProductLinks;
 using Zendavia.Shared.Dtos.v1.Admins.Reframe;
 using Zendavia.Shared.Dtos.v1.Accounts;
@@ -301,7 +302,7 @@ public interface IAdminApiClient
     Task<ApiResponse<StoreGameSummaryDto[]>> SearchFeaturedGames([Query] string query);
     
     [Get("/admins/featured-games")]
-    Task<ApiResponse<PublicFeatureGameDto[]>> GetFeaturedGames();
+    Task<ApiResponse<PublicFeaturedDto[]>> GetFeaturedGames();
     
     [Get("/admins/solrelio-statistics")]
     Task<ApiResponse<SolrelioStatisticsDto>> GetSolrelioStatistics();

@@ -26,13 +26,13 @@ public interface IAiConversationApiClient
     
     /// <summary>
     /// solrelioSkinId, mode and subjectProductId go as query values; a null subjectProductId is
-    /// omitted and mode defaults to Lobby.
+    /// omitted and mode defaults to GameDiscovery.
     /// </summary>
     [Post("/ai-conversations")]
     Task<ApiResponse<AIConversationDto>> CreateConversation(
         [Body]CreateAiConversationPointDto dto,
         long solrelioSkinId,
-        AIConversationMode mode = AIConversationMode.Lobby,
+        AIConversationMode mode = AIConversationMode.GameDiscovery,
         long? subjectProductId = null);
     
     /// <summary>

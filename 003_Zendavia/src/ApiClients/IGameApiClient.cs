@@ -6,7 +6,10 @@ using Zendavia.Models.Stores;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Accounts;
 using Zendavia.Shared.Dtos.v1.Accounts.GeForceNOW;
-using Zendavia.Shared.Dtos.v1.Accounts.Inventory;
+using Zendavia.Shared.Dtos.v1.Accounts.Library;
+using Zendavia.Shared.Dtos.v1.Compatibility;
+using Zendavia.Shared.Dtos.v1.Playtime;
+using Zendavia.Shared.Dtos.v1.Products;
 using Zendavia.Shared.Dtos.v1.Gamers.Mods;
 using Zendavia.Shared.Dtos.v1.Public;
 using Zendavia.Shared.Dtos.v1.Organizations;
@@ -143,4 +146,32 @@ public interface IGameApiClient
 
     [Get("/games/recent/{organizationId}")]
     Task<ApiResponse<EntitlementGameDto>> GetRecentlyPlayed(long organizationId);
+
+    // Library entitlements, foreign games, launch information and play sessions.
+    [Get("/games/library")]
+    Task<ApiResponse<List<LibraryEntitlementDto>>> GetLibrary(CancellationToken cancellationToken);
+
+    [Get("/games/library/gifted")]
+    Task<ApiResponse<List<LibraryEntitlementDto>>> GetGiftedLibrary(CancellationToken cancellationToken);
+
+    [Get("/games/library/{gameId}")]
+    Task<ApiResponse<LibraryGameDetailDto>> GetLibraryGame(int gameId);
+
+    [Post("/games/foreign")]
+    Task<ApiResponse<StoreForeignGameResponseDto>> StoreForeignGame([Body] StoreForeignGameDto dto);
+
+    [Post("/games/{gameId}/hide")]
+    Task<IApiResponse> HideFromLibrary(int gameId);
+
+    [Post("/games/{gameId}/unhide")]
+    Task<IApiResponse> UnhideFromLibrary(int gameId);
+
+    [Get("/games/entitlements/{entitlementId}/launch-information")]
+    Task<ApiResponse<PublicLaunchInformationDto>> GetPublicLaunchInformation(long entitlementId);
+
+    [Delete("/games/entitlements/{entitlementId}/launch-information")]
+    Task<IApiResponse> DeletePublicLaunchInformation(long entitlementId);
+
+    [Get("/games/entitlements/{entitlementId}/play-sessions")]
+    Task<ApiResponse<List<PlaySessionDto>>> GetPlaySessions(long entitlementId);
 }

@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Core.Extensions;
-using Zendavia.Constants;
 using Zendavia.Filtering;
 using Zendavia.Models;
 using Zendavia.Models.Accounts;

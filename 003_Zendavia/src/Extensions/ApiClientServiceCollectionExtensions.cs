@@ -147,6 +147,7 @@ public static class ApiClientServiceCollectionExtensions
 		AddV1ApiClient<IStoreApiClient>(services);
 		AddV1ApiClient<IOrganizationsApiClient>(services);
 		AddV1ApiClient<ILibraryApiClient>(services);
+		AddV1ApiClient<IInvoiceApiClient>(services);
 		AddV1ApiClient<IPublicApiClient>(services);
 		AddV1ApiClient<INotificationsApiClient>(services);
 		AddV1ApiClient<IAdminApiClient>(services);

@@ -1,8 +1,6 @@
 using System.Reflection;
 using Zendavia.Attributes;
-using Zendavia.Helpers;
 using Zendavia.Models.Abstractions;
-using Zendavia.Models.V2;
 using Microsoft.Maui.Graphics;
 
 namespace Zendavia.Extensions;

@@ -14,6 +14,7 @@ using Zendavia.Services.Appearance;
 using Zendavia.Services.Auth;
 using Zendavia.Services.GeForceNOW;
 using Zendavia.Services.Organizations;
+using Zendavia.Services.Platform;
 using Zendavia.Services.Profiles;
 using Zendavia.Services.Users;
 using Zendavia.Shared.Enums;
@@ -122,8 +123,10 @@ public static class DomainServiceCollectionExtensions
         services.AddSingleton<ILibraryCache, LibraryCache>();
         // These are keyed by LibraryType, so consumers must ask for a key. No unkeyed
         // ILibraryService is registered, so a plain resolution fails.
-        services.AddKeyedSingleton<ILibraryService, LibraryService>(LibraryType.Game);
-        services.AddKeyedSingleton<ILibraryService, StreamableLibraryService>(LibraryType.Streaming);
+        services.AddKeyedSingleton<ILibraryService, LibraryService>(LibraryType.General);
+        services.AddKeyedSingleton<ILibraryService>(LibraryType.Local,
+            (sp, _) => sp.GetRequiredKeyedService<ILibraryService>(LibraryType.General));
+        services.AddKeyedSingleton<ILibraryService, StreamableLibraryService>(LibraryType.Streamable);
         services.AddSingleton<ILibraryFilterViewModelBuilder, LibraryFilterViewModelBuilder>();
         services.AddSingleton<ILibraryCardViewModelFactory, LibraryCardViewModelFactory>();
         services.AddSingleton<ILocalLibraryFilterStrategy, LocalLibraryFilterStrategy>();

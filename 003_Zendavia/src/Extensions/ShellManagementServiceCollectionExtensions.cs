@@ -3,10 +3,8 @@ using Zendavia.Services;
 using Zendavia.Services.StateManagement;
 using Zendavia.Shared.Enums;
 using Zendavia.Events;
-using Zendavia.Models.Skin;
 using Zendavia.ShellViewModels;
 using LormeDor.Core.Services;
-using LormeDor.Focus.Enums;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 

@@ -3,7 +3,6 @@ using Zendavia.Services;
 using Zendavia.Services.StateManagement;
 using Zendavia.Shared.Enums;
 using Zendavia.Events;
-using Zendavia.Models.Skin;
 using Zendavia.ShellViewModels;
 using Zendavia.Shells;
 using Zendavia.Shells.AmazonLuna;

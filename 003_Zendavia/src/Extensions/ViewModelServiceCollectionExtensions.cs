@@ -8,6 +8,7 @@ using Zendavia.ViewModels.Gamers;
 using Zendavia.ViewModels.GeForceNOW;
 using Zendavia.ViewModels.QUARORIO;
 using Zendavia.ViewModels.Icons;
+using Zendavia.ViewModels.Library;
 using Zendavia.ViewModels.ZendaviaLaunchCard;
 using Zendavia.ViewModels.ZendaviaWebView;
 using Zendavia.ViewModels.Neopets;

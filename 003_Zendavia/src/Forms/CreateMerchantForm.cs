@@ -119,7 +119,7 @@ public partial class CreateMerchantForm : ValidatableForm<CreateMerchantDto>
         return new CreateMerchantDto
         {
             DefaultCurrencyId = -1,
-            PaymentProcessor = ZendaviaPaymentProcessor.NotSet,
+            PaymentProcessor = ZendaviaPaymentProcessor.Unknown,
             Mcc = "5816",
             Address1 = Address1.Value,
             Address2 = Address2.Value,

@@ -5,6 +5,7 @@ using Bugsnag;
 using Bugsnag.Payload;
 using Zendavia.StateManagement;
 using Microsoft.Maui.Devices;
+using Exception = System.Exception;
 
 namespace Zendavia.Logging;
 

@@ -1,19 +1,9 @@
 using Zendavia.Models;
 using Zendavia.Models.Accounts;
-using Zendavia.Models.Storefronts;
-using Zendavia.Models.Accounts.Subscriptions;
 using Zendavia.Models.Accounts.Inventories;
-using Zendavia.Models.Entitlements;
 using Zendavia.Shared.Enums;
 using Zendavia.Shared.Dtos.v1.Accounts;
-using Zendavia.Shared.Dtos.v1.Downloads;
-using Zendavia.Shared.Dtos.v1.Launcher;
-using Zendavia.Shared.Dtos.v1.Sources;
-using Zendavia.Shared.Dtos.v1.Storefront;
-using Zendavia.Shared.Dtos.v1.Subscriptions;
-using Zendavia.Shared.Dtos.v1.Users;
 using LormeDor.Domain.Models;
-using LormeDor.Domain.Models.Accounts.Subscriptions;
 using Mapster;
 using System.Reflection;
 

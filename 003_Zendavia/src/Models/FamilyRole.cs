@@ -87,7 +87,7 @@ public partial class FamilyRole : ZendaviaPresentationObject
     /// <summary>
     /// True if the parental controls allow access to kai content.
     /// </summary>
-    public bool HasKaiAccess => ParentalControls.Contains(ParentalControlAction.MayAccessKaiContent);
+    public bool HasKaiAccess => ParentalControls.Contains(ParentalControlAction.KaiAccess);
 
     /// <summary>
     /// Display name for the age type.

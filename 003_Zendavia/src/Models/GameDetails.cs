@@ -74,7 +74,7 @@ public partial class GameDetails : ZendaviaPresentationObject, INavigableGame
         // the saved name alone.
         var chosen = Find(DefaultSource?.InternalName)
             ?? Find(sources.FirstOrDefault(s => s.IsDefault)?.InternalName)
-            ?? Find(sources.FirstOrDefault(s => s.InstallStatus is InstallStatus.NotInstalled or InstallStatus.Queued or InstallStatus.Installing)?.InternalName)
+            ?? Find(sources.FirstOrDefault(s => s.InstallStatus is InstallStatus.Owned or InstallStatus.Queued or InstallStatus.Installing)?.InternalName)
             ?? Find(sources.FirstOrDefault(s => s.IsLaunchable)?.InternalName)
             ?? (sources.Any(s => s.InternalName == savedSourceName)
                 ? Find(savedSourceName) : null)

@@ -5,6 +5,7 @@ namespace Zendavia.Windowing;
 /// </summary>
 public enum ExitStatusType
 {
+    Start,
     Viable,
     MustExit
 }

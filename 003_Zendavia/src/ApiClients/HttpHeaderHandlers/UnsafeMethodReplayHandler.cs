@@ -10,7 +10,7 @@ namespace Zendavia.ApiClients.HttpHeaderHandlers;
 /// the rotation does not answer is returned unchanged for the consumer's own error handling.
 /// </summary>
 public sealed class UnsafeMethodReplayHandler(
-    IAuthApiClient authApiClient,
+    V2.IAuthApiClient authApiClient,
     SessionRotationGate rotationGate,
     ILogger<UnsafeMethodReplayHandler> logger) : DelegatingHandler
 {

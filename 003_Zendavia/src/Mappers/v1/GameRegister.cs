@@ -36,6 +36,7 @@ public class GameRegister : IRegister
             .Ignore(dest => dest.OriginalReleaseDateUtc)
             .Ignore(dest => dest.BuildInfo)
             .Ignore(dest => dest.Running)
+            .Ignore(dest => dest.PathAlias)
             .AfterMapping((src, dest) =>
             {
                 // If default source not null find default source in sources list and set
@@ -90,6 +91,7 @@ public class GameRegister : IRegister
             .Ignore(dest => dest.HasMods)
             .Ignore(dest => dest.RecentlyVisible)
             .Ignore(dest => dest.Running)
+            .Ignore(dest => dest.PathAlias)
             .AfterMapping((src, dest) =>
             {
                 // If default source not null find default source in sources list and set
@@ -136,6 +138,18 @@ public class GameRegister : IRegister
         config.NewConfig<GeForceNOWGameDto, Models.GeForceNOW.GeForceNOWGame>();
         
         // PUBLIC TRANSLATIONS
+        // A featured slot carries no ids of its own, and its game carries no id, genres, art
+        // beyond the covers, or credits.
+        config.NewConfig<PublicFeatureGameDto, StoreGameSummary>()
+            .Ignore(dest => dest.Id, dest => dest.Genres, dest => dest.TitleCard, dest => dest.Background,
+                dest => dest.BackgroundTitleCard, dest => dest.PlayerModes, dest => dest.Wishlisted,
+                dest => dest.Developers, dest => dest.Publishers, dest => dest.Rating);
+        config.NewConfig<PublicFeaturedDto, FeatureGame>()
+            .Ignore(dest => dest.Id, dest => dest.GameId, dest => dest.CountryId, dest => dest.CoverTypeString);
+        config.NewConfig<PublicFeaturedDto, Models.Admins.FeatureGame>()
+            .Ignore(dest => dest.Id, dest => dest.GameId, dest => dest.CountryId, dest => dest.CoverTypeString,
+                dest => dest.CoverOptions);
+
         config.NewConfig<PublicSuggestedDto, RecommendedGame>()
             .Ignore(dest => dest.CountryId)
             .Ignore(dest => dest.OrganizationName)
@@ -216,11 +230,13 @@ public class GameRegister : IRegister
 
         config.NewConfig<IgdbGameDto, IgdbSearchGame>();
 
-        config.NewConfig<PublicGameDto, PublicGame>();
+        config.NewConfig<PublicGameDto, Models.PublicGame>();
 
         // PROFILE
         config.NewConfig<AccountProductHistoryGameDto, Models.Accounts.AccountProductHistoryGame>()
             .Ignore(dest => dest.InventoryGame);
+
+        config.NewConfig<ProfileGameAchievementDto, ProfileGameAchievement>();
 
         config.NewConfig<GameOwnershipDto, Models.GameOwnership>();
         config.NewConfig<GameTrackingOptionsDto, Models.GameTrackingOptions>();

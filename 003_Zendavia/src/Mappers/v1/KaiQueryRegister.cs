@@ -23,6 +23,9 @@ public class KaiQueryRegister : IRegister
             .Ignore(dest => dest.ImageEdited)
             .Ignore(dest => dest.FileType);
         
+        // GetKaiQuery answers with the admin model itself; mapping it copies it.
+        config.NewConfig<AdminKaiQuery, AdminKaiQuery>();
+
         config.NewConfig<KaiQueryPageDto, KaiQueryPage>();
         
         config.NewConfig<KaiQueryDto, KaiQuery>();

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Zendavia.Models.Search.Gamers;
 using Zendavia.Mvvm;
-using Zendavia.Shared.State;
 using Zendavia.Shared.Enums;
 using CommunityToolkit.Mvvm.ComponentModel;
 
@@ -35,18 +34,18 @@ namespace Zendavia.Models.Admins
         bool installed;
         [ObservableProperty][NotifyPropertyChangedFor(nameof(IsDefault))]
         bool wishlisted;
-        public bool SolrelioSelected => SourceFilter.HasFlag(GamePlatformType.Solrelio);
+        public bool SolrelioSelected => SourceFilter.HasFlag(GamePlatformType.Zendavia);
         public bool SteamSelected => SourceFilter.HasFlag(GamePlatformType.Steam);
         public bool EpicSelected => SourceFilter.HasFlag(GamePlatformType.Epic);
         public bool XboxSelected => SourceFilter.HasFlag(GamePlatformType.Xbox);
         public bool GeForceNOWSelected => SourceFilter.HasFlag(GamePlatformType.GeForceNOW);
         /// <summary>
-        /// Any genre, any source other than All, or Hidden, Favorite or Installed makes this false.
+        /// Any genre, any source flag, or Hidden, Favorite or Installed makes this false.
         /// Wishlisted and the featured and platform filters do not count here.
         /// </summary>
         public bool Unfiltered =>
             Genres.Count == 0 &&
-            SourceFilter == GamePlatformType.All &&
+            SourceFilter == GamePlatformType.None &&
             !Hidden &&
             !Favorite && !Installed;
         public bool InstalledOnly => Installed;
@@ -112,7 +111,7 @@ namespace Zendavia.Models.Admins
         [NotifyPropertyChangedFor(nameof(PlatformFilterString))]
         PlatformType? platformFilter = PlatformType.None;
         public bool WindowsPlatform => platformFilter == PlatformType.Windows;
-        public bool MacPlatform => platformFilter == PlatformType.Mac;
+        public bool MacPlatform => platformFilter == PlatformType.MacOS;
         /// <summary>
         /// Default means Windows with no genres, featured filter or wishlist; the initial platform
         /// value None is therefore not default.

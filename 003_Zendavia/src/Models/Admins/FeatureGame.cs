@@ -14,8 +14,8 @@ public partial class FeatureGame : Zendavia.Models.Stores.FeatureGame
     /// </summary>
     [ObservableProperty, JsonIgnore] private ObservableCollection<string> coverOptions =
     [
-        CoverType.GameCover.ToString(),
-        CoverType.GameBackground.ToString(),
-        CoverType.GameCoverAlt.ToString()
+        CoverType.Normal.ToString(),
+        CoverType.Double.ToString(),
+        CoverType.Triple.ToString()
     ];
 }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Microsoft.UI.Xaml.Media.Animation;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Mvvm;

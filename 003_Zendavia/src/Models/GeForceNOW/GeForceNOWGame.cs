@@ -1,4 +1,3 @@
-using Microsoft.UI.Xaml.Media.Animation;
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Zendavia.Mvvm;

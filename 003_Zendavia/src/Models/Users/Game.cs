@@ -50,7 +50,7 @@ namespace Zendavia.Models.Users
         [ObservableProperty]
         private string saveFolder = string.Empty;
         [ObservableProperty]
-        private GamePlatformType gamePlatformType = GamePlatformType.Windows;
+        private PlatformType gamePlatformType = PlatformType.Windows;
         /// <summary>
         /// TimePlayedString is computed, so it only refreshes because this attribute raises its
         /// change notification.

@@ -50,22 +50,22 @@ public partial class UserSummary : ZendaviaPresentationObject
     [ObservableProperty]
     private UserRelationshipRelativeStatus _relationshipStatus;
     [JsonIgnore]
-    public bool NoRelation => RelationshipStatus == UserRelationshipRelativeStatus.NoRelation;
+    public bool NoRelation => RelationshipStatus == UserRelationshipRelativeStatus.None;
     [JsonIgnore]
     public bool SentRequest => RelationshipStatus == UserRelationshipRelativeStatus.SentFriendRequest;
     [JsonIgnore]
     public bool ReceivedRequest => RelationshipStatus == UserRelationshipRelativeStatus.ReceivedFriendRequest;
     [JsonIgnore]
-    public bool Friends => RelationshipStatus == UserRelationshipRelativeStatus.Friends;
+    public bool Friends => RelationshipStatus == UserRelationshipRelativeStatus.AcceptedFriendRequest;
     [JsonIgnore]
-    public bool Blocked => RelationshipStatus == UserRelationshipRelativeStatus.Blocked;
+    public bool Blocked => RelationshipStatus == UserRelationshipRelativeStatus.SentBlock;
     /// <summary>
     /// Blocking is offered only when there is no relation or the users are friends, not while a
     /// request is pending.
     /// </summary>
     [JsonIgnore]
-    public bool CanBlock => RelationshipStatus == UserRelationshipRelativeStatus.NoRelation || RelationshipStatus ==
-        UserRelationshipRelativeStatus.Friends;
+    public bool CanBlock => RelationshipStatus == UserRelationshipRelativeStatus.None || RelationshipStatus ==
+        UserRelationshipRelativeStatus.AcceptedFriendRequest;
 
     /// <summary>
     /// Starts true, so a new summary counts as filtered before any filter has run.

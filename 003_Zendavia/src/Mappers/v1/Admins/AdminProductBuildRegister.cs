@@ -1,5 +1,6 @@
 using Zendavia.Models.Admins;
 using Zendavia.Shared.Dtos.v1.Admins;
+using Zendavia.Shared.Dtos.v1.Admins.ProductBuilds;
 using Mapster;
 
 namespace Zendavia.Mappers.v1.Admins;

@@ -52,6 +52,12 @@ public partial class InventoryGame : ZendaviaPresentationObject
     private bool recentlyVisible = false;
     [ObservableProperty]
     private bool running;
+    /// <summary>
+    /// Folder name of the installed game under the install folder; no DTO carries it, so it stays
+    /// empty until the app sets it.
+    /// </summary>
+    [ObservableProperty]
+    private string pathAlias = string.Empty;
 
 
     /// <summary>

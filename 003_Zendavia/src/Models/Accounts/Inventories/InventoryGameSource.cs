@@ -17,16 +17,16 @@ namespace Zendavia.Models.Accounts.Inventories
         /// </summary>
         private static readonly Dictionary<string, string> _sourceIcons = new()
         {
-            [ProductSourceTypes.Epic.InternalName] = "epic_icon.png",
-            [ProductSourceTypes.GeForceNOW.InternalName] = "geforce_now_icon.png",
-            [ProductSourceTypes.Zendavia.InternalName] = "solrelio_icon.png",
-            [ProductSourceTypes.Steam.InternalName] = "steam_icon.png",
-            [ProductSourceTypes.Xbox.InternalName] = "xbox_icon.png",
-            [ProductSourceTypes.XboxCloud.InternalName] = "xbox_icon.png",
-            [ProductSourceTypes.BattleNet.InternalName] = "battlenet_icon.png",
-            [ProductSourceTypes.Gog.InternalName] = "gog_galaxy_icon_premium.png",
-            [ProductSourceTypes.Battlestate.InternalName] = "battlestate_games_icon_premium.png",
-            [ProductSourceTypes.Riot.InternalName] = "riot_games_icon_premium.png"
+            [ProductSourceTypes.Epic] = "epic_icon.png",
+            [ProductSourceTypes.GeForceNOW] = "geforce_now_icon.png",
+            [ProductSourceTypes.Zendavia] = "solrelio_icon.png",
+            [ProductSourceTypes.Steam] = "steam_icon.png",
+            [ProductSourceTypes.Xbox] = "xbox_icon.png",
+            [ProductSourceTypes.XboxCloud] = "xbox_icon.png",
+            [ProductSourceTypes.BattleNet] = "battlenet_icon.png",
+            [ProductSourceTypes.Gog] = "gog_galaxy_icon_premium.png",
+            [ProductSourceTypes.Battlestate] = "battlestate_games_icon_premium.png",
+            [ProductSourceTypes.Riot] = "riot_games_icon_premium.png"
         };
 
         /// <summary>
@@ -35,17 +35,17 @@ namespace Zendavia.Models.Accounts.Inventories
         /// </summary>
         private static readonly Dictionary<string, string> _libraryIcons = new()
         {
-            [ProductSourceTypes.Epic.InternalName] = "epic_icon_premium.png",
-            [ProductSourceTypes.GeForceNOW.InternalName] = "geforce_now_icon_premium.png",
-            [ProductSourceTypes.Zendavia.InternalName] = "zendavia_app_icon.png",
-            [ProductSourceTypes.Steam.InternalName] = "steam_icon_premium.png",
-            [ProductSourceTypes.Xbox.InternalName] = "xbox_icon_premium.png",
-            [ProductSourceTypes.XboxCloud.InternalName] = "xbox_cloud_icon_premium.png",
-            [ProductSourceTypes.BattleNet.InternalName] = "battlenet_icon_premium.png",
-            [ProductSourceTypes.Battlestate.InternalName] = "battlestate_games_icon_premium.png",
-            [ProductSourceTypes.Riot.InternalName] = "riot_games_icon_premium.png",
-            [ProductSourceTypes.Gog.InternalName] = "gog_galaxy_icon_premium.png",
-            [ProductSourceTypes.UbisoftConnect.InternalName] = "ubisoft_connect_icon_premium.png",
+            [ProductSourceTypes.Epic] = "epic_icon_premium.png",
+            [ProductSourceTypes.GeForceNOW] = "geforce_now_icon_premium.png",
+            [ProductSourceTypes.Zendavia] = "zendavia_app_icon.png",
+            [ProductSourceTypes.Steam] = "steam_icon_premium.png",
+            [ProductSourceTypes.Xbox] = "xbox_icon_premium.png",
+            [ProductSourceTypes.XboxCloud] = "xbox_cloud_icon_premium.png",
+            [ProductSourceTypes.BattleNet] = "battlenet_icon_premium.png",
+            [ProductSourceTypes.Battlestate] = "battlestate_games_icon_premium.png",
+            [ProductSourceTypes.Riot] = "riot_games_icon_premium.png",
+            [ProductSourceTypes.Gog] = "gog_galaxy_icon_premium.png",
+            [ProductSourceTypes.UbisoftConnect] = "ubisoft_connect_icon_premium.png",
         };
 
         [ObservableProperty, NotifyPropertyChangedFor(nameof(DefaultString))]
@@ -130,7 +130,7 @@ namespace Zendavia.Models.Accounts.Inventories
 
         public bool IsCartable
         {
-            get => InternalName == ProductSourceTypes.Zendavia.InternalName && !Playable;
+            get => InternalName == ProductSourceTypes.Zendavia && !Playable;
         }
 
         public bool CanForceOwnership
@@ -143,12 +143,12 @@ namespace Zendavia.Models.Accounts.Inventories
         public bool CanGoToStorePage
         {
             // Both branches require !Playable, so the result depends only on Playable.
-            get => (InternalName == ProductSourceTypes.Zendavia.InternalName && !Playable) || (InternalName != ProductSourceTypes.Zendavia.InternalName && !Playable);
+            get => (InternalName == ProductSourceTypes.Zendavia && !Playable) || (InternalName != ProductSourceTypes.Zendavia && !Playable);
         }
 
         public bool CanGoToExternalStorePage
         {
-            get => InternalName != ProductSourceTypes.Zendavia.InternalName && !Playable;
+            get => InternalName != ProductSourceTypes.Zendavia && !Playable;
         }
 
         public bool ShowStore
@@ -187,14 +187,17 @@ namespace Zendavia.Models.Accounts.Inventories
         public bool Streamable => InstallStatusStreamable;
 
         [System.Text.Json.Serialization.JsonIgnore]
-        public bool IsUninstallable => InstallStatusInstalled && InternalName == ProductSourceTypes.Zendavia.InternalName;
+        public bool IsUninstallable => InstallStatusInstalled && InternalName == ProductSourceTypes.Zendavia;
 
         /// <summary>
         /// &amp;&amp; binds tighter than ||. Installed is launchable for any source, and Updateable
         /// only for non-Zendavia sources.
         /// </summary>
         [System.Text.Json.Serialization.JsonIgnore]
-        public bool IsLaunchable => InstallStatusInstalled || InstallStatusUpdateable && InternalName != ProductSourceTypes.Zendavia.InternalName;
+        public bool IsLaunchable => InstallStatusInstalled || InstallStatusUpdateable && InternalName != ProductSourceTypes.Zendavia;
+
+        [System.Text.Json.Serialization.JsonIgnore]
+        public bool HasInstallProgress => InstallProgress != null;
 
         public string PlayButtonDescription
         {
@@ -217,7 +220,7 @@ namespace Zendavia.Models.Accounts.Inventories
                 // it. Otherwise it falls through to Access.
                 return InstallStatus switch
                 {
-                    InstallStatus.Owned when (InternalName == ProductSourceTypes.Zendavia.InternalName || CanInstallThroughLauncher) => Strings.UserPages_InventoryGame_Install,
+                    InstallStatus.Owned when (InternalName == ProductSourceTypes.Zendavia || CanInstallThroughLauncher) => Strings.UserPages_InventoryGame_Install,
                     InstallStatus.Installed or InstallStatus.Streamable => Strings.Common_Actions_Launch,
                     InstallStatus.Updateable => Strings.UserPages_InventoryGame_Update,
                     InstallStatus.Installing => Strings.UserPages_InventoryGame_Installing,

@@ -5,6 +5,7 @@ using Zendavia.Mvvm;
 using Zendavia.Shared.Domain.Enums;
 using Zendavia.Shared.Domain.Enums.EntityIds;
 using Zendavia.Shared.Enums;
+using UserRelationshipRelativeStatus = Zendavia.Shared.Domain.Enums.UserRelationshipRelativeStatus;
 using System.Text.Json.Serialization;
 
 public partial class Profile : ZendaviaPresentationObject
@@ -87,36 +88,36 @@ public partial class Profile : ZendaviaPresentationObject
     private int gameAchievementScore;
 
     /// <summary>
-    /// Add appears only for Unknown, so a pending or requested pair is never offered a second
+    /// Add appears only for None, so a pending or requested pair is never offered a second
     /// request.
     /// </summary>
     [JsonIgnore]
-    public bool AddButton => RelationshipStatus is UserRelationshipRelativeStatus.Unknown;
+    public bool AddButton => RelationshipStatus is UserRelationshipRelativeStatus.None;
 
     /// <summary>
-    /// Block stays visible for Unknown, Friend, Requested and Pending, and is hidden once either
+    /// Block stays visible for None and the friend and request states, and is hidden once either
     /// side has blocked.
     /// </summary>
     [JsonIgnore]
-    public bool BlockButton => RelationshipStatus is not UserRelationshipRelativeStatus.Blocked and not UserRelationshipRelativeStatus.BlockedBy;
+    public bool BlockButton => RelationshipStatus is not UserRelationshipRelativeStatus.SentBlock and not UserRelationshipRelativeStatus.ReceivedBlock;
 
     [JsonIgnore]
-    public bool RemoveButton => RelationshipStatus is UserRelationshipRelativeStatus.Friend;
+    public bool RemoveButton => RelationshipStatus is UserRelationshipRelativeStatus.AcceptedFriendRequest;
 
     [JsonIgnore]
-    public bool CancelButton => RelationshipStatus is UserRelationshipRelativeStatus.Requested;
+    public bool CancelButton => RelationshipStatus is UserRelationshipRelativeStatus.SentFriendRequest;
 
     [JsonIgnore]
-    public bool AcceptButton => RelationshipStatus is UserRelationshipRelativeStatus.Pending;
+    public bool AcceptButton => RelationshipStatus is UserRelationshipRelativeStatus.ReceivedFriendRequest;
 
     [JsonIgnore]
-    public bool DeclineButton => RelationshipStatus is UserRelationshipRelativeStatus.Pending;
+    public bool DeclineButton => RelationshipStatus is UserRelationshipRelativeStatus.ReceivedFriendRequest;
 
     /// <summary>
-    /// Only the blocker sees Unblock; BlockedBy shows neither Block nor Unblock.
+    /// Only the blocker sees Unblock; ReceivedBlock shows neither Block nor Unblock.
     /// </summary>
     [JsonIgnore]
-    public bool UnblockButton => RelationshipStatus is UserRelationshipRelativeStatus.Blocked;
+    public bool UnblockButton => RelationshipStatus is UserRelationshipRelativeStatus.SentBlock;
 
     #endregion
 

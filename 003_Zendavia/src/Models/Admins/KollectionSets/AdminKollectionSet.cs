@@ -1,4 +1,5 @@
 using System.Drawing;
+using Color = System.Drawing.Color;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Zendavia.Mvvm;
 

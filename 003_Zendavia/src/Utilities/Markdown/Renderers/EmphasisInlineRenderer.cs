@@ -2,6 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Markdig.Renderers;
 using Markdig.Syntax.Inlines;
 using Microsoft.UI.Xaml.Documents;
+using Span = Microsoft.UI.Xaml.Documents.Span;
 
 namespace Zendavia.Utilities.Markdown.Renderers
 {

@@ -5,6 +5,8 @@ using Markdig.Syntax.Inlines;
 using Zendavia.Utilities.Markdown.Utility;
 using System;
 using Microsoft.UI.Xaml.Documents;
+using Span = Microsoft.UI.Xaml.Documents.Span;
+using Inline = Markdig.Syntax.Inlines.Inline;
 
 namespace Zendavia.Utilities.Markdown.Renderers
 {

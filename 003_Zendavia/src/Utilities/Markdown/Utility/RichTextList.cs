@@ -1,6 +1,8 @@
 using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Documents;
+using Thickness = Microsoft.UI.Xaml.Thickness;
+using FontWeights = Microsoft.UI.Text.FontWeights;
 
 
 

@@ -1,4 +1,5 @@
 using Microsoft.UI.Text;
+using FontWeights = Microsoft.UI.Text.FontWeights;
 
 
 namespace Zendavia.Utilities.Markdown.Utility;

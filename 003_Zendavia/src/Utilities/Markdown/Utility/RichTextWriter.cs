@@ -2,6 +2,7 @@ using Windows.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
+using Span = Microsoft.UI.Xaml.Documents.Span;
 using Microsoft.UI.Xaml.Media;
 
 namespace Zendavia.Utilities.Markdown.Utility

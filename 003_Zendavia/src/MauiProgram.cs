@@ -1,10 +1,124 @@
 namespace Zendavia;
 
+using Bugsnag;
+using CommunityToolkit.Maui;
+using CommunityToolkit.Mvvm.Messaging;
+using LormeDor.Core.Services;
+using LormeDor.Input.Extensions;
+using Mapster;
+using MapsterMapper;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
+using Microsoft.Maui.LifecycleEvents;
+using Serilog;
+using Solrelio3.Services.Platform;
 using Velopack;
+using Zendavia.Backgrounds;
+using Zendavia.Controls;
+using Zendavia.Environmental;
+using Zendavia.Extensions;
+using Zendavia.Logging;
+using Zendavia.Logging.Enrichers;
+using Zendavia.Mappers;
+using Zendavia.Mvvm;
+using Zendavia.Scheduling;
+using Zendavia.Scheduling.Tasks;
+using Zendavia.Services;
+using Zendavia.Services.Appearance;
+using Zendavia.Services.Audio;
+using Zendavia.Services.Media;
+using Zendavia.Services.Orchestrations;
+using Zendavia.Services.Popups;
+using Zendavia.StateManagement;
+using Zendavia.Stores;
+using Zendavia.Windowing;
 
 public static class MauiProgram
 {
+    /// <summary>
+    /// Builds the app: the platform host calls this once, before it asks the app for its window.
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        InitializeVelopack();
+
+        var builder = MauiApp.CreateBuilder();
+        builder
+            .UseMauiApp<App>()
+            .UseMauiCommunityToolkit()
+            .ConfigureLifecycleEvents(events => events.AddZendaviaWindowsHandlers())
+            .ConfigureMauiHandlers(handlers =>
+            {
+                handlers.AddHandler<ContentButton, ContentButtonHandler>();
+            });
+
+        var bugsnag = new Client(new Configuration(BuildConstants.BugsnagApiKey));
+        Log.Logger = new LoggerConfiguration()
+            .Enrich.With(new ActivityEnricher(), new ApplicationEnricher(), new OsEnricher())
+            .WriteTo.File(new Serilog.Formatting.Json.JsonFormatter(),
+                Path.Combine(FileSystem.AppDataDirectory, "logs", "zendavia-.json"),
+                rollingInterval: RollingInterval.Day)
+            .WriteTo.Sink(new BugsnagSerilogSink(bugsnag))
+            .CreateLogger();
+        builder.Logging.AddSerilog(dispose: true);
+
+        var services = builder.Services;
+        services.AddSingleton<IClient>(bugsnag);
+        services.AddSingleton<IMessenger>(WeakReferenceMessenger.Default);
+        services.AddSingleton(MapsterConfig.Build());
+        services.AddSingleton<IMapper, ServiceMapper>();
+        services.AddSingleton(TimeProvider.System);
+        services.AddSingleton(sp => new Lazy<IUserSession>(sp.GetRequiredService<IUserSession>));
+
+        services
+            .AddApiClientInfrastructure()
+            .AddZendaviaWebViewProxyClient()
+            .AddApiClients()
+            .AddV2ApiClients()
+            .AddDomainServices(Environment.GetCommandLineArgs())
+            .AddPages()
+            .AddViewModels()
+            .AddShells()
+            .AddSoundEffects()
+            .AddMultimodalInput();
+
+        services.AddSingleton<IAlertService, AlertService>();
+        services.AddSingleton<IAppearanceService, AppearanceService>();
+        services.AddSingleton<IBusyDispatcher, BusyDispatcher>();
+        services.AddSingleton<IConnectivityService, ConnectivityService>();
+        services.AddSingleton<IFileCacheService, FileCacheService>();
+        services.AddSingleton<IMediaViewerService, MediaViewerService>();
+        services.AddSingleton<IZendaviaPopupPresenter, ZendaviaPopupPresenter>();
+        services.AddSingleton<IZendaviaWebAppRoutesService, ZendaviaWebAppRoutesService>();
+        services.AddSingleton<IZendaviaPreferences, ZendaviaPreferencesService>();
+        services.AddSingleton<ILogoutOrchestration, LogoutOrchestration>();
+        services.AddSingleton<IProfileReselectOrchestration, ProfileReselectOrchestration>();
+        services.AddSingleton<IDialogService, MauiDialogService>();
+        services.AddSingleton<IUserSession, UserSession>();
+        services.AddSingleton<IGameBackfillStore, GameBackfillStore>();
+        services.AddSingleton<ISessionStateStore, SessionStateStore>();
+        services.AddSingleton<IStaticImageStore, StaticImageStore>();
+        services.AddSingleton<IUserStore, UserStore>();
+        services.AddSingleton<IExceptionReporter, BugsnagExceptionReporter>();
+        services.AddSingleton<IWindowCreator, WindowCreator>();
+        services.AddSingleton<IWindowRegistry<ZendaviaWindow>, WindowRegistry<ZendaviaWindow>>();
+        services.AddSingleton<IBrowserLauncher, MauiBrowserLauncher>();
+        services.AddSingleton<IMainThreadDispatcher, MauiMainThreadDispatcher>();
+        services.AddSingleton<IPreferencesService, MauiPreferencesService>();
+        services.AddSingleton<ISecureStorageService, MauiSecureStorageService>();
+        services.AddSingleton(sp =>
+        {
+            // One tick a minute: each task counts ticks up to its own IntervalTicks.
+            var scheduler = ActivatorUtilities.CreateInstance<TickScheduler>(sp, TimeSpan.FromMinutes(1));
+            scheduler.RegisterTask(ActivatorUtilities.CreateInstance<UpdateCheckTask>(sp));
+            return scheduler;
+        });
+        services.AddHostedService<MinuteWorker>();
+
+        return builder.Build();
+    }
+
     private static void InitializeVelopack()
     {
         // Create a logger for Velopack

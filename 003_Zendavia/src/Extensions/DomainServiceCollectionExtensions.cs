@@ -18,6 +18,7 @@ using Zendavia.Services.Platform;
 using Zendavia.Services.Profiles;
 using Zendavia.Services.Users;
 using Zendavia.Shared.Enums;
+using Zendavia.Stores;
 using Microsoft.Extensions.DependencyInjection;
 using LormeDor.Core.Data;
 using LormeDor.Core.Repositories;
@@ -127,6 +128,21 @@ public static class DomainServiceCollectionExtensions
         services.AddKeyedSingleton<ILibraryService>(LibraryType.Local,
             (sp, _) => sp.GetRequiredKeyedService<ILibraryService>(LibraryType.General));
         services.AddKeyedSingleton<ILibraryService, StreamableLibraryService>(LibraryType.Streamable);
+        // The local and GeForce NOW pages read the general library; the stores also reset with the
+        // session, so each is an ISessionService too.
+        services.AddKeyedSingleton<ILibraryStore, LibraryStore>(LibraryType.General);
+        services.AddKeyedSingleton<ILibraryStore>(LibraryType.Local,
+            (sp, _) => sp.GetRequiredKeyedService<ILibraryStore>(LibraryType.General));
+        services.AddKeyedSingleton<ILibraryStore>(LibraryType.GeForceNOW,
+            (sp, _) => sp.GetRequiredKeyedService<ILibraryStore>(LibraryType.General));
+        services.AddKeyedSingleton<ILibraryStore, StreamingLibraryStore>(LibraryType.Streamable);
+        services.AddSingleton<ISessionService>(sp => (ISessionService)sp.GetRequiredKeyedService<ILibraryStore>(LibraryType.General));
+        services.AddSingleton<ISessionService>(sp => (ISessionService)sp.GetRequiredKeyedService<ILibraryStore>(LibraryType.Streamable));
+        services.AddSingleton<ILibraryCacheService, LibraryCacheService>();
+        services.AddSingleton<GeneralLibraryFilterStrategy>();
+        services.AddSingleton<StreamableLibraryFilterStrategy>();
+        services.AddSingleton<GeForceLibraryFilterStrategy>();
+        services.AddSingleton<IPageInformationService, PageInformationService>();
         services.AddSingleton<ILibraryFilterViewModelBuilder, LibraryFilterViewModelBuilder>();
         services.AddSingleton<ILibraryCardViewModelFactory, LibraryCardViewModelFactory>();
         services.AddSingleton<ILocalLibraryFilterStrategy, LocalLibraryFilterStrategy>();

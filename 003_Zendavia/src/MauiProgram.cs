@@ -29,6 +29,7 @@ using Zendavia.Services.Appearance;
 using Zendavia.Services.Audio;
 using Zendavia.Services.Media;
 using Zendavia.Services.Orchestrations;
+using Zendavia.Services.Platform;
 using Zendavia.Services.Popups;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
@@ -69,6 +70,7 @@ public static class MauiProgram
         services.AddSingleton(MapsterConfig.Build());
         services.AddSingleton<IMapper, ServiceMapper>();
         services.AddSingleton(TimeProvider.System);
+        services.AddSingleton<ViewModelDeps>();
         services.AddSingleton(sp => new Lazy<IUserSession>(sp.GetRequiredService<IUserSession>));
 
         services

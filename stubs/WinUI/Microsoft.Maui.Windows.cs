@@ -148,3 +148,34 @@ namespace Microsoft.Maui.LifecycleEvents
 		}
 	}
 }
+
+namespace Microsoft.Maui.Handlers
+{
+	/// <summary>
+	/// On Windows a handler's PlatformView is the WinUI control itself; on net10.0 it is an object.
+	/// These members reach the WinUI control behind it, so mapper code written against it runs.
+	/// </summary>
+	public static class WinUIPlatformViewExtensions
+	{
+		extension(object platformView)
+		{
+			public Microsoft.UI.Xaml.DataTemplate? HeaderTemplate
+			{
+				get => (platformView as Microsoft.UI.Xaml.Controls.ComboBox)?.HeaderTemplate;
+				set { if (platformView is Microsoft.UI.Xaml.Controls.ComboBox comboBox) comboBox.HeaderTemplate = value!; }
+			}
+
+			public string? PlaceholderText
+			{
+				get => (platformView as Microsoft.UI.Xaml.Controls.ComboBox)?.PlaceholderText;
+				set { if (platformView is Microsoft.UI.Xaml.Controls.ComboBox comboBox) comboBox.PlaceholderText = value!; }
+			}
+
+			public Microsoft.UI.Xaml.Thickness BorderThickness
+			{
+				get => (platformView as Microsoft.UI.Xaml.Controls.Control)?.BorderThickness ?? default;
+				set { if (platformView is Microsoft.UI.Xaml.Controls.Control control) control.BorderThickness = value; }
+			}
+		}
+	}
+}

@@ -7,6 +7,9 @@ using Microsoft.UI.Xaml.Media;
 
 namespace Zendavia.Controls;
 
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
+
 /// <summary>
 /// Windows handler that widens the right padding, narrows the vertical scrollbar and removes focus
 /// from the list, its scrollbars and its item containers.
@@ -123,3 +126,4 @@ public sealed class AdaptiveCollectionViewHandler : CollectionViewHandler {
         }
     }
 }
+#endif

@@ -9,6 +9,18 @@ using Microsoft.Maui.Platform;
 namespace Zendavia.Controls;
 
 /// <summary>
+/// Alignment of the content hosted inside a <see cref="ContentButton"/>.
+/// </summary>
+public enum ContentButtonAlignment
+{
+    Default,
+    Start,
+    Center,
+    End,
+    Fill
+}
+
+/// <summary>
 /// Cross-platform content wrapper drawn on Windows by ContentButtonHandler as a XAML Button;
 /// Command runs on click.
 /// </summary>

@@ -97,7 +97,7 @@ public class GrayscaleImage : Image
         var canvas = surface.Canvas;
         canvas.Clear(SKColors.Transparent);
         using var paint = new SKPaint { ColorFilter = SKColorFilter.CreateColorMatrix(grayscaleMatrix) };
-        canvas.DrawBitmap(bitmap, new SKPoint(0, 0), SKSamplingOptions.Default, paint);
+        canvas.DrawBitmap(bitmap, 0, 0, paint);
         var image = surface.Snapshot();
         grayscaleSource = new SKImageImageSource { Image = image };
     }

@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Core.Primitives;
 using CommunityToolkit.Maui.Views;
-using Zendavia.Essentials.DependencyServices;
 using LormeDor.Domain;
 using LormeDor.Focus;
 using Microsoft.Maui.Graphics;

@@ -7,7 +7,6 @@ using Zendavia.Models;
 using Zendavia.Resources;
 using Zendavia.Services;
 using Zendavia.Services.StateManagement;
-using Zendavia.Views.Ava.Pages.Library.Games;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;

@@ -2,6 +2,9 @@ using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Controls;
 
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
+
 /// <summary>
 /// MAUI Handler für PaginatedScrollView.
 /// Behandelt Mausrad-Events für natürliches Scrollen.
@@ -51,3 +54,4 @@ public class PaginatedScrollViewHandler : ScrollViewHandler
         { pag.OnPointerWheelChanged(); }
     }
 }
+#endif

@@ -74,10 +74,10 @@ public class SlidingHighlightCarouselView : SlidingCarouselView
     /// The highlight exists only when a select behavior is set; with OnSelectBehavior.None every
     /// slot, including the primary offset, uses base sizing.
     /// </summary>
-    protected override (double Width, double Height) GetSlotSize(int slotIndex, object item)
+    protected override (double width, double height) GetSlotSize(int slotIndex, object? item)
     {
         var isHighlightedSlot =
-                OnSelectBehavior != OnSelectBehavior.None && slotIndex == PrimarySlotOffset;
+                OnSelectBehavior != OnSelectionOption.None && slotIndex == PrimarySlotOffset;
 
         if (!isHighlightedSlot)
             return base.GetSlotSize(slotIndex, item);
@@ -92,7 +92,7 @@ public class SlidingHighlightCarouselView : SlidingCarouselView
     protected override View? BuildSlotContent(int slotIndex, object item)
     {
         var isHighlightedSlot =
-                OnSelectBehavior != OnSelectBehavior.None && slotIndex == PrimarySlotOffset;
+                OnSelectBehavior != OnSelectionOption.None && slotIndex == PrimarySlotOffset;
 
         // A null HighlightTemplate on the highlight slot falls through to the base content, not to
         // ItemTemplate.

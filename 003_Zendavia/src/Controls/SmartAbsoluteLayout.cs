@@ -62,7 +62,7 @@ public sealed class SmartAbsoluteLayout : AbsoluteLayout
         // ------------------------------
         // 2. Detach incoming layout FROM its current parent (if any)
         // ------------------------------
-        if (smartLayoutItem.Parent is Layout oldParent && oldParent != this)
+        if (smartLayoutItem.Parent is Microsoft.Maui.Controls.Layout oldParent && oldParent != this)
         {
             oldParent.Children.Remove(smartLayoutItem);
         }

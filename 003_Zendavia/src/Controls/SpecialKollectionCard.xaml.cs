@@ -8,7 +8,6 @@ using Zendavia.Models;
 using Zendavia.Models.Accounts.Inventories;
 using Zendavia.ShellViewModels;
 using Zendavia.ViewModels.Kollections;
-using Zendavia.ViewModels.Play;
 using Zendavia.Controls;
 using Zendavia.Extensions;
 

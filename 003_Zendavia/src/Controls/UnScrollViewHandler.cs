@@ -3,6 +3,9 @@ using Microsoft.Maui.Handlers;
 using Microsoft.UI.Xaml.Controls;
 
 namespace Zendavia.Controls;
+
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
 /// <summary>
 /// Handler that stops the WinUI ScrollViewer from scrolling in either direction, whatever the
 /// view's properties say.
@@ -35,3 +38,4 @@ public class UnScrollViewHandler : ScrollViewHandler
     public static new IPropertyMapper<UnScrollView, UnScrollViewHandler> Mapper = new PropertyMapper<UnScrollView, UnScrollViewHandler>(ScrollViewHandler.Mapper);
     
 }
+#endif

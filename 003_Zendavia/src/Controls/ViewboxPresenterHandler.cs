@@ -8,6 +8,9 @@ using VbFrameworkElement = Microsoft.UI.Xaml.FrameworkElement;
 
 namespace Zendavia.Controls;
 
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
+
 /// <summary>
 /// Hosts MAUI content in a WinUI Viewbox: the child gets a fixed layout size of Enforced size
 /// divided by ScaleFactor, and the Viewbox scales that to the available space.
@@ -322,3 +325,4 @@ public sealed class ViewboxPresenterHandler : ViewHandler<ViewboxPresenter, Micr
         fe.Height = EffectiveBase(VirtualView.EnforcedHeight, scale);
     }
 }
+#endif

@@ -20,6 +20,14 @@ public class ZendaviaWebView : BasicWebView, IZendaviaWebView
         MessageReceived?.Invoke(this, new JavascriptMessageEventArgs(JsonUtilities.Deserialize<string>(payload) ?? ""));
     }
 
+    /// <summary>
+    /// Hands the payload to the handler, which posts it to the hosted page script.
+    /// </summary>
+    public void SendMessage(string payload)
+    {
+        Handler?.Invoke(nameof(IZendaviaWebView.SendMessage), payload);
+    }
+
     public ZendaviaWebView()
     {
     }

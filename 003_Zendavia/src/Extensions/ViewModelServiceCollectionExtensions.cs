@@ -35,6 +35,7 @@ public static class ViewModelServiceCollectionExtensions
         // screen.
         services.AddTransient<AccountTypeSelectionViewModel>();
         services.AddTransient<BootstrapViewModel>();
+        services.AddTransient<ConstructionViewModel>();
         services.AddTransient<ForgotViewModel>();
         services.AddTransient<FriendsViewModel>();
         services.AddTransient<DeleteAccountEmbeddedViewModel>();

@@ -3,6 +3,9 @@ using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Handlers;
 
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
+
 public class SelectableLabelHandler : LabelHandler, ISelectableLabelHandler
 {
     /// <summary>
@@ -34,3 +37,4 @@ public class SelectableLabelHandler : LabelHandler, ISelectableLabelHandler
         platformTextBlock.IsTextSelectionEnabled = label.IsSelectable;
     }
 }
+#endif

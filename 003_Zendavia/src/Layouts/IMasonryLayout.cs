@@ -3,7 +3,7 @@ namespace Zendavia.Layouts;
 /// <summary>
 /// Layout that places children in a fixed number of columns.
 /// </summary>
-public interface IMasonryLayout : ILayout
+public interface IMasonryLayout : Microsoft.Maui.ILayout
 {
 
     int Columns { get; }

@@ -17,12 +17,6 @@ namespace Zendavia.Pages;
 
 public partial class AccountTypeSelectionPage : CoreContentPage
 {
-    public AccountTypeSelectionPage(AccountTypeSelectionViewModel viewModel, CoreAppShell appShell) : base(appShell)
-    {
-        InitializeComponent();
-        BindingContext = viewModel;
-    }
-
     /// <summary>
     /// Builds the whole page in code: header in row 0, both plan cards in the star row 1, confirm
     /// button in row 2 and error label in row 3.

@@ -1,10 +1,8 @@
 using System;
-using Zendavia.ControlLib;
 using Zendavia.Controls.Layout;
 using Zendavia.ViewModels;
 using Zendavia.Models.Users;
 using Microsoft.Maui.Controls.Xaml;
-using Zendavia.Helpers;
 
 namespace Zendavia.Pages;
 

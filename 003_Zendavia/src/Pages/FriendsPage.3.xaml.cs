@@ -1,3 +1,4 @@
+using AsyncAwaitBestPractices;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Users;
@@ -22,6 +23,6 @@ public partial class FriendsPage : CoreContentPage
 
         // The account resume is started without awaiting, since a constructor cannot await; the
         // page shows at once and the bindings update as the view model loads.
-        viewModel.ResumeAccountAsync().FireAndForget();
+        viewModel.ResumeAccountAsync().SafeFireAndForget();
     }
 }

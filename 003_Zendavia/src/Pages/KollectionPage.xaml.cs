@@ -40,7 +40,7 @@ public partial class KollectionPage : CoreContentPage, IPageWithInformation
         _pageInformationService.RequestShowAsync(this, false);
     }
 
-    public OptOutKey OptOutKey => OptOutKey.UserPages_Kollection_MainContent;
+    public OptOutKey OptOutKey => OptOutKey.KollectionsHelp;
 
     /// <summary>
     /// A new definition is built on every read, so the strings are read at that time.

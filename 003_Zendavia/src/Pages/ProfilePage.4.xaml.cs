@@ -1,17 +1,16 @@
-using Zendavia.Controls.CustomControls.Forms;
 using Zendavia.Controls.Layout;
-using Zendavia.Core.Localization;
-using Zendavia.Helpers;
 using Zendavia.Models.Accounts.Profiles;
 #if WINDOWS
 using Microsoft.UI.Xaml.Input;
 #endif
 
+using Zendavia.ViewModels;
+
 namespace Zendavia.Pages;
 
 public partial class ProfilePage : CoreContentPage
 {
-    public ProfilePage()
+    public ProfilePage(ProfileViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
     }

@@ -10,8 +10,6 @@ using Zendavia.Controls;
 using Zendavia.Pages.Abstractions;
 using Zendavia.Services;
 using Zendavia.ViewModels;
-using Zendavia.Input;
-using Zendavia.Essentials;
 using AppStrings = Zendavia.Resources.Strings.Strings;
 
 namespace Zendavia.Pages;
@@ -27,9 +25,12 @@ public partial class RegisterPage : PageBase
 	private ContentButton TermsOfServiceContentButton;
 	private ContentButton PrivacyPolicyContentButton;
 
-	public RegisterPage()
+	private RegisterViewModel ViewModel { get; }
+
+	public RegisterPage(RegisterViewModel viewModel) : base(viewModel)
 	{
 		this.InitializeComponent();
+		BindingContext = ViewModel = viewModel;
 	}
 
 	/// <summary>

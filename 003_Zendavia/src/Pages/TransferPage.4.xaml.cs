@@ -1,14 +1,9 @@
-using Zendavia.Controls.Config;
-using Zendavia.Controls.Config.Fields;
 using Zendavia.Controls.Layout;
-using Zendavia.Entities.Transfers;
 using Zendavia.Models.Search.Gamers;
 using Zendavia.Models.Transfers;
-using Zendavia.Pages.ViewModels;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
 using System;
-using static Zendavia.Controls.Config.Cfg;
 
 namespace Zendavia.Pages
 {

@@ -2,7 +2,6 @@ using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
 using Zendavia.Models.Transfers;
 using Zendavia.Services;
-using Zendavia.ViewModels.Pages;
 
 namespace Zendavia.Pages;
 

@@ -30,11 +30,12 @@ using Zendavia.Shells;
 using Zendavia.Shells.Organizations;
 using Zendavia.Shared.Enums;
 using Zendavia.Shells.Abstractions;
-using Zendavia.Shells.ViewModels;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
 using Zendavia.Windowing;
 using Zendavia.ShellViewModels.Abstractions;
+using Zendavia.ViewModels;
+using Zendavia.ViewModels.Gamers;
 using Zendavia.Models.Abstractions;
 using Mapster;
 using MapsterMapper;
@@ -221,7 +222,7 @@ public partial class GamerShellViewModel : ShellViewModelBase, IFocusCancel, IFo
 		var fresh = libraryStore.WhenFreshAsync();
 		var shown = libraryStore.EnsureLoadedAsync();
 
-		await _gameLauncherService.InitializeLaunchersAsync(skipUninstallValidation: false);
+		await _gameLauncherService.InitializeLaunchersAsync(force: false);
 
 		if (await LibraryIsShownAsync(shown))
 			await _gameLauncherService.UpdateInventoryGameInstallationStatuses();
@@ -330,13 +331,13 @@ public partial class GamerShellViewModel : ShellViewModelBase, IFocusCancel, IFo
     {
         // Popups are closed after navigation has been awaited, so they stay visible during the
         // transition.
-        await GoToPageAsync("AISearchPage", NavigationPageName.Untracked);
+        await GoToPageAsync("AISearchPage", NavigationPageName.Untracked, true, new Dictionary<string, object>());
         ClosePopups();
     }
 
     [RelayCommand]
     private void GoToGameStorePage(IStoreGame game)
-        => _shellManagementService.OpenShell<AppShell>(game.OrganizationId, ZendaviaWindowType.SecondaryApp, gameId: game.Id);
+        => _shellManagementService.OpenShell<Zendavia.Shells.Organizations.AppShell>(game.OrganizationId, ZendaviaWindowType.SecondaryApp, secondaryIdentity: game.Id);
 
     [RelayCommand]
     private async Task GoToGameDetailsPage(INavigableGame game)
@@ -345,21 +346,21 @@ public partial class GamerShellViewModel : ShellViewModelBase, IFocusCancel, IFo
         // thread.
         await Task.Yield();
         MainThread.BeginInvokeOnMainThread(async () => await GoToPageAsync("GameDetailsPage",
-            NavigationPageName.GameDetails, queryParameters: new()
+            NavigationPageName.GameDetails, true, new()
             {
-                { nameof(GameDetailsPageViewModel.GameId), game.Id },
-                { nameof(GameDetailsPageViewModel.Rating), game.Rating ?? new ParentalRating() }
-            }, overrideFocusManager: true));
+                { nameof(GameDetailsViewModel.GameId), game.Id },
+                { "Rating", game.Rating ?? new ParentalRating() }
+            }));
     }
     
     [RelayCommand]
-    private async Task GoToTransferPage() => await GoToPageAsync("TransferPage", NavigationPageName.Downloads, overrideFocusManager: true);
+    private async Task GoToTransferPage() => await GoToPageAsync("TransferPage", NavigationPageName.Downloads, true, new Dictionary<string, object>());
     
 	[RelayCommand]
 	private async Task GoToProfilePage(long id) => await GoToPageAsync("ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object>()
 	{
-		{nameof(RoleProfilePageViewModel.TargetAccountRoleId), id}
-	}, overrideFocusManager: true);
+		{nameof(ProfileViewModel.TargetAccountRoleId), id}
+	});
 	
     [RelayCommand]
     public void SelectMedia(GameMedium medium)
@@ -419,7 +420,7 @@ public partial class GamerShellViewModel : ShellViewModelBase, IFocusCancel, IFo
             // Null or empty search terms do not navigate and leave popups open.
             if (string.IsNullOrEmpty(search)) return;
             await GoToPageAsync("GameSearchPage", NavigationPageName.Untracked, true, new()
-			    {{nameof(GameSearchPageViewModel.SearchParameters), search}}, false, true);
+			    {{nameof(GameSearchViewModel.SearchParameters), search}}, false, true);
             ClosePopups();
         }
         catch (Exception)

@@ -13,4 +13,10 @@ public static class ZipUtility
         Directory.CreateDirectory(directoryPath);
         await ZipFile.ExtractToDirectoryAsync(zipFilePath, directoryPath, overwriteFiles: true, cancellationToken);
     }
+
+    /// <summary>
+    /// Writes every file under the directory into a new archive, paths relative to the directory.
+    /// </summary>
+    public static Task ZipDirectoryAsync(string directoryPath, string zipFilePath, CancellationToken cancellationToken = default) =>
+        ZipFile.CreateFromDirectoryAsync(directoryPath, zipFilePath, CompressionLevel.Optimal, includeBaseDirectory: false, cancellationToken);
 }

@@ -1,4 +1,3 @@
-using Zendavia.Localizations;
 
 namespace Zendavia.ViewModels;
 

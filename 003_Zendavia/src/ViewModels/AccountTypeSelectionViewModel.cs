@@ -79,13 +79,7 @@ public partial class AccountTypeSelectionViewModel : NavigationEnabledViewModelB
 						["AutoOpenCheckout"] = true
 					};
 
-					await GoToPageAsync(
-						pageName: "ZendaviaPlusPage",
-						destinationName: NavigationPageName.ZendaviaPlus,
-						animate: true,
-						queryAttributes: zendaviaPlusNavigationNameValues,
-						bypassGuard: false,
-						trackIfRoot: true);
+					await GoToPageAsync("ZendaviaPlusPage", NavigationPageName.ZendaviaPlus, true, zendaviaPlusNavigationNameValues);
 				}
 				else
 				{

@@ -60,7 +60,7 @@ public partial class BootstrapViewModel : NavigationEnabledViewModelBase
         // Rerouting to the logged-out role happens only on the first run; later visits keep the
         // current routes.
         if (!_initialized)
-            _routeManagementService.RerouteForRole(Role.LoggedOut);
+            _routeManagementService.RerouteForRole(Role.None);
         _authService.DeleteLegacyRestartData();
         IsBusy = false;
 
@@ -110,7 +110,7 @@ public partial class BootstrapViewModel : NavigationEnabledViewModelBase
             await Task.Delay(500);
         }
 
-        await GoToPageAsync("LoginPage", NavigationPageName.Untracked, animate: true, queryAttributes: new Dictionary<string, object>(), bypassGuard: false, trackIfRoot: false);
+        await GoToPageAsync("LoginPage", NavigationPageName.Untracked, true, new Dictionary<string, object>());
     }
 
     [RelayCommand]

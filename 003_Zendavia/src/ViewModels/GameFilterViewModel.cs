@@ -56,8 +56,8 @@ public partial class GameFilterViewModel : ZendaviaViewModel
     public GameFilterViewModel(
         ViewModelDeps deps,
         IAlertService alertService,
-        [FromKeyedServices(LibraryType.Self)] ILibraryStore libraryStore,
-        [FromKeyedServices(LibraryType.Self)] ILibraryService libraryService,
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.General)] ILibraryService libraryService,
         IGameSubscriptionServiceService gameSubscriptionService,
         IGamingGenreService gamingGenreService,
         IZendaviaPopupPresenter popupPresenter,
@@ -233,7 +233,7 @@ public partial class GameFilterViewModel : ZendaviaViewModel
         IsRefreshingLibrary = false;
         // Other views holding the user's own library learn through the messenger that they must
         // reload.
-        Deps.Messenger.Send(new LibraryToBeReloadedMessage(LibraryType.Self));
+        Deps.Messenger.Send(new LibraryToBeReloadedMessage(LibraryType.General));
     }
     
     [RelayCommand]
@@ -285,7 +285,7 @@ public partial class GameFilterViewModel : ZendaviaViewModel
             string message = string.Format(messageTemplate, filterName);
 
             var popup = new ActionConfirmationPopup(title, message);
-            ZendaviaPopupResult<bool> confirmResult = await _popupPresenter.ShowSingleAsync(popup, PopupHost.Active);
+            IPopupResult<bool> confirmResult = await _popupPresenter.ShowSingleAsync<bool>(popup, PopupHost.Active);
 
             if (!confirmResult.Result)
             {
@@ -363,7 +363,7 @@ public partial class GameFilterViewModel : ZendaviaViewModel
         string message = string.Format(messageTemplate, filterName);
 
         var popup = new ActionConfirmationPopup(title, message);
-        ZendaviaPopupResult<bool> confirmResult = await _popupPresenter.ShowSingleAsync(popup, PopupHost.Active);
+        IPopupResult<bool> confirmResult = await _popupPresenter.ShowSingleAsync<bool>(popup, PopupHost.Active);
 
         if (!confirmResult.Result)
         {
@@ -467,11 +467,11 @@ public partial class GameFilterViewModel : ZendaviaViewModel
                     else if (item.Key == 5)
                         acc |= GamePlatformType.Xbox;
                     else if (item.Key == 4)
-                        acc |= GamePlatformType.GeforceNow;
+                        acc |= GamePlatformType.GeForceNOW;
                     else if (item.Key == 8)
                         acc |= GamePlatformType.XboxCloud;
                     else if (item.Key == 6)
-                        acc |= GamePlatformType.Battlenet;
+                        acc |= GamePlatformType.BattleNet;
                     return acc;
                 }),
             FeaturedFilter = StoreTypeFilter.None,
@@ -505,11 +505,11 @@ public partial class GameFilterViewModel : ZendaviaViewModel
                 else if (item.Key == 5)
                     acc |= GamePlatformType.Xbox;
                 else if (item.Key == 4)
-                    acc |= GamePlatformType.GeforceNow;
+                    acc |= GamePlatformType.GeForceNOW;
                 else if (item.Key == 8)
                     acc |= GamePlatformType.XboxCloud;
                 else if (item.Key == 6)
-                    acc |= GamePlatformType.Battlenet;
+                    acc |= GamePlatformType.BattleNet;
                 return acc;
             });
 

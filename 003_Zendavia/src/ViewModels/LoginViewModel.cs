@@ -14,9 +14,7 @@ using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Auth;
-using Zendavia.Services.Shells;
 using Zendavia.Services.StateManagement;
-using Zendavia.Services.Updating;
 using Zendavia.Shared.Enums;
 using Zendavia.Shells.Account.Registration;
 using Zendavia.StateManagement;
@@ -209,7 +207,7 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
             // Every branch below that leaves for a PIN page returns early with IsBusy cleared. The
             // Dev, not-yet-selected and non-Plus paths all select the primary profile; only the
             // Plus or debug path opens the full profile list.
-            if (_zendaviaPrefs.SavedRole == Role.Dev)
+            if (_zendaviaPrefs.SavedRole == Role.Developer)
             {
                 var selected = await SelectPrimaryProfileAsync();
                 if (!selected)
@@ -231,18 +229,12 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
                 }
 
                 // A session role still Unselected falls back to Member.
-                var effectiveRole = _userSession.CurrentRole != Role.Unselected ? _userSession.CurrentRole : Role.Member;
+                var effectiveRole = _userSession.CurrentRole != Role.None ? _userSession.CurrentRole : Role.Gamer;
                 await ShellManagementService.LoginAsync(effectiveRole);
             }
             else if (_userSession.HasZendaviaPlus || IsDebug)
             {
-                await GoToPageAsync(
-                    "FamilyProfilePage",
-                    NavigationPageName.FamilyProfiles,
-                    true,
-                    new Dictionary<string, object>(),
-                    flyout: false,
-                    tracksNavigation: true);
+                await GoToPageAsync("FamilyProfilePage", NavigationPageName.FamilyProfiles, true, new Dictionary<string, object>());
             }
             else
             {
@@ -272,7 +264,7 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
         if (primary is null)
         {
             // No primary profile — proceed without profile selection
-            var effectiveRoleNoProfile = _userSession.CurrentRole != Role.Unselected ? _userSession.CurrentRole : Role.Member;
+            var effectiveRoleNoProfile = _userSession.CurrentRole != Role.None ? _userSession.CurrentRole : Role.Gamer;
             await ShellManagementService.LoginAsync(effectiveRoleNoProfile);
             return;
         }
@@ -286,12 +278,12 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
                 ["ProfileId"] = primary.ProfileId,
                 ["ProfileName"] = primary.FamilyName ?? string.Empty
             };
-            await GoToPageAsync("ProfilePinPage", NavigationPageName.FamilyProfilePinPage, true, p, flyout: false, tracksNavigation: true);
+            await GoToPageAsync("ProfilePinPage", NavigationPageName.FamilyProfilePinPage, true, p);
         }
         else
         {
             await _familyProfileService.SelectProfile(primary.ProfileId);
-            var effectiveRole = _userSession.CurrentRole != Role.Unselected ? _userSession.CurrentRole : Role.Member;
+            var effectiveRole = _userSession.CurrentRole != Role.None ? _userSession.CurrentRole : Role.Gamer;
             await ShellManagementService.LoginAsync(effectiveRole);
         }
     }
@@ -336,7 +328,7 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
                 ["ProfileId"] = primary.ProfileId,
                 ["ProfileName"] = primary.FamilyName ?? string.Empty
             };
-            await GoToPageAsync("ProfilePinPage", NavigationPageName.FamilyProfilePinPage, true, p, flyout: false, tracksNavigation: true);
+            await GoToPageAsync("ProfilePinPage", NavigationPageName.FamilyProfilePinPage, true, p);
             return false;
         }
 
@@ -362,13 +354,7 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
     [RelayCommand]
     private async Task ToResetPassword()
     {
-        await GoToPageAsync(
-            "ForgotPage",
-            NavigationPageName.Untracked,
-            true,
-            new Dictionary<string, object>(),
-            flyout: false,
-            tracksNavigation: false);
+        await GoToPageAsync("ForgotPage", NavigationPageName.Untracked, true, new Dictionary<string, object>());
     }
 
     [RelayCommand]

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
-using Zendavia.Base;
 using Zendavia.InternalMessages.ViewModelMessages;
 using Zendavia.Models;
 using Zendavia.Models.Accounts.Profiles;
@@ -166,7 +165,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 	[RelayCommand]
 	private async Task GoToProfile(Guid id)
 	{
-		await GoToPageAsync(nameof(View.ProfilePage), NavigationPageName.UserProfile, true, new Dictionary<string, object?>
+		await GoToPageAsync("ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object?>
 		{
 			[nameof(TargetProfileId)] = id,
 		});
@@ -178,12 +177,12 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile is null)
 			return;
 
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.AddFriend));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.SendFriendRequest));
 		if (summary is null)
 			return;
 
 		Profile.RelationshipStatus = summary.RelationshipStatus;
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.AddFriend)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.SendFriendRequest)));
 	}
 
 	[RelayCommand]
@@ -191,12 +190,12 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 	{
 		if (Profile is null)
 			return;
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.CancelRequest));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.CancelFriendRequest));
 		if (summary is null)
 			return;
 
 		Profile.RelationshipStatus = summary.RelationshipStatus;
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.CancelRequest)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.CancelFriendRequest)));
 	}
 
 	[RelayCommand]
@@ -205,14 +204,14 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile is null)
 			return;
 
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.BlockUser));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.Block));
 		if (summary is null)
 			return;
 
 		Profile.RelationshipStatus = summary.RelationshipStatus;
 		// Only a confirmed Blocked status wipes the shown counts, icon, lists and paging, so
 		// paging starts over if the user is later unblocked.
-		if (Profile.RelationshipStatus == Shared.Domain.Enums.UserRelationshipRelativeStatus.Blocked)
+		if (Profile.RelationshipStatus == Shared.Domain.Enums.UserRelationshipRelativeStatus.SentBlock)
 		{
 			Profile.FriendCount = 0;
 			Profile.GameCount = 0;
@@ -226,7 +225,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 			FriendsPaginationFilter.Reset();
 		}
 
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.BlockUser)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.Block)));
 	}
 
 	[RelayCommand]
@@ -235,7 +234,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile is null)
 			return;
 
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.AcceptRequest));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.AcceptFriendRequest));
 		if (summary is null)
 			return;
 
@@ -243,7 +242,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		// Accepting adds this user to the friends list, so it is reloaded before other views are
 		// notified.
 		await RefreshFriends();
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.AcceptRequest)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.AcceptFriendRequest)));
 	}
 
 	[RelayCommand]
@@ -251,12 +250,12 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 	{
 		if (Profile is null)
 			return;
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.DeclineRequest));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.DeclineFriendRequest));
 		if (summary is null)
 			return;
 		// Unlike the other actions, the profile's status is not set from the summary here; it is
 		// changed only when this view model receives its own message.
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.DeclineRequest)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.DeclineFriendRequest)));
 	}
 
 	[RelayCommand]
@@ -265,7 +264,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile is null)
 			return;
 
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.UnblockUser));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.Unblock));
 		if (summary is null)
 			return;
 
@@ -275,7 +274,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile.RelationshipStatus == Shared.Domain.Enums.UserRelationshipRelativeStatus.None)
 			await GetProfile();
 
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.UnblockUser)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.Unblock)));
 	}
 
 	[RelayCommand]
@@ -284,13 +283,13 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		if (Profile is null)
 			return;
 
-		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.UnfriendUser));
+		var summary = await _userService.UpdateUser(TargetProfileId, new(Shared.Domain.Enums.RelationshipActionType.RemoveFriend));
 		if (summary is null)
 			return;
 
 		Profile.RelationshipStatus = summary.RelationshipStatus;
 		await RefreshFriends();
-		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.UnfriendUser)));
+		Deps.Messenger.Send(new FriendsListHasChangedMessage(new FriendsListChangedPayload(Shared.Domain.Enums.RelationshipActionType.RemoveFriend)));
 	}
 
 	[RelayCommand]
@@ -338,13 +337,13 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 			// in this list leaves the current status unchanged.
 			Profile.RelationshipStatus = payload.Action switch
 			{
-				Shared.Domain.Enums.RelationshipActionType.AddFriend => Shared.Domain.Enums.UserRelationshipRelativeStatus.Pending,
-				Shared.Domain.Enums.RelationshipActionType.CancelRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
-				Shared.Domain.Enums.RelationshipActionType.AcceptRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.Accepted,
-				Shared.Domain.Enums.RelationshipActionType.DeclineRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
-				Shared.Domain.Enums.RelationshipActionType.UnfriendUser => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
-				Shared.Domain.Enums.RelationshipActionType.BlockUser => Shared.Domain.Enums.UserRelationshipRelativeStatus.Declined,
-				Shared.Domain.Enums.RelationshipActionType.UnblockUser => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
+				Shared.Domain.Enums.RelationshipActionType.SendFriendRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.SentFriendRequest,
+				Shared.Domain.Enums.RelationshipActionType.CancelFriendRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
+				Shared.Domain.Enums.RelationshipActionType.AcceptFriendRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.AcceptedFriendRequest,
+				Shared.Domain.Enums.RelationshipActionType.DeclineFriendRequest => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
+				Shared.Domain.Enums.RelationshipActionType.RemoveFriend => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
+				Shared.Domain.Enums.RelationshipActionType.Block => Shared.Domain.Enums.UserRelationshipRelativeStatus.SentBlock,
+				Shared.Domain.Enums.RelationshipActionType.Unblock => Shared.Domain.Enums.UserRelationshipRelativeStatus.None,
 				_ => Profile.RelationshipStatus
 			};
 		});

@@ -96,10 +96,10 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
     /// account holds an admin role.
     /// </summary>
     public bool HasAdmin => Admin != null && IsMainProfile;
-    public bool IsMainProfile => _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Main;
+    public bool IsMainProfile => _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Primary;
     
     public bool SelectedRoleNull => SelectedRole == null;
-    public bool GamerSelected => SelectedRole != null && SelectedRole.Role == Role.Kid;
+    public bool GamerSelected => SelectedRole != null && SelectedRole.Role == Role.Gamer;
     
     public bool SuperKreatorSelected => SelectedRole != null && SelectedRole.Role == Role.Kreator;
     
@@ -121,7 +121,7 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
 
         if (_userSession.CurrentUser != null)
         {
-            Gamer = _userSession.CurrentUser.AccountRoles.FirstOrDefault(a => a.Role == Role.Kid);
+            Gamer = _userSession.CurrentUser.AccountRoles.FirstOrDefault(a => a.Role == Role.Gamer);
             SuperDeveloper = _userSession.CurrentUser.AccountRoles.FirstOrDefault(a => a.Role == Role.Developer);
             Admin = _userSession.CurrentUser.AccountRoles.FirstOrDefault(a => a.Role == Role.Admin);
             SuperKreator = _userSession.CurrentUser.AccountRoles.FirstOrDefault(a => a.Role == Role.Kreator);
@@ -150,14 +150,14 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
             // shell and return without swapping role or logging in, and any other value falls
             // through to the null check with the current selection.
             case "2":
-                ShellManagementService.OpenShell<AppShell>(organizationId: -4, zendaviaWindowType: ZendaviaWindowType.Modal,
-        url:KreatorForm);
+                ShellManagementService.OpenShell<AppShell>(-4, ZendaviaWindowType.SecondaryApp,
+        launchUrl:KreatorForm);
                 
                 SetIsBusy(false);
                 return;
             case "3":
-                ShellManagementService.OpenShell<AppShell>(organizationId: -4, zendaviaWindowType: ZendaviaWindowType.Modal,
-                url: DevForm);
+                ShellManagementService.OpenShell<AppShell>(-4, ZendaviaWindowType.SecondaryApp,
+                launchUrl: DevForm);
 
                 SetIsBusy(false);
                 return;
@@ -174,7 +174,7 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
             return;
         }
         
-        if (SelectedRole.Role == Role.Kid)
+        if (SelectedRole.Role == Role.Gamer)
         {
             // A kid role with no skin id is given skin 1 and the value is written back to the
             // role, so later reads see 1 rather than null.
@@ -239,7 +239,7 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
     private static ProfileType? MapRoleToProfileType(Role role) =>
         role switch
         {
-            Role.Kid => ProfileType.Main,
+            Role.Gamer => ProfileType.Primary,
             Role.Developer or Role.SuperDeveloper => ProfileType.Developer,
             Role.Kreator or Role.SuperKreator => ProfileType.Kreator,
             Role.Admin => ProfileType.Admin,

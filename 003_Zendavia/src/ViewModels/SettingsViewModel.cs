@@ -1,15 +1,10 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Core;
 using Zendavia.Enums;
 using Zendavia.Models;
-using Zendavia.Models.Activities.Abstractions;
-using Zendavia.Models.Monetization;
 using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
-using Zendavia.Services.Steam;
-using Zendavia.Services.Updating;
 using Zendavia.ViewModels.Abstractions;
 
 namespace Zendavia.ViewModels;

@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Core;
 using Zendavia.Enums;
 using Zendavia.Models.Transfers;
 using Zendavia.Mvvm;

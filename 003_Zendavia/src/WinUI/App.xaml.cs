@@ -61,7 +61,7 @@ public partial class App : MauiWinUIApplication
     
     private void OnAppInstanceActivated(object sender, AppActivationArguments e)
     {
-        Zendavia.WinUI.WindowExtensions.BringToFront();
+        Zendavia.WindowExtensions.BringToFront();
     }
 
     protected override MauiApp CreateMauiApp()

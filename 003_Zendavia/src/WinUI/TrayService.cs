@@ -3,6 +3,7 @@ using Zendavia.Services;
 using Zendavia.Windowing;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
+using Application = Microsoft.UI.Xaml.Application;
 
 namespace Zendavia.WinUI;
 

@@ -19,16 +19,10 @@ public interface IBasicWebView : IWebView
 
 #region Handler
 
-/// <summary>
-/// Interface for basic WebView handler
-/// </summary>
-public interface IBasicWebViewHandler : IWebViewHandler
-{
-    bool IsInitialized { get; }
-}
-
 #region Basic Handler
 
+// The handler draws on WinUI types (WebView2), so it is built for the Windows target only.
+#if WINDOWS
 /// <summary>
 /// Basic WebView handler that handles CoreWebView2 initialization, environment creation and lifecycle management
 /// </summary>
@@ -153,6 +147,7 @@ public class BasicWebViewHandler : WebViewHandler, IBasicWebViewHandler
 }
 
 
+#endif
 #endregion
 
 #endregion

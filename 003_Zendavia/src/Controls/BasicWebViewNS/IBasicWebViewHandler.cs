@@ -2,6 +2,9 @@ using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Controls.BasicWebViewNS;
 
+/// <summary>
+/// Interface for basic WebView handler
+/// </summary>
 public interface IBasicWebViewHandler : IWebViewHandler
 {
     bool IsInitialized { get; }

@@ -4,7 +4,6 @@ using CommunityToolkit.Maui.Views;
 using Zendavia.Models;
 using Zendavia.Services.StateManagement;
 using Zendavia.ShellViewModels;
-using Zendavia.Windowing.Win32;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Windowing;
 using Microsoft.Win32;

@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 
 using System.Windows.Input;
-using Zendavia.Serialization;
 
 namespace Zendavia.Controls.CustomControls;
 

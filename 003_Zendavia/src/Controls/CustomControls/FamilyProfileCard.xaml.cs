@@ -1,8 +1,4 @@
-using Zendavia.Misc;
 using Zendavia.Models;
-using Zendavia.Resources.Images;
-using Zendavia.ViewModels.Profiles;
-using Zendavia.ViewsModels.Family;
 
 namespace Zendavia.Controls.CustomControls;
 

@@ -1,5 +1,6 @@
 using Zendavia.Controls.GraphViewNS;
 using Microsoft.Maui.Graphics;
+using Font = Microsoft.Maui.Graphics.Font;
 
 namespace Zendavia.Controls.GraphViewNS;
 

@@ -23,43 +23,43 @@ public partial class CoreContentPage : PageBase
     private Grid _pageContent;
 
     public static readonly BindableProperty IsCollapsedProperty =
-        BindableProperty.Create(propertyName: nameof(IsCollapsed), defaultValue: false, returnType: typeof(bool), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(IsCollapsed), defaultValue: false, returnType: typeof(bool), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty PageContentScrollStyleProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentScrollStyle), returnType: typeof(Style), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentScrollStyle), returnType: typeof(Style), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty PageContentGridStyleProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentGridStyle), returnType: typeof(Style), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentGridStyle), returnType: typeof(Style), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty PageContentRowProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentRow), returnType: typeof(int), declaringType: typeof(CoreContentPage), defaultValue: 0, bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentRow), returnType: typeof(int), declaringType: typeof(CoreContentPage), defaultValue: 0, defaultBindingMode: BindingMode.OneWay);
     
     public static readonly BindableProperty PageContentColumnProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentColumn), returnType: typeof(int), declaringType: typeof(CoreContentPage), defaultValue: 0, bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentColumn), returnType: typeof(int), declaringType: typeof(CoreContentPage), defaultValue: 0, defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty StaticScrollBackgroundProperty =
-        BindableProperty.Create(propertyName: nameof(StaticScrollBackground), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticScrollBackground), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty StaticScrollForegroundProperty =
-        BindableProperty.Create(propertyName: nameof(StaticScrollForeground), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticScrollForeground), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty StaticHeaderProperty =
-        BindableProperty.Create(propertyName: nameof(StaticHeader), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticHeader), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty StaticFooterProperty =
-        BindableProperty.Create(propertyName: nameof(StaticFooter), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticFooter), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
     
     public static readonly BindableProperty StaticLeftColumnProperty =
-        BindableProperty.Create(propertyName: nameof(StaticLeftColumn), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticLeftColumn), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty StaticRightColumnProperty =
-        BindableProperty.Create(propertyName: nameof(StaticRightColumn), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(StaticRightColumn), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty PageContentHeaderProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentHeader), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentHeader), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     public static readonly BindableProperty PageContentFooterProperty =
-        BindableProperty.Create(propertyName: nameof(PageContentFooter), returnType: typeof(View), declaringType: typeof(CoreContentPage), bindingMode: BindingMode.OneWay);
+        BindableProperty.Create(propertyName: nameof(PageContentFooter), returnType: typeof(View), declaringType: typeof(CoreContentPage), defaultBindingMode: BindingMode.OneWay);
 
     /// <summary>
     /// InitializeComponent loads the control templates into Resources. A template has to be

@@ -1,8 +1,5 @@
-using Zendavia.Application.Modals;
-using Zendavia.Application.Pages;
 using Zendavia.Pages.Abstractions;
 
-using LormeDor.Core.Windows;
 
 using Microsoft.Maui.Controls.Internals;
 

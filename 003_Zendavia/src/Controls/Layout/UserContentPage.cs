@@ -1,6 +1,5 @@
 using Zendavia.ViewModels.Abstractions;
 using Microsoft.Maui.Layouts;
-using static Zendavia.Kontent.Models.Contents;
 
 
 #if WINDOWS

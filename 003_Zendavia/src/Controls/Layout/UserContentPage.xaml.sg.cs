@@ -2,9 +2,6 @@
 #nullable enable
 namespace Zendavia.Controls.Layout
 {
-    [global::Microsoft.Maui.Controls.Xaml.XamlFilePathAttribute(@"Controls\Layout\UserContentPage.xaml")]
-    [global::WinRT.WinRTRuntimeClassNameAttribute("Microsoft.UI.Xaml.Data.INotifyPropertyChanged")]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.LormeDorVtableClasses.Zendavia_Models_Search_Gamers_SearchKreatorWinRTTypeDetails))]
     public partial class UserContentPage : global::Zendavia.Pages.Abstractions.PageBase
     {
         /// <summary>

@@ -7,7 +7,6 @@ using Zendavia.Models.Stubs;
 using Zendavia.Shared.Domain;
 using Mapster;
 using Microsoft.Maui.Controls;
-using Zendavia.Models.Api;
 using WinRT;
 
 namespace Zendavia.Controls.Popups;

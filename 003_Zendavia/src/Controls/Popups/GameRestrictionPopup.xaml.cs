@@ -48,9 +48,9 @@ public partial class GameRestrictionPopup : ZendaviaPopup
         {
             // Only the RetroYear and Genesis age groups open a help article; any other age group,
             // or a null CurrentFamilyRole, leaves the button doing nothing.
-            if (_userSession.CurrentFamilyRole != null && _userSession.CurrentFamilyRole.AgeGroupId == AgeGroupId.RetroYear)
+            if (_userSession.CurrentFamilyRole != null && _userSession.CurrentFamilyRole.AgeGroupId == AgeGroupId.Child)
                 await Launcher.OpenAsync("https://support.example/en/articles/12116417");
-            else if (_userSession.CurrentFamilyRole != null && _userSession.CurrentFamilyRole.AgeGroupId == AgeGroupId.Genesis)
+            else if (_userSession.CurrentFamilyRole != null && _userSession.CurrentFamilyRole.AgeGroupId == AgeGroupId.Teen)
                 await Launcher.OpenAsync("https://support.example/en/articles/12116481");
         }
         catch (Exception)

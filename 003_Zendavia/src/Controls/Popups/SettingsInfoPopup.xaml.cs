@@ -83,7 +83,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
             _shellManagementService.OpenShell<AppShell>(
                 -4,
                 ZendaviaWindowType.SecondaryApp,
-                navigationSource: "https://support.product.example");
+                launchUrl: "https://support.product.example");
         }
         catch (Exception)
         {
@@ -97,7 +97,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
             _shellManagementService.OpenShell<AppShell>(
                 -4,
                 ZendaviaWindowType.SecondaryApp,
-                navigationSource: "https://feedback.product.example/insight-center");
+                launchUrl: "https://feedback.product.example/insight-center");
         }
         catch (Exception)
         {
@@ -111,7 +111,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
             _shellManagementService.OpenShell<AppShell>(
                 -4,
                 ZendaviaWindowType.SecondaryApp,
-                navigationSource: "https://support.product.example/en/categories/2435585-patch-notes");
+                launchUrl: "https://support.product.example/en/categories/2435585-patch-notes");
         }
         catch (Exception)
         {

@@ -43,12 +43,11 @@ public partial class UpdateBriefingPopup : ZendaviaPopup
     {
         try
         {
-            // The returned value is discarded and any exception is swallowed, so a failed open
-            // leaves the popup as it was.
-            _ = _shellManagementService.OpenShell<AppShell>(
+            // Any exception is swallowed, so a failed open leaves the popup as it was.
+            _shellManagementService.OpenShell<AppShell>(
                 -4,
                 ZendaviaWindowType.SecondaryApp,
-                uri: "https://support.example/s/topic/0TOUh0000001sXpOAI/patch-notes");
+                launchUrl: "https://support.example/s/topic/0TOUh0000001sXpOAI/patch-notes");
         }
         catch (Exception e)
         {

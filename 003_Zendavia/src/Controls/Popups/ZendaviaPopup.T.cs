@@ -7,7 +7,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using Windows.UI.Composition.Interactions;
 
 namespace Zendavia.Controls.Popups;
 

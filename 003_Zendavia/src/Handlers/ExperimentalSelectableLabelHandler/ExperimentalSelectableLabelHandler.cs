@@ -13,6 +13,9 @@ using WinUIColor = Windows.UI.Color;
 
 namespace Zendavia.Handlers.ExperimentalSelectableLabelHandler;
 
+// The handler draws on WinUI platform types, so it is built for the Windows target only.
+#if WINDOWS
+
 /// <summary>
 /// Shows label text in a RichTextBlock so the user can select and copy it.
 /// </summary>
@@ -183,3 +186,4 @@ public class ExperimentalSelectableLabelHandler : ViewHandler<ILabel, RichTextBl
     public static CommandMapper<ILabel, IExperimentalSelectableLabelHandler> CommandMapper =
         new(ViewCommandMapper);
 }
+#endif

@@ -1,7 +1,7 @@
 using Microsoft.Maui.Handlers;
-using WinUI = Microsoft.UI.Xaml;
-
 namespace Zendavia.Handlers.Extensions;
+
+using WinUI = Microsoft.UI.Xaml;
 
 public static class ElementExtensions
 {

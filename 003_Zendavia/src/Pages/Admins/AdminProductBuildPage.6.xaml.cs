@@ -3,7 +3,6 @@ using System.Net.Http.Json;
 using System.Text.Json;
 using Zendavia.Controls.Layout;
 using Zendavia.Services;
-using Zendavia.Services.Extensions;
 
 namespace Zendavia.Pages.Admins;
 

@@ -1,7 +1,11 @@
-using Zendavia.Lib;
 
 namespace Zendavia.Pages.Admins;
 
 public partial class AdminProductBuildPage : Zendavia.Controls.Layout.CoreContentPage
 {
+    public AdminProductBuildPage(Zendavia.ViewModels.Admins.AdminProductBuildViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+        BindingContext = viewModel;
+    }
 }

@@ -1,6 +1,4 @@
 using Zendavia.Controls.Layout;
-using Zendavia.Controls.Pages;
-using Zendavia.Helpers;
 using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Pages.Admins;

@@ -15,7 +15,6 @@ using Models.Stores;
 
 using SimpleToolkit.SimpleShell;
 
-using ViewModels.Stores;
 
 public partial class AdminSuggestedGamePage : CoreContentPage
 {

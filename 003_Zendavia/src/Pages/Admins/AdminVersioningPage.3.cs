@@ -4,8 +4,6 @@ using Zendavia.Controls;
 using Zendavia.Controls.Layout;
 using LormeDor.Core;
 using LormeDor.Core.Data;
-using LormeDor.Core.Files;
-using KPG = Zendavia.Shared.Domain.ZendaviaPublic;
 using Microsoft.Maui.Storage;
 using Microsoft.Maui.Controls;
 using Microsoft.Windows.AppLifecycle;

@@ -1,6 +1,4 @@
-using Zendavia.Abstractions;
 using Zendavia.Controls.Layout;
-using LormeDor.Core.MAUI.Ux;
 using LormeDor.Domain;
 using Microsoft.Maui.Controls;
 

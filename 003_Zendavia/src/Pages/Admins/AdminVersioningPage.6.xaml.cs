@@ -1,14 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Maui.Extensions;
-using Zendavia.Browser.Search;
 using Zendavia.Controls;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
-using Zendavia.Models.Gamers;
-using Zendavia.Models.Search.Admins;
-using Zendavia.Pages.Files;
 using Zendavia.Shared.Services;
-using Zendavia.Windows.Update;
 using Microsoft.Maui.Controls;
 
 namespace Zendavia.Pages.Admins;

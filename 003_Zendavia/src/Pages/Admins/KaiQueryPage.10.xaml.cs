@@ -1,10 +1,4 @@
 using System.Net.Http;
-using Zendavia.Core.DataBoxing.ContentGamers;
-using Zendavia.Core.DataBoxing.ContentGamers.Relationships;
-using Zendavia.Core.DataBoxing.ContentGamers.Results;
-using Zendavia.Helpers;
-using Zendavia.Services.Data;
-using Zendavia.Services.Easter;
 
 namespace Zendavia.Pages.Admins;
 

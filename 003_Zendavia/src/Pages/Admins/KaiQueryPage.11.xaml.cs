@@ -4,8 +4,6 @@ using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
 using Zendavia.Models.Admins;
 using Zendavia.ViewModels.Admins;
-using Zendavia.ViewModels.Pages;
-using WindowsSubclass;
 
 namespace Zendavia.Pages.Admins;
 
@@ -45,13 +43,13 @@ public partial class KaiQueryPage
             var editButton = new Button { Text = "Edit" };
             // The command is bound against the page's view model passed as source, because the
             // row's own binding context is the AdminKaiQuery item, which has no EditQueryCommand.
-            editButton.SetBinding(Button.CommandProperty, static (KaiQueryViewModel vm) => vm.EditQueryCommand, source: viewModel);
+            editButton.SetBinding(Button.CommandProperty, new Binding("EditQueryCommand", source: viewModel));
             // Binding to "." hands the whole AdminKaiQuery item of this row to the command as its
             // parameter.
             editButton.SetBinding(Button.CommandParameterProperty, ".");
 
             var deleteButton = new Button { Text = "Delete" };
-            deleteButton.SetBinding(Button.CommandProperty, static (KaiQueryViewModel vm) => vm.DeleteQueryCommand, source: viewModel);
+            deleteButton.SetBinding(Button.CommandProperty, new Binding("DeleteQueryCommand", source: viewModel));
             deleteButton.SetBinding(Button.CommandParameterProperty, ".");
 
             var header = new HorizontalStackLayout

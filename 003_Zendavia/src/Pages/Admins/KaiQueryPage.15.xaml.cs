@@ -1,7 +1,6 @@
 using Microsoft.Maui.Graphics;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
-using Zendavia.Services.Dialogs;
 using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Pages.Admins;

@@ -18,7 +18,7 @@ public partial class KaiQueryPage : global::Zendavia.Controls.Layout.CoreContent
         /// reads the AdminKaiQuery row, so the two resolve against different binding sources.
         /// </summary>
         public static BindingBase SortOrderDownCommand() =>
-            Binding.Create(static (KaiQueryViewModel viewModel) => viewModel.SortOrderDownCommand);
+            new Binding("SortOrderDownCommand");
 
         /// <summary>
         /// Binds the whole AdminKaiQuery as the command parameter, so the command receives the row
@@ -28,7 +28,7 @@ public partial class KaiQueryPage : global::Zendavia.Controls.Layout.CoreContent
             Binding.Create(static (AdminKaiQuery query) => query);
 
         public static BindingBase SortOrderUpCommand() =>
-            Binding.Create(static (KaiQueryViewModel viewModel) => viewModel.SortOrderUpCommand);
+            new Binding("SortOrderUpCommand");
 
         public static BindingBase SortOrderUpCommandParameter() =>
             Binding.Create(static (AdminKaiQuery query) => query);

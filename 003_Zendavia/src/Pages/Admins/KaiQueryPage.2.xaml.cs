@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Converters;
 using Zendavia.Controls.Layout;
-using Zendavia.Core.Services.Admins;
 using Zendavia.Models.Admins;
 using Zendavia.Models.Search.Gamers;
 using Zendavia.ViewModels.Admins;

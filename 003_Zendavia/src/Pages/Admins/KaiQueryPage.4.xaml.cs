@@ -1,8 +1,4 @@
 using Zendavia.Controls.Layout;
-using Zendavia.Services.Kai;
-using LormeDor.Domain.Data;
-using LormeDor.Domain.Data.Model;
-using LormeDor.Domain.Helpers;
 using LormeDor.Focus;
 using Microsoft.Extensions.Logging;
 

@@ -1,7 +1,6 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
 using Zendavia.Models.Admins;
-using Zendavia.Styles;
 using Zendavia.ViewModels.Admins;
 using SimpleToolkit.SimpleShell;
 

@@ -1,5 +1,4 @@
 using Zendavia.Controls.Layout;
-using Zendavia.Core.Services.Interfaces;
 using Zendavia.Models.Admins;
 using Zendavia.ViewModels.Admins;
 using Microsoft.Maui.Controls.Shapes;

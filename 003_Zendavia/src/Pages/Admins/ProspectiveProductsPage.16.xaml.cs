@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
-using Zendavia.Support;
 
 namespace Zendavia.Pages.Admins;
 

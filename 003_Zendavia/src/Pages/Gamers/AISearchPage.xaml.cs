@@ -22,7 +22,7 @@ public partial class AISearchPage : CoreContentPage, IPageWithInformation
 
 		private readonly IAppearanceService _appearanceService;
 
-		public OptOutKey OptOutKey => OptOutKey.OptOutEa;
+		public OptOutKey OptOutKey => OptOutKey.AiChatHelp;
 
 		public PageInformationDefinition PageInformation
 		{

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Pages.HomePages;
 using Zendavia.ViewModels.Gamers;
 using Microsoft.Maui.Media;
 using Microsoft.Maui.Storage;

@@ -1,10 +1,7 @@
-using Zendavia.Abstractions;
-using Zendavia.Controls.Abstractions;
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
 using Zendavia.Resources.Strings;
 using Zendavia.ViewModels.Gamers;
-using Zendavia.ViewModels.Identity;
 using Microsoft.Maui.Controls.Shapes;
 using WinRT;
 

@@ -7,6 +7,17 @@ namespace Zendavia.Pages.Gamers;
 /// <inheritdoc />
 public partial class AccountSettingsPage : CoreContentPage
 {
+	public AccountSettingsPage(AccountSettingsViewModel viewModel) : base(viewModel)
+	{
+		InitializeComponent();
+		BindingContext = viewModel;
+	}
+
+	/// <summary>
+	/// The page has no XAML: its content is the view tree that <see cref="Build"/> makes.
+	/// </summary>
+	private void InitializeComponent() => Content = Build();
+
 	/// <summary>
 	/// Builds the page's view tree. Every binding is a typed lambda, so it resolves only when the
 	/// page's BindingContext is an AccountSettingsViewModel. The method is static and holds no page
@@ -36,23 +47,23 @@ public partial class AccountSettingsPage : CoreContentPage
 		biographyValidIndicator.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsProfileBioValid);
 
 		var saveButton = new Button();
-		saveButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.SaveActiveProfileCommand);
+		saveButton.SetBinding(Button.CommandProperty, "SaveActiveProfileCommand");
 
 		var addPinButton = new Button();
-		addPinButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.AddPinCommand);
+		addPinButton.SetBinding(Button.CommandProperty, "AddPinCommand");
 
 		var editPinButton = new Button();
 		// Edit and remove appear only while the active role has a PIN. Add stays visible either
 		// way.
-		editPinButton.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.ActiveFamilyRole.HasPin);
-		editPinButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.EditPinCommand);
+		editPinButton.SetBinding(VisualElement.IsVisibleProperty, "ActiveFamilyRole.HasPin");
+		editPinButton.SetBinding(Button.CommandProperty, "EditPinCommand");
 
 		var removePinButton = new Button();
-		removePinButton.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.ActiveFamilyRole.HasPin);
-		removePinButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.RemovePinActiveProfileCommand);
+		removePinButton.SetBinding(VisualElement.IsVisibleProperty, "ActiveFamilyRole.HasPin");
+		removePinButton.SetBinding(Button.CommandProperty, "RemovePinActiveProfileCommand");
 
 		var resetPasswordButton = new Button();
-		resetPasswordButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.ResetPasswordCommand);
+		resetPasswordButton.SetBinding(Button.CommandProperty, "ResetPasswordCommand");
 
 		var actionMenu = new VerticalStackLayout
 		{
@@ -69,7 +80,7 @@ public partial class AccountSettingsPage : CoreContentPage
 		successLabel.SetBinding(Label.TextProperty, static (AccountSettingsViewModel x) => x.SuccessMessage);
 
 		var deletionButton = new Button();
-		deletionButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.ToDeletionCommand);
+		deletionButton.SetBinding(Button.CommandProperty, "ToDeletionCommand");
 		// Deletion is offered only on the main profile.
 		deletionButton.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsMainProfile);
 
@@ -92,7 +103,7 @@ public partial class AccountSettingsPage : CoreContentPage
 		volumeSlider.SetBinding(Slider.ValueProperty, static (AccountSettingsViewModel x) => x.Volume);
 
 		var muteButton = new Button();
-		muteButton.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.ToggleSolreliolerMutedCommand);
+		muteButton.SetBinding(Button.CommandProperty, "ToggleSolreliolerMutedCommand");
 
 		var mutedIndicator = new BoxView();
 		mutedIndicator.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsMuted);
@@ -126,7 +137,7 @@ public partial class AccountSettingsPage : CoreContentPage
 		static Button CreateSolreliolerButton()
 		{
 			var button = new Button();
-			button.SetBinding(Button.CommandProperty, static (AccountSettingsViewModel x) => x.SetSelectedSolreliolerCommand);
+			button.SetBinding(Button.CommandProperty, "SetSelectedSolreliolerCommand");
 			button.SetBinding(Button.CommandParameterProperty, static (AccountSettingsViewModel x) => x.SelectedSolrelioler);
 			return button;
 		}

@@ -1,7 +1,5 @@
 using System.Threading.Channels;
 using Zendavia.Controls.Layout;
-using Zendavia.Core.Repositories;
-using Zendavia.Shared.Common;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.ViewModels.Gamers;
 

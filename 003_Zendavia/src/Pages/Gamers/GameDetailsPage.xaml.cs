@@ -1,9 +1,7 @@
 using CommunityToolkit.Maui.MediaElement.Converters;
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
-using Zendavia.Pages.Settings;
 using Zendavia.ViewModels.Gamers;
-using Zendavia.Views.Games;
 using Microsoft.Maui.Controls.Platform;
 using System.ComponentModel;
 
@@ -14,18 +12,11 @@ public partial class GameDetailsPage : CoreContentPage
     [DefaultValue(false)]
     public bool IsPopup { get; set; }
 
-    public GameDetailsPage()
+    public GameDetailsPage(GameDetailsViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
 
-        FocusContainer.PropertyChanged += FocusContainer_PropertyChanged;
-    }
-
-    public GameDetailsPage(GameDetailsViewModel viewModel)
-    {
-        InitializeComponent();
-
-        ViewModel = viewModel;
+        BindingContext = viewModel;
 
         FocusContainer.PropertyChanged += FocusContainer_PropertyChanged;
     }
@@ -43,6 +34,7 @@ public partial class GameDetailsPage : CoreContentPage
 
     }
 
+#if WINDOWS
     bool MouseWheelHookRegistered;
 
     private void RunHooks()
@@ -66,6 +58,7 @@ public partial class GameDetailsPage : CoreContentPage
             MouseWheelHookRegistered = false;
         }
     }
+#endif
 
     protected override void OnAppearing()
     {

@@ -337,5 +337,50 @@ namespace Zendavia.Pages.Gamers
 			}
 			throw new KeyNotFoundException($"StaticResource not found for key {key}");
 		}
+
+		/// <summary>
+		/// Item template of the Zendavia results: the game's cover; a tap opens its details through
+		/// the gamer shell's GoToGameDetailsPageCommand.
+		/// </summary>
+		private sealed class ZendaviaGameCardTemplate
+		{
+			internal GameSearchPage root = null!;
+			internal object[] parentValues = [];
+
+			internal object LoadDataTemplate()
+			{
+				var cover = new Image { Aspect = Aspect.AspectFill };
+				cover.SetBinding(Image.SourceProperty, "Cover");
+
+				var card = new ContentButton { Content = cover };
+				card.SetBinding(ContentButton.CommandProperty, new Binding(
+					"GoToGameDetailsPageCommand",
+					source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(Zendavia.ShellViewModels.GamerShellViewModel))));
+				card.SetBinding(ContentButton.CommandParameterProperty, ".");
+				card.SetBinding(ToolTipProperties.TextProperty, "Name");
+				card.SetBinding(SemanticProperties.DescriptionProperty, "Name");
+				return card;
+			}
+		}
+
+		/// <summary>
+		/// Item template of the IGDB results: cover and name; IGDB games have no details page here.
+		/// </summary>
+		private sealed class IgdbGameCardTemplate
+		{
+			internal GameSearchPage root = null!;
+			internal object[] parentValues = [];
+
+			internal object LoadDataTemplate()
+			{
+				var cover = new Image { Aspect = Aspect.AspectFill, HeightRequest = 160, WidthRequest = 120 };
+				cover.SetBinding(Image.SourceProperty, "Cover");
+
+				var name = new Label { LineBreakMode = LineBreakMode.TailTruncation, MaximumWidthRequest = 120 };
+				name.SetBinding(Label.TextProperty, "Name");
+
+				return new VerticalStackLayout { Margin = new Thickness(0, 0, 4, 4), Children = { cover, name } };
+			}
+		}
 	}
 }

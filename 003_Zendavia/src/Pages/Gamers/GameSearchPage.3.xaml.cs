@@ -1,6 +1,5 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Search.Gamers;
-using Zendavia.ViewModels.GameSearch;
 
 namespace Zendavia.Pages.Gamers;
 

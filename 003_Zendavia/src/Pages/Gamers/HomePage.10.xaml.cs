@@ -1,5 +1,4 @@
 using Zendavia.Controls.Layout;
-using Zendavia.ViewModels.Pages.Gamers;
 
 namespace Zendavia.Pages.Gamers;
 

@@ -1,6 +1,6 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models.PageInformation;
-using Zendavia.ViewModels.Pages.Gamers;
+using Zendavia.ViewModels.Gamers;
 
 using Microsoft.Maui.Controls;
 
@@ -8,10 +8,10 @@ namespace Zendavia.Pages.Gamers;
 
 public partial class HomePage : CoreContentPage, IPageWithInformation
 {
-    public HomePage(HomeViewModel? viewModel = null)
+    public HomePage(HomeViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
-        // Set after InitializeComponent so XAML children inherit it; null leaves bindings empty.
+        // Set after InitializeComponent so XAML children inherit it.
         BindingContext = viewModel;
     }
 }

@@ -3,7 +3,6 @@ using Bugsnag;
 using Zendavia.Models.PageInformation;
 using Zendavia.ViewModels.Gamers;
 using Zendavia.Controls.Layout;
-using Windows.ApplicationModel;
 using Mp = Microsoft.Maui.Platform;
 using Microsoft.UI.Xaml;
 using Microsoft.Extensions.DependencyInjection;

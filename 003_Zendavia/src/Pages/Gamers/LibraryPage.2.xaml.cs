@@ -1,14 +1,12 @@
+using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.Messaging;
-using Zendavia.Abstractions.Messages;
-using Zendavia.Constants.AutomationIds;
-using Zendavia.Controls.Cards;
 using Zendavia.Controls.Layout;
 using Zendavia.Filtering;
+using Zendavia.Models.PageInformation;
 using Zendavia.Pages.Abstractions;
-using Zendavia.Platform;
-using Zendavia.Platform.Abstractions.Input;
 using Zendavia.Resources.Strings;
 using Zendavia.ShellViewModels;
+using Zendavia.Utilities;
 using Zendavia.Utilities.Observables;
 using Zendavia.ViewModels.Gamers;
 using Zendavia.ViewModels.Library;
@@ -28,16 +26,6 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
     private Controls.ContentButton ClearFiltersButton;
     private ScrollView LibraryFilterScroll;
     private Controls.AdaptiveCollectionView MainCollection;
-
-    public LibraryPage()
-    {
-        InitializeComponent();
-        // Set again after InitializeComponent so the content sits in column 1, beside the static
-        // left column.
-        PageContentColumn = 1;
-
-        Controls.VisualElement.ApplyControllerHostNavigationToContentPage(this, lockLeadingColumn: false);
-    }
 
     private void InitializeComponent()
     {
@@ -346,6 +334,12 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
         }
 
         base.OnNavigatedTo(args);
+
+        // Closing a CommunityToolkit popup navigates back to this page, so without this check the
+        // information popup would be requested again each time another popup is dismissed.
+        if (args.WasPreviousPageACommunityToolkitPopupPage()) return;
+        // Not awaited, so navigation finishes without waiting for the popup request.
+        _pageInformationService.RequestShowAsync(this, false);
     }
 
     protected override void OnNavigatedFrom(NavigatedFromEventArgs args)

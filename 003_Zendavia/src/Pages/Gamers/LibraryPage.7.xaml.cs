@@ -11,4 +11,30 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
     /// Shared by every page instance; the factory builds a new card for each item.
     /// </summary>
     private static readonly DataTemplate LibraryCardTemplate = new(() => new LibraryCardLite());
+
+    /// <summary>Item template of the games collection: one library card per game.</summary>
+    private sealed class LibraryGameTemplate
+    {
+        internal LibraryPage root = null!;
+
+        internal object LoadDataTemplate() => LibraryCardTemplate.CreateContent();
+    }
+
+    /// <summary>Item template of the saved filters list: one filter control per saved filter.</summary>
+    private sealed class SavedFilterTemplate
+    {
+        internal LibraryPage root = null!;
+
+        internal object LoadDataTemplate() => CreateSavedFilterTemplate().CreateContent();
+    }
+
+    /// <summary>
+    /// Item template of the suggested filters list; suggested filters are shown like saved ones.
+    /// </summary>
+    private sealed class SuggestedFilterTemplate
+    {
+        internal LibraryPage root = null!;
+
+        internal object LoadDataTemplate() => CreateSavedFilterTemplate().CreateContent();
+    }
 }

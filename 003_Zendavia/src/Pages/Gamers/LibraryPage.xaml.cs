@@ -6,6 +6,7 @@ using Zendavia.Resources.Strings;
 using Zendavia.Services;
 using Zendavia.Shared.Domain.Enums;
 using Zendavia.ViewModels.Gamers;
+using Zendavia.ViewModels.Library;
 
 namespace Zendavia.Pages.Gamers;
 
@@ -16,23 +17,17 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
     public LibraryPage(IPageInformationService pageInformationService, LibraryViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        // Set again after InitializeComponent so the content sits in column 1, beside the static
+        // left column.
+        PageContentColumn = 1;
         BindingContext = viewModel;
         _pageInformationService = pageInformationService;
-    }
-
-    protected override void OnNavigatedTo(NavigatedToEventArgs args)
-    {
-        // Closing a CommunityToolkit popup navigates back to this page, so without this check the
-        // information popup would be requested again each time another popup is dismissed.
-        if (args.WasPreviousPageACommunityToolkitPopupPage()) return;
-        // Not awaited, so navigation finishes without waiting for the popup request.
-        _pageInformationService.RequestShowAsync(this, false);
     }
 
     /// <summary>
     /// Key under which the user's opt-out of this page's information popup is recorded.
     /// </summary>
-    public OptOutKey OptOutKey => OptOutKey.PageInfoLibrary;
+    public OptOutKey OptOutKey => OptOutKey.LibraryHelp;
 
     /// <summary>
     /// Builds a new definition on every read, so each caller gets its own object with the two

@@ -1,14 +1,17 @@
 using Zendavia.Controls.Layout;
 using Microsoft.Maui.Controls;
 
+using Zendavia.ViewModels.Gamers;
+
 namespace Zendavia.Pages.Gamers;
 
 public partial class LocalGameDetailsPage : CoreContentPage
 {
-    public LocalGameDetailsPage()
+    public LocalGameDetailsPage(LocalGameDetailsViewModel viewModel) : base(viewModel)
     {
         // Loads the XAML-defined layout; named elements stay null until this call runs.
         InitializeComponent();
+        BindingContext = viewModel;
     }
 
     private sealed partial class Helpers

@@ -37,7 +37,7 @@ public partial class
     }
 
     /// <inheritdoc /> 
-    public OptOutKey OptOutKey => OptOutKey.LocalGames;
+    public OptOutKey OptOutKey => OptOutKey.LocalLibraryHelp;
 
     /// <inheritdoc />
     public PageInformationDefinition? PageInformation => new()

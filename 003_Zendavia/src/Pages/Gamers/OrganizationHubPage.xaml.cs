@@ -40,7 +40,7 @@ public partial class OrganizationHubPage : IPageWithInformation
     }
 
     /// <inheritdoc />
-    public OptOutKey OptOutKey => OptOutKey.OrganizationHubPageInformation;
+    public OptOutKey OptOutKey => OptOutKey.PartnerAppsHelp;
 
     /// <inheritdoc />
     public PageInformationDefinition PageInformation => new()

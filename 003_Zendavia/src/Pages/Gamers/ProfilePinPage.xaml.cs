@@ -2,7 +2,6 @@ using Zendavia.Controls;
 using Zendavia.Pages.Abstractions;
 using Zendavia.Shells;
 using Zendavia.Shells.Abstractions;
-using Zendavia.Shells.Gamer.Interleave;
 using Zendavia.ViewModels.Gamers;
 using Zendavia.Windowing;
 using Microsoft.Extensions.DependencyInjection;

@@ -36,7 +36,7 @@ public partial class StreamingLibraryPage : CoreContentPage, IPageWithInformatio
         _pageInformationService.RequestShowAsync(this);
     }
 
-    public Shared.Domain.Enums.OptOutKey OptOutKey => Shared.Domain.Enums.OptOutKey.StreamingLibrary;
+    public Shared.Domain.Enums.OptOutKey OptOutKey => Shared.Domain.Enums.OptOutKey.StreamingLibraryHelp;
 
     /// <summary>
     /// Builds a new definition on each read, so callers never share an instance. Version and

@@ -1,7 +1,5 @@
 using Zendavia.Controls.Layout;
 using Zendavia.ViewModels.Gamers;
-using Zendavia.ViewModels.GlobalSearch;
-using Zendavia.ViewModels.Profiles;
 
 namespace Zendavia.Pages.Gamers;
 

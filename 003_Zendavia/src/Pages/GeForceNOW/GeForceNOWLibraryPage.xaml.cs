@@ -85,7 +85,7 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
             WidthRequest = 176
         };
         searchBar.SetValue(VisualElement.BackgroundColorProperty, FindStaticResource("Surface"));
-        searchBar.SetBinding(SearchBar.TextProperty, static (GeForceNOWLibraryViewModel vm) => vm.LibraryFilterViewModel.Query);
+        searchBar.SetBinding(SearchBar.TextProperty, "LibraryFilterViewModel.Query");
         searchBorder.Content = searchBar;
         searchRow.Children.Add(searchBorder);
 
@@ -93,7 +93,7 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
         {
             AutomationId = "OpenFilterPopup_Button"
         };
-        openFilterButton.SetBinding(ContentButton.CommandProperty, static (GeForceNOWLibraryViewModel vm) => vm.OpenGameFilterPopupCommand);
+        openFilterButton.SetBinding(ContentButton.CommandProperty, "OpenGameFilterPopupCommand");
         SemanticProperties.SetDescription(openFilterButton, Strings.UserPages_Library_FilterGames);
         ToolTipProperties.SetText(openFilterButton, Strings.UserPages_Library_FilterGames);
 
@@ -111,7 +111,7 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
 
         clearFiltersButton.Margin = new Thickness(4, 5, 0, 0);
         clearFiltersButton.SetBinding(Element.AutomationIdProperty, static (GeForceNOWLibraryViewModel vm) => vm.FilterActive, stringFormat: "ClearFiltersBtn_{0}");
-        clearFiltersButton.SetBinding(ContentButton.CommandProperty, static (GeForceNOWLibraryViewModel vm) => vm.ClearFilterCommand);
+        clearFiltersButton.SetBinding(ContentButton.CommandProperty, "ClearFilterCommand");
         clearFiltersButton.HorizontalOptions = LayoutOptions.Start;
         clearFiltersButton.SetBinding(VisualElement.IsEnabledProperty, static (GeForceNOWLibraryViewModel vm) => vm.FilterActive);
         SemanticProperties.SetDescription(clearFiltersButton, Strings.UserPages_Library_ClearFilters);
@@ -250,13 +250,13 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
         };
 
         mainCollection.AutomationId = "Library_Layout";
-        mainCollection.SetBinding(AdaptiveCollectionView.CanLoadMoreProperty, static (GeForceNOWLibraryViewModel vm) => vm.IncrementalDataSource.CanLoadNextPage);
+        mainCollection.SetBinding(AdaptiveCollectionView.CanLoadMoreProperty, "IncrementalDataSource.CanLoadNextPage");
         mainCollection.SetValue(AdaptiveCollectionView.ItemHeightProperty, 237d);
         mainCollection.SetValue(AdaptiveCollectionView.ItemSpacingProperty, 2d);
         mainCollection.SetValue(AdaptiveCollectionView.ItemWidthProperty, 158d);
         mainCollection.SetBinding(ItemsView.ItemsSourceProperty, static (GeForceNOWLibraryViewModel vm) => vm.LibraryGamesSource);
         mainCollection.ItemsUpdatingScrollMode = ItemsUpdatingScrollMode.KeepScrollOffset;
-        mainCollection.SetBinding(AdaptiveCollectionView.LoadMoreCommandProperty, static (GeForceNOWLibraryViewModel vm) => vm.IncrementalDataSource.LoadNextPageCommand);
+        mainCollection.SetBinding(AdaptiveCollectionView.LoadMoreCommandProperty, "IncrementalDataSource.LoadNextPageCommand");
         mainCollection.SetValue(AdaptiveCollectionView.LoadMoreThresholdItemsProperty, 40);
         SemanticProperties.SetDescription(mainCollection, "GeForce");
         mainCollection.VerticalScrollBarVisibility = ScrollBarVisibility.Default;
@@ -285,13 +285,13 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
         noResultsLabel.StyleClass = new List<string> { "Base_Label3" };
         noResultsLabel.Triggers.Add(new DataTrigger(typeof(Label))
         {
-            Binding = Binding.Create(static (GeForceNOWLibraryViewModel vm) => vm.IncrementalDataSource.IsLoading),
+            Binding = new Binding("IncrementalDataSource.IsLoading"),
             Value = "True",
             Setters = { new Setter { Property = VisualElement.IsVisibleProperty, Value = false } }
         });
         noResultsLabel.Triggers.Add(new DataTrigger(typeof(Label))
         {
-            Binding = Binding.Create(static (GeForceNOWLibraryViewModel vm) => vm.LibraryFilterViewModel.AnySelected),
+            Binding = new Binding("LibraryFilterViewModel.AnySelected"),
             Value = "True",
             Setters = { new Setter { Property = Label.TextProperty, Value = Strings.UserPages_Library_NoResultsFor } }
         });
@@ -302,16 +302,16 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
             LineBreakMode = LineBreakMode.TailTruncation
         };
         queryLabel.StyleClass = new List<string> { "Base_Label3" };
-        queryLabel.SetBinding(Label.TextProperty, static (GeForceNOWLibraryViewModel vm) => vm.LibraryFilterViewModel.Query, stringFormat: "'{0}'");
+        queryLabel.SetBinding(Label.TextProperty, "LibraryFilterViewModel.Query", stringFormat: "'{0}'");
         queryLabel.Triggers.Add(new DataTrigger(typeof(Label))
         {
-            Binding = Binding.Create(static (GeForceNOWLibraryViewModel vm) => vm.IncrementalDataSource.IsLoading),
+            Binding = new Binding("IncrementalDataSource.IsLoading"),
             Value = "False",
             Setters = { new Setter { Property = VisualElement.IsVisibleProperty, Value = false } }
         });
         queryLabel.Triggers.Add(new DataTrigger(typeof(Label))
         {
-            Binding = Binding.Create(static (GeForceNOWLibraryViewModel vm) => vm.LibraryFilterViewModel.AnySelected),
+            Binding = new Binding("LibraryFilterViewModel.AnySelected"),
             Value = "True",
             Setters = { new Setter { Property = VisualElement.IsVisibleProperty, Value = true } }
         });
@@ -338,7 +338,7 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
             HorizontalOptions = LayoutOptions.Center,
             VerticalOptions = LayoutOptions.Center
         };
-        loadingIndicator.SetBinding(ActivityIndicator.IsRunningProperty, static (GeForceNOWLibraryViewModel vm) => vm.IncrementalDataSource.IsLoading);
+        loadingIndicator.SetBinding(ActivityIndicator.IsRunningProperty, "IncrementalDataSource.IsLoading");
         loadingGrid.Children.Add(loadingIndicator);
         contentGrid.Children.Add(loadingGrid);
 

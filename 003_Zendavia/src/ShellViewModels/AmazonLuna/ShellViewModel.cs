@@ -2,7 +2,6 @@ using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
-using Zendavia.Constants;
 using Zendavia.Models;
 using Zendavia.Services;
 using Zendavia.ShellViewModels.Abstractions;
@@ -64,12 +63,7 @@ namespace Zendavia.ShellViewModels.AmazonLuna
         [RelayCommand]
         private async Task GoToSettingsPage()
         {
-            await GoToPageAsync(
-                pageType: "AccountSettingsPage",
-                pageName: NavigationPageName.Settings,
-                athleteRequired: false,
-                requireNavigation: false
-            );
+            await GoToPageAsync("AccountSettingsPage", NavigationPageName.Settings, true, new Dictionary<string, object>());
 
             // Popups close only after navigation completes.
             ClosePopups();
@@ -80,11 +74,7 @@ namespace Zendavia.ShellViewModels.AmazonLuna
         {
             try
             {
-                await GoToPageAsync(
-                    pageType: "SkinsPage",
-                    pageName: NavigationPageName.Skins,
-                    requireNavigation: false
-                );
+                await GoToPageAsync("SkinsPage", NavigationPageName.Skins, true, new Dictionary<string, object>());
 
                 // Errors are swallowed, and popups then stay open.
                 ClosePopups();

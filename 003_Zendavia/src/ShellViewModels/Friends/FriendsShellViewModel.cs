@@ -1,8 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
-using Zendavia.Constants;
-using Zendavia.Constants.ConstantObjects;
 using Zendavia.Models;
 using Zendavia.Services;
 using Zendavia.ShellViewModels.Abstractions;
@@ -50,12 +48,7 @@ namespace Zendavia.ShellViewModels.Friends
         {
             // The id is passed as the target account role, and the page requires an athlete
             // account.
-            await _shellManagementService.GoToPageAsync(
-                pageType: "ProfilePage",
-                pageName: NavigationPageName.UserProfile,
-                athleteRequired: true,
-                navigationArgs: new Dictionary<string, object>() { { "TargetAccountRoleId", id } }
-            );
+            await _shellManagementService.GoToPageAsync(Identifier, "ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object>() { { "TargetAccountRoleId", id } });
         }
         #endregion
 

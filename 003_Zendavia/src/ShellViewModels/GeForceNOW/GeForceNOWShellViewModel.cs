@@ -2,23 +2,17 @@ using CommunityToolkit.Maui.Alerts;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
-using Zendavia.Constants;
 using Zendavia.Models.Accounts.Inventories;
 using Zendavia.Models.GeForceNOW;
 using Zendavia.Resources.Strings;
 using Zendavia.Services;
 using Zendavia.ShellViewModels.Abstractions;
-using Zendavia.Exceptions;
-using Zendavia.Services.Downloads;
-using Zendavia.WrappedArgs;
 using Zendavia.Services.Accounts.Launchers;
 using Zendavia.Services.StateManagement;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
 using CommunityToolkit.Maui.Core.Extensions;
 using Zendavia.Models;
-using Zendavia.Services.WindowsService;
-using Zendavia.Input;
 using Microsoft.Extensions.DependencyInjection;
 using Zendavia.Shared.Enums;
 
@@ -80,7 +74,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
             if (IsGaming && InstallationId == source.ProductId) return;
             // Lookup is by localized title; if no flyout item carries the Play Now string, nothing
             // changes and the call returns quietly.
-            var playNow = Current?.FlyoutItems.FirstOrDefault(item => item.Title == Strings.OrganizationPages_Home_PlayNow);
+            var playNow = Current?.FlyoutItems.Cast<FlyoutItem>().FirstOrDefault(item => item.Title == Strings.OrganizationPages_Home_PlayNow);
             if (playNow is null) return;
             // The id and URL are set before the flyout switch, so the play page opens on the new
             // game rather than the previous URL.
@@ -112,14 +106,10 @@ namespace Zendavia.ShellViewModels.GeForceNOW
 
             // The last flyout item is assumed to host game details; the full-screen mode follows
             // before the page is pushed.
-            await SelectFlyout(Current.FlyoutItems.Last());
+            await SelectFlyout(Current.FlyoutItems.Cast<FlyoutItem>().Last());
             IsGaming = true;
 
-            await GoToPageAsync(
-                pageType: "GameDetailsPage",
-                pageName: NavigationPageName.GameDetails,
-                navigationArgs: new Dictionary<string, object>() { { "GameId", id } }
-            );
+            await GoToPageAsync("GameDetailsPage", NavigationPageName.GameDetails, true, new Dictionary<string, object>() { { "GameId", id } });
         }
 
         [RelayCommand]
@@ -130,7 +120,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
             // The stack is popped first so the library flyout comes back at its root page rather
             // than a nested details page.
             await PopToRootAsync();
-            await SelectFlyout(Current.FlyoutItems.First());
+            await SelectFlyout(Current.FlyoutItems.Cast<FlyoutItem>().First());
 
             // Resetting the URL drops the game-id query, so the embedded view stops showing the
             // game.
@@ -142,12 +132,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
         [RelayCommand]
         private async Task GoToSettingsPage()
         {
-            await GoToPageAsync(
-                pageType: "AccountSettingsPage",
-                pageName: NavigationPageName.Settings,
-                athleteRequired: false,
-                requireNavigation: false
-            );
+            await GoToPageAsync("AccountSettingsPage", NavigationPageName.Settings, true, new Dictionary<string, object>());
 
             // Popups are closed only after navigation finishes; if navigation throws they stay
             // open.
@@ -159,11 +144,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
         {
             try
             {
-                await GoToPageAsync(
-                    pageType: "SkinsPage",
-                    pageName: NavigationPageName.Skins,
-                    requireNavigation: false
-                );
+                await GoToPageAsync("SkinsPage", NavigationPageName.Skins, true, new Dictionary<string, object>());
 
                 // Any navigation error here is swallowed, and then popups stay open.
                 ClosePopups();

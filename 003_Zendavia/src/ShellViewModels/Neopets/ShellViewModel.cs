@@ -62,13 +62,7 @@ public partial class ShellViewModel : ShellViewModelBase
     private async Task GoToSettingsPage()
     {
         await GoToPageAsync
-        (
-            pageExtention: "AccountSettingsPage",
-            pageName: NavigationPageName.Settings,
-            showNav: true,
-            parameters: [],
-            preserveScroll: false
-        );
+        ("AccountSettingsPage", NavigationPageName.Settings, true, []);
         // Runs only after navigation completes, so popups stay open if it throws.
         ClosePopups();
     }
@@ -78,14 +72,7 @@ public partial class ShellViewModel : ShellViewModelBase
         try
         {
             await GoToPageAsync
-            (
-                pageExtention: "SkinsPage",
-                pageName: NavigationPageName.Skins,
-                showNav: true,
-                parameters: [],
-                cacheScrollPosition: true,
-                preserveScroll: false
-            );
+            ("SkinsPage", NavigationPageName.Skins, true, []);
             ClosePopups();
         }
         catch (Exception ex)

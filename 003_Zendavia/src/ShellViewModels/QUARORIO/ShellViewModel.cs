@@ -88,13 +88,7 @@ public partial class ShellViewModel : ShellViewModelBase
         // The search text goes to the search page under the key "SearchParameters"; that page must
         // read the same key.
         await GoToPageAsync
-        (
-            pageExtention: "GameSearchPage",
-            pageName: NavigationPageName.Untracked,
-            showNav: true,
-            parameters: new() { { "SearchParameters", SearchParameters } },
-            preserveScroll: true
-        );
+        ("GameSearchPage", NavigationPageName.Untracked, true, new() { { "SearchParameters", SearchParameters } });
         // Runs after navigation, so the text is already passed on before it is cleared.
         ClosePopups();
     }
@@ -102,13 +96,7 @@ public partial class ShellViewModel : ShellViewModelBase
     private async Task GoToSettingsPage()
     {
         await GoToPageAsync
-        (
-            pageExtention: "AccountSettingsPage",
-            pageName: NavigationPageName.Settings,
-            showNav: true,
-            parameters: [],
-            preserveScroll: false
-        );
+        ("AccountSettingsPage", NavigationPageName.Settings, true, []);
         ClosePopups();
     }
     [RelayCommand]
@@ -117,14 +105,7 @@ public partial class ShellViewModel : ShellViewModelBase
         try
         {
             await GoToPageAsync
-            (
-                pageExtention: "SkinsPage",
-                pageName: NavigationPageName.Skins,
-                showNav: true,
-                parameters: [],
-                cacheScrollPosition: true,
-                preserveScroll: false
-            );
+            ("SkinsPage", NavigationPageName.Skins, true, []);
             ClosePopups();
         }
         catch (Exception ex)

@@ -61,13 +61,7 @@ public partial class ShellViewModel : ShellViewModelBase
     private async Task GoToSettingsPage()
     {
         await GoToPageAsync
-        (
-            pageExtention: "AccountSettingsPage",
-            pageName: NavigationPageName.Settings,
-            showNav: true,
-            parameters: [],
-            preserveScroll: false
-        );
+        ("AccountSettingsPage", NavigationPageName.Settings, true, []);
         ClosePopups();
     }
     [RelayCommand]
@@ -76,14 +70,7 @@ public partial class ShellViewModel : ShellViewModelBase
         try
         {
             await GoToPageAsync
-            (
-                pageExtention: "SkinsPage",
-                pageName: NavigationPageName.Skins,
-                showNav: true,
-                parameters: [],
-                cacheScrollPosition: true,
-                preserveScroll: false
-            );
+            ("SkinsPage", NavigationPageName.Skins, true, []);
             // Inside the try, so it is skipped when navigation throws.
             ClosePopups();
         }

@@ -8,7 +8,6 @@ using Zendavia.Services;
 using Zendavia.Services.Users;
 using Zendavia.ShellViewModels.Abstractions;
 using Zendavia.StateManagement;
-using Zendavia.ViewModels.Users;
 using MapsterMapper;
 
 namespace Zendavia.ShellViewModels.ZendaviaWebView;

@@ -1,3 +1,4 @@
+using Zendavia.Shells.Abstractions;
 using Zendavia.Pages.AmazonLuna;
 using Zendavia.Services;
 using Zendavia.ShellViewModels.AmazonLuna;

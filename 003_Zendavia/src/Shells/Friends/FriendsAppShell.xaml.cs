@@ -7,7 +7,6 @@ using WinRT;
 namespace Zendavia.Shells.Friends
 {
     [WinRTRuntimeClassName("Microsoft.UI.Xaml.Data.INotifyPropertyChanged")]
-    [WinRTExposedType(typeof(LormeDorVtableClasses.Zendavia_Models_Search_Gamers_SearchKreatorWinRTTypeDetails))]
     public partial class FriendsAppShell : AppShellBase
     {
         public FriendsShellViewModel ViewModel => (FriendsShellViewModel)base.ViewModel;

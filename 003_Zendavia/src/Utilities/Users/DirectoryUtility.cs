@@ -47,4 +47,10 @@ public static class DirectoryUtility
     }
 
 	public static string GetDemoExecutable(Game game) => Path.Combine(GetDemoDirectory(game), game.DemoExecutable);
+
+    /// <summary>
+    /// The bytes of every file under the directory, subfolders included.
+    /// </summary>
+    public static long GetDirectorySize(string directoryPath) =>
+        new DirectoryInfo(directoryPath).EnumerateFiles("*", SearchOption.AllDirectories).Sum(file => file.Length);
 }

@@ -1,11 +1,7 @@
 using Zendavia.Events;
-using Zendavia.Models.Search.Organizations;
 using Zendavia.Mvvm;
 using Zendavia.Services;
-using Zendavia.Services.Abstractions.EventHandlers;
 using Zendavia.Services.StateManagement;
-using Zendavia.Shared.Domain.Files;
-using Zendavia.UserControls.Abstractions;
 using Zendavia.Validation;
 using Microsoft.Extensions.Logging;
 

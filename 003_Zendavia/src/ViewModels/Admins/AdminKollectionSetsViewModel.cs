@@ -6,7 +6,6 @@ using Zendavia.Analytics;
 using Zendavia.Models;
 using Zendavia.Models.Admins.KollectionSets;
 using Zendavia.Mvvm;
-using Zendavia.Navigation.Extensions;
 using Zendavia.ViewModels.Abstractions;
 using Zendavia.Resources.Strings;
 using Zendavia.Services.StateManagement;

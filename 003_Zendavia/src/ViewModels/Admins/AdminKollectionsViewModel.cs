@@ -5,14 +5,12 @@ using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
 using Zendavia.Models;
 using Zendavia.Models.Admins;
-using Zendavia.Models.Admins.Kollections;
 using Zendavia.Models.Admins.KollectionSets;
 using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Admins;
 using Zendavia.Services.StateManagement;
 using Zendavia.ViewModels.Abstractions;
-using Zendavia.Views.Admins;
 using Microsoft.Extensions.Logging;
 
 namespace Zendavia.ViewModels.Admins;
@@ -430,8 +428,8 @@ public partial class AdminKollectionsViewModel(
 			return;
 		var parameters = new Dictionary<string, object?>
 		{
-			[nameof(AdminKollectionGamesPageViewModel.ActiveKollection)] = kollection,
-			[nameof(AdminKollectionGamesPageViewModel.IsMobile)] = ActiveKollectionSet!.IsMobile
+			[nameof(AdminKollectionGamesViewModel.ActiveKollection)] = kollection,
+			[nameof(AdminKollectionGamesViewModel.IsMobile)] = ActiveKollectionSet!.IsMobile
 		};
 		await GoToPageAsync("AdminKollectionGamesPage", NavigationPageName.Untracked, true, parameters, false, false);
 	}
@@ -443,7 +441,7 @@ public partial class AdminKollectionsViewModel(
 			return;
 		var parameters = new Dictionary<string, object?>
 		{
-			[nameof(AdminKollectionSetPreviewPageViewModel.ActiveId)] = ActiveKollectionSet!.Id
+			[nameof(AdminKollectionSetPreviewViewModel.ActiveId)] = ActiveKollectionSet!.Id
 		};
 		await GoToPageAsync("AdminKollectionSetPreviewPage", NavigationPageName.Untracked, true, parameters, false, false);
 	}

@@ -112,7 +112,7 @@ public partial class AdminReframeReviewViewModel : ViewModelBase
     /// source.
     /// </summary>
     [RelayCommand(CanExecute = nameof(CanClearHold))]
-    private Task ClearHold() => ApplyAsync(render => _reframeService.SetHoldAsync(render.Source.Id, null));
+    private Task ClearHold() => ApplyAsync(render => _reframeService.SetHoldAsync(render.Source.Id, null, null));
 
     private bool IsIdle() => !IsLoading;
 

@@ -5,6 +5,7 @@ using CommunityToolkit.Mvvm.Input;
 using Zendavia.Models;
 using Zendavia.Models.Admins;
 using Zendavia.Models.Stores;
+using FeatureGame = Zendavia.Models.Admins.FeatureGame;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Admins;

@@ -84,7 +84,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
     public AISearchViewModel(ViewModelDeps deps, IAIConversationService conversationService,
         IKaiQueryService queryService,
         IShellManagementService shellManagementService, IStoreService storeService,
-        [FromKeyedServices(LibraryType.Game)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore,
         IUserSession userSession,
         IZendaviaPopupPresenter popupPresenter,
         IAppearanceService appearanceService)
@@ -282,7 +282,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         newConversation.AIConversationPoints.Add(newAIPoint);
         newAIPoint.ScrollToBottom();
         var result = await _conversationService.CreateConversation(currentSearch.TrimEnd('\r'),
-            AIConversationMode.AiFeedback);
+            AIConversationMode.GameDiscovery);
         if (result is not null)
         {
             // Last() throws on an empty point list, so the service result is expected to hold at
@@ -448,8 +448,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
     private async Task ViewAll(AIConversationPoint point)
     {
         // The point's Id is passed as ActiveId so the results page opens on that reply's games.
-        await GoToPageAsync("AISearchAllPage", NavigationPageName.AiChatResults, useModalNavigation: true,
-            parameters: new Dictionary<string, object>
+        await GoToPageAsync("AISearchAllPage", NavigationPageName.AiChatResults, true, new Dictionary<string, object>
             {
                 { "ActiveId", point.Id }
             });

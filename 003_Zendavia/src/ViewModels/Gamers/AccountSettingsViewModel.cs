@@ -1,3 +1,4 @@
+using Zendavia.Services.StateManagement;
 using System.Collections.ObjectModel;
 using System.Linq.Expressions;
 using System.Runtime.Versioning;
@@ -10,7 +11,6 @@ using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Controls.Popups;
-using Zendavia.Graphics;
 using Zendavia.Models;
 using Zendavia.Mvvm;
 using Zendavia.Resources.Strings;
@@ -29,7 +29,6 @@ using Zendavia.Windowing;
 using LormeDor.Focus;
 using LormeDor.Input;
 using LormeDor.Input.Interfaces;
-using LormeDor.Input.Interfaces.Devices;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Controls;
@@ -118,7 +117,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
         // Initialize solrelioler selection
         SelectedSolrelioler = ZendaviaPreferences.DefaultControllerType;
             
-        IsMainProfile = _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Adult;
+        IsMainProfile = _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Primary;
         LocaleVisible = Environment.IsDevelopment;
         
         // Notify that ShowProfileIconDeleteButton may have changed since ActiveFamilyRole was just set
@@ -797,7 +796,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
 
         // When creating a new profile (CurrentFamilyRole == null) and switching via the UI
         // to the youngest age group, Kai access is disabled by default.
-        if (CurrentFamilyRole is null && SelectedAgeGroupId == AgeGroupId.KidsA)
+        if (CurrentFamilyRole is null && SelectedAgeGroupId == AgeGroupId.Child)
         {
             KaiEnabled = false;
         }
@@ -1053,7 +1052,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
                 ActiveFamilyRole.ProfileId,
                 displayName: displayNameStr,
                 biography: bioStr,
-                removeProfilePicture: removeProfilePicture
+                removeProfileImage: removeProfilePicture
             );
 
             if (profile is not null)
@@ -1139,7 +1138,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
 
                 // KaiChatOnly present means Kai access is enabled. An empty set disables it.
                 var controls = KaiEnabled
-                    ? [ParentalControlAction.KaiChatOnly]
+                    ? [ParentalControlAction.KaiAccess]
                     : Enumerable.Empty<ParentalControlAction>();
 
                 var profile = await _familyProfileService.CreateProfile(NewFamilyProfileDisplayName, SelectedAgeGroupId, pin, controls);
@@ -1258,7 +1257,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
             if (kaiChanged)
             {
                 bitMask = KaiEnabled
-                    ? [ParentalControlAction.KaiChatOnly]
+                    ? [ParentalControlAction.KaiAccess]
                     : [];
             }
 
@@ -1267,9 +1266,8 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
                     displayName: displayNameChanged ? NewFamilyProfileDisplayName : null,
                     biography: null,
                     ageGroupId: ageGroupChanged ? SelectedAgeGroupId : null,
-            swapPrimaryProfile: null,
-            removeProfilePicture: removeProfileImage,
-            profileControls: bitMask
+            removeProfileImage: removeProfileImage,
+            parentalControlActions: bitMask
             );
 
             if (updated is not null)

@@ -8,7 +8,6 @@ using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.StateManagement;
 using Zendavia.ViewModels.Abstractions;
-using Zendavia.ViewModels.Accounts;
 using Zendavia.ViewModels.Organizations;
 
 namespace Zendavia.ViewModels.Gamers;
@@ -81,7 +80,7 @@ public partial class BookmarkViewModel : NavigationEnabledViewModelBase, IPageWi
 	/// <summary>
 	/// Key under which the user's choice to stop seeing this page's info popup is stored.
 	/// </summary>
-	public Zendavia.Shared.Domain.Enums.OptOutKey OptOutKey => Zendavia.Shared.Domain.Enums.OptOutKey.InformationalPopups_Bookmarks;
+	public Zendavia.Shared.Domain.Enums.OptOutKey OptOutKey => Zendavia.Shared.Domain.Enums.OptOutKey.BookmarksHelp;
 
 	public PageInformationDefinition PageInformation => new()
 	{

@@ -51,7 +51,7 @@ public partial class ContinueExploringViewModel : ZendaviaViewModel
     public ContinueExploringViewModel(
         ViewModelDeps deps,
         IGameService gameService,
-        [FromKeyedServices(LibraryType.Your)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore,
         ISharedGameLauncherService gameLauncherService,
         IGameBackfillStore gameBackfillStore,
         IAccountProductHistoryService productHistoryService,
@@ -195,9 +195,10 @@ public partial class ContinueExploringViewModel : ZendaviaViewModel
 
         await _navigation.GoToPageAsync(
             -1,
-            path: "GameDetailsPage",
-            pageName: NavigationPageName.GameDetails,
-            queryParams: new()
+            "GameDetailsPage",
+            NavigationPageName.GameDetails,
+            true,
+            new()
             {
                 { "GameId", game.Id },
                 { "Rating", game.Rating ?? new() }
@@ -208,7 +209,7 @@ public partial class ContinueExploringViewModel : ZendaviaViewModel
     private async Task ToggleFavorite(InventoryGame game)
     {
         if (game is not null)
-            await _libraryStore.ToggleGameMetadataBoolean(game.Id!, GameMetadataBoolean.IsFavorite);
+            await _libraryStore.ToggleGameMetadataBoolean(game.Id!, GameMetadataBoolean.Favorite);
     }
 
     [RelayCommand]

@@ -28,7 +28,7 @@ public partial class DiscoverViewModel : NavigationEnabledViewModelBase
         ViewModelDeps deps,
         IShellManagementService shellManagementService,
         IStoreService storeService,
-        [FromKeyedServices(LibraryType.Game)] ILibraryStore libraryStore) : base(deps, shellManagementService)
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore) : base(deps, shellManagementService)
     {
         _storeService = storeService;
         _libraryStore = libraryStore;

@@ -144,7 +144,7 @@ public partial class GameDetailsViewModel : NavigationEnabledViewModelBase, IPag
     
     public GameDetailsViewModel(ViewModelDeps deps, IStoreService storeService, ISmartLayoutService smartLayoutService,
         IEntitlementService entitlementService,
-        [FromKeyedServices(LibraryType.Personal)]
+        [FromKeyedServices(LibraryType.General)]
         ILibraryStore libraryStore, ISharedGameLauncherService gameLauncherService, IProductUserTagService productUserTagService,
         IShellManagementService shellManagementService, IToastService toastService, IAccountProductHistoryService productHistoryService, IPageInformationService pageInformationService, IUserSession userSession, IZendaviaPlusGuard zendaviaPlusGuard, IAIConversationService conversationService, IMediaViewerService mediaViewerService, IAppearanceService appearanceService, ICurseForgeLauncherService curseForgeLauncherService) : base(deps, shellManagementService)
     {
@@ -216,7 +216,7 @@ public partial class GameDetailsViewModel : NavigationEnabledViewModelBase, IPag
     public bool RecommendedActive => PageFocus == Focus.Recommended;
     public bool ModsActive => PageFocus == Focus.Mods;
 
-    public OptOutKey OptOutKey => OptOutKey.GameDetails;
+    public OptOutKey OptOutKey => OptOutKey.GameDetailsHelp;
 
     public PageInformationDefinition PageInformation => new()
     {
@@ -295,7 +295,7 @@ public partial class GameDetailsViewModel : NavigationEnabledViewModelBase, IPag
         newConversation.AIConversationPoints.Add(newAIPoint);
         newAIPoint.ScrollToBottom();
 
-        AIConversation? conversation = await _conversationService.CreateConversation(question.TrimEnd('\r'), AIConversationMode.Game, ActiveGame?.Id);
+        AIConversation? conversation = await _conversationService.CreateConversation(question.TrimEnd('\r'), AIConversationMode.SpecificGame, ActiveGame?.Id);
         if (conversation != null)
         {
             // The server's last point is taken as its reply to the prompt just sent; Last() throws
@@ -453,10 +453,10 @@ public partial class GameDetailsViewModel : NavigationEnabledViewModelBase, IPag
             return;
 
         var entitlement = await _entitlementService.CreateEntitlementAndRefreshLibraryStoreAsync(
-            sourceExternalId: source.ExternalId,
+            externalId: source.ExternalId,
             itemType: "Game",
-            gameSource: source.InternalName,
-            jitData: ActiveGame.Name);
+            internalSourceName: source.InternalName,
+            name: ActiveGame.Name);
 
         if (entitlement is null)
             return;

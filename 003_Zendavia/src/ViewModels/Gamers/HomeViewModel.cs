@@ -1,12 +1,11 @@
 namespace Zendavia.ViewModels.Gamers;
 
+using LormeDor.Focus;
 using Zendavia.Analytics;
 using Zendavia.Controls;
 using Zendavia.Models;
 using Zendavia.Models.Accounts;
 using Zendavia.Models.Accounts.Inventories;
-using Zendavia.Releases;
-using Zendavia.Releases.Core.Appearance;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Accounts.Launchers;
@@ -22,7 +21,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using Domain.UI;
 
 using Zendavia.Mvvm;
 using Zendavia.Shared.Dtos.v1.Public;
@@ -41,11 +39,9 @@ using CommunityToolkit.Mvvm.Input;
 
 using ViewModels.Abstractions;
 
-using Views.Games;
 
 using System;
 
-using ViewModels.Games;
 
 using ViewModels.Kollections;
 
@@ -161,7 +157,7 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
         IHomeService                    userHomeService,
         IOrganizationService            organizationService,
         IKollectionService              kollectionService,
-        [FromKeyedServices(Shared.Enums.LibraryType.Games)] ILibraryStore libraryStore,
+        [FromKeyedServices(Shared.Enums.LibraryType.General)] ILibraryStore libraryStore,
         ISharedGameLauncherService      gameLauncherService,
         IShellManagementService         shellManagementService,
         IAccountProductHistoryService   accountProductHistoryService,

@@ -1,4 +1,3 @@
-using Zendavia.Input.Helpers;
 using Zendavia.Mvvm;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Accounts.Launchers;
@@ -13,8 +12,6 @@ using CommunityToolkit.Mvvm.Input;
 
 using Zendavia.Models;
 using Zendavia.Models.Accounts;
-using CommunityToolkit.Diagnostics;
-using Zendavia.Media;
 using Zendavia.Services;
 using System.Collections.ObjectModel;
 

@@ -124,7 +124,7 @@ namespace Zendavia.ViewModels.Gamers
 		[RelayCommand]
 		private async Task EditGame(LocalGameDetails game)
 		{
-			await GoToPageAsync("LocalGameDetailsPage", NavigationPageName.LocalGameDetails, parameters: new()
+			await GoToPageAsync("LocalGameDetailsPage", NavigationPageName.LocalGameDetails, true, new()
 			{
 				{ "ActiveGame", ActivatorUtilities.CreateInstance<EditableLocalGameDetails>(_serviceProvider, game) }
 			});
@@ -142,7 +142,7 @@ namespace Zendavia.ViewModels.Gamers
 		[RelayCommand]
 		private async Task NavigateToLocalGameDetails(LocalGameDetails game)
 		{
-			await GoToPageAsync("LocalGameDetailsPage", NavigationPageName.LocalGameDetails, parameters: new()
+			await GoToPageAsync("LocalGameDetailsPage", NavigationPageName.LocalGameDetails, true, new()
 			{
 				{ "ActiveGame", ActivatorUtilities.CreateInstance<EditableLocalGameDetails>(_serviceProvider, game) },
 				{ "Editing", false }

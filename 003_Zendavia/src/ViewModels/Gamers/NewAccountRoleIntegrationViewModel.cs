@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using AsyncAwaitBestPractices;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Core;
 using Zendavia.Models;
 using Zendavia.Mvvm;
 using Zendavia.Services.Accounts;

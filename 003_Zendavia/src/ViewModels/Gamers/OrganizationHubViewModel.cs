@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using AsyncAwaitBestPractices;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Core;
 using Zendavia.Models;
 using Zendavia.Models.Stores;
 using Zendavia.Mvvm;

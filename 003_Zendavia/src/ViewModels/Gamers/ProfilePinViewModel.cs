@@ -86,7 +86,7 @@ public partial class ProfilePinViewModel : NavigationEnabledViewModelBase
             {
                 // A session with no role yet falls back to Child, so sign-in never proceeds with
                 // Role.None.
-                var role = _userSession.CurrentRole == Role.None ? Role.Child : _userSession.CurrentRole;
+                var role = _userSession.CurrentRole == Role.None ? Role.Gamer : _userSession.CurrentRole;
                 await ShellManagementService.ShowStartupSplashAsync();
                 await ShellManagementService.LoginAsync(role);
             }

@@ -89,7 +89,7 @@ namespace Zendavia.ViewModels.Gamers
 
         #region Page Information
 
-        public OptOutKey OptOutKey => OptOutKey.SkinPopup;
+        public OptOutKey OptOutKey => OptOutKey.SkinsHelp;
 
         public PageInformationDefinition PageInformation => new()
         {

@@ -2,14 +2,12 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Microsoft.Extensions.DependencyInjection;
-using Zendavia.Mappers.Accounts;
 using Zendavia.Models;
 using Zendavia.Models.Stores;
 using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Appearance;
-using Zendavia.Services.Forms;
 using Zendavia.ViewModels.Abstractions;
 using AccountGameFilterDto = Zendavia.Shared.Dtos.v1.Accounts.AccountGameFilterDto;
 

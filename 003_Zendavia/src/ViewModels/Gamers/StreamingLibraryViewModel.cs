@@ -9,14 +9,10 @@ using Zendavia.Services;
 using Zendavia.Services.Abstractions;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Popups;
-using Zendavia.Services.UI.Popups;
 using Zendavia.Stores;
 using Zendavia.ViewModels.Library;
 using Zendavia.Mvvm;
-using Zendavia.ViewModels.ViewData;
-using Zendavia.ViewModels.ViewData.Library;
 using Microsoft.Extensions.DependencyInjection;
-using DisplayContext = Zendavia.Enums.DisplayContext;
 using Microsoft.Maui.Dispatching;
 using Zendavia.Shared.Enums;
 
@@ -27,7 +23,7 @@ public partial class StreamingLibraryViewModel : BaseLibraryViewModel
     /// <summary>
     /// The library type shared by the base constructor and the keyed services below.
     /// </summary>
-    const Zendavia.Shared.Enums.LibraryType _libraryType = Zendavia.Shared.Enums.LibraryType.Streaming;
+    const Zendavia.Shared.Enums.LibraryType _libraryType = Zendavia.Shared.Enums.LibraryType.Streamable;
 
     /// <summary>
     /// The keyed ILibraryStore and ILibraryService must use the same LibraryType key as
@@ -35,11 +31,11 @@ public partial class StreamingLibraryViewModel : BaseLibraryViewModel
     /// </summary>
     public StreamingLibraryViewModel(
         ViewModelDeps deps,
-        [FromKeyedServices(Zendavia.Shared.Enums.LibraryType.Streaming)] ILibraryStore libraryStore,
+        [FromKeyedServices(Zendavia.Shared.Enums.LibraryType.Streamable)] ILibraryStore libraryStore,
         ILibraryFilterViewModelBuilder libraryFilterViewModelBuilder,
         ILibraryCardViewModelFactory libraryCardViewModelFactory,
         IGamingGenreService genreService,
-        [FromKeyedServices(Zendavia.Shared.Enums.LibraryType.Streaming)] ILibraryService libraryService,
+        [FromKeyedServices(Zendavia.Shared.Enums.LibraryType.Streamable)] ILibraryService libraryService,
         IDispatcher dispatcher,
         IZendaviaPopupPresenter popupPresenter)
         : base(

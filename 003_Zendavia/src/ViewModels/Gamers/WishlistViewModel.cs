@@ -6,8 +6,6 @@ using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.StateManagement;
 using Zendavia.ViewModels.Abstractions;
-using Zendavia.ViewModels.Store;
-using Zendavia.ViewModels.ViewData;
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.ComponentModel;

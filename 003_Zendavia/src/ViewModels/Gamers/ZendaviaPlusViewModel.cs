@@ -7,7 +7,6 @@ using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
 using Zendavia.Controls.Popups;
 using Zendavia.Controls.Popups.Checkout;
-using Zendavia.Foundation.Diagnostics;
 using Zendavia.Mvvm;
 using Zendavia.Services.Popups;
 using Zendavia.Services.StateManagement;
@@ -56,7 +55,7 @@ public partial class ZendaviaPlusViewModel : NavigationEnabledViewModelBase
         // reflected here.
         HasZendaviaPlus = _userSession.HasZendaviaPlus;
         // A null family role leaves IsMainProfile false.
-        IsMainProfile = _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Main;
+        IsMainProfile = _userSession.CurrentFamilyRole?.ProfileType == ProfileType.Primary;
     }
     /// <summary>
     /// Checkout opens automatically only when navigation passed AutoOpenCheckout as true.
@@ -87,7 +86,7 @@ public partial class ZendaviaPlusViewModel : NavigationEnabledViewModelBase
 
         // Only a committed checkout leads to the confirmation page; a null result or any other
         // status leaves the user on this page.
-        if (result?.Result is CheckoutResult { Status: CheckoutStatus.Committed })
+        if (result?.Result is CheckoutResult { Status: CheckoutStatus.Complete })
             await _shellManagementService.GoToPageAsync(
                 Identifier,
                 "ZendaviaPlusConfirmationPage",

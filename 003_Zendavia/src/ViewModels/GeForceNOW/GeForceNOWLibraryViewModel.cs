@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using Zendavia.Domain.Filtering.Implementations;
 using Zendavia.Filtering;
 using Zendavia.Mvvm;
 using Zendavia.Shared.Enums;

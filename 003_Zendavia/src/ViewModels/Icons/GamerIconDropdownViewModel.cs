@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Analytics;
-using Zendavia.Analytics.Navigation;
 using Zendavia.Controls.Popups;
 using Zendavia.Mvvm;
 using Zendavia.Resources.Strings;
@@ -123,7 +122,9 @@ namespace Zendavia.ViewModels.Icons
             await _navigation.GoToPageAsync(
                 WindowIdentifier,
                 "SkinsPage",
-                NavigationPageName.Skins);
+                NavigationPageName.Skins,
+                true,
+                new Dictionary<string, object>());
 
             ToggleVisibility();
         }
@@ -170,7 +171,9 @@ namespace Zendavia.ViewModels.Icons
                 await _navigation.GoToPageAsync(
                     WindowIdentifier,
                     "ZendaviaPlusPage",
-                    NavigationPageName.ZendaviaPlus);
+                    NavigationPageName.ZendaviaPlus,
+                    true,
+                    new Dictionary<string, object>());
             }
             else
             {
@@ -222,7 +225,9 @@ namespace Zendavia.ViewModels.Icons
             await _navigation.GoToPageAsync(
                 WindowIdentifier,
                 "TransferPage",
-                NavigationPageName.Downloads);
+                NavigationPageName.Downloads,
+                true,
+                new Dictionary<string, object>());
 
             ToggleVisibility();
         }
@@ -253,7 +258,9 @@ namespace Zendavia.ViewModels.Icons
             await _navigation.GoToPageAsync(
                 WindowIdentifier,
                 "LocalLibraryPage",
-                NavigationPageName.LocalGames);
+                NavigationPageName.LocalGames,
+                true,
+                new Dictionary<string, object>());
 
             ToggleVisibility();
         }
@@ -264,7 +271,9 @@ namespace Zendavia.ViewModels.Icons
             await _navigation.GoToPageAsync(
                 WindowIdentifier,
                 "ZendaviaPlusPage",
-                NavigationPageName.ZendaviaPlus);
+                NavigationPageName.ZendaviaPlus,
+                true,
+                new Dictionary<string, object>());
 
             ToggleVisibility();
         }

@@ -3,7 +3,6 @@ using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Zendavia.Analytics;
-using Zendavia.Components.Theming.Primitives;
 using Zendavia.InternalMessages.ViewModelMessages;
 using Zendavia.Models;
 using Zendavia.Models.Accounts.Inventories;
@@ -13,9 +12,9 @@ using Zendavia.Services.StateManagement;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shells.Kollection;
 using Zendavia.StateManagement;
-using LormeDor.Core.Helpers.Extensions;
-using LormeDor.Core.Mvvm;
 using Microsoft.Maui.Controls;
+
+using Zendavia.ViewModels.Gamers;
 
 namespace Zendavia.ViewModels.Kollections;
 
@@ -121,7 +120,7 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
     /// Compares the link's Type string with the enum member name.
     /// </summary>
     public bool HasQuarorioLink =>
-        _game.Links.Any(a => a.Type == nameof(GameLinkType.GreenManGaming));
+        _game.Links.Any(a => a.Type == "GreenManGaming");
 
     // Preview control (pass-through to model)
     public bool IsPreviewEnabled
@@ -158,8 +157,8 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
             true,
             new()
             {
-                { nameof(GameDetailsPageQueryProperties.GameId), Id },
-                { nameof(GameDetailsPageQueryProperties.Rating), Rating ?? new() },
+                { nameof(GameDetailsViewModel.GameId), Id },
+                { "Rating", Rating ?? new() },
             },
             true
         );
@@ -173,7 +172,7 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
             "DiscoverPage",
             NavigationPageName.DiscoverMore,
             true,
-            new() { { nameof(DiscoverPageQueryProperties.GameId), (Id) } },
+            new() { { nameof(DiscoverViewModel.GameId), (Id) } },
             false
         );
     }

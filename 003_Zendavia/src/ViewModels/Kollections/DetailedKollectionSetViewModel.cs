@@ -7,7 +7,6 @@ using Zendavia.Mvvm;
 using Zendavia.Services.StateManagement;
 using Zendavia.Shells.Kollection;
 using Zendavia.StateManagement;
-using LormeDor.Core.Helpers.Extensions;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Graphics;
 

@@ -1,3 +1,5 @@
+using Zendavia.Filtering;
+
 namespace Zendavia.ViewModels.Library;
 
 /// <summary>
@@ -7,4 +9,11 @@ public interface IFilterApplicable<TFilter>
 {
     void ApplyTo(TFilter filter);
     void SetFrom(TFilter filter);
+}
+
+/// <summary>
+/// A section of the library filter: copies its state to a <see cref="LibraryFilter"/> and back.
+/// </summary>
+public interface IFilterApplicable : IFilterApplicable<LibraryFilter>
+{
 }

@@ -7,7 +7,6 @@ using Zendavia.InternalMessages.ViewModelMessages;
 using Zendavia.Models;
 using Zendavia.Models.Accounts.Inventories;
 using Zendavia.Services.StateManagement;
-using LormeDor.Core.Mvvm;
 using Zendavia.Shared.Enums;
 using Zendavia.Shared.Enums.Filters;
 using Zendavia.Services.Accounts.Launchers;
@@ -143,8 +142,8 @@ public partial class LibraryCardViewModel : ZendaviaViewModel
             _windowIdentifier(),
             "GameDetailsPage",
             NavigationPageName.GameDetails,
-            addToNavigationStack: true,
-            navigationParameter: new Dictionary<string, object>
+            true,
+            new Dictionary<string, object>
             {
                 { "GameId", _game.Id },
                 { "Rating", _game.Rating ?? new ParentalRating() },

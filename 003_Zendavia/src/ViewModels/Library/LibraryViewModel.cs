@@ -6,6 +6,7 @@ using Zendavia.Services.Accounts;
 using Zendavia.Services.Popups;
 using Zendavia.Shared.Enums;
 using Zendavia.Stores;
+using Zendavia.ViewModels.Gamers;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Zendavia.ViewModels.Library;

@@ -6,7 +6,6 @@ using Zendavia.Mvvm;
 using Zendavia.Resources.Strings;
 using Zendavia.Shared.Enums.Filters;
 using Zendavia.Stores;
-using Zendavia.ViewModelInterfaces.Section;
 using Microsoft.Extensions.Logging;
 
 namespace Zendavia.ViewModels.Library;

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using Zendavia.AppConfiguration;
 using Zendavia.Enums;
 using Zendavia.Filtering;
 using Zendavia.Models.Selectables;
@@ -9,7 +8,6 @@ using Zendavia.Resources.Strings;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Stores;
-using Zendavia.ViewModelInterfaces.Section;
 using Microsoft.Extensions.Logging;
 
 namespace Zendavia.ViewModels.Library;

@@ -22,7 +22,7 @@ public partial class OrganizationLibraryViewModel : ViewModelBase
     
     public OrganizationLibraryViewModel(
         ViewModelDeps deps,
-        [FromKeyedServices(LibraryType.Library)] ILibraryStore libraryStore,
+        [FromKeyedServices(LibraryType.General)] ILibraryStore libraryStore,
         ILibraryCardViewModelFactory factory)
         : base(deps)
     {
@@ -69,7 +69,7 @@ public partial class OrganizationLibraryViewModel : ViewModelBase
         {
             // The identifier is passed as a delegate, so each card reads the value current at call
             // time.
-            cards.Add(_factory.Create(LibraryType.Library, _libraryStore, game, () => Identifier));
+            cards.Add(_factory.Create(LibraryType.General, _libraryStore, game, () => Identifier));
         }
 
         // Assigns a new collection in one step so the view gets a single property change instead

@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Shared.Dtos.v1.Accounts;
+using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.StateManagement;
 using Microsoft.Extensions.DependencyInjection;
@@ -249,7 +250,7 @@ public partial class OrganizationStoreViewModel : NavigationEnabledViewModelBase
     {
         // Every filter is built through DI with the "Store" key and the store filter set, so saved
         // and fresh filters have the same shape.
-        return ActivatorUtilities.CreateInstance<GameFilterViewModel>(_serviceProvider, "Store", GameFilterViewModel.StoreFilters());
+        return ActivatorUtilities.CreateInstance<GameFilterViewModel>(_serviceProvider, "Store", GameFilterViewModel.StoreFilters(_serviceProvider.GetRequiredService<IGamingGenreService>().Genres.Values));
     }
 
     private void ApplyFilterGenres()

@@ -1,4 +1,3 @@
-using Zendavia.Core;
 using Zendavia.Mvvm;
 
 namespace Zendavia.ViewModels.Popups;

@@ -1,7 +1,6 @@
 using AsyncAwaitBestPractices;
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Controls.Popups.Checkout;
-using Zendavia.Core;
 using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
@@ -71,8 +70,8 @@ public partial class CheckoutPopupViewModel : ZendaviaViewModel, IQueryAttributa
         // Unrecognised messages map to null and are ignored, so the popup stays open.
         var result = message switch
         {
-            "checkout-complete" => new CheckoutResult(CheckoutStatus.Completed),
-            "checkout-cancelled" => new CheckoutResult(CheckoutStatus.Cancelled),
+            "checkout-complete" => new CheckoutResult(CheckoutStatus.Complete),
+            "checkout-cancelled" => new CheckoutResult(CheckoutStatus.Abandoned),
             "checkout-failed" => new CheckoutResult(CheckoutStatus.Failed),
             "checkout-incomplete" => new CheckoutResult(CheckoutStatus.Incomplete),
             "checkout-pending" => new CheckoutResult(CheckoutStatus.Pending),
@@ -86,7 +85,7 @@ public partial class CheckoutPopupViewModel : ZendaviaViewModel, IQueryAttributa
 
             // On completion the local flag is set first so the plan shows at once even if the
             // refresh is slow; the refresh may then overwrite it.
-            if (result.Status == CheckoutStatus.Completed)
+            if (result.Status == CheckoutStatus.Complete)
             {
                 if(_userSession.CurrentUser is not null)
                 {

@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.Input;
-using Zendavia.Core;
 using Zendavia.Mvvm;
 using Zendavia.Resources.Strings;
 using Zendavia.Services;

@@ -56,7 +56,7 @@ public partial class ZendaviaPlusPopupViewModel : ZendaviaViewModel
 
         // Anything but a yearly selection falls back to monthly, so the checkout always receives a
         // period.
-        var period = YearlySelected ? BillingPeriod.BillingPeriodYearly : BillingPeriod.BillingPeriodMonthly;
+        var period = YearlySelected ? BillingPeriod.Annual : BillingPeriod.Monthly;
         _checkoutVm.ApplyQueryAttributes(new Dictionary<string, object>
         {
             ["BillingPeriod"] = period

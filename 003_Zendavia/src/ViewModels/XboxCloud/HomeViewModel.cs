@@ -1,11 +1,9 @@
-using Zendavia.Core;
 using Zendavia.Models;
 using Zendavia.Mvvm;
 using Zendavia.Services;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.StateManagement;
 using Zendavia.Services.Users;
-using Zendavia.Services.Xbox;
 using Zendavia.ViewModels.Abstractions;
 using Microsoft.Extensions.Logging;
 

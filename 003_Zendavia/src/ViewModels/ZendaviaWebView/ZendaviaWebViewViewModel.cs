@@ -2,7 +2,6 @@ using CommunityToolkit.Maui.Core.Extensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Zendavia.Clients;
 using Zendavia.Models;
-using Zendavia.Models.Management;
 using Zendavia.Mvvm;
 using Zendavia.Services.Accounts;
 using Zendavia.Services.Auth;

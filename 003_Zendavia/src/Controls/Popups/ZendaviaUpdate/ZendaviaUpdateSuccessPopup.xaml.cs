@@ -58,7 +58,7 @@ public partial class ZendaviaUpdateSuccessPopup : ZendaviaPopup
                     ZendaviaWindowType.SecondaryApp,
                     null,
                     "https://support.vendor.example/s/topic/0TOUh0000001sXpOAI/patch-notes",
-                    shareCommand: false
+                    false
                );
           }
           catch (Exception)

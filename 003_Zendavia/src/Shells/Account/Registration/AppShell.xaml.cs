@@ -2,7 +2,6 @@ using Zendavia.Pages;
 using Zendavia.Services;
 using Zendavia.ShellViewModels.Account.Registration;
 using Zendavia.Shells.Abstractions;
-using shared;
 using SimpleToolkit.SimpleShell;
 
 namespace Zendavia.Shells.Account.Registration

@@ -1,0 +1,110 @@
+// Stands in for the platform's UI thread and dispatcher (what WinUI's DispatcherQueue is on
+// Windows): one thread runs every queued action in order, and awaits on it resume on it.
+using System.Collections.Concurrent;
+using Microsoft.Maui.Dispatching;
+
+namespace Zendavia.Host;
+
+public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
+{
+	readonly BlockingCollection<Action> _queue = new();
+	readonly Thread _thread;
+	readonly TextWriter _log;
+	int _running;
+
+	public HostDispatcher(TextWriter log)
+	{
+		_log = log;
+		_thread = new Thread(Loop) { IsBackground = true, Name = "UI" };
+		_thread.Start();
+	}
+
+	/// <summary>True while nothing waits in the queue and no action runs.</summary>
+	public bool IsIdle => _queue.Count == 0 && Volatile.Read(ref _running) == 0;
+
+	public bool IsDispatchRequired => Thread.CurrentThread != _thread;
+
+	public bool Dispatch(Action action)
+	{
+		_queue.Add(action);
+		return true;
+	}
+
+	public bool DispatchDelayed(TimeSpan delay, Action action)
+	{
+		_ = Task.Delay(delay).ContinueWith(_ => Dispatch(action), TaskScheduler.Default);
+		return true;
+	}
+
+	public IDispatcherTimer CreateTimer() => new Timer(this);
+
+	public IDispatcher? GetForCurrentThread() => this;
+
+	/// <summary>Runs <paramref name="func"/> on the UI thread and waits for the task it returns.</summary>
+	public T Run<T>(Func<Task<T>> func)
+	{
+		var done = new TaskCompletionSource<T>();
+		Dispatch(async () =>
+		{
+			try { done.SetResult(await func()); }
+			catch (Exception ex) { done.SetException(ex); }
+		});
+		return done.Task.GetAwaiter().GetResult();
+	}
+
+	public T Run<T>(Func<T> func) => Run(() => Task.FromResult(func()));
+
+	void Loop()
+	{
+		SynchronizationContext.SetSynchronizationContext(new Context(this));
+		foreach (var action in _queue.GetConsumingEnumerable())
+		{
+			Interlocked.Increment(ref _running);
+			try { action(); }
+			catch (Exception ex) { _log.WriteLine($"! {ex.GetType().Name}: {ex.Message}"); }
+			finally { Interlocked.Decrement(ref _running); }
+		}
+	}
+
+	sealed class Context(HostDispatcher dispatcher) : SynchronizationContext
+	{
+		public override void Post(SendOrPostCallback d, object? state) => dispatcher.Dispatch(() => d(state));
+
+		public override void Send(SendOrPostCallback d, object? state)
+		{
+			if (!dispatcher.IsDispatchRequired) d(state);
+			else dispatcher.Run(() => { d(state); return 0; });
+		}
+
+		public override SynchronizationContext CreateCopy() => this;
+	}
+
+	sealed class Timer(HostDispatcher dispatcher) : IDispatcherTimer
+	{
+		System.Threading.Timer? _timer;
+
+		public TimeSpan Interval { get; set; }
+		public bool IsRepeating { get; set; } = true;
+		public bool IsRunning => _timer is not null;
+		public event EventHandler? Tick;
+
+		public void Start()
+		{
+			Stop();
+			_timer = new System.Threading.Timer(_ => dispatcher.Dispatch(OnTick), null, Interval, IsRepeating ? Interval : Timeout.InfiniteTimeSpan);
+		}
+
+		public void Stop()
+		{
+			_timer?.Dispose();
+			_timer = null;
+		}
+
+		void OnTick()
+		{
+			if (!IsRepeating)
+				Stop();
+			Tick?.Invoke(this, EventArgs.Empty);
+		}
+	}
+}

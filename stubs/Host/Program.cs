@@ -1,0 +1,34 @@
+// Stands in for the platform that starts a MAUI app (what WinUI does on Windows): a console
+// program that runs the app, prints its current page as text whenever it changes, and reads
+// commands from standard input: tap TEXT, type NAME=TEXT, back, show, quit.
+using Zendavia.Host;
+
+var dataDirectory = Environment.GetEnvironmentVariable("ZENDAVIA_HOST_DATA")
+	?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zendavia.Host");
+var input = Console.In;
+var host = HostPlatform.Start(dataDirectory, Console.Out, input.ReadLine);
+
+var shown = "";
+void ShowIfChanged(bool always = false)
+{
+	var text = host.Render();
+	if (always || text != shown)
+		Console.Write(shown = text);
+}
+
+// The page changes on its own too (start-up, answers from the server): look twice a second.
+using var watch = new Timer(_ => { lock (input) ShowIfChanged(); }, null, 0, 500);
+Console.WriteLine("commands: tap TEXT | type NAME=TEXT | back | show | quit");
+while (input.ReadLine() is { } line)
+{
+	line = line.Trim();
+	if (line == "quit")
+		break;
+	lock (input)
+	{
+		if (line == "show")
+			ShowIfChanged(always: true);
+		else if (line.Length > 0)
+			Console.WriteLine($"> {host.Execute(line)}");
+	}
+}

@@ -11,6 +11,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.LifecycleEvents;
+using Microsoft.Maui.Networking;
 using Serilog;
 using Solrelio3.Services.Platform;
 using Velopack;
@@ -70,6 +71,8 @@ public static class MauiProgram
         services.AddSingleton(MapsterConfig.Build());
         services.AddSingleton<IMapper, ServiceMapper>();
         services.AddSingleton(TimeProvider.System);
+        services.AddSingleton(Connectivity.Current);
+        services.AddSingleton(AppInfo.Current);
         services.AddSingleton<ViewModelDeps>();
         services.AddSingleton(sp => new Lazy<IUserSession>(sp.GetRequiredService<IUserSession>));
 

@@ -61,7 +61,7 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 		{
 			Interlocked.Increment(ref _running);
 			try { action(); }
-			catch (Exception ex) { _log.WriteLine($"! {ex.GetType().Name}: {ex.Message}"); }
+			catch (Exception ex) { _log.WriteLine($"! {ex}"); }
 			finally { Interlocked.Decrement(ref _running); }
 		}
 	}

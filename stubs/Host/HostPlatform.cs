@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Input;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Handlers;
+using Microsoft.Maui.LifecycleEvents;
 
 namespace Zendavia.Host;
 
@@ -43,7 +44,10 @@ public sealed class HostPlatform : IPlatformApplication
 			var handler = new HostWindowHandler();
 			handler.SetMauiContext(context);
 			host.Window.Handler = handler;
+			// A page the shell builds belongs to the window, as a platform's page renderer would attach it.
 			((IWindow)host.Window).Created();
+			mauiApp.Services.GetRequiredService<ILifecycleEventService>().InvokeEvents<WindowsLifecycle.OnWindowCreated>(
+				nameof(WindowsLifecycle.OnWindowCreated), created => created(handler.PlatformView));
 			((IWindow)host.Window).Activated();
 			return 0;
 		});
@@ -53,7 +57,19 @@ public sealed class HostPlatform : IPlatformApplication
 	/// <summary>The page in front: the top modal page, else the shell's or navigation's current one.</summary>
 	public Page? CurrentPage => Dispatcher.Run(FrontPage);
 
+	static readonly BindablePropertyKey WindowKey = (BindablePropertyKey)typeof(VisualElement)
+		.GetField("WindowPropertyKey", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
+
 	Page? FrontPage()
+	{
+		var front = PageInFront();
+		// Shown in the window, as a platform's page renderer would attach it.
+		if (front is { Window: null })
+			front.SetValue(WindowKey, Window);
+		return front;
+	}
+
+	Page? PageInFront()
 	{
 		Page? page = Window.Navigation.ModalStack.LastOrDefault() ?? Window.Page;
 		while (true)
@@ -159,10 +175,10 @@ public sealed class HostPlatform : IPlatformApplication
 	static ICommand? CommandOf(Element element) =>
 		element.GetType().GetProperty("Command")?.GetValue(element) as ICommand;
 
-	/// <summary>The window's platform side: there is no screen, only the services.</summary>
-	sealed class HostWindowHandler() : ElementHandler<IWindow, object>(ElementMapper)
+	/// <summary>The window's platform side: the WinUI window stand-in, with no screen behind it.</summary>
+	sealed class HostWindowHandler() : ElementHandler<IWindow, MauiWinUIWindow>(ElementMapper)
 	{
-		protected override object CreatePlatformElement() => new();
+		protected override MauiWinUIWindow CreatePlatformElement() => new() { Content = new Microsoft.UI.Xaml.Controls.Grid() };
 	}
 
 	/// <summary>A list item, shown by its template or its text; tapping it selects it.</summary>
@@ -209,8 +225,6 @@ public sealed class HostPlatform : IPlatformApplication
 				if (input is null)
 					return $"no entry \"{name}\"";
 				input.Text = rest[(split + 1)..];
-				if (input is Entry entry)
-					entry.SendCompleted();
 				return "typed";
 			case "back":
 				if (Window.Navigation.ModalStack.Count > 0)

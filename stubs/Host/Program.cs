@@ -9,6 +9,7 @@ var input = Console.In;
 var host = HostPlatform.Start(dataDirectory, Console.Out, input.ReadLine);
 
 var shown = "";
+var gate = new object();
 void ShowIfChanged(bool always = false)
 {
 	var text = host.Render();
@@ -17,14 +18,21 @@ void ShowIfChanged(bool always = false)
 }
 
 // The page changes on its own too (start-up, answers from the server): look twice a second.
-using var watch = new Timer(_ => { lock (input) ShowIfChanged(); }, null, 0, 500);
+using var watch = new Timer(_ =>
+{
+	lock (gate)
+	{
+		try { ShowIfChanged(); }
+		catch (Exception ex) { Console.WriteLine($"! {ex.GetBaseException().Message}"); }
+	}
+}, null, 0, 500);
 Console.WriteLine("commands: tap TEXT | type NAME=TEXT | back | show | quit");
 while (input.ReadLine() is { } line)
 {
 	line = line.Trim();
 	if (line == "quit")
 		break;
-	lock (input)
+	lock (gate)
 	{
 		if (line == "show")
 			ShowIfChanged(always: true);

@@ -130,7 +130,8 @@ public static class DomainServiceCollectionExtensions
         services.AddKeyedSingleton<ILibraryService, StreamableLibraryService>(LibraryType.Streamable);
         // The local and GeForce NOW pages read the general library; the stores also reset with the
         // session, so each is an ISessionService too.
-        services.AddKeyedSingleton<ILibraryStore, LibraryStore>(LibraryType.General);
+        services.AddSingleton<LibraryStore>();
+        services.AddKeyedSingleton<ILibraryStore>(LibraryType.General, (sp, _) => sp.GetRequiredService<LibraryStore>());
         services.AddKeyedSingleton<ILibraryStore>(LibraryType.Local,
             (sp, _) => sp.GetRequiredKeyedService<ILibraryStore>(LibraryType.General));
         services.AddKeyedSingleton<ILibraryStore>(LibraryType.GeForceNOW,

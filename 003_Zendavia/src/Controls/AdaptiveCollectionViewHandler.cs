@@ -7,8 +7,6 @@ using Microsoft.UI.Xaml.Media;
 
 namespace Zendavia.Controls;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 /// <summary>
 /// Windows handler that widens the right padding, narrows the vertical scrollbar and removes focus
@@ -126,4 +124,3 @@ public sealed class AdaptiveCollectionViewHandler : CollectionViewHandler {
         }
     }
 }
-#endif

@@ -2,8 +2,6 @@ using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Controls;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 /// <summary>
 /// MAUI Handler für PaginatedScrollView.
@@ -54,4 +52,3 @@ public class PaginatedScrollViewHandler : ScrollViewHandler
         { pag.OnPointerWheelChanged(); }
     }
 }
-#endif

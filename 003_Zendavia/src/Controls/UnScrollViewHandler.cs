@@ -4,8 +4,6 @@ using Microsoft.UI.Xaml.Controls;
 
 namespace Zendavia.Controls;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 /// <summary>
 /// Handler that stops the WinUI ScrollViewer from scrolling in either direction, whatever the
 /// view's properties say.
@@ -38,4 +36,3 @@ public class UnScrollViewHandler : ScrollViewHandler
     public static new IPropertyMapper<UnScrollView, UnScrollViewHandler> Mapper = new PropertyMapper<UnScrollView, UnScrollViewHandler>(ScrollViewHandler.Mapper);
     
 }
-#endif

@@ -8,8 +8,6 @@ using VbFrameworkElement = Microsoft.UI.Xaml.FrameworkElement;
 
 namespace Zendavia.Controls;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 /// <summary>
 /// Hosts MAUI content in a WinUI Viewbox: the child gets a fixed layout size of Enforced size
@@ -325,4 +323,3 @@ public sealed class ViewboxPresenterHandler : ViewHandler<ViewboxPresenter, Micr
         fe.Height = EffectiveBase(VirtualView.EnforcedHeight, scale);
     }
 }
-#endif

@@ -3,8 +3,6 @@ using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Handlers;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 public class SelectableLabelHandler : LabelHandler, ISelectableLabelHandler
 {
@@ -37,4 +35,3 @@ public class SelectableLabelHandler : LabelHandler, ISelectableLabelHandler
         platformTextBlock.IsTextSelectionEnabled = label.IsSelectable;
     }
 }
-#endif

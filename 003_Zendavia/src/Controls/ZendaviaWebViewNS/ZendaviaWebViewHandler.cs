@@ -6,8 +6,6 @@ using Microsoft.Extensions.Logging;
 
 namespace Zendavia.Controls.ZendaviaWebViewNS;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 public class ZendaviaWebViewHandler : BasicWebViewHandler, IZendaviaWebViewHandler
 {
@@ -141,4 +139,3 @@ public class ZendaviaWebViewHandler : BasicWebViewHandler, IZendaviaWebViewHandl
         VirtualView.InvokeMessageReceived(args.WebMessageAsJson);
     }
 }
-#endif

@@ -13,8 +13,6 @@ using WinUIColor = Windows.UI.Color;
 
 namespace Zendavia.Handlers.ExperimentalSelectableLabelHandler;
 
-// The handler draws on WinUI platform types, so it is built for the Windows target only.
-#if WINDOWS
 
 /// <summary>
 /// Shows label text in a RichTextBlock so the user can select and copy it.
@@ -186,4 +184,3 @@ public class ExperimentalSelectableLabelHandler : ViewHandler<ILabel, RichTextBl
     public static CommandMapper<ILabel, IExperimentalSelectableLabelHandler> CommandMapper =
         new(ViewCommandMapper);
 }
-#endif

@@ -30,7 +30,7 @@ internal sealed class ServiceTestHttp : HttpMessageHandler
         var route = $"{request.Method} {request.RequestUri!.AbsolutePath}";
         Requests.Add((route, request.RequestUri.Query, request.Content is null ? null : await request.Content.ReadAsStringAsync(cancellationToken)));
         return _routes.TryGetValue(route, out var answer)
-            ? new HttpResponseMessage(answer.Status) { Content = new StringContent(answer.Body, Encoding.UTF8, "application/json") }
-            : new HttpResponseMessage(HttpStatusCode.NotFound);
+            ? new HttpResponseMessage(answer.Status) { RequestMessage = request, Content = new StringContent(answer.Body, Encoding.UTF8, "application/json") }
+            : new HttpResponseMessage(HttpStatusCode.NotFound) { RequestMessage = request };
     }
 }

@@ -1,0 +1,70 @@
+using System.Net.Sockets;
+using Microsoft.AspNetCore.Builder;
+using Zendavia.Environmental;
+using Zendavia.Host;
+using Zendavia.Pages;
+using ZendaviaApi;
+
+namespace Zendavia.Tests.App;
+
+/// <summary>
+/// The tests that start the app: MAUI's Application.Current is static, so they run one class at a
+/// time, against stubs/ZendaviaApi at the address the app's own appsettings.json names.
+/// </summary>
+[CollectionDefinition(Name)]
+public sealed class AppCollection : ICollectionFixture<ApiServer>
+{
+    public const string Name = "App";
+}
+
+/// <summary>stubs/ZendaviaApi in-process at BuildConstants.ApiBaseUrl (a stub already listening there is used as is).</summary>
+public sealed class ApiServer : IAsyncLifetime
+{
+    private WebApplication? _server;
+
+    public async Task InitializeAsync()
+    {
+        var server = ZendaviaApiServer.Build(["--urls", BuildConstants.ApiBaseUrl]);
+        try
+        {
+            await server.StartAsync();
+            _server = server;
+        }
+        catch (IOException e) when (e.GetBaseException() is SocketException { SocketErrorCode: SocketError.AddressAlreadyInUse })
+        {
+            await server.DisposeAsync();
+        }
+    }
+
+    public async Task DisposeAsync()
+    {
+        if (_server is not null)
+            await _server.DisposeAsync();
+    }
+}
+
+/// <summary>One app per test class, started through HostPlatform with its own data folder, shown at its login page.</summary>
+public sealed class BootedApp
+{
+    public HostPlatform Host { get; }
+
+    public BootedApp()
+    {
+        Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, TextWriter.Null, () => null);
+        Until(() => Host.CurrentPage is LoginPage);
+    }
+
+    /// <summary>Shows the page in front (as the host's screen does) until the condition holds or 30 seconds pass.</summary>
+    public bool Until(Func<bool> condition)
+    {
+        var deadline = DateTime.UtcNow.AddSeconds(30);
+        while (!condition())
+        {
+            if (DateTime.UtcNow > deadline)
+                return false;
+            Host.Render();
+            Thread.Sleep(100);
+        }
+        return true;
+    }
+}

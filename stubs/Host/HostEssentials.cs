@@ -8,6 +8,7 @@ using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Networking;
 using Microsoft.Maui.Storage;
+using Microsoft.Maui.Controls.Internals;
 
 namespace Zendavia.Host;
 
@@ -28,6 +29,7 @@ public static class HostEssentials
 		Set(typeof(FilePicker), "SetDefault", new InputFilePicker(output, readPath));
 		Set(typeof(Clipboard), "SetDefault", new MemoryClipboard());
 		Set(typeof(DeviceDisplay), "SetCurrent", new HostDisplay());
+		DependencyService.Register<IFontNamedSizeService, NamedFontSizes>();
 		typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.NonPublic | BindingFlags.Static)!
 			.Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(a => dispatcher.Dispatch(a))]);
 	}
@@ -193,6 +195,20 @@ public static class HostEssentials
 			return Task.CompletedTask;
 		}
 		public Task<string?> GetTextAsync() => Task.FromResult(_text);
+	}
+
+	/// <summary>The sizes a desktop gives the named font sizes (FontSize="Large" and the like).</summary>
+	sealed class NamedFontSizes : IFontNamedSizeService
+	{
+		public double GetNamedSize(NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+		{
+			NamedSize.Micro or NamedSize.Caption => 12,
+			NamedSize.Small => 14,
+			NamedSize.Medium or NamedSize.Subtitle => 20,
+			NamedSize.Large or NamedSize.Title => 24,
+			NamedSize.Header => 46,
+			_ => 14,
+		};
 	}
 
 	sealed class HostDisplay : IDeviceDisplay

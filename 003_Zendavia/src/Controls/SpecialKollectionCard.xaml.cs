@@ -21,6 +21,16 @@ public partial class SpecialKollectionCard : GameMediaCore
 		this.RegisterParts(MediaHost, BackgroundImage, MuteButton);
 	}
 
+	public static readonly BindableProperty GameIdProperty =
+		BindableProperty.Create(nameof(GameId), typeof(long), typeof(SpecialKollectionCard), 0L);
+
+	/// <summary>The id of the game the card shows; the XAML binds it to the view model's Id.</summary>
+	public long GameId
+	{
+		get => (long)GetValue(GameIdProperty);
+		set => SetValue(GameIdProperty, value);
+	}
+
 	public new Zendavia.ViewModels.Kollections.DetailedKollectionGameViewModel? Game => base.BindingContext as Zendavia.ViewModels.Kollections.DetailedKollectionGameViewModel;
 
 	protected override void OnPointerOverlayServiceCall()

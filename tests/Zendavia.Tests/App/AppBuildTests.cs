@@ -11,7 +11,7 @@ namespace Zendavia.Tests.App;
 [Collection(AppCollection.Name)]
 public class AppBuildTests(BootedApp app) : IClassFixture<BootedApp>
 {
-    /// <summary>Pages and popups whose XAML does not load yet (helper HX is mending the XAML): the file and the error.</summary>
+    /// <summary>Pages whose XAML names controls that exist nowhere in the sources: the file and the error.</summary>
     private static readonly Dictionary<string, string> XamlPending = new()
     {
         ["Zendavia.Pages.RegisterPageEmbedded"] = UserContentPage,
@@ -20,12 +20,8 @@ public class AppBuildTests(BootedApp app) : IClassFixture<BootedApp>
         ["Zendavia.Pages.Gamers.NewAccountRoleIntegrationPage"] = UserContentPage,
         ["Zendavia.Pages.Organizations.OrganizationHomePage"] = UserContentPage,
         ["Zendavia.Pages.Organizations.OrganizationLibraryPage"] = UserContentPage,
-        ["Zendavia.Pages.Admins.AdminGameFiltersPage"] = "Pages/Admins/AdminGameFiltersPage.xaml 13:6: Type SimpleStackLayout not found in xmlns clr-namespace:Zendavia.Controls",
-        ["Zendavia.Pages.Admins.KollectionListsPage"] = "Pages/Admins/KollectionListsPage.xaml 18:16: StaticResource not found for key IsNotNullConverter",
         ["Zendavia.Pages.Admins.AdminKollectionSetsPage"] = "Pages/Admins/AdminKollectionSetsPage.xaml 67:22: Type KollectionSetCollection not found in xmlns clr-namespace:Zendavia.Controls.Admins",
         ["Zendavia.Pages.Admins.AdminVersioningPage"] = "Pages/Admins/AdminVersioningPage.xaml 17:33: MarkupExtension not found for controls:RoundedRectangle",
-        ["Zendavia.Controls.Popups.UpdateBriefingPopup"] = "Controls/Popups/UpdateBriefingPopup.xaml 86:24: Cannot find the object referenced by `this`",
-        ["Zendavia.Controls.Popups.BugReportPopup"] = "Controls/Popups/BugReportPopup.xaml 31:24: FontSize=\"Large\": the current platform does not implement the IFontNamedSizeService dependency service",
     };
 
     private const string UserContentPage = "Controls/Layout/UserContentPage.xaml 248:38: MarkupExtension not found for vm:HasUiConverter";
@@ -39,7 +35,7 @@ public class AppBuildTests(BootedApp app) : IClassFixture<BootedApp>
 
     public static TheoryData<string> Pending() => new(XamlPending.Keys);
 
-    [Theory(Skip = "XAML being mended (helper HX): XamlPending names each file and error; drop an entry once it loads")]
+    [Theory(Skip = "These XAML files name controls that exist nowhere in the sources (README); XamlPending names each file and error")]
     [MemberData(nameof(Pending))]
     public void A_page_or_popup_with_pending_xaml_builds(string type) => Assert.NotNull(app.Host.Dispatcher.Run(() => Build(typeof(MauiProgram).Assembly.GetType(type)!)));
 

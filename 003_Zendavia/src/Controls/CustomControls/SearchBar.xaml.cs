@@ -171,6 +171,29 @@ public partial class SearchBar : ContentView
         set => this.SetValue(SearchResultsProperty, value);
     }
 
+    public static readonly BindableProperty IsOpenedProperty = BindableProperty.Create(
+        propertyName: nameof(IsOpened),
+        returnType: typeof(bool),
+        declaringType: typeof(SearchBar),
+        defaultValue: false,
+        propertyChanged: OnIsOpenedChanged
+    );
+
+    /// <summary>
+    /// Closing clears the box, so the bar opens again empty with its results hidden.
+    /// </summary>
+    private static void OnIsOpenedChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        if (!(bool)newValue)
+        { ((SearchBar)bindable).SearchContent = string.Empty; }
+    }
+
+    public bool IsOpened
+    {
+        get => (bool)this.GetValue(IsOpenedProperty);
+        set => this.SetValue(IsOpenedProperty, value);
+    }
+
     public static readonly BindableProperty SearchProperty = BindableProperty.Create(
         propertyName: nameof(Search),
         returnType: typeof(ICommand),

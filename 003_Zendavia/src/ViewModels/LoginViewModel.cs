@@ -228,7 +228,7 @@ public partial class LoginViewModel : NavigationEnabledViewModelBase
                     return;
                 }
 
-                // A session role still Unselected falls back to Member.
+                // A session role still None falls back to Gamer.
                 var effectiveRole = _userSession.CurrentRole != Role.None ? _userSession.CurrentRole : Role.Gamer;
                 await ShellManagementService.LoginAsync(effectiveRole);
             }

@@ -156,7 +156,7 @@ public partial class FamilyProfileViewModel : NavigationEnabledViewModelBase
 
             if (loginResult.Success)
             {
-                // Falls back to Member when the session has no known role after sign-in.
+                // Falls back to Gamer when the session has no known role after sign-in.
                 var userRole = _userSession.CurrentRole != Role.None ? _userSession.CurrentRole : Role.Gamer;
 
                 // Set before LoginAsync so that, even if login throws, the splash is left for the

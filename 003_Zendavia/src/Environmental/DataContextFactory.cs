@@ -81,7 +81,11 @@ public sealed class DataContextFactory(IStoragePathResolver storagePathResolver)
             // Clears any leftover EF migration lock row, such as one left by a crashed run. That
             // is only safe because the file lock is held.
             await RecoverMigrationLockAsync(dbPath, ct).ConfigureAwait(false);
-            await context.Database.MigrateAsync(ct).ConfigureAwait(false);
+            if (context.Database.GetMigrations().Any())
+                await context.Database.MigrateAsync(ct).ConfigureAwait(false);
+            else
+                // No migrations ship with the sources, so the schema is created from the model.
+                await context.Database.EnsureCreatedAsync(ct).ConfigureAwait(false);
             // Recorded only after MigrateAsync succeeds, so a failed attempt is retried on the
             // next call.
             _initializedPaths.Add(dbPath);

@@ -8,6 +8,7 @@ using Zendavia.Services.Accounts;
 using Zendavia.Shared.Contracts.Notifications;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Accounts;
+using Zendavia.Shared.Dtos.v1.Stores;
 using Zendavia.Shared.Enums;
 using Zendavia.Utilities;
 
@@ -103,6 +104,37 @@ public class AccountServicesTests
         Assert.Equal(5, (await service.GetLibraryGameAtIdWithoutSideEffects(5))!.Id);
 
         http.On("GET /games/streamable", null, HttpStatusCode.ServiceUnavailable);
+        Assert.Null(await service.GetAllLibraryGamesWithoutSideEffects());
+    }
+
+    [Fact]
+    public async Task Organization_is_read_and_mapped_and_a_failed_read_is_null()
+    {
+        var http = new ServiceTestHttp().On("GET /organizations/1", new StoreOrganizationDto { Id = 1, Name = "Lantern Works" });
+        var service = new OrganizationService(NullLogger<OrganizationService>.Instance, new Mapper(Zendavia.Mappers.MapsterConfig.Build()),
+            http.Client<IOrganizationsApiClient>(), null!);
+
+        Assert.Equal("Lantern Works", (await service.Get(1))!.Name);
+        Assert.Null(await service.Get(2));
+    }
+
+    [Fact]
+    public async Task Library_reads_every_inventory_page_hidden_games_included_and_a_failed_page_fails_the_read()
+    {
+        var http = new ServiceTestHttp().On("GET /games/inventory", new PaginationDto<EntitlementGameDto>
+        {
+            Items = [new EntitlementGameDto { Id = 5, Name = "Orbit" }],
+            TotalPages = 2,
+            TotalCount = 2,
+        });
+        var service = new LibraryService(NullLoggerFactory.Instance, http.Client<IGameApiClient>(), http.Client<ILibraryApiClient>(),
+            http.Client<IAccountsApiClient>(), http.Client<IInvoiceApiClient>(), new Mapper(Zendavia.Mappers.MapsterConfig.Build()), null!);
+
+        Assert.Equal(2, (await service.GetAllLibraryGamesWithoutSideEffects())!.Count);
+        Assert.Contains("PageNumber=2", http.Requests.Last().Query);
+        Assert.Contains("includeHidden=true", http.Requests.Last().Query, StringComparison.OrdinalIgnoreCase);
+
+        http.On("GET /games/inventory", null, HttpStatusCode.ServiceUnavailable);
         Assert.Null(await service.GetAllLibraryGamesWithoutSideEffects());
     }
 }

@@ -9,7 +9,7 @@ namespace Zendavia.Tests.Services;
 public class RepositoryTests
 {
     /// <summary>Contexts over one open in-memory SQLite connection, so every call sees the same rows.</summary>
-    private sealed class InMemoryContexts : IDataContextFactory
+    internal sealed class InMemoryContexts : IDataContextFactory
     {
         private readonly SqliteConnection _connection = new("Data Source=:memory:");
 

@@ -99,7 +99,7 @@ public abstract partial class LibraryFilterViewModelSection : ZendaviaViewModel
         OnPropertyChanged(nameof(AnySelected));
 }
 
-public class GenreViewModelSection : LibraryFilterViewModelSection, IFilterApplicable<LibraryFilter>
+public class GenreViewModelSection : LibraryFilterViewModelSection, IFilterApplicable, IFilterApplicable<LibraryFilter>
 {
     public override LibraryFilterSectionType SectionType => LibraryFilterSectionType.Genre;
 
@@ -144,7 +144,7 @@ public class GenreViewModelSection : LibraryFilterViewModelSection, IFilterAppli
     }
 }
 
-public class MetadataViewModelSection : LibraryFilterViewModelSection, IFilterApplicable<LibraryFilter>
+public class MetadataViewModelSection : LibraryFilterViewModelSection, IFilterApplicable, IFilterApplicable<LibraryFilter>
 {
     public override LibraryFilterSectionType SectionType => LibraryFilterSectionType.Metadata;
 

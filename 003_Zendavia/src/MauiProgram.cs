@@ -55,7 +55,12 @@ public static class MauiProgram
                 handlers.AddHandler<ContentButton, ContentButtonHandler>();
             });
 
-        var bugsnag = new Client(new Configuration(BuildConstants.BugsnagApiKey));
+        var bugsnag = new Client(new Configuration(BuildConstants.BugsnagApiKey)
+        {
+            // Reports leave only from production builds, so a local run reaches no outside service.
+            ReleaseStage = BuildConstants.DeploymentEnvironment,
+            NotifyReleaseStages = ["Production"],
+        });
         Log.Logger = new LoggerConfiguration()
             .Enrich.With(new ActivityEnricher(), new ApplicationEnricher(), new OsEnricher())
             .WriteTo.File(new Serilog.Formatting.Json.JsonFormatter(),

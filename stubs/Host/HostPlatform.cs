@@ -17,14 +17,9 @@ public sealed class HostPlatform : IPlatformApplication
 	public IServiceProvider Services { get; private set; } = null!;
 	public IApplication Application { get; private set; } = null!;
 	public Window Window { get; private set; } = null!;
-	readonly TextWriter _output;
 	Page? _appeared;
 
-	HostPlatform(TextWriter output)
-	{
-		_output = output;
-		Dispatcher = new HostDispatcher(output);
-	}
+	HostPlatform(TextWriter output) => Dispatcher = new HostDispatcher(output);
 
 	/// <summary>Starts the app on its own UI thread and returns once it has its window.</summary>
 	public static HostPlatform Start(string dataDirectory, TextWriter output, Func<string?> readPath)
@@ -44,7 +39,6 @@ public sealed class HostPlatform : IPlatformApplication
 			var handler = new HostWindowHandler();
 			handler.SetMauiContext(context);
 			host.Window.Handler = handler;
-			// A page the shell builds belongs to the window, as a platform's page renderer would attach it.
 			((IWindow)host.Window).Created();
 			mauiApp.Services.GetRequiredService<ILifecycleEventService>().InvokeEvents<WindowsLifecycle.OnWindowCreated>(
 				nameof(WindowsLifecycle.OnWindowCreated), created => created(handler.PlatformView));

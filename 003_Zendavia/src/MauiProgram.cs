@@ -17,6 +17,10 @@ using Solrelio3.Services.Platform;
 using Velopack;
 using Zendavia.Backgrounds;
 using Zendavia.Controls;
+using Zendavia.Controls.BasicWebViewNS;
+using Zendavia.Controls.PaginatedScrollView;
+using Zendavia.Controls.ZendaviaWebViewNS;
+using Zendavia.Handlers;
 using Zendavia.Environmental;
 using Zendavia.Extensions;
 using Zendavia.Logging;
@@ -49,11 +53,20 @@ public static class MauiProgram
         builder
             .UseMauiApp<App>()
             .UseMauiCommunityToolkit()
-            .ConfigureLifecycleEvents(events => events.AddZendaviaWindowsHandlers())
+            .ConfigureLifecycleEvents(events => events.AddZendaviaWindowsHandlers()
+                .AddWindows(windows => windows.OnPlatformMessage((_, args) => Message.OnPlatformMessage(args))))
             .ConfigureMauiHandlers(handlers =>
             {
                 handlers.AddHandler<ContentButton, ContentButtonHandler>();
-            });
+                handlers.AddHandler<PaginatedScrollView, PaginatedScrollViewHandler>();
+                handlers.AddHandler<UnScrollView, UnScrollViewHandler>();
+                handlers.AddHandler<AdaptiveCollectionView, AdaptiveCollectionViewHandler>();
+                handlers.AddHandler<ViewboxPresenter, ViewboxPresenterHandler>();
+                handlers.AddHandler<SelectableLabel, SelectableLabelHandler>();
+                handlers.AddHandler<BasicWebView, BasicWebViewHandler>();
+                handlers.AddHandler<ZendaviaWebView, ZendaviaWebViewHandler>();
+            })
+            .ConfigureImageSources(sources => sources.AddService<IUriImageSource, CachedUriImageSourceService>());
 
         var bugsnag = new Client(new Configuration(BuildConstants.BugsnagApiKey)
         {

@@ -94,11 +94,25 @@ namespace Microsoft.Maui.Platform
 		}
 	}
 
+	public static class WinUIWebViewExtensions
+	{
+		/// <summary>Loads the view's source through the web view's delegate (its URL or HTML).</summary>
+		public static void UpdateSource(this Microsoft.UI.Xaml.Controls.WebView2 platformWebView, IWebView webView, IWebViewDelegate? webViewDelegate)
+		{
+			if (webViewDelegate is not null)
+				webView.Source?.Load(webViewDelegate);
+		}
+	}
+
 	public static class WinUIViewHandlerExtensions
 	{
 		/// <summary>The WinUI element of a handler: its container view when it has one, else its platform view.</summary>
 		public static FrameworkElement ToPlatform(this IViewHandler viewHandler)
 			=> (viewHandler.ContainerView ?? viewHandler.PlatformView) as FrameworkElement;
+
+		/// <summary>The WinUI element of a view, made through the context's handlers.</summary>
+		public static FrameworkElement ToPlatform(this IView view, IMauiContext context)
+			=> ElementExtensions.ToPlatform(view, context) as FrameworkElement;
 	}
 }
 
@@ -169,6 +183,12 @@ namespace Microsoft.Maui.Handlers
 			{
 				get => (platformView as Microsoft.UI.Xaml.Controls.ComboBox)?.PlaceholderText;
 				set { if (platformView is Microsoft.UI.Xaml.Controls.ComboBox comboBox) comboBox.PlaceholderText = value!; }
+			}
+
+			public bool IsTextSelectionEnabled
+			{
+				get => (platformView as Microsoft.UI.Xaml.Controls.TextBlock)?.IsTextSelectionEnabled ?? false;
+				set { if (platformView is Microsoft.UI.Xaml.Controls.TextBlock textBlock) textBlock.IsTextSelectionEnabled = value; }
 			}
 
 			public Microsoft.UI.Xaml.Thickness BorderThickness

@@ -139,6 +139,13 @@ namespace Microsoft.UI.Xaml.Controls
 		public bool IsReadOnly { get; set; }
 	}
 
+	public class TextBlock : FrameworkElement
+	{
+		public bool IsTextSelectionEnabled { get; set; }
+	}
+
+	public enum Orientation { Vertical, Horizontal }
+
 	public class RichTextBlock : FrameworkElement
 	{
 		public BlockCollection Blocks { get; } = new();
@@ -483,7 +490,10 @@ namespace Microsoft.UI.Xaml.Controls.Primitives
 		public event SelectionChangedEventHandler SelectionChanged;
 	}
 
-	public sealed class ScrollBar : Control { }
+	public sealed class ScrollBar : Control
+	{
+		public Orientation Orientation { get; set; }
+	}
 
 	public sealed class ScrollPresenter : FrameworkElement
 	{

@@ -4,6 +4,9 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
+using Style = Microsoft.UI.Xaml.Style;
+using Setter = Microsoft.UI.Xaml.Setter;
+using Thickness = Microsoft.UI.Xaml.Thickness;
 
 namespace Zendavia.Controls;
 

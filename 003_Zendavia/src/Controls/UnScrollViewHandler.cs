@@ -1,6 +1,7 @@
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Handlers;
 using Microsoft.UI.Xaml.Controls;
+using ScrollMode = Microsoft.UI.Xaml.Controls.ScrollMode;
 
 namespace Zendavia.Controls;
 

@@ -5,9 +5,10 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using VbStretchDirection = Microsoft.UI.Xaml.Controls.StretchDirection;
 using VbFrameworkElement = Microsoft.UI.Xaml.FrameworkElement;
+using HorizontalAlignment = Microsoft.UI.Xaml.HorizontalAlignment;
+using VerticalAlignment = Microsoft.UI.Xaml.VerticalAlignment;
 
 namespace Zendavia.Controls;
-
 
 /// <summary>
 /// Hosts MAUI content in a WinUI Viewbox: the child gets a fixed layout size of Enforced size

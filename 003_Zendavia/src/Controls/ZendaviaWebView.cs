@@ -8,6 +8,14 @@ public class ZendaviaWebView : BasicWebView, IZendaviaWebView
 {
     public event EventHandler<JavascriptMessageEventArgs>? MessageReceived;
 
+    public IDictionary<string, string>? Headers { get; set; }
+
+    /// <summary>
+    /// Off when the hosted page brings its own navigation (the handler reads it from Headers).
+    /// </summary>
+    public static readonly BindableProperty IsZendaviaNavigationModuleEnabledProperty =
+        BindableProperty.Create("IsZendaviaNavigationModuleEnabled", typeof(bool), typeof(ZendaviaWebView), true);
+
     public void Cleanup()
     {
         // Drops every subscriber at once, so the view no longer holds references to its handlers.

@@ -8,6 +8,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Maui;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
+using ImageSource = Microsoft.UI.Xaml.Media.ImageSource;
 using Windows.Storage.Streams;
 
 namespace Zendavia.Services;

@@ -18,4 +18,11 @@ public interface IZendaviaWebView : IBasicWebView
     void SendMessage(string payload);
 
     void InvokeMessageReceived(string payload);
+
+    /// <summary>
+    /// Request headers of the hosted page, when it gave any; null otherwise.
+    /// </summary>
+    IDictionary<string, string>? Headers { get; }
+
+    void SetValue(BindableProperty property, object value);
 }

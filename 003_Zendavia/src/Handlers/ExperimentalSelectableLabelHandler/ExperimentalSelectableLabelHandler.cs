@@ -10,9 +10,9 @@ using System.Linq;
 using Windows.UI.Text;
 using WinUIBrush = Microsoft.UI.Xaml.Media.Brush;
 using WinUIColor = Windows.UI.Color;
+using SolidColorBrush = Microsoft.UI.Xaml.Media.SolidColorBrush;
 
 namespace Zendavia.Handlers.ExperimentalSelectableLabelHandler;
-
 
 /// <summary>
 /// Shows label text in a RichTextBlock so the user can select and copy it.

@@ -34,7 +34,6 @@ public partial class GameDetailsPage : CoreContentPage
 
     }
 
-#if WINDOWS
     bool MouseWheelHookRegistered;
 
     private void RunHooks()
@@ -58,7 +57,15 @@ public partial class GameDetailsPage : CoreContentPage
             MouseWheelHookRegistered = false;
         }
     }
-#endif
+
+    /// <summary>One wheel notch scrolls the page by this many units.</summary>
+    private const double MouseWheelStep = 120;
+
+    private void Message_MouseWheelUp(object? sender, EventArgs e) =>
+        GamesScrollView.ScrollToAsync(0, Math.Max(0, GamesScrollView.ScrollY - MouseWheelStep), true);
+
+    private void Message_MouseWheelDown(object? sender, EventArgs e) =>
+        GamesScrollView.ScrollToAsync(0, GamesScrollView.ScrollY + MouseWheelStep, true);
 
     protected override void OnAppearing()
     {

@@ -66,7 +66,8 @@ public static class MauiProgram
                 handlers.AddHandler<BasicWebView, BasicWebViewHandler>();
                 handlers.AddHandler<ZendaviaWebView, ZendaviaWebViewHandler>();
             })
-            .ConfigureImageSources(sources => sources.AddService<IUriImageSource, CachedUriImageSourceService>());
+            .ConfigureImageSources(sources => sources.AddService<UriImageSource>(services =>
+                new CachedUriImageSourceService(services.GetRequiredService<ILogger<CachedUriImageSourceService>>())));
 
         var bugsnag = new Client(new Configuration(BuildConstants.BugsnagApiKey)
         {

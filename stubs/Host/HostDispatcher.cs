@@ -11,6 +11,7 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 	readonly Thread _thread;
 	readonly TextWriter _log;
 	int _running;
+	volatile bool _stopped;
 
 	public HostDispatcher(TextWriter log)
 	{
@@ -40,6 +41,9 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 
 	public IDispatcher? GetForCurrentThread() => this;
 
+	/// <summary>Runs nothing more, as a closed app's thread would: what the app still queues is dropped.</summary>
+	public void Stop() => _stopped = true;
+
 	/// <summary>Runs <paramref name="func"/> on the UI thread and waits for the task it returns.</summary>
 	public T Run<T>(Func<Task<T>> func)
 	{
@@ -59,6 +63,8 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 		SynchronizationContext.SetSynchronizationContext(new Context(this));
 		foreach (var action in _queue.GetConsumingEnumerable())
 		{
+			if (_stopped)
+				continue;
 			Interlocked.Increment(ref _running);
 			try { action(); }
 			catch (Exception ex) { _log.WriteLine($"! {ex}"); }

@@ -11,7 +11,7 @@ using Microsoft.Maui.LifecycleEvents;
 
 namespace Zendavia.Host;
 
-public sealed class HostPlatform : IPlatformApplication
+public sealed class HostPlatform : IPlatformApplication, IDisposable
 {
 	public HostDispatcher Dispatcher { get; }
 	public IServiceProvider Services { get; private set; } = null!;
@@ -47,6 +47,9 @@ public sealed class HostPlatform : IPlatformApplication
 		});
 		return host;
 	}
+
+	/// <summary>Closes the app: its UI thread runs nothing more, so it no longer touches what the process shares.</summary>
+	public void Dispose() => Dispatcher.Stop();
 
 	/// <summary>The page in front: the top modal page, else the shell's or navigation's current one.</summary>
 	public Page? CurrentPage => Dispatcher.Run(FrontPage);

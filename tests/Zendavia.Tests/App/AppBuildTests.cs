@@ -11,33 +11,12 @@ namespace Zendavia.Tests.App;
 [Collection(AppCollection.Name)]
 public class AppBuildTests(BootedApp app) : IClassFixture<BootedApp>
 {
-    /// <summary>Pages whose XAML names controls that exist nowhere in the sources: the file and the error.</summary>
-    private static readonly Dictionary<string, string> XamlPending = new()
-    {
-        ["Zendavia.Pages.RegisterPageEmbedded"] = UserContentPage,
-        ["Zendavia.Pages.DeleteAccountPageEmbedded"] = UserContentPage,
-        ["Zendavia.Pages.Gamers.HomePageEmbedded"] = UserContentPage,
-        ["Zendavia.Pages.Gamers.NewAccountRoleIntegrationPage"] = UserContentPage,
-        ["Zendavia.Pages.Organizations.OrganizationHomePage"] = UserContentPage,
-        ["Zendavia.Pages.Organizations.OrganizationLibraryPage"] = UserContentPage,
-        ["Zendavia.Pages.Admins.AdminKollectionSetsPage"] = "Pages/Admins/AdminKollectionSetsPage.xaml 67:22: Type KollectionSetCollection not found in xmlns clr-namespace:Zendavia.Controls.Admins",
-        ["Zendavia.Pages.Admins.AdminVersioningPage"] = "Pages/Admins/AdminVersioningPage.xaml 17:33: MarkupExtension not found for controls:RoundedRectangle",
-    };
-
-    private const string UserContentPage = "Controls/Layout/UserContentPage.xaml 248:38: MarkupExtension not found for vm:HasUiConverter";
-
     public static TheoryData<string> Pages() => new(new ServiceCollection().AddPages()
-        .Select(page => page.ServiceType.FullName!).Distinct().Where(page => !XamlPending.ContainsKey(page)));
+        .Select(page => page.ServiceType.FullName!).Distinct());
 
     public static TheoryData<string> Popups() => new(typeof(MauiProgram).Assembly.GetTypes()
         .Where(type => type.IsSubclassOf(typeof(Popup)) && !type.IsAbstract && !type.ContainsGenericParameters)
-        .Select(type => type.FullName!).Where(popup => !XamlPending.ContainsKey(popup)));
-
-    public static TheoryData<string> Pending() => new(XamlPending.Keys);
-
-    [Theory(Skip = "These XAML files name controls that exist nowhere in the sources (README); XamlPending names each file and error")]
-    [MemberData(nameof(Pending))]
-    public void A_page_or_popup_with_pending_xaml_builds(string type) => Assert.NotNull(app.Host.Dispatcher.Run(() => Build(typeof(MauiProgram).Assembly.GetType(type)!)));
+        .Select(type => type.FullName!));
 
     [Theory]
     [MemberData(nameof(Pages))]

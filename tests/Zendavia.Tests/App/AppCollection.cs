@@ -1,8 +1,11 @@
 using System.Net.Sockets;
+using System.Reflection;
+using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.AspNetCore.Builder;
 using Zendavia.Environmental;
 using Zendavia.Host;
 using Zendavia.Pages;
+using Zendavia.ViewModels;
 using ZendaviaApi;
 
 namespace Zendavia.Tests.App;
@@ -44,12 +47,18 @@ public sealed class ApiServer : IAsyncLifetime
 }
 
 /// <summary>One app per test class, started through HostPlatform with its own data folder, shown at its login page.</summary>
-public sealed class BootedApp
+public sealed class BootedApp : IDisposable
 {
     public HostPlatform Host { get; }
 
     public BootedApp()
     {
+        // Each app starts as in a fresh process: an app booted before it in this test process left
+        // its routes in Shell's route table, its recipients in the default messenger, and the
+        // bootstrap's once-per-process flag set (so the new app would not register its own routes).
+        typeof(Microsoft.Maui.Controls.Routing).GetMethod("Clear", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
+        WeakReferenceMessenger.Default.Reset();
+        typeof(BootstrapViewModel).GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, false);
         Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, TextWriter.Null, () => null);
         Until(() => Host.CurrentPage is LoginPage);
     }
@@ -67,4 +76,6 @@ public sealed class BootedApp
         }
         return true;
     }
+
+    public void Dispose() => Host.Dispose();
 }

@@ -334,6 +334,13 @@ public partial class UserContentPage : PageBase
 		}
 	}
 
+	/// <summary> The mobile templates' options button shows or hides their <c>DraggablePane</c>. <br/> </summary>
+	private void OnTogglePageOptionsClicked(object? sender, EventArgs e)
+	{
+		if (GetTemplateChild("DraggablePane") is VisualElement pane)
+			pane.IsVisible = !pane.IsVisible;
+	}
+
 	private static void OnContentWidthChanged(BindableObject bindable, object _, object newValue)
 	{
 		if (bindable is not UserContentPage contentPage || newValue is not ContentWidthSetting isFullWidth)

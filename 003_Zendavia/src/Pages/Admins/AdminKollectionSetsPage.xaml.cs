@@ -19,5 +19,9 @@ public partial class AdminKollectionSetsPage : CoreContentPage
         // The XAML's compiled bindings and its Editing triggers resolve against this view model
         // type.
         this.BindingContext = viewModel;
+
+        // Enabled sets are edited in place; the paged list offers the actions on each set.
+        this.EnabledKollectionSetsCollection.ItemTemplate = new DataTemplate(() => new KollectionSetItemTemplate(this).LoadDataTemplate());
+        this.KollectionSetsCollection.ItemTemplate = new DataTemplate(this.LoadDataTemplate);
     }
 }

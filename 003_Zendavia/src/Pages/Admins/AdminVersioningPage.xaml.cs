@@ -1,4 +1,5 @@
 using Zendavia.Controls.Layout;
+using Zendavia.Models.Admins;
 using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Pages.Admins;
@@ -10,5 +11,14 @@ public partial class AdminVersioningPage : CoreContentPage
         InitializeComponent();
         // Bindings declared in the loaded XAML resolve against this view model.
         BindingContext = viewModel;
+    }
+
+    private void PrimarySelection_OnSelectionChanged(object? sender, SelectedItemChangedEventArgs e)
+    {
+        // The game picked in the search results becomes the primary game.
+        if (e.SelectedItem is AdminGame game && BindingContext is AdminVersioningViewModel viewModel)
+        {
+            viewModel.SelectPrimaryCommand.Execute(game);
+        }
     }
 }

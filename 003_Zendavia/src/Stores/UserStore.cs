@@ -27,7 +27,7 @@ public class UserStore : IUserStore
     {
         // Each summary is copied into a new Friend before caching.
         var friends = users.Select(MapToFriend).ToList();
-        await _repository.CreateOrUpdateCacheAsync(friends);
+        await _repository.CreateOrUpdateCacheAsync<Friend>(friends);
     }
 
     public async Task CreateOrUpdate(UserSummary user)

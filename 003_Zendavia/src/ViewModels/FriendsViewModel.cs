@@ -66,7 +66,8 @@ public partial class FriendsViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// Reads the signed-in profile from the session and loads the friends list once.
+    /// Reads the signed-in profile from the session and loads the friends list once, refreshed from
+    /// the API (a first-page load would read only the local store, which is empty on a cold start).
     /// </summary>
     public async Task ResumeAccountAsync()
     {
@@ -75,7 +76,7 @@ public partial class FriendsViewModel : ViewModelBase
 
         if (_loaded) return;
         _loaded = true;
-        await LoadUsers(init: true);
+        await LoadUsers(init: false);
     }
 
     [RelayCommand]

@@ -147,6 +147,8 @@ public sealed class SeedAccount
     public long CountryId { get; set; } = 1;
     public long LanguageId { get; set; } = 1;
     public List<SeedFamilyProfile> FamilyProfiles { get; set; } = [];
+    /// <summary>Emails of the accounts whose primary profiles are this one's friends.</summary>
+    public List<string> Friends { get; set; } = [];
 }
 
 public sealed class SeedFamilyProfile

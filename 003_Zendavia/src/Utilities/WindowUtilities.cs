@@ -24,14 +24,21 @@ public static class WindowUtilities
 
     /// <summary>
     /// True when the window's native window is the foreground window. Without a native window it
-    /// is false.
+    /// is false; where the system cannot be asked, the window is taken to be in use.
     /// </summary>
     public static bool IsWindowFocused(ZendaviaWindow window)
     {
         if (window.Handler?.PlatformView is not MauiWinUIWindow nativeWindow)
             return false;
 
-        return GetForegroundWindow() == nativeWindow.WindowHandle;
+        try
+        {
+            return GetForegroundWindow() == nativeWindow.WindowHandle;
+        }
+        catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
+        {
+            return true;
+        }
     }
 
     [DllImport("user32.dll")]

@@ -121,7 +121,7 @@ public static class AuthRoutes
             }
         });
 
-        // v1 IAccountsApiClient.GetAccount: the account with its gamer role.
+        // v1 IAccountsApiClient.GetAccount: the account with its role.
         api.V1Authed.MapGet("/accounts", (HttpContext ctx, Store store) =>
         {
             lock (store.Gate)
@@ -139,7 +139,7 @@ public static class AuthRoutes
                         {
                             Id = account.RoleId,
                             DisplayName = primary.DisplayName,
-                            Role = Role.Gamer,
+                            Role = account.Role,
                             FallbackColorIndex = primary.FallbackColorIndex,
                             SolrelioSkinId = account.SolrelioSkinId,
                             Biography = primary.Biography,

@@ -1,6 +1,7 @@
-// Stands in for the Zendavia backend's v1 library-side routes: saved game filters, the gamer role's
-// name and biography, play history ("continue exploring"), suggestions, other profiles' games and
-// the game subscription services an account has.
+// Stands in for the Zendavia backend's v1 library-side routes: the profile's own library (inventory)
+// and its suggested filters, saved game filters, the gamer role's name and biography, play history
+// ("continue exploring"), suggestions, other profiles' games and the game subscription services an
+// account has.
 using Microsoft.AspNetCore.Http;
 using Zendavia.Shared.Constants;
 using Zendavia.Shared.Dtos.v1;
@@ -30,9 +31,83 @@ public static class LibraryRoutes
     private static bool MaySee(Store store, Profile me, Profile target) =>
         target.AccountId == me.AccountId || store.StatusFor(me.Id, target.Id) == Zendavia.Shared.Domain.Enums.UserRelationshipRelativeStatus.AcceptedFriendRequest;
 
+    /// <summary>
+    /// A game as the profile's library shows it: every platform of the game as a source, playable
+    /// where the profile holds an entitlement on it, and the profile's own marks.
+    /// </summary>
+    private static EntitlementGameDto Inventory(Store store, SeedGame x, Profile me)
+    {
+        var marks = me.Games.TryGetValue(x.Id, out var m) ? m : new GameMarks();
+        var sources = x.Platforms.Select(p =>
+        {
+            var sourceId = ProductSourceTypes.InternalNameToId(p.InternalName);
+            return new InventoryGameSourceDto
+            {
+                ProductId = x.Id, InternalName = p.InternalName, DisplayName = ProductSourceTypes.IdToDisplayName(sourceId),
+                ReleaseDateUtc = x.ReleaseDate, ExternalId = p.ExternalId, StorePageUrl = p.StorePageUrl ?? string.Empty,
+                Playable = store.Entitlements.Any(e => e.ProfileId == me.Id && e.ItemId == x.Id && e.ProductSourceId == sourceId)
+            };
+        }).ToList();
+        return new EntitlementGameDto
+        {
+            Id = x.Id, Name = x.Name, Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Rating = Rating(x),
+            Hidden = marks.Hidden, Favorite = marks.Favorite, HasMods = marks.HasMods,
+            LastPlayedDate = me.History.Where(h => h.ProductId == x.Id).Select(h => (DateTime?)h.At).Max(),
+            Genres = x.GenreIds.Select(id => store.Seed.Genres.FirstOrDefault(n => n.Id == id)).OfType<SeedNamed>()
+                .Select(n => new GamingGenreDto { Id = n.Id, Name = n.Name, Power = n.Power }).ToList(),
+            Sources = sources,
+            Owned = sources.Any(s => s.Playable),
+            DefaultSource = sources.FirstOrDefault(s => s.InternalName == marks.DefaultLauncher)
+        };
+    }
+
     public static void Map(Api api)
     {
         var g = api.V1Authed;
+
+        // The profile's library: the games it holds an entitlement for, by name. Hidden games are
+        // left out unless includeHidden; hidden=true lists only hidden ones.
+        g.MapGet("/games/inventory", (HttpContext ctx, Store store) =>
+        {
+            var hidden = Http.Bool(ctx, "hidden");
+            var includeHidden = Http.Bool(ctx, "includeHidden") ?? false;
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                var games = Owned(store, me.Id).OrderBy(x => x.Name).Select(x => Inventory(store, x, me))
+                    .Where(x => hidden is { } h ? x.Hidden == h : includeHidden || !x.Hidden);
+                return Http.V1(Http.Paginate(games, Http.Page(ctx)));
+            }
+        });
+
+        g.MapGet("/games/inventory/{id:long}", (long id, HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return Owned(store, me.Id).FirstOrDefault(x => x.Id == id) is { } game
+                    ? Http.V1(Inventory(store, game, me))
+                    : Http.NotFound($"Game {id} in the library");
+            }
+        });
+
+        // Suggested library filters: one per genre of the profile's own games, strongest genre first.
+        g.MapGet("/games/suggested-filters", (HttpContext ctx, Store store) =>
+        {
+            var filterType = Http.Str(ctx, "filterType") ?? "Library";
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                var genreIds = Owned(store, me.Id).SelectMany(x => x.GenreIds).ToHashSet();
+                return Http.V1(store.Seed.Genres.Where(x => genreIds.Contains(x.Id)).OrderByDescending(x => x.Power).Select(x => new AccountGameFilterDto
+                {
+                    Id = x.Id, Name = x.Name, FilterType = filterType, Genres = [x.Id]
+                }).ToList());
+            }
+        });
 
         g.MapGet("/account-game-filters", (HttpContext ctx, Store store) =>
         {

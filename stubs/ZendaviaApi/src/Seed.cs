@@ -146,7 +146,11 @@ public sealed class SeedAccount
     public string DisplayName { get; set; } = string.Empty;
     public long CountryId { get; set; } = 1;
     public long LanguageId { get; set; } = 1;
+    /// <summary>The account's one role (AccountRoleDto.Role); the admin console opens for Admin.</summary>
+    public Zendavia.Shared.Enums.Role Role { get; set; }
     public List<SeedFamilyProfile> FamilyProfiles { get; set; } = [];
+    /// <summary>Games the primary profile holds an entitlement for, each on one of the game's platforms.</summary>
+    public List<SeedOwnedGame> OwnedGames { get; set; } = [];
     /// <summary>Emails of the accounts whose primary profiles are this one's friends.</summary>
     public List<string> Friends { get; set; } = [];
 }
@@ -156,4 +160,12 @@ public sealed class SeedFamilyProfile
     public string DisplayName { get; set; } = string.Empty;
     public AgeGroupId AgeGroupId { get; set; }
     public string? Pin { get; set; }
+}
+
+/// <summary>An entitlement a seeded account starts with: a catalogue game on one of its platforms
+/// (a product source's internal name).</summary>
+public sealed class SeedOwnedGame
+{
+    public long GameId { get; set; }
+    public string InternalName { get; set; } = string.Empty;
 }

@@ -44,6 +44,7 @@ public static class ZendaviaApiServer
         GameRoutes.Map(api);
         InventoryRoutes.Map(api);
         LibraryRoutes.Map(api);
+        AdminRoutes.Map(api);
         if (app.Configuration.GetValue<bool>("TestRoutes"))
             MapTestRoutes(app);
         return app;

@@ -313,12 +313,13 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
         Content = contentGrid;
     }
 
-    private static T FindStaticResource<T>(string key)
+    private T FindStaticResource<T>(string key)
     {
-        object value = null;
-        // A missing key or no current application leaves value null; for a value type such as
+        // As a StaticResource would: the page's own resources (CoreContentPage's control templates)
+        // first, then the application's. A missing key leaves value null; for a value type such as
         // Color the cast then throws.
-        Application.Current?.Resources.TryGetValue(key, out value);
+        if (!Resources.TryGetValue(key, out var value))
+            Application.Current?.Resources.TryGetValue(key, out value);
         return (T)value;
     }
 

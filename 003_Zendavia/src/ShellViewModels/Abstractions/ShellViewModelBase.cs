@@ -431,10 +431,10 @@ public abstract partial class ShellViewModelBase
         if (!_connectivityService.IsOnline)
             return;
 
-        // An authenticated user with a known role who has not yet picked an account type is sent
-        // to the selection page instead of the tab. The tab selection is then dropped.
+        // An authenticated user with a known role other than admin who has not yet picked an
+        // account type is sent to the selection page instead of the tab. The tab selection is then dropped.
         if (!_userSession.IsAccountTypeSelected
-            && _userSession.CurrentRole != Role.None
+            && _userSession.CurrentRole is not (Role.None or Role.Admin)
             && _userSession.IsAuthenticated)
         {
             await GoToPageAsync(
@@ -471,7 +471,7 @@ public abstract partial class ShellViewModelBase
             Current.CurrentItem = flyoutItem;
             // The index is taken from the full flyout list, not only the enabled items. A value of
             // -1 keeps the previous index so that keyboard tabbing still has a valid anchor.
-            var index = Current.FlyoutItems.Cast<FlyoutItem>().ToList().IndexOf(flyoutItem);
+            var index = Current.Items.Cast<FlyoutItem>().ToList().IndexOf(flyoutItem);
             if (index > -1)
             {
                 _currFlyoutIndex = index;
@@ -503,7 +503,7 @@ public abstract partial class ShellViewModelBase
     [RelayCommand]
     public async Task GoToTransferPageAsync()
     {
-        var downloadItem = Current?.FlyoutItems.Cast<FlyoutItem>().FirstOrDefault(a =>
+        var downloadItem = Current?.Items.Cast<FlyoutItem>().FirstOrDefault(a =>
             a.Title == Strings.Common_Navigation_Downloads
         );
         if (downloadItem is not null)
@@ -525,8 +525,8 @@ public abstract partial class ShellViewModelBase
 
     private void SelectNextFlyoutDebounced()
     {
-        var current = Current?.FlyoutItems.Cast<FlyoutItem>().ElementAtOrDefault(_currFlyoutIndex);
-        var enabledItems = Current?.FlyoutItems.Cast<FlyoutItem>()
+        var current = Current?.Items.Cast<FlyoutItem>().ElementAtOrDefault(_currFlyoutIndex);
+        var enabledItems = Current?.Items.Cast<FlyoutItem>()
             .Where(a => a.IsEnabled)
             .ToList();
         if (enabledItems is null || enabledItems.Count == 0 || current is null)
@@ -536,14 +536,14 @@ public abstract partial class ShellViewModelBase
         var index = enabledItems.IndexOf(current) + 1;
         if (index < enabledItems.Count)
         {
-            _currFlyoutIndex = Current!.FlyoutItems.Cast<FlyoutItem>().ToList().IndexOf(enabledItems[index]);
+            _currFlyoutIndex = Current!.Items.Cast<FlyoutItem>().ToList().IndexOf(enabledItems[index]);
             DebouncedSelectFlyout(enabledItems[index]);
         }
     }
     private void SelectPreviousFlyoutDebounced()
     {
-        var current = Current?.FlyoutItems.Cast<FlyoutItem>().ElementAtOrDefault(_currFlyoutIndex);
-        var enabledItems = Current?.FlyoutItems.Cast<FlyoutItem>()
+        var current = Current?.Items.Cast<FlyoutItem>().ElementAtOrDefault(_currFlyoutIndex);
+        var enabledItems = Current?.Items.Cast<FlyoutItem>()
             .Where(a => a.IsEnabled)
             .ToList();
         if (enabledItems is null || enabledItems.Count == 0 || current is null)
@@ -551,7 +551,7 @@ public abstract partial class ShellViewModelBase
         var index = enabledItems.IndexOf(current) - 1;
         if (index >= 0)
         {
-            _currFlyoutIndex = Current!.FlyoutItems.Cast<FlyoutItem>().ToList().IndexOf(enabledItems[index]);
+            _currFlyoutIndex = Current!.Items.Cast<FlyoutItem>().ToList().IndexOf(enabledItems[index]);
             DebouncedSelectFlyout(enabledItems[index]);
         }
     }

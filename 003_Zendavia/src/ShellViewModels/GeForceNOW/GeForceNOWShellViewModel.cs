@@ -74,7 +74,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
             if (IsGaming && InstallationId == source.ProductId) return;
             // Lookup is by localized title; if no flyout item carries the Play Now string, nothing
             // changes and the call returns quietly.
-            var playNow = Current?.FlyoutItems.Cast<FlyoutItem>().FirstOrDefault(item => item.Title == Strings.OrganizationPages_Home_PlayNow);
+            var playNow = Current?.Items.Cast<FlyoutItem>().FirstOrDefault(item => item.Title == Strings.OrganizationPages_Home_PlayNow);
             if (playNow is null) return;
             // The id and URL are set before the flyout switch, so the play page opens on the new
             // game rather than the previous URL.
@@ -106,7 +106,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
 
             // The last flyout item is assumed to host game details; the full-screen mode follows
             // before the page is pushed.
-            await SelectFlyout(Current.FlyoutItems.Cast<FlyoutItem>().Last());
+            await SelectFlyout(Current.Items.Cast<FlyoutItem>().Last());
             IsGaming = true;
 
             await GoToPageAsync("GameDetailsPage", NavigationPageName.GameDetails, true, new Dictionary<string, object>() { { "GameId", id } });
@@ -120,7 +120,7 @@ namespace Zendavia.ShellViewModels.GeForceNOW
             // The stack is popped first so the library flyout comes back at its root page rather
             // than a nested details page.
             await PopToRootAsync();
-            await SelectFlyout(Current.FlyoutItems.Cast<FlyoutItem>().First());
+            await SelectFlyout(Current.Items.Cast<FlyoutItem>().First());
 
             // Resetting the URL drops the game-id query, so the embedded view stops showing the
             // game.

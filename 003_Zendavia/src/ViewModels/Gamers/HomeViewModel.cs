@@ -551,7 +551,7 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
         // navigation is the fallback when that item is not found.
         if (Shell.Current is GamerAppShell gamerShell)
         {
-            var libraryFlyoutItem = gamerShell.FlyoutItems
+            var libraryFlyoutItem = gamerShell.Items
                 .OfType<SolrelioFlyoutItem>()
                 .FirstOrDefault(a => a.Key == NavigationPageName.Library);
 

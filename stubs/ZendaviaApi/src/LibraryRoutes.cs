@@ -1,5 +1,5 @@
 // Stands in for the Zendavia backend's v1 library-side routes: the profile's own library (inventory)
-// and its suggested filters, saved game filters, the gamer role's name and biography, play history
+// and its suggested filters, the streamable games, saved game filters, the gamer role's name and biography, play history
 // ("continue exploring"), suggestions, other profiles' games and the game subscription services an
 // account has.
 using Microsoft.AspNetCore.Http;
@@ -90,6 +90,26 @@ public static class LibraryRoutes
                 return Owned(store, me.Id).FirstOrDefault(x => x.Id == id) is { } game
                     ? Http.V1(Inventory(store, game, me))
                     : Http.NotFound($"Game {id} in the library");
+            }
+        });
+
+        // Streamable games: catalogue games with a cloud-streaming source (GeForce NOW, Xbox Cloud), by
+        // name, with the profile's marks; hidden ones are left out.
+        g.MapGet("/games/streamable", (HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                var games = store.Seed.Games
+                    .Where(x => x.Platforms.Any(p => p.InternalName is ProductSourceTypes.GeForceNOW or ProductSourceTypes.XboxCloud))
+                    .OrderBy(x => x.Name).Select(x => Inventory(store, x, me)).Where(x => !x.Hidden)
+                    .Select(x => new StreamableGameDto
+                    {
+                        Id = x.Id, Name = x.Name, Favorite = x.Favorite, Hidden = x.Hidden, Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard,
+                        Genres = x.Genres, Sources = x.Sources, Rating = x.Rating, DefaultSource = x.DefaultSource
+                    });
+                return Http.V1(Http.Paginate(games, Http.Page(ctx)));
             }
         });
 

@@ -96,6 +96,8 @@ public partial class App : Application
         // StartHostedServicesAsync runs synchronously until its first incomplete await, so some
         // services may already be starting when this resolves.
         _tickScheduler = provider.GetRequiredService<TickScheduler>();
+        provider.GetRequiredService<Zendavia.Services.Orchestrations.ILogoutOrchestration>();
+        provider.GetRequiredService<Zendavia.Services.Orchestrations.IProfileReselectOrchestration>();
         
         inputManager.AppInputReceived += InputManager_AppInputReceived;
         inputManager.InputDeviceChanged += InputManager_InputDeviceChanged;

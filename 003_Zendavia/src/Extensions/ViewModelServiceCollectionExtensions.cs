@@ -95,6 +95,8 @@ public static class ViewModelServiceCollectionExtensions
         // namespace.
         services.AddTransient<Zendavia.ViewModels.Gamers.HomeViewModel>();
         services.AddTransient<ZendaviaPlusCancelationPopupViewModel>();
+        services.AddTransient<ZendaviaPlusPopupViewModel>();
+        services.AddTransient<CheckoutPopupViewModel>();
         services.AddTransient<ZendaviaPlusConfirmationViewModel>();
         services.AddTransient<ZendaviaPlusManagementViewModel>();
         services.AddTransient<ZendaviaPlusUpdatePaymentMethodPopupViewModel>();

@@ -13,5 +13,6 @@ public partial class ProfilePage : CoreContentPage
     public ProfilePage(ProfileViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        BindingContext = viewModel;
     }
 }

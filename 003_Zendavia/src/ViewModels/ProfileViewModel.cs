@@ -60,7 +60,7 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 	public bool PersonalProfile
 	{
 		get => (TargetProfileId != Guid.Empty && TargetProfileId == _userSession.ProfileId)
-			   || (TargetProfileId == Guid.Empty && TargetAccountRoleId == _userSession.CurrentAccountRole.Id);
+			   || (TargetProfileId == Guid.Empty && TargetAccountRoleId == _userSession.CurrentAccountRole?.Id);
 	}
 
 	[ObservableProperty]
@@ -117,6 +117,9 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 		// app, including the messages its own commands send.
 		Deps.Messenger.Register(this);
 	}
+
+	/// <summary>The page loads the target profile once navigation has set TargetProfileId.</summary>
+	public override Task InitializeAsync() => GetProfile();
 
 	public async Task GetProfile()
 	{

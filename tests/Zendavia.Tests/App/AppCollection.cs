@@ -5,6 +5,8 @@ using Microsoft.AspNetCore.Builder;
 using Zendavia.Environmental;
 using Zendavia.Host;
 using Zendavia.Pages;
+using Zendavia.Pages.Gamers;
+using Zendavia.StateManagement;
 using Zendavia.ViewModels;
 using ZendaviaApi;
 
@@ -75,6 +77,35 @@ public sealed class BootedApp : IDisposable
             Thread.Sleep(100);
         }
         return true;
+    }
+
+    /// <summary>
+    /// Signs in from the login page and goes on to the gamer home page. The stub keeps its state for
+    /// the whole run, so the account type is asked only at an account's first sign-in (the free one
+    /// is taken); later sign-ins of a debug build list the profiles (the named one is taken).
+    /// </summary>
+    public void SignIn(string email, string password, string profile)
+    {
+        Host.Execute($"type Email_Entry={email}");
+        Host.Execute($"type Password_Entry={password}");
+        Host.Execute("tap Log in");
+        var session = Host.Services.GetRequiredService<IUserSession>();
+        Assert.True(Until(() => session.IsAuthenticated && Host.CurrentPage is AccountTypeSelectionPage or FamilyProfilePage
+            || session.IsAccountTypeSelected && Host.CurrentPage is HomePage), Host.Render());
+        if (Host.CurrentPage is HomePage)
+            return;
+        if (Host.CurrentPage is AccountTypeSelectionPage)
+        {
+            Host.Execute("tap Free");
+            Host.Execute("tap Select account");
+        }
+        else
+        {
+            // The profiles answer taps once the page has initialized.
+            Assert.True(Until(() => Host.CurrentPage is FamilyProfilePage { Initialization.IsCompleted: true }), Host.Render());
+            Host.Execute($"tap {profile}");
+        }
+        Assert.True(Until(() => Host.CurrentPage is HomePage), Host.Render());
     }
 
     public void Dispose() => Host.Dispose();

@@ -11,19 +11,7 @@ public class LibraryJobTests(BootedApp app) : IClassFixture<BootedApp>
     public void The_library_lists_the_profiles_games_a_playlist_narrows_it_and_a_card_opens_the_games_details()
     {
         var host = app.Host;
-        host.Execute("type Email_Entry=ben@zendavia.test");
-        host.Execute("type Password_Entry=Gravel#2024");
-        host.Execute("tap Log in");
-        var session = host.Services.GetRequiredService<IUserSession>();
-        Assert.True(app.Until(() => session.IsAuthenticated), host.Render());
-        // The account type is asked for once per account.
-        if (!session.IsAccountTypeSelected)
-        {
-            Assert.True(app.Until(() => host.Render().Contains("Select account")), host.Render());
-            host.Execute("tap Free");
-            host.Execute("tap Select account");
-        }
-        Assert.True(app.Until(() => host.Render().Contains("[tap] Library")), host.Render());
+        app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
 
         host.Execute("tap Library");
         // The library's help popup shows first.

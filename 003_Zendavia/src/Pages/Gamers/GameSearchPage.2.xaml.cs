@@ -339,8 +339,8 @@ namespace Zendavia.Pages.Gamers
 		}
 
 		/// <summary>
-		/// Item template of the Zendavia results: the game's cover; a tap opens its details through
-		/// the gamer shell's GoToGameDetailsPageCommand.
+		/// Item template of the Zendavia results: the public game card (the game's cover; a tap opens
+		/// its details through the card's own NavigateToGameDetailsCommand).
 		/// </summary>
 		private sealed class ZendaviaGameCardTemplate
 		{
@@ -349,14 +349,7 @@ namespace Zendavia.Pages.Gamers
 
 			internal object LoadDataTemplate()
 			{
-				var cover = new Image { Aspect = Aspect.AspectFill };
-				cover.SetBinding(Image.SourceProperty, "Cover");
-
-				var card = new ContentButton { Content = cover };
-				card.SetBinding(ContentButton.CommandProperty, new Binding(
-					"GoToGameDetailsPageCommand",
-					source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestorBindingContext, typeof(Zendavia.ShellViewModels.GamerShellViewModel))));
-				card.SetBinding(ContentButton.CommandParameterProperty, ".");
+				var card = new Zendavia.Templates.ContentViews.PublicGameCard();
 				card.SetBinding(ToolTipProperties.TextProperty, "Name");
 				card.SetBinding(SemanticProperties.DescriptionProperty, "Name");
 				return card;

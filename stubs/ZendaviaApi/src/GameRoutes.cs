@@ -1,5 +1,5 @@
 // Stands in for the Zendavia backend's v1 game, store and catalogue routes: search, details,
-// per-profile marks (favourite, hidden, mods, bookmarks, wishlist), store listings, kollections,
+// per-profile marks (favourite, hidden, mods, bookmarks, wishlist), store listings, kollections (the featured one, the event status),
 // organizations and the public lists (countries, languages, genres, player modes).
 using Microsoft.AspNetCore.Http;
 using Zendavia.Shared.Constants;
@@ -277,6 +277,41 @@ public static class GameRoutes
                     .OrderByDescending(x => x.GenreIds.Intersect(game.GenreIds).Count() + x.TagIds.Intersect(game.TagIds).Count())
                     .ThenBy(x => x.Name)
                     .Take(amount).Select(Public).ToList());
+            }
+        });
+
+        // The featured kollection: the store's featured games in their order. No other unique
+        // attribute has games in the seed.
+        pub.MapGet("/public/kollections/{attribute}", (string attribute, Store store) =>
+        {
+            if (!Enum.TryParse<UniqueKollectionAttribute>(attribute, true, out var unique) || unique != UniqueKollectionAttribute.Featured)
+                return Http.NotFound($"Kollection {attribute}");
+            lock (store.Gate)
+                return Http.V1(new FeaturedKollectionDto
+                {
+                    Id = (long)unique,
+                    Name = unique.ToString(),
+                    Games = store.Seed.Games.Where(x => x.Featured is not null).OrderBy(x => x.Featured!.SortOrder)
+                        .Select(x => new FeaturedKollectionGameDto
+                        {
+                            Id = x.Id, Name = x.Name, ProductId = x.Id, SortOrder = x.Featured!.SortOrder,
+                            BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background, Rating = Rating(x)
+                        }).ToList()
+                });
+        });
+
+        // Whether an event (an enabled desktop kollection set) runs now: the one that started last.
+        pub.MapGet("/public/kollection-sets/status", (Store store) =>
+        {
+            var now = DateTime.UtcNow;
+            lock (store.Gate)
+            {
+                var running = store.KollectionSets.Where(k => k.Enabled && !k.IsMobile && k.StartDate <= now && now <= k.EndDate)
+                    .MaxBy(k => k.StartDate);
+                return Http.V1(new PublicEventKollectionStatusDto
+                {
+                    Active = running is not null, Name = running?.Name, Description = running?.Description, UpdatedDate = running?.UpdatedDate
+                });
             }
         });
 

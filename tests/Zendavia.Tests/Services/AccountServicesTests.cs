@@ -99,7 +99,7 @@ public class AccountServicesTests
         });
         var mapper = new Mapper(Zendavia.Mappers.MapsterConfig.Build());
         var service = new StreamableLibraryService(NullLogger<StreamableLibraryService>.Instance, mapper,
-            http.Client<ILibraryApiClient>(), http.Client<IGameApiClient>(), http.Client<IAccountsApiClient>());
+            http.Client<ILibraryApiClient>(), null!);
 
         Assert.Equal(5, (await service.GetLibraryGameAtIdWithoutSideEffects(5))!.Id);
 

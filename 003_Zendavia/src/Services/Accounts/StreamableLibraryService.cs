@@ -12,7 +12,7 @@ namespace Zendavia.Services.Accounts;
 
 /// <summary>
 /// The games the user can stream, read page by page from the streamable route; saved filters are
-/// the account's, as for the owned library.
+/// the account's, so the owned library's service handles them.
 /// </summary>
 public class StreamableLibraryService : ZendaviaServiceBase, ILibraryService
 {
@@ -20,19 +20,16 @@ public class StreamableLibraryService : ZendaviaServiceBase, ILibraryService
 
     private readonly IMapper _mapper;
     private readonly ILibraryApiClient _libraryClient;
-    private readonly IGameApiClient _gameClient;
-    private readonly IAccountsApiClient _accountsClient;
+    private readonly ILibraryService _library;
 
     public StreamableLibraryService(ILogger<StreamableLibraryService> logger,
         IMapper mapper,
         ILibraryApiClient libraryClient,
-        IGameApiClient gameClient,
-        IAccountsApiClient accountsClient) : base(logger)
+        [FromKeyedServices(LibraryType.General)] ILibraryService library) : base(logger)
     {
         _mapper = mapper;
         _libraryClient = libraryClient;
-        _gameClient = gameClient;
-        _accountsClient = accountsClient;
+        _library = library;
     }
 
     public LibraryType LibraryType => LibraryType.Streamable;
@@ -104,39 +101,12 @@ public class StreamableLibraryService : ZendaviaServiceBase, ILibraryService
         }
     }
 
-    public async Task<List<AccountGameFilterDto>> GetAccountGameFiltersAsync(string filterType)
-    {
-        var response = await _accountsClient.GetAccountGameFilters(filterType);
-        if (!response.IsSuccessful || response.Content == null)
-            return [];
+    // The saved and suggested filters are the account's, the same as for the owned library.
+    public Task<List<AccountGameFilterDto>> GetAccountGameFiltersAsync(string filterType) => _library.GetAccountGameFiltersAsync(filterType);
 
-        return response.Content;
-    }
+    public Task<List<AccountGameFilterDto>> GetSuggestedLibraryFilter(string filterType) => _library.GetSuggestedLibraryFilter(filterType);
 
-    public async Task<List<AccountGameFilterDto>> GetSuggestedLibraryFilter(string filterType)
-    {
-        var response = await _gameClient.GetSuggestedLibraryFilters(filterType);
-        if (!response.IsSuccessful || response.Content == null)
-            return [];
+    public Task<AccountGameFilterDto?> SaveLibraryFilterAsync(AccountGameFilterDto entity) => _library.SaveLibraryFilterAsync(entity);
 
-        return response.Content;
-    }
-
-    /// <summary>
-    /// Null when the save failed.
-    /// </summary>
-    public async Task<AccountGameFilterDto?> SaveLibraryFilterAsync(AccountGameFilterDto entity)
-    {
-        var response = await _accountsClient.SaveAccountGameFilter(entity);
-        if (!response.IsSuccessful || response.Content == null)
-            return null;
-
-        return response.Content;
-    }
-
-    public async Task<bool> DeleteLibraryFilterAsync(AccountGameFilterDto entity)
-    {
-        var response = await _accountsClient.DeleteAccountGameFilter(entity.Id);
-        return response.IsSuccessStatusCode;
-    }
+    public Task<bool> DeleteLibraryFilterAsync(AccountGameFilterDto entity) => _library.DeleteLibraryFilterAsync(entity);
 }

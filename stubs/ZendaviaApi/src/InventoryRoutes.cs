@@ -68,17 +68,7 @@ public static class InventoryRoutes
                         return Http.Error(404, SolrelioErrorCode.NotFound, $"No game {dto.ExternalId} on {internalName}.");
                     var existing = store.Entitlements.FirstOrDefault(e => e.ProfileId == me.Id && e.ProductSourceId == dto.ProductSourceId
                         && e.ExternalId == dto.ExternalId && e.ItemType == dto.ItemType);
-                    if (existing is null)
-                    {
-                        var now = DateTime.UtcNow;
-                        existing = new EntitlementRecord
-                        {
-                            Id = store.NextId(), Key = Guid.NewGuid(), AccountId = me.AccountId, ProfileId = me.Id,
-                            ItemType = dto.ItemType, ItemId = game.Id, ProductSourceId = dto.ProductSourceId, Amount = 1,
-                            ExternalId = dto.ExternalId!, CreatedDate = now, UpdatedDate = now
-                        };
-                        store.Entitlements.Add(existing);
-                    }
+                    existing ??= store.AddEntitlement(me, dto.ItemType, game.Id, dto.ProductSourceId, dto.ExternalId!, DateTime.UtcNow);
                     created.Add(Dto(existing));
                 }
                 return Http.V1(created);

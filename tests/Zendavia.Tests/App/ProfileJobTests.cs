@@ -15,25 +15,11 @@ public class ProfileJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
     IUserSession Session => app.Host.Services.GetRequiredService<IUserSession>();
 
-    /// <summary>Signs Cleo in (once per app; her account is these tests' own), choosing the free account type if the app asks for one.</summary>
+    /// <summary>Signs Cleo in (once per app; her account is these tests' own).</summary>
     void SignIn()
     {
-        var host = app.Host;
-        if (Session.IsAuthenticated)
-            return;
-        Assert.True(app.Until(() => host.CurrentPage is LoginPage), host.Render());
-        host.Execute("type Email_Entry=cleo@zendavia.test");
-        host.Execute("type Password_Entry=Harbor#2024");
-        host.Execute("tap Log in");
-        // A first sign-in passes the home page on its way to the account type; a later one (debug
-        // build) opens the profile list.
-        Assert.True(app.Until(() => Session.IsAuthenticated && host.CurrentPage is AccountTypeSelectionPage or FamilyProfilePage), host.Render());
-        if (host.CurrentPage is AccountTypeSelectionPage)
-        {
-            host.Execute("tap Free");
-            host.Execute("tap Select account");
-            Assert.True(app.Until(() => host.CurrentPage is not AccountTypeSelectionPage), host.Render());
-        }
+        if (!Session.IsAuthenticated)
+            app.SignIn("cleo@zendavia.test", "Harbor#2024", "Cleo");
     }
 
     /// <summary>Runs a command of the account menu (the gamer shell's icon dropdown).</summary>

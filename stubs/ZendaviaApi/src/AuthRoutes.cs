@@ -121,33 +121,31 @@ public static class AuthRoutes
             }
         });
 
-        // v1 IAccountsApiClient.GetAccount: the account with its role.
+        // v1 IAccountsApiClient.GetAccount: the account with its roles, its own first.
         api.V1Authed.MapGet("/accounts", (HttpContext ctx, Store store) =>
         {
             lock (store.Gate)
             {
                 var account = store.AccountOf(ctx.Current());
                 var primary = store.PrimaryProfile(account);
+                AccountRoleDto RoleDto(long id, Role role) => new()
+                {
+                    Id = id,
+                    DisplayName = primary.DisplayName,
+                    Role = role,
+                    FallbackColorIndex = primary.FallbackColorIndex,
+                    SolrelioSkinId = account.SolrelioSkinId,
+                    Biography = primary.Biography,
+                    RecordStatus = RecordStatus.Active,
+                    CreatedDate = primary.CreatedAt.UtcDateTime,
+                    UpdatedDate = primary.CreatedAt.UtcDateTime
+                };
                 return Http.V1(new AccountDto
                 {
                     Id = account.LegacyId.ToString(),
                     Email = account.Email,
                     LanguageId = account.LanguageId,
-                    AccountRoles =
-                    [
-                        new AccountRoleDto
-                        {
-                            Id = account.RoleId,
-                            DisplayName = primary.DisplayName,
-                            Role = account.Role,
-                            FallbackColorIndex = primary.FallbackColorIndex,
-                            SolrelioSkinId = account.SolrelioSkinId,
-                            Biography = primary.Biography,
-                            RecordStatus = RecordStatus.Active,
-                            CreatedDate = primary.CreatedAt.UtcDateTime,
-                            UpdatedDate = primary.CreatedAt.UtcDateTime
-                        }
-                    ]
+                    AccountRoles = [RoleDto(account.RoleId, account.Role), .. account.OtherRoles.Select(r => RoleDto(r.Value, r.Key))]
                 });
             }
         });

@@ -5,7 +5,7 @@ using Zendavia.Shared.Domain.Enums.EntityIds;
 
 namespace ZendaviaApi;
 
-public sealed class Seed
+public sealed partial class Seed
 {
     public List<SeedCountry> Countries { get; set; } = [];
     public List<SeedNamed> Languages { get; set; } = [];
@@ -118,6 +118,12 @@ public sealed class SeedKollection
     public long SortOrder { get; set; }
     public long Variant { get; set; }
     public List<long> GameIds { get; set; } = [];
+    /// <summary>The admin console's flags on the list: a desktop list, enabled, with no special place, unless the seed says otherwise.</summary>
+    public bool Enabled { get; set; } = true;
+    public bool IsMobile { get; set; }
+    public bool Featured { get; set; }
+    public bool Trending { get; set; }
+    public bool ZendaviaPlus { get; set; }
 }
 
 public sealed class SeedSkin
@@ -148,6 +154,8 @@ public sealed class SeedAccount
     public long LanguageId { get; set; } = 1;
     /// <summary>The account's one role (AccountRoleDto.Role); the admin console opens for Admin.</summary>
     public Zendavia.Shared.Enums.Role Role { get; set; }
+    /// <summary>Roles the account holds beside Role (the admin also holds Gamer).</summary>
+    public List<Zendavia.Shared.Enums.Role> OtherRoles { get; set; } = [];
     public List<SeedFamilyProfile> FamilyProfiles { get; set; } = [];
     /// <summary>Games the primary profile holds an entitlement for, each on one of the game's platforms.</summary>
     public List<SeedOwnedGame> OwnedGames { get; set; } = [];

@@ -84,7 +84,7 @@ public static class AdminContentRoutes
             var type = Http.Str(ctx, "type");
             var (min, max) = (Date(ctx, "minDate"), Date(ctx, "maxDate"));
             lock (store.Gate)
-                return Http.V1(Http.Paginate(store.Seed.KaiQueries
+                return Http.V1(Http.Paginate(store.KaiQueries
                     .Where(q => (type is null || q.Type == type) && (min is null || q.DailyDate >= min) && (max is null || q.DailyDate < max))
                     .OrderBy(q => q.DailyDate).ThenBy(q => q.Id), Http.Page(ctx)));
         });
@@ -92,7 +92,7 @@ public static class AdminContentRoutes
         {
             var type = Http.Str(ctx, "type");
             lock (store.Gate)
-                return Http.V1(store.Seed.KaiQueries.Where(q => q.Enabled && (type is null || q.Type == type)).OrderBy(q => q.SortOrder).ToList());
+                return Http.V1(store.KaiQueries.Where(q => q.Enabled && (type is null || q.Type == type)).OrderBy(q => q.SortOrder).ToList());
         });
         g.MapPost("/kai-queries", async (HttpContext ctx, Store store) =>
         {
@@ -103,13 +103,13 @@ public static class AdminContentRoutes
                 return error;
             lock (store.Gate)
             {
-                if (dto.Type == "Daily" && store.Seed.KaiQueries.Any(q => q.Type == "Daily" && q.DailyDate?.Date == dto.DailyDate!.Value.Date))
+                if (dto.Type == "Daily" && store.KaiQueries.Any(q => q.Type == "Daily" && q.DailyDate?.Date == dto.DailyDate!.Value.Date))
                     return Http.Error(409, SolrelioErrorCode.InvalidUserAction, $"There is already a daily Kai query for {dto.DailyDate:yyyy-MM-dd}.");
                 var query = new AdminKaiQueryDto
                 {
                     Id = store.NextId(), Title = dto.Title.Trim(), Query = dto.Query.Trim(), SortOrder = dto.SortOrder, DailyDate = dto.DailyDate?.Date, Type = dto.Type
                 };
-                store.Seed.KaiQueries.Add(query);
+                store.KaiQueries.Add(query);
                 return Http.V1(query);
             }
         });
@@ -118,7 +118,7 @@ public static class AdminContentRoutes
             var upload = await AdminRoutes.ImageUpload(ctx);
             lock (store.Gate)
             {
-                if (store.Seed.KaiQueries.FirstOrDefault(q => q.Id == id) is not { } query)
+                if (store.KaiQueries.FirstOrDefault(q => q.Id == id) is not { } query)
                     return Http.NotFound($"Kai query {id}");
                 if (upload is not { } image)
                     return Http.Error(400, SolrelioErrorCode.InvalidFileType, "A Kai query's image is an image file.");
@@ -135,14 +135,14 @@ public static class AdminContentRoutes
             {
                 foreach (var dto in dtos)
                 {
-                    if (store.Seed.KaiQueries.FirstOrDefault(q => q.Id == dto.Id) is not { } query)
+                    if (store.KaiQueries.FirstOrDefault(q => q.Id == dto.Id) is not { } query)
                         return Http.NotFound($"Kai query {dto.Id}");
                     if (CheckKaiQuery(dto.Title, dto.Query, query.Type, dto.DailyDate) is { } error)
                         return error;
                 }
                 foreach (var dto in dtos)
                 {
-                    var query = store.Seed.KaiQueries.First(q => q.Id == dto.Id);
+                    var query = store.KaiQueries.First(q => q.Id == dto.Id);
                     (query.Title, query.Query, query.SortOrder, query.DailyDate, query.Enabled) = (dto.Title.Trim(), dto.Query.Trim(), dto.SortOrder, dto.DailyDate?.Date, dto.Enabled);
                 }
                 return Results.NoContent();
@@ -151,7 +151,7 @@ public static class AdminContentRoutes
         g.MapDelete("/kai-queries/{id:long}", (long id, Store store) =>
         {
             lock (store.Gate)
-                return store.Seed.KaiQueries.RemoveAll(q => q.Id == id) > 0 ? Results.NoContent() : Http.NotFound($"Kai query {id}");
+                return store.KaiQueries.RemoveAll(q => q.Id == id) > 0 ? Results.NoContent() : Http.NotFound($"Kai query {id}");
         });
 
         // Suggested games: read and replaced as a whole list of catalogue games, each once.

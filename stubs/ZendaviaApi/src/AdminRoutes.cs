@@ -48,10 +48,16 @@ public static class AdminRoutes
     private static IEnumerable<AdminKollectionSetResponse> KollectionSets(Store store, bool? isMobile) =>
         store.KollectionSets.Where(s => isMobile is null || s.IsMobile == isMobile).OrderBy(s => s.StartDate).ThenBy(s => s.Id);
 
-    private static AdminKollectionResponse KollectionDto(Store store, SetKollection k) => new()
+    private static AdminKollectionResponse KollectionDto(Store store, SeedKollection k) => new()
     {
         Id = k.Id, Name = k.Name, SortOrder = k.SortOrder, Variant = k.Variant, Enabled = k.Enabled, GameCount = k.GameIds.Count(id => store.Game(id) is not null)
     };
+
+    /// <summary>The kollections of a set (an empty list for a set that has none yet).</summary>
+    private static List<SeedKollection> KollectionsOf(Store store, long setId) =>
+        store.SetKollections.TryGetValue(setId, out var kollections) ? kollections : store.SetKollections[setId] = [];
+
+    private static SeedKollection? SetKollection(Store store, long id) => store.SetKollections.Values.SelectMany(k => k).FirstOrDefault(k => k.Id == id);
 
     private static AdminGameDto Game(SeedGame g) => new()
     {
@@ -342,7 +348,7 @@ public static class AdminRoutes
                 if (set.Enabled)
                     return Http.Error(409, SolrelioErrorCode.CanNotBeDeleted, "Disable the kollection set before deleting it.");
                 store.KollectionSets.Remove(set);
-                store.SetKollections.RemoveAll(k => k.SetId == id);
+                store.SetKollections.Remove(id);
                 return Results.NoContent();
             }
         });
@@ -369,7 +375,7 @@ public static class AdminRoutes
                 return Http.V1(new KollectionSetDto
                 {
                     Id = set.Id, Name = set.Name, BackgroundColorArgb = set.BackgroundColorArgb, UpdatedDate = set.UpdatedDate,
-                    Kollections = store.SetKollections.Where(k => k.SetId == id && k.Enabled).OrderBy(k => k.SortOrder).Select(k => new KollectionDto
+                    Kollections = KollectionsOf(store, id).Where(k => k.Enabled).OrderBy(k => k.SortOrder).Select(k => new KollectionDto
                     {
                         Id = k.Id, Name = k.Name, SortOrder = k.SortOrder, Variant = k.Variant,
                         Games = k.GameIds.Select(store.Game).OfType<SeedGame>().Select((x, i) => KollectionGame(x, i + 1)).ToList()
@@ -384,14 +390,14 @@ public static class AdminRoutes
         {
             lock (store.Gate)
                 return store.KollectionSets.Any(s => s.Id == setId)
-                    ? Http.V1(store.SetKollections.Where(k => k.SetId == setId && k.Enabled).OrderBy(k => k.SortOrder).Select(k => KollectionDto(store, k)).ToList())
+                    ? Http.V1(KollectionsOf(store, setId).Where(k => k.Enabled).OrderBy(k => k.SortOrder).Select(k => KollectionDto(store, k)).ToList())
                     : Http.NotFound($"Kollection set {setId}");
         });
         g.MapGet("/kollection-sets/{setId:long}/kollections", (long setId, HttpContext ctx, Store store) =>
         {
             lock (store.Gate)
                 return store.KollectionSets.Any(s => s.Id == setId)
-                    ? Http.V1(Http.Paginate(store.SetKollections.Where(k => k.SetId == setId).OrderBy(k => k.SortOrder).ThenBy(k => k.Id).Select(k => KollectionDto(store, k)), Http.Page(ctx)))
+                    ? Http.V1(Http.Paginate(KollectionsOf(store, setId).OrderBy(k => k.SortOrder).ThenBy(k => k.Id).Select(k => KollectionDto(store, k)), Http.Page(ctx)))
                     : Http.NotFound($"Kollection set {setId}");
         });
         g.MapPost("/kollection-sets/{setId:long}/kollections", async (long setId, HttpContext ctx, Store store) =>
@@ -403,11 +409,11 @@ public static class AdminRoutes
             {
                 if (store.KollectionSets.All(s => s.Id != setId))
                     return Http.NotFound($"Kollection set {setId}");
-                var kollection = new SetKollection
+                var kollection = new SeedKollection
                 {
-                    Id = store.NextId(), SetId = setId, Name = request.Name.Trim(), SortOrder = request.SortOrder, Variant = request.Variant, Enabled = request.Enabled
+                    Id = store.NextId(), Name = request.Name.Trim(), SortOrder = request.SortOrder, Variant = request.Variant, Enabled = request.Enabled
                 };
-                store.SetKollections.Add(kollection);
+                KollectionsOf(store, setId).Add(kollection);
                 return Http.V1(KollectionDto(store, kollection));
             }
         });
@@ -420,35 +426,35 @@ public static class AdminRoutes
             {
                 foreach (var request in requests)
                 {
-                    if (store.SetKollections.All(k => k.Id != request.Id || k.SetId != setId))
+                    if (store.SetKollections.GetValueOrDefault(setId)?.Any(k => k.Id == request.Id) != true)
                         return Http.NotFound($"Kollection {request.Id} of set {setId}");
                     if (string.IsNullOrWhiteSpace(request.Name))
                         return Http.Error(400, SolrelioErrorCode.Validation, "A kollection needs a name.");
                 }
                 foreach (var request in requests)
                 {
-                    var kollection = store.SetKollections.First(k => k.Id == request.Id);
+                    var kollection = SetKollection(store, request.Id)!;
                     (kollection.Name, kollection.SortOrder, kollection.Variant, kollection.Enabled) = (request.Name.Trim(), request.SortOrder, request.Variant, request.Enabled);
                 }
-                return Http.V1(KollectionDto(store, store.SetKollections.First(k => k.Id == requests[0].Id)));
+                return Http.V1(KollectionDto(store, SetKollection(store, requests[0].Id)!));
             }
         });
         g.MapDelete("/kollection-sets/{setId:long}/kollections/{id:long}", (long setId, long id, Store store) =>
         {
             lock (store.Gate)
             {
-                if (store.SetKollections.FirstOrDefault(k => k.Id == id && k.SetId == setId) is not { } kollection)
+                if (store.SetKollections.GetValueOrDefault(setId)?.FirstOrDefault(k => k.Id == id) is not { } kollection)
                     return Http.NotFound($"Kollection {id} of set {setId}");
                 if (kollection.Enabled)
                     return Http.Error(409, SolrelioErrorCode.CanNotBeDeleted, "Disable the kollection before deleting it.");
-                store.SetKollections.Remove(kollection);
+                store.SetKollections[setId].Remove(kollection);
                 return Results.NoContent();
             }
         });
         g.MapGet("/kollections/{kollectionId:long}/games", (long kollectionId, Store store) =>
         {
             lock (store.Gate)
-                return store.SetKollections.FirstOrDefault(k => k.Id == kollectionId) is { } kollection
+                return SetKollection(store, kollectionId) is { } kollection
                     ? Http.V1(kollection.GameIds.Select(store.Game).OfType<SeedGame>().Select((x, i) => new AdminKollectionGameDto
                     {
                         Id = x.Id, ProductId = x.Id, SortOrder = i + 1, Name = x.Name, BackgroundTitleCard = x.BackgroundTitleCard
@@ -460,7 +466,7 @@ public static class AdminRoutes
             var games = await Http.Body<List<CreateKollectionGameDto>>(ctx, ApiJson.V1);
             lock (store.Gate)
             {
-                if (store.SetKollections.FirstOrDefault(k => k.Id == kollectionId) is not { } kollection)
+                if (SetKollection(store, kollectionId) is not { } kollection)
                     return Http.NotFound($"Kollection {kollectionId}");
                 var (gameIds, error) = GameOrder(store, games);
                 if (error is not null)
@@ -551,8 +557,8 @@ public static class AdminRoutes
     /// <summary>
     /// Product builds: a game's builds, a new one, the address its zipped file is uploaded to (as a
     /// storage service's presigned address would be: a token in the query, no session), the
-    /// upload itself, validation (the file is the zip the build describes, holding its executable)
-    /// and delete.
+    /// upload itself, validation (the file is the zip the build describes, holding its executable;
+    /// it becomes the build's package) and delete.
     /// </summary>
     private static void MapProductBuilds(Api api, RouteGroupBuilder g)
     {
@@ -646,6 +652,7 @@ public static class AdminRoutes
                 build.IsValid = true;
                 build.GameBuildFileId = store.NextId();
                 build.UpdatedDate = DateTime.UtcNow;
+                store.BuildFiles[build.GameBuildFileId.Value] = bytes;
                 return Results.NoContent();
             }
         });
@@ -653,9 +660,12 @@ public static class AdminRoutes
         {
             lock (store.Gate)
             {
-                if (store.ProductBuilds.RemoveAll(b => b.Id == id) == 0)
+                if (store.ProductBuilds.FirstOrDefault(b => b.Id == id) is not { } build)
                     return Http.NotFound($"Product build {id}");
+                store.ProductBuilds.Remove(build);
                 store.BuildUploads.Remove(id);
+                if (build.GameBuildFileId is { } file)
+                    store.BuildFiles.Remove(file);
                 return Results.NoContent();
             }
         });

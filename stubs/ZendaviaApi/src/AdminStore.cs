@@ -1,7 +1,7 @@
-// Stands in for the Zendavia backend's admin console tables: what seed.json starts with (Kai
-// queries, gaming key features, prospective products, the trailer review queue) and what starts
-// empty (kollections inside kollection sets, suggested games, admin game filters, product links,
-// uploaded build files); and the reseed that puts the whole store back to seed.json.
+// Stands in for the Zendavia backend's admin console tables: what seed.json starts with (gaming key
+// features, prospective products, the trailer review queue) and what starts empty (suggested
+// games, admin game filters, product links, build uploads); and the reseed that puts the whole
+// store back to seed.json.
 using System.Reflection;
 using Zendavia.Shared.Dtos.v1;
 using Zendavia.Shared.Dtos.v1.Admins;
@@ -12,7 +12,6 @@ namespace ZendaviaApi;
 
 public sealed partial class Seed
 {
-    public List<AdminKaiQueryDto> KaiQueries { get; set; } = [];
     public List<AdminGamingKeyFeatureDto> GamingKeyFeatures { get; set; } = [];
     /// <summary>Products found on other stores, waiting for an admin to accept or deny them.</summary>
     public List<AdminProspectiveExternalProductDto> ProspectiveProducts { get; set; } = [];
@@ -22,19 +21,7 @@ public sealed partial class Seed
     public List<AdminReframeRenderDto> ReframeRenders { get; set; } = [];
 }
 
-/// <summary>A kollection inside a kollection set (an event), its games in their order.</summary>
-public sealed class SetKollection
-{
-    public long Id { get; init; }
-    public long SetId { get; init; }
-    public required string Name { get; set; }
-    public long SortOrder { get; set; }
-    public long Variant { get; set; }
-    public bool Enabled { get; set; }
-    public List<long> GameIds { get; set; } = [];
-}
-
-/// <summary>A product build's file: the token its upload address carries, and the bytes once uploaded.</summary>
+/// <summary>A product build's upload: the token its upload address carries, and the bytes once uploaded.</summary>
 public sealed class BuildUpload
 {
     public required string Token { get; set; }
@@ -43,12 +30,11 @@ public sealed class BuildUpload
 
 public sealed partial class Store
 {
-    public List<SetKollection> SetKollections { get; } = [];
     public List<CreateSuggestedGameDto> SuggestedGames { get; } = [];
     public List<AdminGameFilterDto> AdminGameFilters { get; } = [];
     /// <summary>Product links by product id.</summary>
     public Dictionary<long, List<AdminProductLinkResponse>> ProductLinks { get; } = [];
-    /// <summary>Build files by product build id.</summary>
+    /// <summary>Build uploads by product build id.</summary>
     public Dictionary<long, BuildUpload> BuildUploads { get; } = [];
 
     /// <summary>

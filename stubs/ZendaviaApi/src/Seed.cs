@@ -19,6 +19,8 @@ public sealed partial class Seed
     public List<SeedSubscriptionService> GameSubscriptionServices { get; set; } = [];
     public Dictionary<string, List<string>> FeatureFlagGroups { get; set; } = [];
     public List<SeedAccount> Accounts { get; set; } = [];
+    /// <summary>Kai's premade queries.</summary>
+    public List<Zendavia.Shared.Dtos.v1.Admins.AdminKaiQueryDto> KaiQueries { get; set; } = [];
 
     public static Seed Load(string path)
     {

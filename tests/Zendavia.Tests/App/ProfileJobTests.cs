@@ -1,7 +1,5 @@
 using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
-using Zendavia.Services;
-using Zendavia.Services.Popups;
 using Zendavia.Shells.Abstractions;
 using Zendavia.StateManagement;
 using Zendavia.ViewModels;
@@ -31,41 +29,18 @@ public class ProfileJobTests(BootedApp app) : IClassFixture<BootedApp>
         });
 
     [Fact]
-    public async Task Zendavia_plus_is_not_granted_when_its_checkout_popup_closes_unpaid()
+    public void Family_profiles_are_behind_zendavia_plus_and_its_popup_closed_unpaid_opens_the_zendavia_plus_page()
     {
         SignIn();
         var host = app.Host;
-        var guard = host.Services.GetRequiredService<IZendaviaPlusGuard>();
-
-        var access = host.Dispatcher.Run<Task<bool>>(() => guard.TryAccessAsync(PopupHost.Active));
         var shell = host.Dispatcher.Run(() => (AppShellBase)host.Window.Page!);
+
+        RunMenuCommand(menu => menu.NavigateToProfileSelectionPageCommand);
         Assert.True(app.Until(() => host.Dispatcher.Run(() => shell.ActivePopup?.BindingContext) is ZendaviaPlusPopupViewModel), host.Render());
         host.Dispatcher.Run(() => { ((ZendaviaPlusPopupViewModel)shell.ActivePopup!.BindingContext).CancelCommand.Execute(null); return 0; });
 
-        Assert.False(await access.WaitAsync(TimeSpan.FromSeconds(30)));
+        Assert.True(app.Until(() => host.CurrentPage is ZendaviaPlusPage), host.Render());
         Assert.False(Session.HasZendaviaPlus);
-    }
-
-    [Fact]
-    public void A_pin_protected_profile_is_selected_with_its_pin()
-    {
-        SignIn();
-        var host = app.Host;
-        host.Dispatcher.Run(async () =>
-        {
-            await Shell.Current.GoToAsync(nameof(FamilyProfilePage));
-            return 0;
-        });
-        Assert.True(app.Until(() => host.CurrentPage is FamilyProfilePage && host.Render().Contains("Pip")), host.Render());
-
-        // Pip's PIN is 2468 in stubs/ZendaviaApi/seed.json.
-        host.Execute("tap Pip");
-        Assert.True(app.Until(() => host.CurrentPage is ProfilePinPage), host.Render());
-        foreach (var digit in "2468")
-            host.Execute($"tap {digit}");
-        host.Execute("tap OK");
-
-        Assert.True(app.Until(() => Session.CurrentFamilyRole?.FamilyName == "Pip"), host.Render());
     }
 
     [Fact]

@@ -23,22 +23,15 @@ public static class WindowUtilities
     }
 
     /// <summary>
-    /// True when the window's native window is the foreground window. Without a native window it
-    /// is false; where the system cannot be asked, the window is taken to be in use.
+    /// True when the window's native window is the foreground window; false without a native
+    /// window.
     /// </summary>
     public static bool IsWindowFocused(ZendaviaWindow window)
     {
         if (window.Handler?.PlatformView is not MauiWinUIWindow nativeWindow)
             return false;
 
-        try
-        {
-            return GetForegroundWindow() == nativeWindow.WindowHandle;
-        }
-        catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
-        {
-            return true;
-        }
+        return GetForegroundWindow() == nativeWindow.WindowHandle;
     }
 
     [DllImport("user32.dll")]

@@ -1,4 +1,5 @@
 using System.Text.Json;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace Zendavia.Windowing;
 
@@ -41,7 +42,7 @@ public static class WindowPreferenceStore
     }
 
     /// <summary>
-    /// Replaces what was saved for the snapshot's identifier and kind; a failed write is dropped.
+    /// Replaces what was saved for the snapshot's identifier and kind; a failed write is logged.
     /// </summary>
     public static void Save(WindowSnapshot snapshot)
     {
@@ -55,6 +56,8 @@ public static class WindowPreferenceStore
         }
         catch (Exception exception) when (exception is IOException or UnauthorizedAccessException)
         {
+            IPlatformApplication.Current?.Services.GetService<ILoggerFactory>()?.CreateLogger(nameof(WindowPreferenceStore))
+                .LogWarning(exception, "Window snapshot could not be saved");
         }
     }
 }

@@ -16,25 +16,18 @@ public static class WindowsMonitorGeometryProvider
 
     /// <summary>
     /// Scale of the monitor nearest the centre of the bounds, as DPI over 96; 1 when no monitor is
-    /// found or the query fails or is not available.
+    /// found or the query fails.
     /// </summary>
     public static double GetDensityForBounds(RectInt32 bounds)
     {
-        try
-        {
-            var monitor = MonitorFromPoint(
-                new POINT { X = bounds.X + bounds.Width / 2, Y = bounds.Y + bounds.Height / 2 },
-                MONITOR_DEFAULTTONEAREST);
+        var monitor = MonitorFromPoint(
+            new POINT { X = bounds.X + bounds.Width / 2, Y = bounds.Y + bounds.Height / 2 },
+            MONITOR_DEFAULTTONEAREST);
 
-            if (monitor == IntPtr.Zero || GetDpiForMonitor(monitor, 0, out uint dpiX, out _) != 0)
-                return 1;
-
-            return dpiX / 96.0;
-        }
-        catch (Exception exception) when (exception is DllNotFoundException or EntryPointNotFoundException)
-        {
+        if (monitor == IntPtr.Zero || GetDpiForMonitor(monitor, 0, out uint dpiX, out _) != 0)
             return 1;
-        }
+
+        return dpiX / 96.0;
     }
 
     private const uint MONITOR_DEFAULTTONEAREST = 2;

@@ -100,7 +100,7 @@ public partial class ProfilePage : CoreContentPage
 				HorizontalOptions = LayoutOptions.Start,
 				LineBreakMode = LineBreakMode.TailTruncation,
 				MaximumWidthRequest = 200,
-				Margin = new Thickness(40, 0, 0, 0),
+				Margin = new Thickness(0, 40, 0, 0),
 				Style = root.FindStaticResource("GenericButtonTransparentHeaderUnsized") as Style,
 				StyleClass = new List<string> { "Button1" },
 				VerticalOptions = LayoutOptions.Center
@@ -118,7 +118,7 @@ public partial class ProfilePage : CoreContentPage
 				BackgroundColor = Colors.Transparent,
 				ColumnDefinitions = { new ColumnDefinition(GridLength.Auto), new ColumnDefinition(GridLength.Star) },
 				RowDefinitions = { new RowDefinition(new GridLength(40)) },
-				Margin = new Thickness(0, 0, 10, 2),
+				Margin = new Thickness(2, 0, 0, 10),
 				WidthRequest = 225
 			};
 			grid.Add(badge);

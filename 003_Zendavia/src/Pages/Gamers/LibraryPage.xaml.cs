@@ -1,6 +1,7 @@
 using CommunityToolkit.Maui.Extensions;
 
 using Zendavia.Controls.Layout;
+using Zendavia.Focus;
 using Zendavia.Models.PageInformation;
 using Zendavia.Resources.Strings;
 using Zendavia.Services;
@@ -22,6 +23,8 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
         PageContentColumn = 1;
         BindingContext = viewModel;
         _pageInformationService = pageInformationService;
+
+        ControllerHostNavigation.ApplyControllerHostNavigationToContentPage(this, lockLeadingColumn: false);
     }
 
     /// <summary>

@@ -6,7 +6,8 @@ using System.Diagnostics;
 namespace Zendavia.Environmental;
 
 /// <summary>
-/// Creates the local SQLite DataContext and applies migrations once per database path.
+/// Creates the local SQLite DataContext and applies migrations (or, with none, creates the schema)
+/// once per database path.
 /// </summary>
 public sealed class DataContextFactory(IStoragePathResolver storagePathResolver) : IDataContextFactory
 {
@@ -43,8 +44,8 @@ public sealed class DataContextFactory(IStoragePathResolver storagePathResolver)
     }
 
     /// <summary>
-    /// Migrates the database before handing out a context. Prefer this over CreateDbContext on
-    /// first use.
+    /// Migrates (or creates) the database before handing out a context. Prefer this over
+    /// CreateDbContext on first use.
     /// </summary>
     public async Task<global::LormeDor.Core.Data.DataContext> CreateDbContextAsync(CancellationToken ct = default)
     {
@@ -86,8 +87,8 @@ public sealed class DataContextFactory(IStoragePathResolver storagePathResolver)
             else
                 // No migrations ship with the sources, so the schema is created from the model.
                 await context.Database.EnsureCreatedAsync(ct).ConfigureAwait(false);
-            // Recorded only after MigrateAsync succeeds, so a failed attempt is retried on the
-            // next call.
+            // Recorded only after the migration or creation succeeds, so a failed attempt is
+            // retried on the next call.
             _initializedPaths.Add(dbPath);
         }
         finally

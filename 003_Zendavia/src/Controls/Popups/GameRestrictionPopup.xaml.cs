@@ -46,7 +46,7 @@ public partial class GameRestrictionPopup : ZendaviaPopup
     {
         try
         {
-            // Only the RetroYear and Genesis age groups open a help article; any other age group,
+            // Only the Child and Teen age groups open a help article; any other age group,
             // or a null CurrentFamilyRole, leaves the button doing nothing.
             if (_userSession.CurrentFamilyRole != null && _userSession.CurrentFamilyRole.AgeGroupId == AgeGroupId.Child)
                 await Launcher.OpenAsync("https://support.example/en/articles/12116417");

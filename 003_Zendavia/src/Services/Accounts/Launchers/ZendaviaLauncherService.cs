@@ -60,7 +60,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
         _mainThreadDispatcher = mainThreadDispatcher;
         _timeProvider = timeProvider;
         // Both failure paths in LaunchGame drop the Install record and mark the source
-        // NotInstalled, so a missing executable or a failed start is treated as the game no longer
+        // Owned, so a missing executable or a failed start is treated as the game no longer
         // being installed.
         _serviceProvider = serviceProvider;
         _userSession = userSession;
@@ -77,7 +77,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
         string installPath = Path.Combine(directoryPath, game.Name);
             
         // The status is set before queueing, so the game reads as in progress while the download
-        // waits; the error callback puts it back to NotInstalled.
+        // waits; the error callback puts it back to Owned.
         source.InstallStatus = InstallStatus.Installing;
                             
         // Add game to download queue
@@ -171,7 +171,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
         }
         
         // An update needs the existing install folder as its download target, so without a record
-        // the game goes back to NotInstalled and the call still reports true.
+        // the game goes back to Owned and the call still reports true.
         if (install == null)
         {
             source.InstallStatus = InstallStatus.Owned;
@@ -204,7 +204,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
                 await _mainThreadDispatcher.InvokeOnMainThreadAsync(() =>
                 {
                     // A failed update download leaves the old build on disk, so the status returns
-                    // to UpdatePending rather than NotInstalled.
+                    // to Updateable rather than Owned.
                     source.InstallStatus = InstallStatus.Updateable;
                 });
             }
@@ -324,7 +324,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
             }
         
             // A build id that differs from the source's current build marks the install as
-            // UpdatePending; LaunchGame then starts the update instead of launching.
+            // Updateable; LaunchGame then starts the update instead of launching.
             if (install.BuildId == source.BuildId)
             {
                 source.InstallStatus = InstallStatus.Installed;

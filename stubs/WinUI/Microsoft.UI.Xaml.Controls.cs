@@ -410,7 +410,6 @@ namespace Microsoft.UI.Xaml.Controls
 			if (CoreWebView2 is null)
 			{
 				CoreWebView2 = new Microsoft.Web.WebView2.Core.CoreWebView2(environment ?? new Microsoft.Web.WebView2.Core.CoreWebView2Environment(null, null, null));
-				CoreWebView2.WebMessageReceived += (s, e) => WebMessageReceived?.Invoke(this, e);
 				CoreWebView2.NavigationStarting += (s, e) => NavigationStarting?.Invoke(this, e);
 				CoreWebView2.NavigationCompleted += (s, e) => NavigationCompleted?.Invoke(this, e);
 				CoreWebView2Initialized?.Invoke(this, new Microsoft.Web.WebView2.Core.CoreWebView2InitializedEventArgs(null));

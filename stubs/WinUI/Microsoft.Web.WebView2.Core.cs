@@ -132,7 +132,6 @@ namespace Microsoft.Web.WebView2.Core
 
 	public sealed class CoreWebView2WebMessageReceivedEventArgs
 	{
-		public CoreWebView2WebMessageReceivedEventArgs(string source, string webMessageAsJson) { Source = source; WebMessageAsJson = webMessageAsJson; }
 		public string Source { get; }
 		public string WebMessageAsJson { get; }
 		public string TryGetWebMessageAsString() => System.Text.Json.JsonSerializer.Deserialize<string>(WebMessageAsJson);
@@ -177,7 +176,6 @@ namespace Microsoft.Web.WebView2.Core
 		public CoreWebView2WebResourceResponse LastResponse { get; private set; }
 
 		public event TypedEventHandler<CoreWebView2, CoreWebView2WebResourceRequestedEventArgs> WebResourceRequested;
-		public event TypedEventHandler<CoreWebView2, CoreWebView2WebMessageReceivedEventArgs> WebMessageReceived;
 		public event TypedEventHandler<CoreWebView2, CoreWebView2NavigationStartingEventArgs> NavigationStarting;
 		public event TypedEventHandler<CoreWebView2, CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
 
@@ -192,10 +190,6 @@ namespace Microsoft.Web.WebView2.Core
 
 		/// <summary>No script engine here: scripts evaluate to JSON null.</summary>
 		public IAsyncOperation<string> ExecuteScriptAsync(string javaScript) => new TaskAsyncOperation<string>(Task.FromResult("null"));
-
-		/// <summary>Delivers a message as the page's window.chrome.webview.postMessage would.</summary>
-		public void PostMessageFromPage(string webMessageAsJson)
-			=> WebMessageReceived?.Invoke(this, new CoreWebView2WebMessageReceivedEventArgs(Source, webMessageAsJson));
 
 		public void PostWebMessageAsJson(string webMessageAsJson) { }
 		public void PostWebMessageAsString(string webMessageAsString) { }

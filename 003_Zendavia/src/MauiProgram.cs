@@ -65,6 +65,7 @@ public static class MauiProgram
                 handlers.AddHandler<SelectableLabel, SelectableLabelHandler>();
                 handlers.AddHandler<BasicWebView, BasicWebViewHandler>();
                 handlers.AddHandler<ZendaviaWebView, ZendaviaWebViewHandler>();
+                handlers.AddHandler<VideoPlayer, Controls.VideoPlayerNS.VideoPlayerHandler>();
             })
             .ConfigureImageSources(sources => sources.AddService<UriImageSource>(services =>
                 new CachedUriImageSourceService(services.GetRequiredService<ILogger<CachedUriImageSourceService>>())));

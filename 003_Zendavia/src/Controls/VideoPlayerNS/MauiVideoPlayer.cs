@@ -1,64 +1,89 @@
+using Microsoft.Maui.Platform;
+using Microsoft.UI.Xaml.Controls;
+using Windows.Media.Core;
+using Windows.Media.Playback;
+using Grid = Microsoft.UI.Xaml.Controls.Grid;
+using SolidColorBrush = Microsoft.UI.Xaml.Media.SolidColorBrush;
+
 namespace Zendavia.Controls.VideoPlayerNS;
 
 /// <summary>
-/// The player behind <see cref="VideoPlayerHandler"/>. On plain net10.0 there is no media engine
-/// (Windows drew it with a MediaPlayerElement), so it keeps the playback state that the handler's
-/// mappers and commands set: the source, mute, loop and whether it is playing.
+/// The platform view behind <see cref="VideoPlayerHandler"/>: WinUI's MediaPlayerElement playing the
+/// <see cref="VideoPlayer"/>'s source, with a progress ring in its activity indicator colour over it
+/// while the source opens or buffers.
 /// </summary>
-public class MauiVideoPlayer : IDisposable
+public class MauiVideoPlayer : Grid, IDisposable
 {
     private readonly VideoPlayer _videoPlayer;
+    private readonly MediaPlayerElement _mediaPlayerElement = new();
+    private readonly ProgressRing _progressRing = new() { IsActive = false };
     private bool _disposed;
 
     public MauiVideoPlayer(VideoPlayer videoPlayer)
     {
         _videoPlayer = videoPlayer;
+        _mediaPlayerElement.SetMediaPlayer(new MediaPlayer());
+        Player.PlaybackSession.PlaybackStateChanged += OnPlaybackStateChanged;
+        Children.Add(_mediaPlayerElement);
+        Children.Add(_progressRing);
     }
 
-    public string? CurrentSource { get; private set; }
-    public bool IsMuted { get; private set; }
-    public bool IsLooping { get; private set; }
-    public bool ControlsEnabled { get; private set; }
-    public Color? ActivityIndicatorColor { get; private set; }
-    public bool IsPlaying { get; private set; }
+    private MediaPlayer Player => _mediaPlayerElement.MediaPlayer;
 
-    public void UpdateActivityIndicatorColor() => ActivityIndicatorColor = _videoPlayer.ActivityIndicatorColor;
+    public void UpdateActivityIndicatorColor()
+        => _progressRing.Foreground = new SolidColorBrush(_videoPlayer.ActivityIndicatorColor.ToWindowsColor());
 
-    public void UpdateEnableControls() => ControlsEnabled = _videoPlayer.EnableControls;
+    public void UpdateEnableControls() => _mediaPlayerElement.AreTransportControlsEnabled = _videoPlayer.EnableControls;
 
-    public void UpdateIsMuted() => IsMuted = _videoPlayer.IsMuted;
+    public void UpdateIsMuted() => Player.IsMuted = _videoPlayer.IsMuted;
 
-    public void UpdateLoop() => IsLooping = _videoPlayer.Loop;
+    public void UpdateLoop() => Player.IsLoopingEnabled = _videoPlayer.Loop;
 
     /// <summary>
-    /// A new source stops the old one; AutoPlay starts the new one.
+    /// A new source replaces the old one; AutoPlay starts the new one once it opens.
     /// </summary>
     public void UpdateSource()
     {
-        CurrentSource = _videoPlayer.Source switch
+        var address = _videoPlayer.Source switch
         {
             UriVideoSource uriSource => uriSource.Uri,
-            FileVideoSource fileSource => fileSource.File,
+            FileVideoSource { File: { } file } => Path.GetFullPath(file),
             _ => null
         };
 
-        IsPlaying = CurrentSource is not null && _videoPlayer.AutoPlay;
+        var previous = Player.Source;
+        Player.AutoPlay = _videoPlayer.AutoPlay;
+        Player.Source = address is null ? null : MediaSource.CreateFromUri(new Uri(address));
+        previous?.Dispose();
     }
 
     public void Play()
     {
-        if (_disposed || CurrentSource is null) return;
-        IsPlaying = true;
+        if (_disposed) return;
+        Player.Play();
     }
 
-    public void Pause() => IsPlaying = false;
+    public void Pause() => Player.Pause();
 
-    public void Stop() => IsPlaying = false;
+    /// <summary>
+    /// Pauses and rewinds to the start.
+    /// </summary>
+    public void Stop()
+    {
+        Player.Pause();
+        Player.PlaybackSession.Position = TimeSpan.Zero;
+    }
 
     public void Dispose()
     {
         if (_disposed) return;
         _disposed = true;
-        IsPlaying = false;
+        Player.PlaybackSession.PlaybackStateChanged -= OnPlaybackStateChanged;
+        Player.Source?.Dispose();
+        Player.Dispose();
     }
+
+    // The session reports from the player's thread; the ring is changed on the view's.
+    private void OnPlaybackStateChanged(MediaPlaybackSession session, object args)
+        => DispatcherQueue.TryEnqueue(() => _progressRing.IsActive = session.PlaybackState is MediaPlaybackState.Opening or MediaPlaybackState.Buffering);
 }

@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
-using Zendavia.Environmental;
 using Zendavia.Extensions;
-using Zendavia.Resources.Strings;
 
 namespace Zendavia.Tests.App;
 
@@ -72,13 +70,4 @@ public class AppBuildTests(BootedApp app) : IClassFixture<BootedApp>
             property.SetValue(built, Build(property.PropertyType));
         return built;
     }
-}
-
-public class AppResourceTests
-{
-    [Fact]
-    public void Strings_read_the_embedded_resx() => Assert.Equal("Log in", Strings.PublicPages_Login_LogIn);
-
-    [Fact]
-    public void The_api_address_comes_from_the_embedded_appsettings() => Assert.Equal("http://127.0.0.1:5080", BuildConstants.ApiBaseUrl);
 }

@@ -6,9 +6,11 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Zendavia.Controls.Layout;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class UserContentPage : PageBase
 {
+    /// <summary> Widest the content stands without the side bar, as <c>Resize</c> and <c>ContentWidthRequest</c> take it. </summary>
+    protected const int BaseMaxPageWidth = 1233;
+
     protected virtual bool HideTopBarBackButtonContent => false;
     protected virtual int MaxPageWidth => BaseMaxPageWidth;
 

@@ -6,11 +6,6 @@ namespace Zendavia.Controls.Layout;
 
 public partial class UserContentPage : PageBase
 {
-    public UserContentPage()
-    {
-        InitializeComponent();
-    }
-
     private ControlTemplate CreateContentTemplate()
     {
         return new ControlTemplate(() =>
@@ -71,25 +66,8 @@ public partial class UserContentPage : PageBase
         });
     }
 
-    private Style? FindStyle(string key)
-    {
-        // Looks in the page's own resources first, so a page-level style wins over an
-        // application-wide one with the same key; a key found nowhere, or a resource that is not a
-        // Style, gives null.
-        if (Resources.TryGetValue(key, out var value) || Application.Current?.Resources.TryGetValue(key, out value) == true)
-            return value as Style;
-        return null;
-    }
-
     /// <summary>
     /// Resolves the path against the control the template is applied to, not the BindingContext.
     /// </summary>
     private static Binding BindToTemplate(string path) => new(path, source: RelativeBindingSource.TemplatedParent);
-
-    private static void RegisterTemplateName(INameScope nameScope, Element element, string name)
-    {
-        nameScope.RegisterName(name, element);
-        // StyleId is only filled when it is still unset, so an existing StyleId is kept.
-        element.StyleId ??= name;
-    }
 }

@@ -11,7 +11,7 @@ namespace Zendavia.Controls.Layout;
 /// </summary>
 public partial class UserContentPage : PageBase
 {
-    private ControlTemplate CreateContentTemplate()
+    private ControlTemplate CreateZendaviaWebContentTemplate()
     {
         return new ControlTemplate(() =>
         {
@@ -69,34 +69,9 @@ public partial class UserContentPage : PageBase
         });
     }
 
-    private static void RegisterTemplateName(INameScope nameScope, string name, Element element)
-    {
-        nameScope.RegisterName(name, element);
-        // An existing StyleId is kept, and the name only fills it when unset.
-        if (element.StyleId == null)
-        {
-            element.StyleId = name;
-        }
-    }
-
     /// <summary>
     /// These paths resolve against the page that uses this template, not the BindingContext.
     /// </summary>
     private static Binding FromTemplate(string path) =>
         new(path, source: RelativeBindingSource.TemplatedParent);
-
-    private Style? FindStyle(string key)
-    {
-        // Page resources win over application resources. The null check on Application.Current
-        // makes a missing app count as not found.
-        if (Resources.TryGetValue(key, out var value)
-            || Application.Current?.Resources.TryGetValue(key, out value) == true)
-        {
-            // This returns null when the key is missing or the value is not a Style, which leaves
-            // the element unstyled.
-            return value as Style;
-        }
-
-        return null;
-    }
 }

@@ -6,11 +6,11 @@ public partial class UserContentPage : global::Zendavia.Pages.Abstractions.PageB
 	/// <summary>
 	/// Builds the shared frame and returns its root grid.
 	/// </summary>
-	private object LoadDataTemplate ()
+	private object LoadLayerTemplate ()
 	{
 		var __rootDataTemplate__ = new global::Microsoft.Maui.Controls.Grid ();
 		// Registering the grids in this scope lets them be looked up by these names later.
-		var __rootInstanceScope__ = new global::Microsoft.Maui.Controls.Internals.NameScope ();
+		global::Microsoft.Maui.Controls.Internals.INameScope __rootInstanceScope__ = new global::Microsoft.Maui.Controls.Internals.NameScope ();
 		global::Microsoft.Maui.Controls.Internals.NameScope.SetNameScope (__rootDataTemplate__, __rootInstanceScope__);
 		__rootInstanceScope__.RegisterName ("MainGrid", (__rootDataTemplate__));
 		// Keeps any StyleId already set and falls back to the registered name.

@@ -11,10 +11,9 @@ using Windows.Graphics;
 
 namespace Zendavia.Controls.Layout;
 
-[XamlFilePath("Controls/Layout/UserContentPage.xaml")]
 public partial class UserContentPage : PageBase
 {
-    private ControlTemplate CreatePageTemplate() => new ControlTemplate(() =>
+    private ControlTemplate CreateMobilePageTemplate() => new ControlTemplate(() =>
     {
         var wrapperGrid = new Grid();
         INameScope nameScope = new NameScope();
@@ -51,16 +50,5 @@ public partial class UserContentPage : PageBase
         grid.StyleId ??= name;
         grid.Style = FindStyle(styleKey);
         return grid;
-    }
-
-    private Style? FindStyle(string key)
-    {
-        if (Resources.TryGetValue(key, out var value)
-            || (Microsoft.Maui.Controls.Application.Current?.Resources.TryGetValue(key, out value) ?? false))
-        {
-            return value as Style;
-        }
-
-        return null;
     }
 }

@@ -7,7 +7,7 @@ namespace Zendavia.Pages;
 
 public partial class TransferPage : CoreContentPage
 {
-    private DataTemplate CreateUploadItemTemplate()
+    private DataTemplate CreateCompletedUploadItemTemplate()
     {
         // The factory runs once per displayed item, giving each row its own elements.
         return new DataTemplate(() =>

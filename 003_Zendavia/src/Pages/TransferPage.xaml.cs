@@ -1,3 +1,4 @@
+using Zendavia.Controls;
 using Zendavia.Controls.Layout;
 using Zendavia.ViewModels;
 using Microsoft.Maui.Controls;
@@ -12,6 +13,30 @@ public partial class TransferPage : CoreContentPage
     public TransferPage(TransferViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        // The page's bindings and its upload rows are built in C# (TransferPage.2, .4 and .5).
+        BackButton.SetBinding(ContentButton.CommandProperty, BackCommandBinding());
+        DownloadsButton.SetBinding(Button.CommandProperty, SetFocusDownloadsCommandBinding());
+        DownloadsButton.SetBinding(IsEnabledProperty, IsFocusUploadsBinding());
+        UploadsButton.SetBinding(Button.CommandProperty, SetFocusUploadsCommandBinding());
+        UploadsButton.SetBinding(IsEnabledProperty, IsFocusDownloadsBinding());
+        DownloadsPanel.SetBinding(IsVisibleProperty, IsFocusDownloadsBinding());
+        CurrentDownloadPanel.SetBinding(IsVisibleProperty, HasCurrentDownloadBinding());
+        CurrentDownloadCover.SetBinding(Image.SourceProperty, CurrentDownloadCoverImageBinding());
+        CurrentDownloadName.SetBinding(Label.TextProperty, CurrentDownloadNameBinding());
+        CurrentDownloadType.SetBinding(Label.TextProperty, CurrentDownloadTypeBinding());
+        CurrentDownloadFileSize.SetBinding(Label.TextProperty, CurrentDownloadFileSizeBinding());
+        CurrentDownloadProgress.SetBinding(ProgressBar.ProgressProperty, CurrentDownloadProgressBinding());
+        CurrentDownloadPercent.SetBinding(Label.TextProperty, CurrentDownloadProgressAsPercentBinding());
+        CancelCurrentDownloadButton.SetBinding(Button.CommandProperty, CancelCurrentDownloadCommandBinding());
+        QueueTitle.SetBinding(IsVisibleProperty, HasQueuedDownloadBinding());
+        DownloadsList.SetBinding(BindableLayout.ItemsSourceProperty, DownloadsBinding());
+        CompletedDownloadsTitle.SetBinding(IsVisibleProperty, HasCompletedDownloadsBinding());
+        CompletedDownloadsList.SetBinding(BindableLayout.ItemsSourceProperty, CompletedDownloadsBinding());
+        UploadsPanel.SetBinding(IsVisibleProperty, IsFocusUploadsBinding());
+        UploadsList.SetBinding(BindableLayout.ItemsSourceProperty, UploadsBinding());
+        BindableLayout.SetItemTemplate(UploadsList, CreateUploadItemTemplate());
+        CompletedUploadsList.SetBinding(BindableLayout.ItemsSourceProperty, CompletedUploadsBinding());
+        BindableLayout.SetItemTemplate(CompletedUploadsList, CreateCompletedUploadItemTemplate());
         // Set after InitializeComponent so XAML bindings resolve against this view model.
         BindingContext = viewModel;
     }

@@ -1,6 +1,8 @@
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Controls;
 using Zendavia.Controls.Layout;
+using Zendavia.Controls.List;
+using Zendavia.Data.Entities;
 using Zendavia.Extensions;
 using Zendavia.Models.Transfers;
 using Zendavia.Resources.Strings;

@@ -2,6 +2,7 @@ using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
 using Zendavia.Models.Transfers;
 using Zendavia.Services;
+using Zendavia.ViewModels.Pages;
 
 namespace Zendavia.Pages;
 

@@ -2,6 +2,8 @@ using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
 using Zendavia.Controls;
 using Zendavia.Models.Transfers;
+using Zendavia.Utility;
+using LormeDor.Domain.Enumeration.Transfers;
 
 namespace Zendavia.Pages;
 

@@ -4,10 +4,13 @@ using CommunityToolkit.Maui.Core;
 using Zendavia.Models.Search;
 using Zendavia.Models.Search.Gamers;
 using Zendavia.Pages.Abstractions;
+using Zendavia.Pages.Signed.SearchPages;
 using Zendavia.Services.Abstractions;
 using Microsoft.Maui.Graphics;
 using Zendavia.Controls;
 using Zendavia.Controls.Layout;
+using Zendavia.Models.Display;
+using Zendavia.Utilities.Extensions;
 using Microsoft.Maui.Controls.Xaml;
 
 #endregion

@@ -1,9 +1,14 @@
+using Zendavia.Core.App;
+using Zendavia.Core.Configuration;
 using Zendavia.Extensions;
 using System.Runtime.CompilerServices;
 using Zendavia.Controls.Layout;
+using Zendavia.Core.Navigation;
 using Zendavia.Models;
 using Zendavia.Models.Accounts.Inventories;
+using Zendavia.Resources.Localization;
 using Zendavia.Shared.Dtos.v1;
+using Zendavia.Tags;
 using Zendavia.ViewModels.Gamers;
 using LormeDor;
 using Microsoft.Maui.Controls.Xaml;

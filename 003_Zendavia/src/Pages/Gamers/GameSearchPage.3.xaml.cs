@@ -1,5 +1,6 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.ViewModels.GameSearch;
 
 namespace Zendavia.Pages.Gamers;
 

@@ -1,4 +1,5 @@
 using Zendavia.Controls.Layout;
+using Zendavia.ViewModels.Pages.Gamers;
 
 namespace Zendavia.Pages.Gamers;
 

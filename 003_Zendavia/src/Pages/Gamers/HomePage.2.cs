@@ -1,6 +1,13 @@
+using Zendavia.Controls.Data;
 using Zendavia.Controls.Layout;
+using Zendavia.Enums.Listing;
+using Zendavia.Models.Collections;
 using Zendavia.Models.PageInformation;
+using Zendavia.Models.Search.Common;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Pages.Gamers.Pages.KreatorGameCategoryPages;
+using Zendavia.Pages.Gamers.Pages.KreatorGamePages;
+using Zendavia.Pages.Gamers.Pages.KreatorPages;
 using Zendavia.Utilities;
 using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.Maui.Controls;

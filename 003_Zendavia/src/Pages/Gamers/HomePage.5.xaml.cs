@@ -1,7 +1,13 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
+using Zendavia.Models.Formatting;
+using Zendavia.Models.Gamers;
+using Zendavia.Models.PageActions;
 using Zendavia.Models.PageInformation;
 using Zendavia.Services;
+using Zendavia.Services.AppState;
+using Zendavia.Services.Commands;
+using Zendavia.Services.Formatting;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Input;

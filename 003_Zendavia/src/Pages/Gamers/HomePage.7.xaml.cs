@@ -1,6 +1,14 @@
+using Zendavia.Api.Client;
+using Zendavia.Common.Features.ZendaviaAccounts.Implementation;
+using Zendavia.Common.Features.Navigation.Implementation;
+using Zendavia.Controls.Gamers.Cards;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.PageInformation;
+using Zendavia.Models.PageInformation.Gamers;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Models.SharedZendaviaCore;
+using LormeDor.Core.Abstractions.Pages;
+using LormeDor.Core.Pages.Implementation;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using System.Collections.Immutable;

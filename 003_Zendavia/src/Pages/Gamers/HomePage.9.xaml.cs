@@ -1,10 +1,24 @@
+using Zendavia.Abstractions;
 using Zendavia.Attributes;
+using Zendavia.Behaviors;
+using Zendavia.Behaviors.GameMedia;
+using Zendavia.Contracts.Clients;
 using Zendavia.Controls.Layout;
 using Zendavia.Enums;
+using Zendavia.Helpers;
 using Zendavia.Models;
+using Zendavia.Models.Errors;
+using Zendavia.Models.Movies;
 using Zendavia.Models.PageInformation;
+using Zendavia.Models.Recommending;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Settings;
+using Zendavia.Spatial;
+using Zendavia.Spatial.Constellations;
+using Zendavia.ViewModels.Core;
 using Zendavia.ViewModels.Kollections;
+using Zendavia.ViewModels.Moviegoers;
+using Zendavia.ViewModels.Spatial;
 using System.Runtime.CompilerServices;
 using System.Timers;
 

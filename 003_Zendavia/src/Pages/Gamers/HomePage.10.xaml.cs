@@ -9,11 +9,6 @@ namespace Zendavia.Pages.Gamers;
 public partial class HomePage
 {
     /// <summary>
-    ///     The background filter cache key.
-    /// </summary>
-    private string? backgroundFilterCacheKey;
-
-    /// <summary>
     ///     Gets the information.
     /// </summary>
     /// <value>

@@ -7,9 +7,20 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace Zendavia.Pages.Gamers;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class HomePage : CoreContentPage, IPageWithInformation
 {
+    /// <summary>
+    ///     The background filter cache key.
+    /// </summary>
+    private string? backgroundFilterCacheKey;
+
+    private sealed partial class LoadContext
+    {
+        public LoadContext()
+        {
+        }
+    }
+
     private sealed partial class bas
     {
         /// <summary>

@@ -35,11 +35,4 @@ public partial class HomePage : CoreContentPage, IPageWithInformation
     /// GamerPageInformation.HomePage factory, so every instance identifies itself the same way.
     /// </summary>
     public PageInformationFactory PageInformationFactory => GamerPageInformation.HomePage;
-
-    private sealed partial class LoadContext
-    {
-        public LoadContext()
-        {
-        }
-    }
 }

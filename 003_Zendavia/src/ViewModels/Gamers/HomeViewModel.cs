@@ -344,6 +344,9 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
 
     public bool EventActive => KollectionSet is not null;
 
+    /// <summary> The running event's games (its kollection set's first kollection); null with no event. </summary>
+    public ObservableCollection<DetailedKollectionGameViewModel>? Events => KollectionSet?.Kollection.Games;
+
     [RelayCommand]
     public void SetActiveEventGame(DetailedKollectionGameViewModel game)
     {
@@ -352,6 +355,7 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
 
     [ObservableProperty]
     [NotifyPropertyChangedFor(nameof(EventActive))]
+    [NotifyPropertyChangedFor(nameof(Events))]
     private DetailedKollectionSetViewModel? kollectionSet;
 
     [ObservableProperty]

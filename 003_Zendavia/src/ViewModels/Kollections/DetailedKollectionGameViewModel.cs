@@ -57,6 +57,14 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
     }
 
     public long Id => _game.Id;
+
+    /// <summary> Whether the game's pane is open; the home page closes it when the game becomes the active one. </summary>
+    [ObservableProperty]
+    private bool isPaneOpened;
+
+    /// <summary> The game's place in the list the home page last showed it in. </summary>
+    [ObservableProperty]
+    private int collectionIndex;
     public long SortOrder => _game.SortOrder;
 
     // Identity

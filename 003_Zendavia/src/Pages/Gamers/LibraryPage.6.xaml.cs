@@ -12,7 +12,7 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
     /// Static, so all instances of this page share one template; the factory runs once per
     /// displayed item, giving each saved filter its own control.
     /// </summary>
-    private static readonly DataTemplate SavedFilterTemplate = new(() =>
+    private static readonly DataTemplate AdminSavedFilterTemplate = new(() =>
     {
         var filterControl = new AdminGameFilterControl();
         // Typed lambda bindings resolve against each item's SavedFilterBinding, so pressing runs

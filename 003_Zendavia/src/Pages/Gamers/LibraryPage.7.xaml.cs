@@ -29,12 +29,13 @@ public partial class LibraryPage : CoreContentPage, IPageWithInformation
     }
 
     /// <summary>
-    /// Item template of the suggested filters list; suggested filters are shown like saved ones.
+    /// Item template of the suggested filters list: suggested filters apply on a press and have no
+    /// delete command, so they show in the admin filter control, which has no delete button.
     /// </summary>
     private sealed class SuggestedFilterTemplate
     {
         internal LibraryPage root = null!;
 
-        internal object LoadDataTemplate() => CreateSavedFilterTemplate().CreateContent();
+        internal object LoadDataTemplate() => AdminSavedFilterTemplate.CreateContent();
     }
 }

@@ -1,4 +1,5 @@
 using Zendavia.Controls.Layout;
+using Zendavia.ViewModels.Pages.Gamers;
 
 namespace Zendavia.Pages.Gamers;
 
@@ -7,11 +8,6 @@ namespace Zendavia.Pages.Gamers;
 /// </summary>
 public partial class HomePage
 {
-    /// <summary>
-    ///     The background filter cache key.
-    /// </summary>
-    private string? backgroundFilterCacheKey;
-
     /// <summary>
     ///     Gets the information.
     /// </summary>

@@ -295,19 +295,27 @@ namespace Microsoft.UI.Xaml
 		public void AddHandler(RoutedEvent routedEvent, object handler, bool handledEventsToo) => _handlers.Add((routedEvent, (Delegate)handler));
 		public void RemoveHandler(RoutedEvent routedEvent, object handler) => _handlers.RemoveAll(h => h.Event == routedEvent && Equals(h.Handler, handler));
 
-		/// <summary>Raises a key event: preview first, then the plain event, then AddHandler listeners.</summary>
-		public void RaiseKeyDown(KeyRoutedEventArgs e)
-		{
-			PreviewKeyDown?.Invoke(this, e);
-			if (!e.Handled) KeyDown?.Invoke(this, e);
-			Invoke(KeyDownEvent, e);
-		}
+		/// <summary>
+		/// Raises a key event at this element, as WinUI routes a key to the focused element: the
+		/// preview tunnels from the root down to it, then the plain event bubbles back up to the
+		/// root, each until a handler marks it handled; AddHandler listeners hear it either way.
+		/// </summary>
+		public void RaiseKeyDown(KeyRoutedEventArgs e) => RouteKey(e, down: true);
 
-		public void RaiseKeyUp(KeyRoutedEventArgs e)
+		public void RaiseKeyUp(KeyRoutedEventArgs e) => RouteKey(e, down: false);
+
+		private void RouteKey(KeyRoutedEventArgs e, bool down)
 		{
-			PreviewKeyUp?.Invoke(this, e);
-			if (!e.Handled) KeyUp?.Invoke(this, e);
-			Invoke(KeyUpEvent, e);
+			var path = new List<UIElement>();
+			for (var element = this; element != null; element = element.VisualParent) path.Add(element);
+			e.OriginalSource ??= this;
+			for (var i = path.Count - 1; i >= 0 && !e.Handled; i--)
+				(down ? path[i].PreviewKeyDown : path[i].PreviewKeyUp)?.Invoke(path[i], e);
+			foreach (var element in path)
+			{
+				if (!e.Handled) (down ? element.KeyDown : element.KeyUp)?.Invoke(element, e);
+				element.Invoke(down ? KeyDownEvent : KeyUpEvent, e);
+			}
 		}
 
 		public void RaisePointerPressed(PointerRoutedEventArgs e) { PointerPressed?.Invoke(this, e); Invoke(PointerPressedEvent, e); }
@@ -417,12 +425,17 @@ namespace Microsoft.UI.Xaml
 			foreach (var child in VisualChildren.OfType<FrameworkElement>().ToList()) child.RaiseLoaded();
 		}
 
+		/// <summary>
+		/// Marks the element and its children as unloaded. As in WinUI, Unloaded is raised a moment
+		/// later, and not at all when the element is back in the tree by then (moved to a new parent).
+		/// </summary>
 		public void RaiseUnloaded()
 		{
 			if (!_isLoaded) return;
 			_isLoaded = false;
 			foreach (var child in VisualChildren.OfType<FrameworkElement>().ToList()) child.RaiseUnloaded();
-			Unloaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
+			void Raise() { if (!_isLoaded) Unloaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this }); }
+			if (DispatcherQueue?.TryEnqueue(Raise) != true) Raise();
 		}
 
 		/// <summary>Sets the laid-out size and raises SizeChanged when it changed.</summary>

@@ -1,6 +1,9 @@
 // Stand-in for PInvoke.User32 (the package is not served here). These are Win32 window calls of the
-// Windows host; the headless host has no native windows, so each call does nothing and answers as
-// Win32 does when there is no such window (zero handle, FALSE).
+// Windows host. Showing a window, bringing it to the foreground and reading the pointer go to
+// user32.dll as the package's do (stubs/WinUI/native stands in for it); the icon calls do nothing and
+// answer as Win32 does when there is no such icon (zero handle).
+using System.Runtime.InteropServices;
+
 namespace PInvoke;
 
 public static partial class User32
@@ -44,16 +47,13 @@ public static partial class User32
 	/// <summary>Sends a message to a window; there is no native window to answer, so the result is zero.</summary>
 	public static nint SendMessage(nint hWnd, WindowMessage wMsg, nint wParam, nint lParam) => 0;
 
-	/// <summary>Shows, hides or restores a window; with no native window it was not visible before (FALSE).</summary>
-	public static bool ShowWindow(nint hWnd, WindowShowStyle nCmdShow) => false;
+	/// <summary>Shows, hides or restores a window; answers whether it was visible before.</summary>
+	[DllImport("user32.dll")]
+	public static extern bool ShowWindow(nint hWnd, WindowShowStyle nCmdShow);
 
-	/// <summary>Brings a window to the foreground; with no native window this fails (FALSE).</summary>
-	public static bool SetForegroundWindow(nint hWnd) => false;
+	[DllImport("user32.dll")]
+	public static extern bool SetForegroundWindow(nint hWnd);
 
-	/// <summary>Reads the mouse position; there is no desktop cursor here, so this fails (FALSE).</summary>
-	public static bool GetCursorPos(out POINT lpPoint)
-	{
-		lpPoint = default;
-		return false;
-	}
+	[DllImport("user32.dll")]
+	public static extern bool GetCursorPos(out POINT lpPoint);
 }

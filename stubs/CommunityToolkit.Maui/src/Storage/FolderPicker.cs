@@ -19,12 +19,15 @@ public interface IFolderPicker
 }
 
 /// <summary>
-/// The folder dialog belongs to the Windows host; the headless host has none, so a pick ends as a
-/// cancelled one (no folder, with the reason as its exception), as when the user closes the dialog.
+/// The folder dialog belongs to the platform: the host that runs the app sets the picker that asks
+/// its user (stubs/Host reads a path from its input). Without one a pick ends as a cancelled one (no
+/// folder, with the reason as its exception), as when the user closes the dialog.
 /// </summary>
 public static class FolderPicker
 {
-	public static IFolderPicker Default { get; } = new HeadlessFolderPicker();
+	public static IFolderPicker Default { get; private set; } = new HeadlessFolderPicker();
+
+	internal static void SetDefault(IFolderPicker? implementation) => Default = implementation ?? new HeadlessFolderPicker();
 
 	public static Task<FolderPickerResult> PickAsync(string initialPath, CancellationToken cancellationToken = default)
 		=> Default.PickAsync(initialPath, cancellationToken);

@@ -5,6 +5,9 @@ using CommunityToolkit.Maui;
 using CommunityToolkit.Mvvm.Messaging;
 using LormeDor.Core.Services;
 using LormeDor.Input.Extensions;
+using LormeDor.Input.Sources.Gamepad;
+using LormeDor.Input.Sources.Keyboard;
+using LormeDor.Input.Sources.Mouse;
 using Mapster;
 using MapsterMapper;
 using Microsoft.Extensions.DependencyInjection;
@@ -54,7 +57,8 @@ public static class MauiProgram
             .UseMauiApp<App>()
             .UseMauiCommunityToolkit()
             .ConfigureLifecycleEvents(events => events.AddZendaviaWindowsHandlers()
-                .AddWindows(windows => windows.OnPlatformMessage((_, args) => Message.OnPlatformMessage(args))))
+                .AddWindows(windows => windows.OnPlatformMessage((_, args) => Message.OnPlatformMessage(args))
+                    .OnActivated((window, _) => AttachInputSources(window))))
             .ConfigureMauiHandlers(handlers =>
             {
                 handlers.AddHandler<ContentButton, ContentButtonHandler>();
@@ -105,7 +109,12 @@ public static class MauiProgram
             .AddViewModels()
             .AddShells()
             .AddSoundEffects()
-            .AddMultimodalInput();
+            .AddMultimodalInput(input =>
+            {
+                input.UseSource<KeyboardInputSource>();
+                input.UseSource<MouseInputSource>();
+                input.UseSource<GamepadInputSource>();
+            });
 
         services.AddSingleton<IAlertService, AlertService>();
         services.AddSingleton<IAppearanceService, AppearanceService>();
@@ -141,6 +150,20 @@ public static class MauiProgram
         services.AddHostedService<MinuteWorker>();
 
         return builder.Build();
+    }
+
+    /// <summary>
+    /// Keyboard and mouse input follow the activated window: the sources listen on its root element.
+    /// </summary>
+    private static void AttachInputSources(Microsoft.UI.Xaml.Window platformWindow)
+    {
+        var services = IPlatformApplication.Current?.Services;
+        var window = IPlatformApplication.Current?.Application?.Windows.OfType<Window>()
+            .FirstOrDefault(w => w.Handler?.PlatformView == platformWindow);
+        if (services is null || window is null)
+            return;
+        services.GetRequiredService<KeyboardInputSource>().Attach(window);
+        services.GetRequiredService<MouseInputSource>().Attach(window);
     }
 
     private static void InitializeVelopack()

@@ -1,5 +1,6 @@
 // Stands in for the platform's UI thread and dispatcher (what WinUI's DispatcherQueue is on
-// Windows): one thread runs every queued action in order, and awaits on it resume on it.
+// Windows): one thread runs every queued action in order, and awaits on it resume on it; what an
+// action throws goes to the WinUI application's UnhandledException.
 using System.Collections.Concurrent;
 using Microsoft.Maui.Dispatching;
 
@@ -67,7 +68,12 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 				continue;
 			Interlocked.Increment(ref _running);
 			try { action(); }
-			catch (Exception ex) { _log.WriteLine($"! {ex}"); }
+			catch (Exception ex)
+			{
+				_log.WriteLine($"! {ex}");
+				// As WinUI does with what the UI thread leaves unhandled: the app's handler decides.
+				Microsoft.UI.Xaml.Application.Current?.RaiseUnhandledException(ex);
+			}
 			finally { Interlocked.Decrement(ref _running); }
 		}
 	}

@@ -1,8 +1,9 @@
 // Stands in for the platform services that MAUI Essentials gets from Windows (preferences,
-// secure storage, file system, device and app info, connectivity, launcher, browser, file picker,
-// clipboard, display). On plain net10.0 MAUI has none of them; the host installs these.
+// secure storage, file system, device and app info, connectivity, launcher, browser, file and
+// folder pickers, clipboard, display). On plain net10.0 MAUI has none of them; the host installs these.
 using System.Reflection;
 using System.Text.Json;
+using CommunityToolkit.Maui.Storage;
 using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
 using Microsoft.Maui.Devices;
@@ -14,24 +15,27 @@ namespace Zendavia.Host;
 
 public static class HostEssentials
 {
-	/// <summary>Installs every service through the setter MAUI keeps for its platforms.</summary>
-	public static void Install(string dataDirectory, HostDispatcher dispatcher, TextWriter output, Func<string?> readPath)
+	/// <summary>Installs every service through the setter MAUI keeps for its platforms; returns the network.</summary>
+	public static HostConnectivity Install(string dataDirectory, HostDispatcher dispatcher, TextWriter output, HostDialogs dialogs)
 	{
+		var network = new HostConnectivity();
 		Directory.CreateDirectory(dataDirectory);
 		Set(typeof(FileSystem), "SetCurrent", new HostFileSystem(dataDirectory));
 		Set(typeof(Preferences), "SetDefault", new FilePreferences(Path.Combine(dataDirectory, "preferences.json")));
 		Set(typeof(SecureStorage), "SetDefault", new FileSecureStorage(Path.Combine(dataDirectory, "secure.json")));
 		Set(typeof(DeviceInfo), "SetCurrent", new DesktopDeviceInfo());
 		Set(typeof(AppInfo), "SetCurrent", new HostAppInfo());
-		Set(typeof(Connectivity), "SetCurrent", new HostConnectivity());
+		Set(typeof(Connectivity), "SetCurrent", network);
 		Set(typeof(Launcher), "SetDefault", new PrintingLauncher(output));
 		Set(typeof(Browser), "SetDefault", new PrintingLauncher(output));
-		Set(typeof(FilePicker), "SetDefault", new InputFilePicker(output, readPath));
+		Set(typeof(FilePicker), "SetDefault", dialogs);
+		Set(typeof(FolderPicker), "SetDefault", dialogs);
 		Set(typeof(Clipboard), "SetDefault", new MemoryClipboard());
 		Set(typeof(DeviceDisplay), "SetCurrent", new HostDisplay());
 		DependencyService.Register<IFontNamedSizeService, NamedFontSizes>();
 		typeof(MainThread).GetMethod("SetCustomImplementation", BindingFlags.NonPublic | BindingFlags.Static)!
 			.Invoke(null, [(Func<bool>)(() => !dispatcher.IsDispatchRequired), (Action<Action>)(a => dispatcher.Dispatch(a))]);
+		return network;
 	}
 
 	static void Set(Type type, string setter, object implementation) =>
@@ -146,11 +150,19 @@ public static class HostEssentials
 		public void ShowSettingsUI() { }
 	}
 
-	sealed class HostConnectivity : IConnectivity
+	/// <summary>The network: on (Ethernet, internet) until the user turns it off.</summary>
+	public sealed class HostConnectivity : IConnectivity
 	{
-		public IEnumerable<ConnectionProfile> ConnectionProfiles => [ConnectionProfile.Ethernet];
-		public NetworkAccess NetworkAccess => NetworkAccess.Internet;
-		public event EventHandler<ConnectivityChangedEventArgs>? ConnectivityChanged { add { } remove { } }
+		public IEnumerable<ConnectionProfile> ConnectionProfiles => NetworkAccess == NetworkAccess.Internet ? [ConnectionProfile.Ethernet] : [];
+		public NetworkAccess NetworkAccess { get; private set; } = NetworkAccess.Internet;
+		public event EventHandler<ConnectivityChangedEventArgs>? ConnectivityChanged;
+
+		/// <summary>Turns the network on or off and tells the app's handlers, as the system does when a cable is pulled.</summary>
+		public void Set(bool on)
+		{
+			NetworkAccess = on ? NetworkAccess.Internet : NetworkAccess.None;
+			ConnectivityChanged?.Invoke(this, new ConnectivityChangedEventArgs(NetworkAccess, ConnectionProfiles));
+		}
 	}
 
 	/// <summary>Prints the address it is asked to open.</summary>
@@ -167,20 +179,6 @@ public static class HostEssentials
 		public Task<bool> OpenAsync(OpenFileRequest request) => Open(request.File?.FullPath ?? "");
 		public Task<bool> TryOpenAsync(Uri uri) => Open(uri.ToString());
 		public Task<bool> OpenAsync(Uri uri, BrowserLaunchOptions options) => Open(uri.ToString());
-	}
-
-	/// <summary>Asks for a path on the input.</summary>
-	sealed class InputFilePicker(TextWriter output, Func<string?> readPath) : IFilePicker
-	{
-		public Task<FileResult?> PickAsync(PickOptions? options = null)
-		{
-			output.WriteLine($"(pick a file) {options?.PickerTitle}: type its path");
-			var path = readPath();
-			return Task.FromResult(string.IsNullOrWhiteSpace(path) ? null : new FileResult(path.Trim()));
-		}
-
-		public async Task<IEnumerable<FileResult?>> PickMultipleAsync(PickOptions? options = null) =>
-			await PickAsync(options) is { } file ? [file] : [];
 	}
 
 	sealed class MemoryClipboard : IClipboard

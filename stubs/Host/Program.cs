@@ -1,12 +1,16 @@
 // Stands in for the platform that starts a MAUI app (what WinUI does on Windows): a console
-// program that runs the app, prints its current page as text whenever it changes, and reads
-// commands from standard input: tap TEXT, type NAME=TEXT, back, show, quit.
+// program that runs the app, prints the window in front as text whenever it changes, and reads
+// commands from standard input (HostPlatform.Commands).
 using Zendavia.Host;
 
 var dataDirectory = Environment.GetEnvironmentVariable("ZENDAVIA_HOST_DATA")
 	?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zendavia.Host");
-var input = Console.In;
-var host = HostPlatform.Start(dataDirectory, Console.Out, input.ReadLine);
+var host = HostPlatform.Start(dataDirectory, Console.Out);
+host.Ended += () =>
+{
+	Console.WriteLine("(the app has ended)");
+	Environment.Exit(0);
+};
 
 var shown = "";
 var gate = new object();
@@ -26,8 +30,8 @@ using var watch = new Timer(_ =>
 		catch (Exception ex) { Console.WriteLine($"! {ex.GetBaseException().Message}"); }
 	}
 }, null, 0, 500);
-Console.WriteLine("commands: tap TEXT | type NAME=TEXT | back | show | quit");
-while (input.ReadLine() is { } line)
+Console.WriteLine(HostPlatform.Commands);
+while (Console.In.ReadLine() is { } line)
 {
 	line = line.Trim();
 	if (line == "quit")

@@ -61,7 +61,7 @@ public sealed class BootedApp : IDisposable
         typeof(Microsoft.Maui.Controls.Routing).GetMethod("Clear", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
         WeakReferenceMessenger.Default.Reset();
         typeof(BootstrapViewModel).GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, false);
-        Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, TextWriter.Null, () => null);
+        Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, TextWriter.Null);
         Until(() => Host.CurrentPage is LoginPage);
     }
 

@@ -1,0 +1,273 @@
+// Stands in for what the platform draws of a MAUI window and where a pointer click lands (WinUI's
+// rendering and hit testing): each visible element that shows something or reacts to a click
+// becomes one line of text, with what a click, typing or Enter on it does.
+using System.Collections;
+using System.Reflection;
+using System.Windows.Input;
+
+namespace Zendavia.Host;
+
+/// <summary>One line on screen: its text, the name commands find it by, and what using it does.</summary>
+public sealed class Shown(string kind, string name, string text, Element? element)
+{
+	public string Kind => kind;
+	public string Name => name;
+	public Element? Element => element;
+	public string Text => text;
+	public string Line => kind == "" ? text : $"[{kind}] {text}";
+	/// <summary>Whether commands that name <paramref name="text"/> mean this line: its name, or its element's AutomationId.</summary>
+	public bool Named(string text) =>
+		name.Equals(text, StringComparison.OrdinalIgnoreCase) || element?.AutomationId?.Equals(text, StringComparison.OrdinalIgnoreCase) == true;
+
+	public Action? Tap { get; init; }
+	public Action<string>? Type { get; init; }
+	public Action? Enter { get; init; }
+}
+
+public static class HostScreen
+{
+	/// <summary>Where a picker's drop-down is shown: the dialogs of the host that runs the app.</summary>
+	public static HostDialogs? Dialogs { get; set; }
+
+	/// <summary>Each visible element of <paramref name="element"/> that shows something or reacts to a click, in order.</summary>
+	public static IEnumerable<Shown> Lines(Element element, ItemsView? items = null, object? item = null, Element? itemRoot = null)
+	{
+		if (element is VisualElement { IsVisible: false })
+			yield break;
+		var own = Own(element, items, item, itemRoot);
+		if (own is not null)
+			yield return own;
+		switch (element)
+		{
+			case Button or ImageButton or InputView or CheckBox or Switch or RadioButton or Picker or DatePicker or WebView:
+				yield break;
+			case ItemsView list:
+				foreach (var line in Items(list))
+					yield return line;
+				yield break;
+			case ListView list:
+				foreach (var line in Rows(list))
+					yield return line;
+				yield break;
+		}
+		var children = ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>()
+			.SelectMany(child => Lines(child, items, item, itemRoot)).ToList();
+		// A view that reacts to a click and shows no text of its own is shown by its name.
+		if (element is View view and not Label && TapOf(view) is { } tap && !children.Any(c => c.Kind is "tap" or "item" && c.Element is Label))
+			yield return new Shown("tap", NameOf(view, item), NameOf(view, item), view) { Tap = items is null ? tap : () => TapItem(items, item!, itemRoot!, view) };
+		foreach (var line in children)
+			yield return line;
+	}
+
+	/// <summary>The element's own line: a button, an entry, a check box, a picker, a web view or a label with text.</summary>
+	static Shown? Own(Element element, ItemsView? items, object? item, Element? itemRoot)
+	{
+		switch (element)
+		{
+			case Button button:
+				return new Shown("button", button.Text ?? NameOf(button), button.Text ?? NameOf(button), button) { Tap = Guard(button, ((IButtonController)button).SendClicked) };
+			case ImageButton image:
+				return new Shown("tap", NameOf(image), NameOf(image), image) { Tap = Guard(image, ((IButtonController)image).SendClicked) };
+			case Entry entry:
+				return Input(entry, entry.IsPassword ? new string('*', entry.Text?.Length ?? 0) : entry.Text, ((IEntryController)entry).SendCompleted);
+			case Editor editor:
+				return Input(editor, editor.Text, editor.SendCompleted);
+			case SearchBar search:
+				return Input(search, search.Text, ((ISearchBarController)search).OnSearchButtonPressed);
+			case CheckBox check:
+				return new Shown("check", check.AutomationId ?? "check", $"{check.AutomationId ?? "check"}: {(check.IsChecked ? "on" : "off")}", check) { Tap = Guard(check, () => check.IsChecked = !check.IsChecked) };
+			case Switch toggle:
+				return new Shown("check", toggle.AutomationId ?? "switch", $"{toggle.AutomationId ?? "switch"}: {(toggle.IsToggled ? "on" : "off")}", toggle) { Tap = Guard(toggle, () => toggle.IsToggled = !toggle.IsToggled) };
+			case RadioButton radio:
+				var choice = radio.Content?.ToString() ?? NameOf(radio);
+				return new Shown("check", choice, $"{choice}: {(radio.IsChecked ? "on" : "off")}", radio) { Tap = Guard(radio, () => radio.IsChecked = true) };
+			case Picker picker:
+				var title = picker.Title ?? picker.AutomationId ?? "picker";
+				return new Shown("picker", title, $"{title}: {picker.SelectedItem}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
+			case DatePicker date:
+				var dateName = date.AutomationId ?? "date";
+				return new Shown("date", dateName, $"{dateName}: {date.Date:yyyy-MM-dd}", date) { Type = text => date.Date = DateTime.Parse(text) };
+			case WebView web:
+				return new Shown("web", "web", web.Source switch { UrlWebViewSource url => url.Url, HtmlWebViewSource => "(html)", _ => "(none)" }, web);
+			case Label label when (label.Text ?? label.FormattedText?.ToString()) is { Length: > 0 } text && !string.IsNullOrWhiteSpace(text):
+				if (items is not null)
+					return new Shown("item", text, text, label) { Tap = () => TapItem(items, item!, itemRoot!, label) };
+				return Tappable(label)
+					? new Shown("tap", text, text, label) { Tap = () => Tap(label) }
+					: new Shown("", text, text, label);
+			default:
+				return null;
+		}
+	}
+
+	static Shown Input(InputView input, string? text, Action enter)
+	{
+		var name = input.Placeholder ?? input.AutomationId ?? "entry";
+		return new Shown("entry", name, $"{name}: {text}", input) { Type = typed => input.Text = typed, Enter = enter };
+	}
+
+	/// <summary>A disabled control ignores the click.</summary>
+	static Action Guard(VisualElement element, Action action) => () =>
+	{
+		if (element.IsEnabled)
+			action();
+	};
+
+	/// <summary>A picker's drop-down: its items in a dialog; the choice becomes its selection.</summary>
+	static void Choose(Picker picker, string title)
+	{
+		var shown = picker.GetItemsAsArray().Select(i => i?.ToString() ?? "").ToList();
+		Dialogs?.Show($"choose: {title}", null, shown, (choice, _) =>
+		{
+			if (choice is not null)
+				picker.SelectedIndex = shown.IndexOf(choice);
+		});
+	}
+
+	static IEnumerable<Shown> Items(ItemsView list)
+	{
+		var source = list.ItemsSource?.Cast<object>().ToList() ?? [];
+		if (source.Count == 0)
+		{
+			if (list.EmptyView is string empty)
+				yield return new Shown("", empty, empty, list);
+			else if (list.EmptyView is View emptyView)
+			{
+				emptyView.Parent ??= list;
+				foreach (var line in Lines(emptyView))
+					yield return line;
+			}
+			yield break;
+		}
+		foreach (var item in source)
+		{
+			var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(item, list) : list.ItemTemplate;
+			foreach (var line in Item(list, item, template?.CreateContent() as Element))
+				yield return line;
+		}
+	}
+
+	static IEnumerable<Shown> Rows(ListView list)
+	{
+		var source = list.ItemsSource?.Cast<object>().ToList() ?? [];
+		for (var i = 0; i < source.Count; i++)
+		{
+			var index = i;
+			var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(source[i], list) : list.ItemTemplate;
+			var cell = template?.CreateContent() as Cell;
+			var lines = cell is ViewCell { View: { } view } ? Lines(Adopt(view, list, source[i])).ToList() : [];
+			if (cell is TextCell { } textCell)
+			{
+				textCell.BindingContext = source[i];
+				lines.Add(new Shown("item", textCell.Text ?? "", textCell.Text ?? "", textCell));
+			}
+			if (lines.Count == 0)
+				lines.Add(new Shown("item", source[i]?.ToString() ?? "", source[i]?.ToString() ?? "", list));
+			foreach (var line in lines)
+				yield return line.Tap is not null || line.Kind is "entry" or "check" ? line
+					: new Shown("item", line.Name, line.Text, line.Element) { Tap = () => list.NotifyRowTapped(0, index, cell) };
+		}
+	}
+
+	static Element Adopt(Element content, Element parent, object? item)
+	{
+		content.BindingContext = item;
+		content.Parent = parent;
+		return content;
+	}
+
+	/// <summary>One item of a list, shown by its template (or its text); a click on it acts as on the item's card.</summary>
+	static IEnumerable<Shown> Item(ItemsView list, object item, Element? content)
+	{
+		if (content is not null)
+		{
+			var shown = false;
+			foreach (var line in Lines(Adopt(content, list, item), list, item, content))
+			{
+				shown = true;
+				yield return line;
+			}
+			if (shown)
+				yield break;
+		}
+		var text = Named(item) ?? item?.ToString() ?? "";
+		yield return new Shown("item", text, text, content ?? list) { Tap = () => TapItem(list, item!, content, content) };
+	}
+
+	/// <summary>
+	/// A click on an item: the tap gesture or command of the card under the pointer runs, and the
+	/// list selects the item when it selects at all, as a click on a WinUI list item does.
+	/// </summary>
+	static void TapItem(ItemsView list, object item, Element? root, Element? clicked)
+	{
+		for (var e = clicked; e is not null; e = e == root ? null : e.Parent)
+			if (e is View view && TapOf(view) is { } tap)
+			{
+				tap();
+				break;
+			}
+		if (list is SelectableItemsView { SelectionMode: SelectionMode.Single } single)
+			single.SelectedItem = item;
+		else if (list is SelectableItemsView { SelectionMode: SelectionMode.Multiple } multiple && !multiple.SelectedItems.Contains(item))
+			multiple.SelectedItems.Add(item);
+	}
+
+	/// <summary>How a view reacts to a click: its first tap gesture, else its command.</summary>
+	static Action? TapOf(View view)
+	{
+		if (view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is { } gesture)
+			return () => SendTapped.Invoke(gesture, [view, null]);
+		if (CommandOf(view) is { } command)
+		{
+			var parameter = view.GetType().GetProperty("CommandParameter")?.GetValue(view);
+			return () =>
+			{
+				if (view.IsEnabled && command.CanExecute(parameter))
+					command.Execute(parameter);
+			};
+		}
+		return null;
+	}
+
+	static readonly MethodInfo SendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.NonPublic | BindingFlags.Instance)!;
+
+	static ICommand? CommandOf(Element element) =>
+		element.GetType().GetProperty("Command")?.GetValue(element) as ICommand;
+
+	static bool Tappable(Element? element)
+	{
+		for (; element is not null and not Page; element = element.Parent)
+			if (element is View view && TapOf(view) is not null)
+				return true;
+		return false;
+	}
+
+	/// <summary>A click on an element: the nearest view up its parents that reacts to one.</summary>
+	static void Tap(Element element)
+	{
+		for (Element? e = element; e is not null and not Page; e = e.Parent)
+			if (e is View view && TapOf(view) is { } tap)
+			{
+				tap();
+				return;
+			}
+	}
+
+	/// <summary>
+	/// What names a view that shows no text: its screen-reader description, its AutomationId, the
+	/// name or title of what its command is given or of the item it shows, its x:Name (but the
+	/// "this" a control calls itself), the image it shows, else its type.
+	/// </summary>
+	static string NameOf(View view, object? item = null) =>
+		SemanticProperties.GetDescription(view) is { Length: > 0 } description ? description
+		: view.AutomationId is { Length: > 0 } id ? id
+		: Named(view.GetType().GetProperty("CommandParameter")?.GetValue(view))
+			?? Named(item ?? (view.BindingContext != view.Parent?.BindingContext ? view.BindingContext : null))
+			?? (view.StyleId is { Length: > 0 } name and not "this" ? name : null)
+			?? view.GetVisualTreeDescendants().OfType<Image>().Select(i => (i.Source as FileImageSource)?.File).FirstOrDefault(f => f is not null)
+			?? view.GetType().Name;
+
+	static string? Named(object? value) =>
+		value is null or string ? value as string
+		: new[] { "Name", "Title", "DisplayName" }.Select(n => value.GetType().GetProperty(n)?.GetValue(value) as string).FirstOrDefault(n => !string.IsNullOrWhiteSpace(n));
+}

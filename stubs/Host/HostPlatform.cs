@@ -274,7 +274,10 @@ public sealed class HostPlatform : IDisposable
 		Element? root = shown.Window.Navigation.ModalStack.LastOrDefault() is { } modal ? modal
 			: shown.Window.Page is SimpleToolkit.SimpleShell.SimpleShell { Content: { } content } ? content
 			: FrontPage(shown);
-		return root is null ? [] : HostScreen.Lines(root).ToList();
+		if (root is null)
+			return [];
+		HostViewHandler.Attach(root, shown.Window.Handler!.MauiContext!);
+		return HostScreen.Lines(root).ToList();
 	}
 
 	/// <summary>What the user sees: the dialog in front, else the front window.</summary>

@@ -4,6 +4,7 @@
 using System.Collections;
 using System.Reflection;
 using System.Windows.Input;
+using Microsoft.Maui.Handlers;
 
 namespace Zendavia.Host;
 
@@ -22,6 +23,43 @@ public sealed class Shown(string kind, string name, string text, Element? elemen
 	public Action? Tap { get; init; }
 	public Action<string>? Type { get; init; }
 	public Action? Enter { get; init; }
+}
+
+/// <summary>
+/// The platform side a drawn view gets (what MAUI's handlers make on Windows): nothing is drawn, but
+/// the view has a handler with the window's context, as app code that starts in OnHandlerChanged
+/// expects; a scroll it asks for is done at once.
+/// </summary>
+sealed class HostViewHandler() : ViewHandler<IView, object>(new PropertyMapper<IView, HostViewHandler>(), Requests)
+{
+	static readonly CommandMapper<IView, HostViewHandler> Requests = new()
+	{
+		[nameof(IScrollView.RequestScrollTo)] = (_, view, request) =>
+		{
+			if (view is IScrollView scroll && request is ScrollToRequest to)
+			{
+				(scroll.HorizontalOffset, scroll.VerticalOffset) = (to.HorizontalOffset, to.VerticalOffset);
+				scroll.ScrollFinished();
+			}
+		},
+	};
+
+	protected override object CreatePlatformView() => new();
+
+	/// <summary>Gives each view and page under <paramref name="element"/> that has none a handler, as the platform does with what it draws (list items aside: the host draws those afresh each time).</summary>
+	public static void Attach(Element element, IMauiContext context)
+	{
+		if (element is VisualElement { Handler: null } and not Shell and (View or Page))
+		{
+			var handler = new HostViewHandler();
+			handler.SetMauiContext(context);
+			((VisualElement)element).Handler = handler;
+		}
+		if (element is ItemsView or ListView)
+			return;
+		foreach (var child in ((IVisualTreeElement)element).GetVisualChildren().OfType<Element>())
+			Attach(child, context);
+	}
 }
 
 public static class HostScreen

@@ -209,6 +209,7 @@ public static class GameRoutes
                     Tags = game.TagIds.Select(tid => new GamingTagDto { Id = tid, Name = Named(store.Seed.Tags, tid) }).ToList(),
                     Rating = Rating(game),
                     ModSupport = game.ModSupport,
+                    Media = game.Media,
                     Ownership = new GameOwnershipDto
                     {
                         Favorite = marks.Favorite,
@@ -300,14 +301,12 @@ public static class GameRoutes
                 });
         });
 
-        // Whether an event (an enabled desktop kollection set) runs now: the one that started last.
+        // Whether an event (an enabled desktop kollection set with kollections) runs now.
         pub.MapGet("/public/kollection-sets/status", (Store store) =>
         {
-            var now = DateTime.UtcNow;
             lock (store.Gate)
             {
-                var running = store.KollectionSets.Where(k => k.Enabled && !k.IsMobile && k.StartDate <= now && now <= k.EndDate)
-                    .MaxBy(k => k.StartDate);
+                var running = EventRoutes.Running(store);
                 return Http.V1(new PublicEventKollectionStatusDto
                 {
                     Active = running is not null, Name = running?.Name, Description = running?.Description, UpdatedDate = running?.UpdatedDate
@@ -318,20 +317,7 @@ public static class GameRoutes
         pub.MapGet("/public/kollections", (Store store) =>
         {
             lock (store.Gate)
-                return Http.V1(store.Seed.Kollections.OrderBy(k => k.SortOrder).Select(k => new KollectionDto
-                {
-                    Id = k.Id,
-                    Name = k.Name,
-                    SortOrder = k.SortOrder,
-                    Variant = k.Variant,
-                    Games = k.GameIds.Select(store.Game).OfType<SeedGame>().Select((x, i) => new KollectionGameDto
-                    {
-                        Id = x.Id, Name = x.Name, Description = x.Summary, ProductId = x.Id, SortOrder = i + 1,
-                        Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background,
-                        Rating = Rating(x),
-                        Developers = x.Developers.Select((n, j) => new DeveloperDto { Id = j + 1, Name = n }).ToList()
-                    }).ToList()
-                }).ToList());
+                return Http.V1(store.Seed.Kollections.OrderBy(k => k.SortOrder).Select(k => Kollection(store, k)).ToList());
         });
 
         g.MapGet("/organizations/{organizationId:long}", (long organizationId, Store store) =>
@@ -358,6 +344,21 @@ public static class GameRoutes
         pub.MapGet("/genres", (Store store) => Http.V1(store.Seed.Genres.Select(x => new GamingGenreDto { Id = x.Id, Name = x.Name, Power = x.Power }).ToList()));
         pub.MapGet("/player_modes", (Store store) => Http.V1(store.Seed.PlayerModes.Select(x => new GamingPlayerModeDto { Id = x.Id, Name = x.Name }).ToList()));
     }
+
+    public static KollectionDto Kollection(Store store, SeedKollection k) => new()
+    {
+        Id = k.Id,
+        Name = k.Name,
+        SortOrder = k.SortOrder,
+        Variant = k.Variant,
+        Games = k.GameIds.Select(store.Game).OfType<SeedGame>().Select((x, i) => new KollectionGameDto
+        {
+            Id = x.Id, Name = x.Name, Description = x.Summary, ProductId = x.Id, SortOrder = i + 1,
+            Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background,
+            Rating = Rating(x),
+            Developers = x.Developers.Select((n, j) => new DeveloperDto { Id = j + 1, Name = n }).ToList()
+        }).ToList()
+    };
 
     private static StoreOrganizationDto Organization(SeedOrganization o) => new()
     {

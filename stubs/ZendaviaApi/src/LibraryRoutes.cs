@@ -45,7 +45,8 @@ public static class LibraryRoutes
             {
                 ProductId = x.Id, InternalName = p.InternalName, DisplayName = ProductSourceTypes.IdToDisplayName(sourceId),
                 ReleaseDateUtc = x.ReleaseDate, ExternalId = p.ExternalId, StorePageUrl = p.StorePageUrl ?? string.Empty,
-                Playable = store.Entitlements.Any(e => e.ProfileId == me.Id && e.ItemId == x.Id && e.ProductSourceId == sourceId)
+                Playable = store.Entitlements.Any(e => e.ProfileId == me.Id && e.ItemId == x.Id && e.ProductSourceId == sourceId),
+                BuildId = sourceId == ProductSourceTypes.ZendaviaId ? InstallRoutes.Newest(store, x.Id)?.Id : null
             };
         }).ToList();
         return new EntitlementGameDto
@@ -313,6 +314,22 @@ public static class LibraryRoutes
                     ProfileId = p.Id,
                     GamesCount = MaySee(store, me, p) ? Owned(store, p.Id).Count() : null
                 }).ToList());
+            }
+        });
+
+        // The organization's game the profile launched last (none: no content).
+        g.MapGet("/games/recent/{organizationId:long}", (long organizationId, HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (store.Seed.Organizations.All(o => o.Id != organizationId))
+                    return Http.NotFound($"Organization {organizationId}");
+                if (Me(store, ctx) is not { } me)
+                    return NoProfile();
+                return me.History.Where(h => h.ActionType == "launched").OrderByDescending(h => h.At).Select(h => store.Game(h.ProductId))
+                    .FirstOrDefault(x => x?.OrganizationId == organizationId) is { } game
+                    ? Http.V1(Inventory(store, game, me))
+                    : Results.NoContent();
             }
         });
 

@@ -5,7 +5,7 @@ using Zendavia.Shared.Domain.Enums.EntityIds;
 
 namespace ZendaviaApi;
 
-public sealed class Seed
+public sealed partial class Seed
 {
     public List<SeedCountry> Countries { get; set; } = [];
     public List<SeedNamed> Languages { get; set; } = [];
@@ -19,6 +19,8 @@ public sealed class Seed
     public List<SeedSubscriptionService> GameSubscriptionServices { get; set; } = [];
     public Dictionary<string, List<string>> FeatureFlagGroups { get; set; } = [];
     public List<SeedAccount> Accounts { get; set; } = [];
+    /// <summary>Kai's premade queries.</summary>
+    public List<Zendavia.Shared.Dtos.v1.Admins.AdminKaiQueryDto> KaiQueries { get; set; } = [];
 
     public static Seed Load(string path)
     {
@@ -87,6 +89,9 @@ public sealed class SeedGame
     public bool ModSupport { get; set; }
     public List<SeedGamePlatform> Platforms { get; set; } = [];
     public SeedFeatured? Featured { get; set; }
+    public List<Zendavia.Shared.Dtos.v1.GameMediumDto> Media { get; set; } = [];
+    /// <summary>Mods of a mod-capable game, as its mod pages show them.</summary>
+    public List<Zendavia.Shared.Dtos.v1.Gamers.Mods.GameModDetailsDto> Mods { get; set; } = [];
 }
 
 public sealed class SeedRating

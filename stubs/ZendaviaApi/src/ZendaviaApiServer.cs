@@ -44,6 +44,11 @@ public static class ZendaviaApiServer
         GameRoutes.Map(api);
         InventoryRoutes.Map(api);
         LibraryRoutes.Map(api);
+        KaiRoutes.Map(api);
+        ModRoutes.Map(api);
+        EventRoutes.Map(api);
+        InstallRoutes.Map(api);
+        ReleaseRoutes.Map(api);
         AdminRoutes.Map(api);
         if (app.Configuration.GetValue<bool>("TestRoutes"))
             MapTestRoutes(app);

@@ -40,17 +40,14 @@ public static class InstallRoutes
         return buffer.ToArray();
     }
 
-    /// <summary>Stores a seeded build, measured from its package (packed and unpacked); a valid one
-    /// gets its package as its file, the others wait for an admin to validate them.</summary>
+    /// <summary>Stores a seeded build with its package as its file, measured packed and unpacked.</summary>
     public static void AddBuild(Store store, SeedProductBuild build)
     {
         var package = Package(build.Files);
+        build.GameBuildFileId ??= build.Id;
         build.CompressedSizeInBytes = package.Length;
         build.SizeInBytes = build.Files.Values.Sum(text => (long)Encoding.UTF8.GetByteCount(text));
         store.ProductBuilds.Add(build);
-        if (!build.IsValid)
-            return;
-        build.GameBuildFileId ??= build.Id;
         store.BuildFiles[build.GameBuildFileId.Value] = package;
     }
 

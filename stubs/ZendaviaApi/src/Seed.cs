@@ -89,6 +89,9 @@ public sealed class SeedGame
     public bool ModSupport { get; set; }
     public List<SeedGamePlatform> Platforms { get; set; } = [];
     public SeedFeatured? Featured { get; set; }
+    public List<Zendavia.Shared.Dtos.v1.GameMediumDto> Media { get; set; } = [];
+    /// <summary>Mods of a mod-capable game, as its mod pages show them.</summary>
+    public List<Zendavia.Shared.Dtos.v1.Gamers.Mods.GameModDetailsDto> Mods { get; set; } = [];
 }
 
 public sealed class SeedRating

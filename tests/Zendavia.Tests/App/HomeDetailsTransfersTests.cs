@@ -55,13 +55,12 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
         var home = Home();
         var host = app.Host;
         // The stub's featured kollection is its featured games in order; the first is active.
-        Assert.True(app.Until(() => host.Render().Contains("Featured kollection\nFeatured\nTidepool Lantern\n[button] Details")), host.Render());
+        Assert.True(app.Until(() => host.Render().Contains("Featured kollection\nFeatured\n[tap] Tidepool Lantern\n[tap] Gravel Rally 2\nTidepool Lantern\n[button] Details")), host.Render());
 
         var gravel = Run(() => home.FeaturedKollection!.Games.Single(game => game.Name == "Gravel Rally 2"));
         Run(() => gravel.IsPaneOpened = true);
-        // Cards show their cover only, so the test runs the card's command in its place.
-        Run(() => { home.SetActiveGameCommand.Execute(gravel); return 0; });
-        Assert.True(app.Until(() => host.Render().Contains("Featured\nGravel Rally 2\n[button] Details")), host.Render());
+        Assert.Equal("tapped", host.Execute("tap Gravel Rally 2"));
+        Assert.True(app.Until(() => host.Render().Contains("[tap] Gravel Rally 2\nGravel Rally 2\n[button] Details")), host.Render());
         // The page's change callback closes the newly active game's pane.
         Assert.False(Run(() => gravel.IsPaneOpened));
 
@@ -76,31 +75,19 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
     {
         var home = Home();
         var host = app.Host;
-        Assert.DoesNotContain("Spring Rally", host.Render());
-
-        // An event as RefreshEvent puts it in place when the backend reports one running: a
-        // kollection set whose first kollection holds its games (here the featured ones).
-        var games = host.Dispatcher.Run(() => host.Services.GetRequiredService<IKollectionService>().GetFeatured());
-        Run(() =>
-        {
-            var set = new KollectionSet { Name = "Spring Rally", Description = "Two weeks of gravel", Kollections = { games } };
-            home.KollectionSet = new DetailedKollectionSetViewModel(host.Services.GetRequiredService<ViewModelDeps>(), set,
-                host.Services.GetRequiredService<IShellManagementService>(), host.Services.GetRequiredService<IMediaPlaybackService>());
-            home.ActiveEventGame = home.KollectionSet.Kollection.Games.FirstOrDefault();
-            return 0;
-        });
-        Assert.True(app.Until(() => host.Render().Contains("Spring Rally\nTwo weeks of gravel\nTidepool Lantern\n[button] Details")), host.Render());
+        // stubs/ZendaviaApi/seed.json runs "Lantern Week" with one kollection of two games.
+        Assert.True(app.Until(() => host.Render().Contains("Lantern Week\n[tap] Tidepool Lantern\n[tap] Lantern Keeper\nTidepool Lantern\n[button] Details")), host.Render());
         Assert.Same(Run(() => home.KollectionSet!.Kollection.Games), Run(() => home.Events));
 
-        var gravel = Run(() => home.Events!.Single(game => game.Name == "Gravel Rally 2"));
-        Run(() => gravel.IsPaneOpened = true);
-        Run(() => { home.SetActiveEventGameCommand.Execute(gravel); return 0; });
-        Assert.True(app.Until(() => host.Render().Contains("Two weeks of gravel\nGravel Rally 2\n[button] Details")), host.Render());
-        Assert.False(Run(() => gravel.IsPaneOpened));
+        var keeper = Run(() => home.Events!.Single(game => game.Name == "Lantern Keeper"));
+        Run(() => keeper.IsPaneOpened = true);
+        Assert.Equal("tapped", host.Execute("tap Lantern Keeper"));
+        Assert.True(app.Until(() => host.Render().Contains("[tap] Lantern Keeper\nLantern Keeper\n[button] Details")), host.Render());
+        Assert.False(Run(() => keeper.IsPaneOpened));
     }
 
     [Fact]
-    public void The_mods_panel_is_behind_zendavia_plus_and_lists_the_mods_the_view_model_loads()
+    public void The_mods_panel_is_behind_zendavia_plus_and_its_mods_load_with_the_details()
     {
         var host = app.Host;
         // Gravel Rally 2 supports mods in stubs/ZendaviaApi/seed.json.
@@ -117,15 +104,9 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.Equal(GameDetailsViewModel.Focus.Information, Run(() => details.PageFocus));
         Assert.DoesNotContain("Latest mods", host.Render());
 
-        // A member's panel lists the mods the view model loaded (the stub serves this game none yet).
-        Run(() =>
-        {
-            details.LatestMods = [new GameModSummary { Id = 1, GameId = 201, Name = "Rally Liveries" }];
-            details.PopularMods = [new GameModSummary { Id = 2, GameId = 201, Name = "Gravel Physics" }];
-            details.PageFocus = GameDetailsViewModel.Focus.Mods;
-            return 0;
-        });
-        Assert.True(app.Until(() => host.Render().Contains("Latest mods\n[button] Rally Liveries\n[button] Install\nPopular mods\n[button] Gravel Physics\n[button] Install")), host.Render());
+        // The view model loaded the game's mods from the backend for the panel a member opens.
+        Assert.True(app.Until(() => Run(() => details.LatestMods.Count == 2 && details.PopularMods.Count == 2)), host.Render());
+        Assert.Equal(["Quiet Co-driver", "Snow Stages"], Run(() => details.PopularMods.Select(mod => mod.Name).Order().ToList()));
     }
 
     [Fact]

@@ -10,9 +10,9 @@ using LibraryType = Zendavia.Shared.Enums.LibraryType;
 
 namespace Zendavia.Tests.App;
 
-/// <summary>Home's running event, Kai's conversations and a Zendavia game's install and uninstall, against the stub's seed.</summary>
+/// <summary>Kai's conversations and a Zendavia game's install and uninstall, against the stub's seed.</summary>
 [Collection(AppCollection.Name)]
-public class KaiEventInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
+public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
     T Run<T>(Func<T> action) => app.Host.Dispatcher.Run(action);
 
@@ -28,17 +28,6 @@ public class KaiEventInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     T Page<T>() => Run(() => (T)((Shell)app.Host.Window.Page!).CurrentPage.BindingContext);
-
-    [Fact]
-    public void Home_loads_the_event_the_backend_reports_running_with_its_kollections_games()
-    {
-        SignedIn();
-        var home = Page<HomeViewModel>();
-        Assert.True(app.Until(() => Run(() => home.KollectionSet is not null)), app.Host.Render());
-        Assert.Equal("Lantern Week", Run(() => home.KollectionSet!.Name));
-        Assert.Equal(["Tidepool Lantern", "Lantern Keeper"], Run(() => home.KollectionSet!.Kollection.Games.Select(g => g.Name).ToList()));
-        Assert.Equal("Tidepool Lantern", Run(() => home.ActiveEventGame?.Name));
-    }
 
     [Fact]
     public void Kai_answers_a_question_with_the_games_matching_its_words_and_carries_on_the_conversation()

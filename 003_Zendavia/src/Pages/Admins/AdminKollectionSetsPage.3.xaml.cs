@@ -1,7 +1,20 @@
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.Input;
+using Zendavia.Application.Admins.KollectionSets;
+using Zendavia.Application.Commands;
+using Zendavia.Application.Media;
+using Zendavia.Application.Payloads.Admins.KollectionSets;
+using Zendavia.Application.Services;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins.KollectionSets;
+using Zendavia.Models.Queries;
+using Zendavia.Operations.Logs;
+using Zendavia.Resources.Styles.Controls;
+using Zendavia.Services.Admins.KollectionSets;
+using Zendavia.UI;
+using LormeDor.Domain.DataAccess;
+using LormeDor.Windows.UI;
+using LormeDor.Windows.UI.Controls;
 using Microsoft.Maui.Controls;
 
 namespace Zendavia.Pages.Admins;

@@ -4,10 +4,15 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.DependencyInjection;
 using CommunityToolkit.Mvvm.Input;
+using Zendavia.Clients.Admins;
 using Zendavia.Controls.Layout;
 using Zendavia.Focus;
 using Zendavia.Models.Admins.KollectionSets;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Services.AppState;
+using Zendavia.Services.KreatorsForListings;
+using Zendavia.Services.Navigation;
+using Zendavia.Services.Selinas;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Layouts;
 

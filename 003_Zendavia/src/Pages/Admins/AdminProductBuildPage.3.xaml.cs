@@ -3,6 +3,7 @@ using Zendavia.Services.Admins;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using SimpleToolkit.SimpleShell;
+using Zendavia.Pages.Admins.ViewModels;
 using Zendavia.Models.Admins;
 
 namespace Zendavia.Pages.Admins;

@@ -1,14 +1,19 @@
 namespace Zendavia.Pages.Admins;
 
 
+using Common.Controls;
 using Controls.Layout;
+using Common.Services.Navigation;
+using Common.ViewModels.Admins;
 
 using Models.Admins;
 
+using ViewModels.Admin;
 
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Controls.Shapes;
 
+using Views.Templates.Menus;
 
 using ViewModels;
 

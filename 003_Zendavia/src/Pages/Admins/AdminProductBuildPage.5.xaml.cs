@@ -1,5 +1,8 @@
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
+using Zendavia.Models.Contexts;
+using Zendavia.Pages.Controls.Admins;
+using Zendavia.Portals.Admins.Products;
 
 namespace Zendavia.Pages.Admins;
 

@@ -1,7 +1,10 @@
+using Zendavia.CorePorts.Input;
 using Zendavia.Models;
+using Zendavia.Models.Admins.Requests;
 using Zendavia.Models.Search.Gamers;
 using Zendavia.Services;
 using Zendavia.ViewModels;
+using Zendavia.ViewModels.Enums;
 using Refit;
 
 namespace Zendavia.Pages.Admins;

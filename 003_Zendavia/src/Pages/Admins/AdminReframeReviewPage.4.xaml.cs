@@ -2,6 +2,7 @@ using CommunityToolkit.Maui.Converters;
 using CommunityToolkit.Maui.Views;
 using Zendavia.Controls.Layout;
 using Zendavia.Shared.Domain;
+using Zendavia.Shared.Dtos.v1.Admins.Entitlement;
 using Zendavia.Shared.Dtos.v1.Admins.Reframe;
 using Zendavia.ViewModels.Admins;
 

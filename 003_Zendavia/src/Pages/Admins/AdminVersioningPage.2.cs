@@ -1,5 +1,9 @@
 using Zendavia.Controls.Layout;
+using Zendavia.Controls.Notifications;
+using Zendavia.Core.Actions.Admins;
+using Zendavia.Settings.Admins;
 using Zendavia.Services.Admins;
+using LormeDor.Services.Management;
 using Microsoft.Maui.Controls;
 
 namespace Zendavia.Pages.Admins;

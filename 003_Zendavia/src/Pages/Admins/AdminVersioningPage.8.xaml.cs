@@ -3,6 +3,8 @@ using CommunityToolkit.Mvvm.DependencyInjection;
 using Zendavia.Controls.Layout;
 using Zendavia.Models;
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Services.Logic;
+using Zendavia.Ui.Services.Platform;
 using Microsoft.Windows.Storage.Pickers;
 using WinRT.Interop;
 

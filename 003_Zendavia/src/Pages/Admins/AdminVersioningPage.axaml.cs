@@ -1,4 +1,7 @@
 using System.Runtime.CompilerServices;
+using Zendavia.Api.Client.Clients.Contracts;
+using Zendavia.Controls.Forms.Inputs;
+using Zendavia.Controls.Forms.Inputs.Model;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
 using SimpleToolkit.SimpleShell;

@@ -1,6 +1,7 @@
 using Microsoft.Maui.Graphics;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
+using Zendavia.Services.Dialogs;
 using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Pages.Admins;

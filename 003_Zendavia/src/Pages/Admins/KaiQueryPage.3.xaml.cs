@@ -1,6 +1,7 @@
 using Bugsnag;
 using CommunityToolkit.Mvvm.Messaging;
 using Zendavia.Controls.Layout;
+using Zendavia.Models.Client;
 using Zendavia.ViewModels;
 using Zendavia.ViewModels.Admins;
 using Zendavia.Models.Admins;

@@ -1,5 +1,6 @@
 using System;
 using Zendavia.Controls.Layout;
+using Zendavia.Exceptions;
 using Zendavia.Models.Admins;
 using Zendavia.Resources;
 using Zendavia.Services;

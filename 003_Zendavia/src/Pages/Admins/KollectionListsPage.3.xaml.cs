@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.Input;
 using Flowly.Pagination;
+using Zendavia.Controls.Cards;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
 using Refit;

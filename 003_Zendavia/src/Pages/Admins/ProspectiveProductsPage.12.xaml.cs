@@ -4,8 +4,11 @@ using CommunityToolkit.Maui.Layouts;
 using ValveKeyValue;
 using Zendavia.Models.Admins;
 using Zendavia.Services.Admins;
+using Zendavia.Controls.Base;
 using Zendavia.Controls.Layout;
 using Microsoft.UI.Xaml.Navigation;
+using Zendavia.Services.EventCaptcha;
+using Zendavia.Services.Messaging;
 
 namespace Zendavia.Pages.Admins;
 

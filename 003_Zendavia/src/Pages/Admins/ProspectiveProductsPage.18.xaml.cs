@@ -1,6 +1,11 @@
 using Zendavia.Controls.Layout;
+using Zendavia.Core.Abstractions;
+using Zendavia.Core.Logging;
 using Zendavia.Extensions;
+using Zendavia.Maui.Rendering;
 using Zendavia.Models.Search;
+using Zendavia.Resources.Lexicon;
+using Zendavia.ViewModels.Search;
 using Microsoft.Maui.Layouts;
 
 namespace Zendavia.Pages.Admins;

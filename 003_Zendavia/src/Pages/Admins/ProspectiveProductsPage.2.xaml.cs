@@ -1,11 +1,15 @@
 namespace Zendavia.Pages.Admins;
 
+using Zendavia.Api;
 using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
+using Zendavia.Utility;
 using Zendavia.ViewModels.Admins;
 using Microsoft.Extensions.Logging;
 using Microsoft.UI.Xaml;
 using Refit;
+using System.Runtime.InteropServices.WindowsRuntime;
+using Util;
 using Windows.UI.WebUI;
 using WinRT;
 

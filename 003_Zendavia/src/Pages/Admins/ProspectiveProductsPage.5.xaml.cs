@@ -3,6 +3,7 @@ using CommunityToolkit.Maui.Markup;
 using CommunityToolkit.Maui.Views;
 using Zendavia.Controls.Layout;
 using Zendavia.Models.Admins;
+using Zendavia.Models.Analytics;
 using Zendavia.Services;
 using Zendavia.ViewModels.Admins;
 

@@ -2,8 +2,11 @@ namespace Zendavia.Pages.Admins;
 
 using System.Linq;
 using Zendavia.Controls.Layout;
+using Zendavia.Core.Abstractions;
+using Zendavia.Core.Reactive.Abstractions;
 using Zendavia.Models.Admins;
 using Zendavia.Services.Abstractions;
+using Zendavia.Services.Abstractions.Admins;
 using Microsoft.Maui.Controls;
 
 /// <summary>

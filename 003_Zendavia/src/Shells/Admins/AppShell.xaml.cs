@@ -48,6 +48,9 @@ public partial class AppShell : AppShellBase
         AddFlyoutItem<AdminProductLinksPage>("Links");
         AddFlyoutItem<AdminSolrelioSkinPrioritiesPage>("Skins");
         AddFlyoutItem<AdminReframeReviewPage>("Trailer Review");
+        AddFlyoutItem<AdminVersioningPage>("Versioning");
+        AddFlyoutItem<ProspectiveProductsPage>("Prospective Products");
+        AddFlyoutItem<AdminGamingKeyFeaturePage>("Key Features");
     }
 
     private void AddFlyoutItem<TPage>(string title) where TPage : Page

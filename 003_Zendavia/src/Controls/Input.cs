@@ -6,4 +6,12 @@ namespace Zendavia.Controls;
 /// </summary>
 public class Input : Entry
 {
+    /// <summary>Raised when the input gains (true) or loses (false) focus.</summary>
+    public event EventHandler<bool>? FocusChanged;
+
+    public Input()
+    {
+        Focused += (_, _) => FocusChanged?.Invoke(this, true);
+        Unfocused += (_, _) => FocusChanged?.Invoke(this, false);
+    }
 }

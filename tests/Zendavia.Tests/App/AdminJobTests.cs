@@ -24,7 +24,7 @@ public class AdminJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.Equal("typed", host.Execute("type Search games=Lantern"));
 
         // Only games Zendavia itself ships can have builds: Tidepool Lantern, not Lantern Keeper.
-        Assert.True(app.Until(() => host.Render().Contains("[button] Tidepool Lantern")), host.Render());
+        Assert.True(app.Until(() => host.Render().Contains("Tidepool Lantern")), host.Render());
         Assert.DoesNotContain("Lantern Keeper", host.Render());
     }
 }

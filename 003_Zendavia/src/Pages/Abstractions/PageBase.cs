@@ -173,10 +173,22 @@ public class PageBase : ContentPage
     private void HandleLoaded(object? sender, EventArgs e)
     {
         _singletonViewModelTypes ??= Handler?.MauiContext?.Services.GetRequiredService<SingletonViewModelTypes>();
+        OnLoaded();
+    }
+
+    /// <summary>Runs each time the page is loaded; a page attaches its own handlers here.</summary>
+    protected virtual void OnLoaded()
+    {
+    }
+
+    /// <summary>Runs each time the page is unloaded; a page detaches what OnLoaded attached.</summary>
+    protected virtual void OnUnloaded()
+    {
     }
 
     private void HandleUnloaded(object? sender, EventArgs e)
     {
+        OnUnloaded();
         // Deferred so the navigation stack reflects the completed navigation before the checks
         // run.
         Dispatcher.Dispatch(() =>

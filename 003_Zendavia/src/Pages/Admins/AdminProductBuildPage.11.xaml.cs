@@ -7,6 +7,11 @@ using Microsoft.Maui.Controls.Internals;
 public partial class AdminProductBuildPage : CoreContentPage
 {
     /// <summary>
+    /// Publisher cells of the game cards: the cell below, built once per publisher.
+    /// </summary>
+    private DataTemplate CreatePublisherTemplate() => new(() => LoadDataTemplate);
+
+    /// <summary>
     /// Load data cell.
     /// </summary>
     public object LoadDataTemplate

@@ -1,5 +1,6 @@
 using Zendavia.Controls;
 using Zendavia.Controls.Layout;
+using Zendavia.Models;
 using Zendavia.Models.Admins;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -148,5 +149,78 @@ public partial class AdminProductBuildPage : CoreContentPage
             return value;
 
         return null;
+    }
+
+    /// <summary>
+    /// The factory runs once per item, so every card gets its own controls.
+    /// </summary>
+    private DataTemplate CreateDeveloperTemplate() => new(() =>
+    {
+        var nameLabel = new Label
+        {
+            Margin = new Thickness(5, 0, 0, 0),
+            LineBreakMode = LineBreakMode.WordWrap,
+            Style = (Style?)FindResource("GenericLabelPlainBold"),
+            VerticalOptions = LayoutOptions.Center
+        };
+        nameLabel.SetBinding(Label.TextProperty, static (Developer developer) => developer.Name);
+
+        var grid = new Grid
+        {
+            Padding = new Thickness(2),
+            WidthRequest = 250
+        };
+        grid.Children.Add(nameLabel);
+
+        var border = new Border
+        {
+            StrokeThickness = 1,
+            Content = grid
+        };
+        border.SetValue(Border.StrokeProperty, FindResource("Background"));
+
+        return border;
+    });
+
+    private DataTemplate CreateExternalGameSourceTemplate()
+    {
+        return new DataTemplate(() =>
+        {
+            var sourceNameLabel = new Label
+            {
+                Margin = new Thickness(5, 0, 0, 0),
+                VerticalOptions = LayoutOptions.Center
+            };
+            sourceNameLabel.SetBinding(Label.TextProperty, static (AdminExternalGameSource source) => source.SourceName);
+
+            var createdDateLabel = new Label
+            {
+                Margin = new Thickness(0, 0, 5, 0),
+                HorizontalTextAlignment = TextAlignment.End,
+                VerticalOptions = LayoutOptions.Center
+            };
+            createdDateLabel.SetBinding(Label.TextProperty, static (AdminExternalGameSource source) => source.CreatedDateString);
+
+            var border = new Border
+            {
+                StrokeThickness = 1,
+                Content = new Grid
+                {
+                    HeightRequest = 30,
+                    WidthRequest = 250,
+                    Children = { sourceNameLabel, createdDateLabel }
+                }
+            };
+            if (TryFindResource("Background", out var stroke))
+                border.SetValue(Border.StrokeProperty, stroke);
+            return border;
+        });
+    }
+
+    private bool TryFindResource(string key, out object? value)
+    {
+        if (Resources.TryGetValue(key, out value))
+            return true;
+        return Application.Current?.Resources.TryGetValue(key, out value) == true;
     }
 }

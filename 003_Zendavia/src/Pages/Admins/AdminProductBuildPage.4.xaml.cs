@@ -61,46 +61,4 @@ public partial class AdminProductBuildPage : CoreContentPage
 		if (sender is IContextFlyoutElement { ContextFlyout: FlyoutBase } view)
 			view.ShowContextFlyout();
 	}
-
-	private DataTemplate CreateExternalGameSourceTemplate()
-	{
-		return new DataTemplate(() =>
-		{
-			var sourceNameLabel = new Label
-			{
-				Margin = new Thickness(5, 0, 0, 0),
-				VerticalOptions = LayoutOptions.Center
-			};
-			sourceNameLabel.SetBinding(Label.TextProperty, static (AdminExternalGameSource source) => source.SourceName);
-
-			var createdDateLabel = new Label
-			{
-				Margin = new Thickness(0, 0, 5, 0),
-				HorizontalTextAlignment = TextAlignment.End,
-				VerticalOptions = LayoutOptions.Center
-			};
-			createdDateLabel.SetBinding(Label.TextProperty, static (AdminExternalGameSource source) => source.CreatedDateString);
-
-			var border = new Border
-			{
-				StrokeThickness = 1,
-				Content = new Grid
-				{
-					HeightRequest = 30,
-					WidthRequest = 250,
-					Children = { sourceNameLabel, createdDateLabel }
-				}
-			};
-			if (TryFindResource("Background", out var stroke))
-				border.SetValue(Border.StrokeProperty, stroke);
-			return border;
-		});
-	}
-
-	private bool TryFindResource(string key, out object? value)
-	{
-		if (Resources.TryGetValue(key, out value))
-			return true;
-		return Application.Current?.Resources.TryGetValue(key, out value) == true;
-	}
 }

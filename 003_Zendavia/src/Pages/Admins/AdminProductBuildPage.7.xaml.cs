@@ -26,37 +26,6 @@ public partial class AdminProductBuildPage : CoreContentPage
     }
 
     /// <summary>
-    /// The factory runs once per item, so every card gets its own controls.
-    /// </summary>
-    private DataTemplate CreateDeveloperTemplate() => new(() =>
-    {
-        var nameLabel = new Label
-        {
-            Margin = new Thickness(5, 0, 0, 0),
-            LineBreakMode = LineBreakMode.WordWrap,
-            Style = (Style?)FindResource("GenericLabelPlainBold"),
-            VerticalOptions = LayoutOptions.Center
-        };
-        nameLabel.SetBinding(Label.TextProperty, static (Developer developer) => developer.Name);
-
-        var grid = new Grid
-        {
-            Padding = new Thickness(2),
-            WidthRequest = 250
-        };
-        grid.Children.Add(nameLabel);
-
-        var border = new Border
-        {
-            StrokeThickness = 1,
-            Content = grid
-        };
-        border.SetValue(Border.StrokeProperty, FindResource("Background"));
-
-        return border;
-    });
-
-    /// <summary>
     /// Page resources take precedence over application resources. A key found in neither gives
     /// null, so the card keeps its default style and stroke.
     /// </summary>

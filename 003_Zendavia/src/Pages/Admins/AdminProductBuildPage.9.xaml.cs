@@ -7,5 +7,7 @@ public partial class AdminProductBuildPage : Zendavia.Controls.Layout.CoreConten
     {
         InitializeComponent();
         BindingContext = viewModel;
+        BindableLayout.SetItemTemplate(GamesLayout, CreateGameTemplate());
+        BindableLayout.SetItemTemplate(ProductBuildsLayout, new DataTemplate(new bbx().LoadDataTemplate));
     }
 }

@@ -5,15 +5,6 @@ namespace Zendavia.Pages.Admins;
 
 public partial class AdminProductBuildPage : CoreContentPage
 {
-    /// <summary>
-    /// The view model comes from the app's service container, so the page never constructs its own
-    /// and shares whatever lifetime that registration gives.
-    /// </summary>
-    public AdminProductBuildPage() : base(LormeDor.Services.Resolve<AdminProductBuildViewModel>())
-    {
-        InitializeComponent();
-    }
-
     protected override void OnLoaded()
     {
         base.OnLoaded();
@@ -67,5 +58,32 @@ public partial class AdminProductBuildPage : CoreContentPage
             ResetAndMarkUse(AppKeys.ProductBuildSearch);
         else
             ResetAppKeys();
+    }
+
+    /// <summary>
+    /// Typing in a box is handled as its focus: its key stays marked while it holds focus.
+    /// </summary>
+    private void OnTextEntryBoxChanged(object? sender, TextChangedEventArgs e) =>
+        OnTextEntryBoxFocusChanged(sender, sender is VisualElement { IsFocused: true });
+
+    /// <summary>The search whose entry box is in use, or None.</summary>
+    public AppKeys KeysInUse { get; private set; }
+
+    private bool VMWhen(Func<AdminProductBuildViewModel, bool> condition) =>
+        BindingContext is AdminProductBuildViewModel viewModel && condition(viewModel);
+
+    private void ResetAndMarkUse(AppKeys keys)
+    {
+        ResetAppKeys();
+        KeysInUse = keys;
+    }
+
+    private void ResetAppKeys() => KeysInUse = AppKeys.None;
+
+    public enum AppKeys
+    {
+        None,
+        GameSearch,
+        ProductBuildSearch
     }
 }

@@ -19,11 +19,6 @@ public partial class KaiQueryPage : CoreContentPage
 	/// </summary>
 	public static DataTemplate QueryItemTemplate { get; } = new(CreateQueryItem);
 
-	public KaiQueryPage()
-	{
-		InitializeComponent();
-	}
-
 	static object CreateQueryItem() => new VerticalStackLayout
 	{
 		Children =

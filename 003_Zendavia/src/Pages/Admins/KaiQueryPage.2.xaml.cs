@@ -16,10 +16,10 @@ public partial class KaiQueryPage : CoreContentPage
     /// </summary>
     private View BuildNewQuerySection()
     {
-        var titleEntry = new Entry();
+        var titleEntry = new Entry { Placeholder = "Title" };
         titleEntry.SetBinding(Entry.TextProperty, new Binding(nameof(KaiQueryViewModel.NewQueryTitle), BindingMode.TwoWay));
 
-        var queryEditor = new Editor();
+        var queryEditor = new Editor { Placeholder = "Query" };
         queryEditor.SetBinding(Editor.TextProperty, new Binding(nameof(KaiQueryViewModel.NewQueryString), BindingMode.TwoWay));
 
         var datePicker = new DatePicker();
@@ -40,13 +40,13 @@ public partial class KaiQueryPage : CoreContentPage
         imagePreview.SetBinding(VisualElement.IsVisibleProperty, new Binding(nameof(KaiQueryViewModel.ImageActive)));
         imagePreview.SetBinding(Image.SourceProperty, new Binding(nameof(KaiQueryViewModel.NewQueryImage)));
 
-        var pickImageButton = new Button();
+        var pickImageButton = new Button { Text = "Pick image" };
         pickImageButton.SetBinding(Button.CommandProperty, new Binding(nameof(KaiQueryViewModel.PickImageCommand)));
 
-        var cancelEditImageButton = new Button();
+        var cancelEditImageButton = new Button { Text = "Cancel" };
         cancelEditImageButton.SetBinding(Button.CommandProperty, new Binding(nameof(KaiQueryViewModel.CancelEditImageCommand)));
 
-        var saveEditImageButton = new Button();
+        var saveEditImageButton = new Button { Text = "Save" };
         saveEditImageButton.SetBinding(Button.CommandProperty, new Binding(nameof(KaiQueryViewModel.SaveEditImageCommand)));
 
         var editImageButtons = new HorizontalStackLayout
@@ -55,7 +55,7 @@ public partial class KaiQueryPage : CoreContentPage
         };
         editImageButtons.SetBinding(VisualElement.IsVisibleProperty, new Binding(nameof(KaiQueryViewModel.QueryEditing)));
 
-        var createQueryButton = new Button();
+        var createQueryButton = new Button { Text = "Create" };
         createQueryButton.SetBinding(Button.CommandProperty, new Binding(nameof(KaiQueryViewModel.CreateQueryCommand)));
         // Shown only while QueryEditing is false, the opposite of the save/cancel row, so exactly
         // one of create or save/cancel is visible at a time.

@@ -14,5 +14,9 @@ public partial class KaiQueryPage : CoreContentPage
 		// view model.
 		BindingContext = viewModel;
 		_viewModel = viewModel;
+		NewQuerySection.Content = BuildNewQuerySection();
+		BindableLayout.SetItemTemplate(EnabledQueriesLayout, CreateQueryTemplate(viewModel));
+		foreach (var list in new[] { PlainQueriesLayout, ImageQueriesLayout, DailyQueriesLayout, PastDailyQueriesLayout, ZendaviaPlusQueriesLayout })
+			BindableLayout.SetItemTemplate(list, QueryItemTemplate);
 	}
 }

@@ -9,6 +9,13 @@ public partial class KollectionListsPage : global::Zendavia.Controls.Layout.Core
 {
 	private sealed partial class KollectionListTemplate
 	{
+		private readonly KollectionListsPage root;
+
+		public KollectionListTemplate(KollectionListsPage root)
+		{
+			this.root = root;
+		}
+
 		/// <summary>
 		/// Builds one collection row in code; the controls and their order must match the column
 		/// headers on the page.
@@ -102,9 +109,9 @@ public partial class KollectionListsPage : global::Zendavia.Controls.Layout.Core
 		{
 			for (var element = (object)root as Element; element != null; element = element.Parent)
 			{
-				// Checking IsResourcesCreated first means elements without their own dictionary
-				// are skipped without reading Resources on them.
-				if (element is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out var value))
+				// MAUI's IResourcesProvider is internal; each visual element's own Resources is
+				// searched instead.
+				if (element is VisualElement provider && provider.Resources.TryGetValue(key, out var value))
 					return value;
 			}
 			if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var appValue))

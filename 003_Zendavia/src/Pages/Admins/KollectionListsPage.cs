@@ -20,5 +20,9 @@ public partial class KollectionListsPage : CoreContentPage
         // resolve against the view model.
         BindingContext = viewModel;
         this.viewModel = viewModel;
+        // The enabled lists are the ones the sort and toggle commands change; every list shows
+        // read-only with its actions.
+        BindableLayout.SetItemTemplate(EnabledListsLayout, CreateKollectionListTemplate());
+        BindableLayout.SetItemTemplate(KollectionListsLayout, new DataTemplate(new KollectionListTemplate(this).LoadDataTemplate));
     }
 }

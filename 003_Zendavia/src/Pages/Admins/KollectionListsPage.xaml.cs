@@ -8,18 +8,6 @@ namespace Zendavia.Pages.Admins;
 
 public partial class KollectionListsPage : CoreContentPage
 {
-    public KollectionListsPage(AdminKollectionListsVM viewModel)
-    {
-        InitializeComponent();
-
-        // The casts below assume BindingContext still holds the view model just assigned.
-        BindingContext = viewModel;
-
-
-        ((AdminKollectionListsVM)BindingContext).Title = "Lists | Kollections";
-        ((AdminKollectionListsVM)BindingContext).Uri = "/lists";
-    }
-
     private DataTemplate CreateKollectionListTemplate()
     {
         // The factory runs once per realized row, so every control and binding below is rebuilt

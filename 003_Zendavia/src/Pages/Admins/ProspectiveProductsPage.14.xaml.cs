@@ -5,7 +5,7 @@ using Zendavia.Models.Admins;
 
 namespace Zendavia.Pages.Admins;
 
-public class ProspectiveProductsPage : CoreContentPage
+public partial class ProspectiveProductsPage : CoreContentPage
 {
     private DataTemplate CreateExternalProviderGameSourceTemplate()
     {

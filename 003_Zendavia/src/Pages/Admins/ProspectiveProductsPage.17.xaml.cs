@@ -17,6 +17,9 @@ public partial class ProspectiveProductsPage : CoreContentPage
     {
         internal sealed partial class DeveloperCellTemplate
         {
+            /// <summary>The elements whose resources are searched before the application's.</summary>
+            internal object[] parentValues = [];
+
             internal object LoadDataTemplate()
             {
                 var label = new global::Microsoft.Maui.Controls.Label();

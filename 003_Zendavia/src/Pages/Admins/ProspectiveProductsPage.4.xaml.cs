@@ -90,17 +90,4 @@ public partial class ProspectiveProductsPage : Zendavia.Controls.Layout.CoreCont
         };
         return productBorder;
     }
-
-    /// <summary>
-    /// Page resources win over application resources. A missing key yields null, which leaves the
-    /// style unset.
-    /// </summary>
-    object FindStaticResource(string key)
-    {
-        if (Resources.TryGetValue(key, out var value))
-            return value;
-        if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-            return value;
-        return null;
-    }
 }

@@ -10,6 +10,13 @@ public partial class ProspectiveProductsPage : CoreContentPage
 {
     private sealed partial class PublisherItemTemplate
     {
+        private readonly ProspectiveProductsPage root;
+
+        public PublisherItemTemplate(ProspectiveProductsPage root)
+        {
+            this.root = root;
+        }
+
         /// <summary>
         /// Each call builds a fresh view tree for one list item.
         /// </summary>
@@ -22,7 +29,7 @@ public partial class ProspectiveProductsPage : CoreContentPage
             border.SetValue(Border.StrokeProperty, FindResource("Background"));
             border.SetValue(Border.StrokeThicknessProperty, 1d);
 
-            grid.SetValue(Layout.PaddingProperty, new Thickness(2d));
+            grid.SetValue(Microsoft.Maui.Controls.Layout.PaddingProperty, new Thickness(2d));
             grid.SetValue(VisualElement.WidthRequestProperty, 250d);
 
             label.SetValue(View.MarginProperty, new Thickness(5d, 0d, 0d, 0d));

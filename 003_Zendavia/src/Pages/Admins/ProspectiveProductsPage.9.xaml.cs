@@ -7,11 +7,17 @@ using Microsoft.Maui.Layouts;
 
 namespace Zendavia.Pages.Admins;
 
-[XamlFilePath("Pages\\Admins\\ProspectiveProductsPage.xaml")]
 public partial class ProspectiveProductsPage : global::Zendavia.Controls.Layout.CoreContentPage
 {
     private sealed partial class GameTemplate
     {
+        private readonly ProspectiveProductsPage root;
+
+        public GameTemplate(ProspectiveProductsPage root)
+        {
+            this.root = root;
+        }
+
         /// <summary>
         /// Builds one game card: the cover, then the title and four item sections, with a
         /// transparent button covering it all.
@@ -52,14 +58,15 @@ public partial class ProspectiveProductsPage : global::Zendavia.Controls.Layout.
             name.SetBinding(Label.TextProperty, nameof(AdminGame.Name));
             details.Children.Add(name);
 
+            // The sections use the page's templates: the XAML source template, and those of .14, .17 and .8.
             AddSection(details, "External Products", nameof(AdminGame.ExternalGameSources),
-                new DataTemplate(new ExternalGameSourceTemplate().LoadDataTemplate));
+                root.GamesGrid.ActionTemplate!);
             AddSection(details, "External Provider Products", nameof(AdminGame.ExternalProviderGameSources),
-                new DataTemplate(new ExternalProviderGameSourceTemplate().LoadDataTemplate));
+                root.CreateExternalProviderGameSourceTemplate());
             AddSection(details, "Developers", nameof(AdminGame.Developers),
-                new DataTemplate(new DeveloperTemplate().LoadDataTemplate));
+                new DataTemplate(new TemplateFactory.DeveloperCellTemplate { parentValues = [root] }.LoadDataTemplate));
             AddSection(details, "Publishers", nameof(AdminGame.Publishers),
-                new DataTemplate(new PublisherTemplate().LoadDataTemplate));
+                new DataTemplate(new PublisherItemTemplate(root).LoadDataTemplate));
 
             grid.Children.Add(details);
 

@@ -13,5 +13,7 @@ public partial class ProspectiveProductsPage : CoreContentPage
 		InitializeComponent();
 		// Set after InitializeComponent so XAML bindings resolve against this view model.
 		BindingContext = viewModel;
+		BindableLayout.SetItemTemplate(ProspectiveProductsLayout, new DataTemplate(LoadDataTemplate));
+		BindableLayout.SetItemTemplate(GamesLayout, new DataTemplate(new GameTemplate(this).LoadDataTemplate));
 	}
 }

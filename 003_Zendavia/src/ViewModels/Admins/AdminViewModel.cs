@@ -139,9 +139,13 @@ public partial class AdminViewModel(
     private async Task ReseedDatabase() => await adminService.ReseedDatabase();
 
 
+    /// <summary>
+    /// The accounts route takes one free query, which the backend matches against e-mail
+    /// addresses and display names, so a user name goes through it as an e-mail does.
+    /// </summary>
     public async Task SearchUsername(string SearchedText)
     {
-        await Task.Delay(50);
+        Accounts = await adminAccountService.GetAccounts(SearchedText);
     }
     #endregion
 }

@@ -58,8 +58,10 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
             return builds.ProductBuilds is [{ Version: "1.0.0", IsValid: true }];
         }), Host.Render());
 
-        // A second build of the same version is refused.
+        // A second build of the same version is refused, and the page says why.
         Upload("1.0.0");
+        Assert.True(app.Until(() => Host.Render().Contains("-- alert: Error\nBuildExists")), Host.Render());
+        Host.Execute("back");
         Host.Execute("tap Refresh builds");
         Assert.True(app.Until(() => builds.ProductBuilds.Count == 1), Host.Render());
     }
@@ -123,7 +125,7 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
     public void Kai_queries_are_listed_created_edited_and_deleted()
     {
         var kai = Open<KaiQueryPage, KaiQueryViewModel>();
-        Assert.True(app.Until(() => Host.Render().Contains("[entry] : Racing with friends")), Host.Render());
+        Assert.True(app.Until(() => Host.Render().Contains("[entry] entry: Competitive racing games")), Host.Render());
 
         // A query needs a title.
         Host.Execute("type Query=Which strategy games are calm?");
@@ -149,7 +151,7 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
         var filters = Open<AdminGameFiltersPage, AdminGameFiltersViewModel>();
         Assert.True(app.Until(() => Host.Render().Contains("[button] Puzzle")), Host.Render());
         Host.Execute("tap Puzzle");
-        Assert.True(app.Until(() => Host.Render().Contains("[check] : on\n[button] Puzzle")), Host.Render());
+        Assert.True(app.Until(() => Host.Render().Contains("[check] check: on\n[button] Puzzle")), Host.Render());
 
         // A filter needs a name.
         Host.Execute("tap Save filter");
@@ -159,6 +161,21 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
         Host.Execute("tap Save filter");
         Assert.True(app.Until(() => filters.Filters.Any(f => f.Name == "Cozy picks" && f.GenreListString.Contains("Puzzle"))), Host.Render());
         Assert.Contains("Cozy picks", Host.Render());
+    }
+
+    [Fact]
+    public void A_feature_flag_switched_on_the_flags_page_is_what_the_flag_then_answers()
+    {
+        var flags = Open<AdminFeatureFlagsPage, AdminFeatureFlagsViewModel>();
+        Assert.True(app.Until(() => flags.FeatureFlags.Count > 0), Host.Render());
+        var flag = flags.FeatureFlags[0];
+        var was = flag.IsEnabled;
+
+        // A click on the first flag's switch saves the change, which the app's flag reads then answer.
+        Assert.Equal("tapped", Host.Execute("tap switch"));
+        Assert.True(app.Until(() => flag.PersistedIsEnabled != was), Host.Render());
+        var reader = Host.Services.GetRequiredService<Zendavia.Services.IFeatureFlagService>();
+        Assert.Equal(!was, Host.Dispatcher.Run(() => reader.GetFlag(flag.Name)));
     }
 
     [Fact]

@@ -8,8 +8,10 @@ public partial class AdminFeatureFlagsPage : CoreContentPage
     public AdminFeatureFlagsPage(AdminFeatureFlagsViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
-        // Every XAML binding, including each Switch's ancestor lookup, resolves against this view
-        // model.
         BindingContext = viewModel;
     }
+
+    // A flag's switch stands in the flag's own row; its change is saved through the page's view model.
+    void OnFeatureFlagToggled(object? sender, ToggledEventArgs e) =>
+        ((AdminFeatureFlagsViewModel)BindingContext).ToggleFeatureFlagCommand.Execute(((BindableObject)sender!).BindingContext);
 }

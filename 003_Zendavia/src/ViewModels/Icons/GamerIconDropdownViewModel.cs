@@ -70,6 +70,8 @@ namespace Zendavia.ViewModels.Icons
             HasOnlyOneProfile = _userSession.NumberOfProfiles == 1;
             _userSession.ProfileCountChanged += OnProfileCountChanged;
             _notificationService.NotificationsUpdated += UpdateFriendNotificationCount;
+            // Seeded now too: NotificationsUpdated reports only changes after this menu was made.
+            UpdateFriendNotificationCount();
             ZendaviaPlusFlag = _userSession.ZendaviaPlusFlag;
             _toastService = toastService;
             _familyProfileService = familyProfileService;

@@ -151,11 +151,21 @@ public partial class RegisterViewModel : NavigationEnabledViewModelBase
         else
         {
             // On failure the page stays open and shows the server's detail text. On success it
-            // navigates back to the parent route.
+            // goes back, which closes the registration window.
             ErrorMessage = registerResult.Error.ErrorDetail;
         }
     }
     
+    /// <summary>
+    /// The form is the only page of the registration window, so going back (after a registration
+    /// too) closes that window, as the embedded registration does, and leaves the login page.
+    /// </summary>
+    protected override Task Back(string pages = "..")
+    {
+        ShellManagementService.CloseAllExceptMain();
+        return Task.CompletedTask;
+    }
+
     [RelayCommand]
     private void TogglePasswordVisibility()
     {

@@ -1,5 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Zendavia.Controls.Layout;
+using Zendavia.Controls.ZendaviaWebViewNS;
 using Zendavia.InternalMessages;
 using Zendavia.ViewModels;
 using Microsoft.Maui.ApplicationModel;
@@ -28,11 +29,23 @@ public partial class DeleteAccountPageEmbedded : UserContentPage
     protected override void OnAppearing()
     {
         base.OnAppearing();
+        DeleteAccountWebView.MessageReceived += HandleMessageReceived;
     }
 
     protected override void OnDisappearing()
     {
         base.OnDisappearing();
+        DeleteAccountWebView.MessageReceived -= HandleMessageReceived;
+    }
+
+    /// <summary>
+    /// The web app's page says it is done with the message the embedded account pages share for
+    /// returning to the app (RegisterPageEmbedded reads it too).
+    /// </summary>
+    private void HandleMessageReceived(object? sender, JavascriptMessageEventArgs args)
+    {
+        if (args.Payload == "back-to-login")
+            _viewModel.CompleteDeleteAccountCommand.Execute(null);
     }
     
     private void HandleHandlerChanged(object? sender, EventArgs e)

@@ -168,10 +168,11 @@ public partial class ProfileViewModel : NavigationEnabledViewModelBase,
 	[RelayCommand]
 	private async Task GoToProfile(Guid id)
 	{
+		// The friend's profile is pushed over this one, which is the same page, so duplicates are allowed.
 		await GoToPageAsync("ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object?>
 		{
 			[nameof(TargetProfileId)] = id,
-		});
+		}, allowDuplicates: true);
 	}
 
 	[RelayCommand]

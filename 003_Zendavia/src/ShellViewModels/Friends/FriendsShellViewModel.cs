@@ -44,11 +44,10 @@ namespace Zendavia.ShellViewModels.Friends
         #region Commands
 
         [RelayCommand]
-        private async Task GoToProfilePage(long id)
+        private async Task GoToProfilePage(Guid id)
         {
-            // The id is passed as the target account role, and the page requires an athlete
-            // account.
-            await _shellManagementService.GoToPageAsync(Identifier, "ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object>() { { "TargetAccountRoleId", id } });
+            // The id is the user's profile id, which the profile page loads and sends requests to.
+            await _shellManagementService.GoToPageAsync(Identifier, "ProfilePage", NavigationPageName.UserProfile, true, new Dictionary<string, object>() { { "TargetProfileId", id } });
         }
         #endregion
 

@@ -87,7 +87,8 @@ public partial class AccountSettingsPage : CoreContentPage
 		var localeFocusIndicator = new BoxView();
 		localeFocusIndicator.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsLocaleFocused);
 
-		var localePicker = new Picker();
+		// Each language shows by its name.
+		var localePicker = new Picker { ItemDisplayBinding = new Binding("Name") };
 		localePicker.SetBinding(Picker.ItemsSourceProperty, static (AccountSettingsViewModel x) => x.Languages);
 		localePicker.SetBinding(Picker.SelectedItemProperty, static (AccountSettingsViewModel x) => x.SelectedLanguage);
 

@@ -32,6 +32,11 @@ public class StoreOrganization : IZendaviaEntity
     public string? BusinessUrl { get; set; }
 
     /// <summary>
+    /// Application URL: the address the organization's app opens on.
+    /// </summary>
+    public string? ApplicationUrl { get; set; }
+
+    /// <summary>
     /// Icon.
     /// </summary>
     public string? Icon { get; set; }

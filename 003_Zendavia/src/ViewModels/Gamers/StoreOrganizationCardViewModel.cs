@@ -33,9 +33,9 @@ namespace Zendavia.ViewModels.Gamers
         [RelayCommand]
         private async Task GoToShell()
         {
-            // Opening the shell is delegated entirely to the organization service; this card holds
-            // no state beyond the organization it was built with.
-            await _organizationService.Select(_organization, _windowIdentifier);
+            // Opening the shell is delegated entirely to the organization service; an organization
+            // with an application URL opens on it, any other in its own storefront window.
+            await _organizationService.Select(_organization, _windowIdentifier, _organization.ApplicationUrl);
         }
 
         #endregion

@@ -18,6 +18,6 @@ public class FriendsTests(BootedApp app) : IClassFixture<BootedApp>
         });
 
         // Ben is Ada's friend in stubs/ZendaviaApi/seed.json; his card shows his name and letter.
-        Assert.True(app.Until(() => host.CurrentPage is FriendsPage && host.Render().Contains("\nBen\n")), host.Render());
+        Assert.True(app.Until(() => host.CurrentPage is FriendsPage && host.Render().Contains("\n[tap] Ben\n")), host.Render());
     }
 }

@@ -59,7 +59,9 @@ public sealed class HostPlatform : IDisposable
 		host.Dispatcher.Run(() =>
 		{
 			// Installed at 1.0.0, as Velopack's installer leaves an app, so its update check asks the release feed.
-			VelopackApp.Build().SetLocator(new TestVelopackLocator("Zendavia", "1.0.0", Path.Combine(dataDirectory, "packages"))).Run();
+			// No updater stands beside it to apply what an update downloads: each start downloads into a new
+			// packages folder, so the app's start finds no update left to apply.
+			VelopackApp.Build().SetLocator(new TestVelopackLocator("Zendavia", "1.0.0", Directory.CreateTempSubdirectory("zendavia-packages").FullName)).Run();
 			// The start class: a second start hands its activation to the first one and ends here.
 			var app = new Zendavia.WinUI.App();
 			app.Exiting += (_, _) => host.Exit();

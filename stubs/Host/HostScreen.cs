@@ -121,7 +121,7 @@ public static class HostScreen
 				return new Shown("check", choice, $"{choice}: {(radio.IsChecked ? "on" : "off")}", radio) { Tap = Guard(radio, () => radio.IsChecked = true) };
 			case Picker picker:
 				var title = picker.Title ?? picker.AutomationId ?? "picker";
-				return new Shown("picker", title, $"{title}: {picker.SelectedItem}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
+				return new Shown("picker", title, $"{title}: {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : picker.SelectedItem)}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
 			case DatePicker date:
 				var dateName = date.AutomationId ?? "date";
 				return new Shown("date", dateName, $"{dateName}: {date.Date:yyyy-MM-dd}", date) { Type = text => date.Date = DateTime.Parse(text) };
@@ -141,7 +141,19 @@ public static class HostScreen
 	static Shown Input(InputView input, string? text, Action enter)
 	{
 		var name = input.Placeholder ?? input.AutomationId ?? "entry";
-		return new Shown("entry", name, $"{name}: {text}", input) { Type = typed => input.Text = typed, Enter = enter };
+		return new Shown("entry", name, $"{name}: {text}", input) { Type = typed => { Focus(input); input.Text = typed; }, Enter = enter };
+	}
+
+	static VisualElement? _focused;
+
+	/// <summary>A click into an entry gives it focus and takes it from the one that had it (their Focused and Unfocused events).</summary>
+	static void Focus(VisualElement input)
+	{
+		if (_focused == input)
+			return;
+		if (_focused is not null)
+			((IView)_focused).IsFocused = false;
+		((IView)(_focused = input)).IsFocused = true;
 	}
 
 	/// <summary>A disabled control ignores the click.</summary>
@@ -302,7 +314,7 @@ public static class HostScreen
 		: Named(view.GetType().GetProperty("CommandParameter")?.GetValue(view))
 			?? Named(item ?? (view.BindingContext != view.Parent?.BindingContext ? view.BindingContext : null))
 			?? (view.StyleId is { Length: > 0 } name and not "this" ? name : null)
-			?? view.GetVisualTreeDescendants().OfType<Image>().Select(i => (i.Source as FileImageSource)?.File).FirstOrDefault(f => f is not null)
+			?? view.GetVisualTreeDescendants().OfType<Image>().Select(i => i.Source switch { FileImageSource f => f.File, UriImageSource u => u.Uri?.ToString(), _ => null }).FirstOrDefault(f => !string.IsNullOrEmpty(f))
 			?? view.GetType().Name;
 
 	static string? Named(object? value) =>

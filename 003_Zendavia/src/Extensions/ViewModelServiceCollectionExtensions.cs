@@ -1,3 +1,4 @@
+using CommunityToolkit.Maui;
 using Microsoft.Extensions.DependencyInjection;
 using Zendavia.ViewModels;
 using Zendavia.ViewModels.PageInformation;
@@ -152,6 +153,8 @@ public static class ViewModelServiceCollectionExtensions
         
         // Popups
         services.AddTransient<BugReportPopupViewModel>();
+        // Shown by its view model (BootstrapViewModel's update check).
+        services.AddTransientPopup<Zendavia.Controls.Popups.ZendaviaUpdatePopup, ZendaviaUpdatePopupViewModel>();
         
         // Returned for fluent chaining.
         return services;

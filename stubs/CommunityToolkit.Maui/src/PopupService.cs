@@ -13,15 +13,20 @@ namespace CommunityToolkit.Maui;
 /// </summary>
 public class PopupService(IServiceProvider serviceProvider) : IPopupService
 {
+	/// <summary>The popup view of each view model that AddTransientPopup registered.</summary>
+	internal static readonly Dictionary<Type, Type> Views = [];
+
 	public Task<IPopupResult> ShowPopupAsync<T>(Shell shell, PopupOptions? options = null, IDictionary<string, object>? shellParameters = null, CancellationToken token = default)
 		where T : notnull
 	{
-		var content = ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, typeof(T));
+		// A view model is shown in the popup view registered for it (AddTransientPopup).
+		var type = Views.TryGetValue(typeof(T), out var registered) ? registered : typeof(T);
+		var content = ActivatorUtilities.GetServiceOrCreateInstance(serviceProvider, type);
 		var popup = content switch
 		{
 			Popup p => p,
 			View view => new Popup { Content = view },
-			_ => new Popup { BindingContext = content },
+			_ => throw new InvalidOperationException($"No popup view is registered for {typeof(T).FullName} (AddTransientPopup)."),
 		};
 
 		if (shellParameters is not null)

@@ -1,4 +1,5 @@
 using Zendavia.Models.Search.Gamers;
+using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
 using Zendavia.Services.Accounts.Launchers;
 using Zendavia.ShellViewModels;
@@ -84,7 +85,14 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
         var folder = Path.Combine(host.Services.GetRequiredService<IZendaviaLauncherService>().DefaultZendaviaGameInstallPath, "Tidepool Lantern");
         Assert.Equal("Tidepool Lantern 1.0.0", File.ReadAllText(Path.Combine(folder, "TidepoolLantern.exe")));
 
-        Run(() => { details.DeleteGameCommand.Execute(null); return 0; });
+        // The Transfers page (account menu) lists the finished download.
+        host.Execute("tap Profile_Nav");
+        host.Execute("tap Downloads");
+        Assert.True(app.Until(() => host.CurrentPage is TransferPage && host.Render().Contains("Completed\nTidepool Lantern\n")), host.Render());
+        host.Execute("back");
+        Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage), host.Render());
+
+        Assert.Equal("tapped", host.Execute("tap Uninstall"));
         Assert.True(app.Until(() => source.InstallStatus == InstallStatus.Owned && !Directory.Exists(folder)), host.Render());
     }
 }

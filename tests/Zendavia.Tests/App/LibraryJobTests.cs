@@ -24,8 +24,8 @@ public class LibraryJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.Equal("tapped", host.Execute("tap Racing"));
         Assert.True(app.Until(() => library.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L])), host.Render());
 
-        // A card opens its game on a click; the host shows cards by their cover only, so the test clicks in its place.
-        host.Dispatcher.Run(() => { library.LibraryGamesSource[0].NavigateToGameDetailsCommand.Execute(null); return true; });
+        // A card shows its cover (stubs/ZendaviaApi/seed.json) and opens its game on a click.
+        Assert.Equal("tapped", host.Execute("tap https://gravelworks.example/covers/gravel-rally-2.jpg"));
         // The details page asks for its help popup once the game is loaded.
         Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
         host.Execute("tap Close");

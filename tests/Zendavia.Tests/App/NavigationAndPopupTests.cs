@@ -10,11 +10,21 @@ namespace Zendavia.Tests.App;
 public class NavigationAndPopupTests(BootedApp app) : IClassFixture<BootedApp>
 {
     [Fact]
-    public void Forgot_password_navigates_the_shell_to_the_forgot_page_route()
+    public void Forgot_password_opens_the_forgot_page_which_refuses_an_empty_email_and_sends_a_typed_one()
     {
         Assert.Equal("tapped", app.Host.Execute("tap Forgot password"));
-
         Assert.True(app.Until(() => app.Host.CurrentPage is ForgotPage), app.Host.Render());
+
+        // The backend refuses an empty address, and the page stays on its form.
+        app.Host.Execute("tap Reset password");
+        Thread.Sleep(500);
+        Assert.Contains("[entry] Email: \n", app.Host.Render());
+        app.Host.Execute("type Email=ben@zendavia.test");
+        app.Host.Execute("tap Reset password");
+        Assert.True(app.Until(() => app.Host.Render().Contains("Success\n[button] Back to log in")), app.Host.Render());
+
+        app.Host.Execute("tap Back to log in");
+        Assert.True(app.Until(() => app.Host.CurrentPage is LoginPage), app.Host.Render());
     }
 
     [Fact]

@@ -35,9 +35,10 @@ public class ProfileJobTests(BootedApp app) : IClassFixture<BootedApp>
         var host = app.Host;
         var shell = host.Dispatcher.Run(() => (AppShellBase)host.Window.Page!);
 
-        RunMenuCommand(menu => menu.NavigateToProfileSelectionPageCommand);
+        host.Execute("tap Profile_Nav");
+        Assert.Equal("tapped", host.Execute("tap Choose profile"));
         Assert.True(app.Until(() => host.Dispatcher.Run(() => shell.ActivePopup?.BindingContext) is ZendaviaPlusPopupViewModel), host.Render());
-        host.Dispatcher.Run(() => { ((ZendaviaPlusPopupViewModel)shell.ActivePopup!.BindingContext).CancelCommand.Execute(null); return 0; });
+        host.Execute("tap Outside the popup");
 
         Assert.True(app.Until(() => host.CurrentPage is ZendaviaPlusPage), host.Render());
         Assert.False(Session.HasZendaviaPlus);

@@ -12,11 +12,11 @@ public class GameRegister : IRegister
     {
         config.NewConfig<AdminGameDto, AdminGame>();
         config.NewConfig<AdminGameSummaryDto, AdminGameSummary>();
-        // Game source id is left at its default, not copied from the DTO.
+        // The DTOs name the game source ProductSourceId.
         config.NewConfig<AdminExternalGameSourceDto, AdminExternalGameSource>()
-            .Ignore(dest => dest.GameSourceId);
+            .Map(dest => dest.GameSourceId, src => src.ProductSourceId);
         config.NewConfig<AdminExternalProviderGameSourceDto, AdminExternalProviderGameSource>()
-            .Ignore(dest => dest.GameSourceId);
+            .Map(dest => dest.GameSourceId, src => src.ProductSourceId);
         // Non-aliased FeatureGame comes from the imported DTO namespaces; the alias names the
         // store model.
         config.NewConfig<FeatureGame, StoreFeatureGame>();

@@ -15,8 +15,9 @@ public partial class FullAccount : ZendaviaPresentationObject
 
     public FullAccount()
     {
-        // Runs while AccountRoles is still the new empty collection, so UserName is always set to
-        // null here.
         UserName = AccountRoles.FirstOrDefault()?.DisplayName;
     }
+
+    // The roles arrive after construction (the accounts route's JSON); the user name is their display name.
+    partial void OnAccountRolesChanged(ObservableCollection<AccountRole> value) => UserName = value.FirstOrDefault()?.DisplayName;
 }

@@ -77,7 +77,7 @@ public static class HostScreen
 			yield return own;
 		switch (element)
 		{
-			case Button or ImageButton or InputView or CheckBox or Switch or RadioButton or Picker or DatePicker or WebView:
+			case Button or ImageButton or InputView or CheckBox or Switch or RadioButton or Picker or DatePicker or TimePicker or WebView:
 				yield break;
 			case ItemsView list:
 				foreach (var line in Items(list))
@@ -121,10 +121,13 @@ public static class HostScreen
 				return new Shown("check", choice, $"{choice}: {(radio.IsChecked ? "on" : "off")}", radio) { Tap = Guard(radio, () => radio.IsChecked = true) };
 			case Picker picker:
 				var title = picker.Title ?? picker.AutomationId ?? "picker";
-				return new Shown("picker", title, $"{title}: {picker.SelectedItem}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
+				return new Shown("picker", title, $"{title}: {picker.GetItemsAsArray().ElementAtOrDefault(picker.SelectedIndex) ?? picker.SelectedItem}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
 			case DatePicker date:
 				var dateName = date.AutomationId ?? "date";
 				return new Shown("date", dateName, $"{dateName}: {date.Date:yyyy-MM-dd}", date) { Type = text => date.Date = DateTime.Parse(text) };
+			case TimePicker time:
+				var timeName = time.AutomationId ?? "time";
+				return new Shown("time", timeName, $"{timeName}: {time.Time:hh\\:mm}", time) { Type = text => time.Time = TimeSpan.Parse(text) };
 			case WebView web:
 				return new Shown("web", "web", web.Source switch { UrlWebViewSource url => url.Url, HtmlWebViewSource => "(html)", _ => "(none)" }, web);
 			case Label label when (label.Text ?? label.FormattedText?.ToString()) is { Length: > 0 } text && !string.IsNullOrWhiteSpace(text):
@@ -144,10 +147,10 @@ public static class HostScreen
 		return new Shown("entry", name, $"{name}: {text}", input) { Type = typed => input.Text = typed, Enter = enter };
 	}
 
-	/// <summary>A disabled control ignores the click.</summary>
+	/// <summary>A disabled control ignores the click, and one the click passes through.</summary>
 	static Action Guard(VisualElement element, Action action) => () =>
 	{
-		if (element.IsEnabled)
+		if (element.IsEnabled && !element.InputTransparent)
 			action();
 	};
 
@@ -193,6 +196,8 @@ public static class HostScreen
 			var index = i;
 			var template = list.ItemTemplate is DataTemplateSelector selector ? selector.SelectTemplate(source[i], list) : list.ItemTemplate;
 			var cell = template?.CreateContent() as Cell;
+			if (cell is not null)
+				cell.BindingContext = source[i];
 			var lines = cell is ViewCell { View: { } view } ? Lines(Adopt(view, list, source[i])).ToList() : [];
 			if (cell is TextCell { } textCell)
 			{

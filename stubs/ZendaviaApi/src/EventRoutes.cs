@@ -18,13 +18,13 @@ public sealed class SeedKollectionSet : AdminKollectionSetResponse
 
 public static class EventRoutes
 {
-    /// <summary>The event running now: of the enabled desktop sets with kollections whose dates hold
-    /// now, the one that started last.</summary>
+    /// <summary>The event running now: of the enabled desktop sets with enabled kollections whose
+    /// dates hold now, the one that started last.</summary>
     public static AdminKollectionSetResponse? Running(Store store)
     {
         var now = DateTime.UtcNow;
         return store.KollectionSets
-            .Where(k => k.Enabled && !k.IsMobile && k.StartDate <= now && now <= k.EndDate && store.SetKollections.GetValueOrDefault(k.Id) is { Count: > 0 })
+            .Where(k => k.Enabled && !k.IsMobile && k.StartDate <= now && now <= k.EndDate && store.SetKollections.GetValueOrDefault(k.Id)?.Any(x => x.Enabled) == true)
             .MaxBy(k => k.StartDate);
     }
 
@@ -37,7 +37,7 @@ public static class EventRoutes
                     ? Http.V1(new KollectionSetDto
                     {
                         Id = set.Id, Name = set.Name, BackgroundColorArgb = set.BackgroundColorArgb, UpdatedDate = set.UpdatedDate,
-                        Kollections = store.SetKollections[set.Id].OrderBy(k => k.SortOrder).Select(k => GameRoutes.Kollection(store, k)).ToList()
+                        Kollections = store.SetKollections[set.Id].Where(k => k.Enabled).OrderBy(k => k.SortOrder).Select(k => GameRoutes.Kollection(store, k)).ToList()
                     })
                     : Http.NotFound("A running event");
         });

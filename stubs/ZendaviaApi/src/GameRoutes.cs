@@ -281,24 +281,37 @@ public static class GameRoutes
             }
         });
 
-        // The featured kollection: the store's featured games in their order. No other unique
-        // attribute has games in the seed.
+        // A unique kollection: the enabled desktop list the admin console marks so (featured,
+        // trending, Zendavia+); with no list marked featured, the store's featured games in their order.
         pub.MapGet("/public/kollections/{attribute}", (string attribute, Store store) =>
         {
-            if (!Enum.TryParse<UniqueKollectionAttribute>(attribute, true, out var unique) || unique != UniqueKollectionAttribute.Featured)
+            if (!Enum.TryParse<UniqueKollectionAttribute>(attribute, true, out var unique) || unique == UniqueKollectionAttribute.None)
                 return Http.NotFound($"Kollection {attribute}");
             lock (store.Gate)
+            {
+                var marked = PublicKollections(store).FirstOrDefault(k => unique switch
+                {
+                    UniqueKollectionAttribute.Featured => k.Featured,
+                    UniqueKollectionAttribute.Trending => k.Trending,
+                    _ => k.ZendaviaPlus
+                });
+                if (marked is null && unique != UniqueKollectionAttribute.Featured)
+                    return Http.NotFound($"Kollection {attribute}");
+                var games = marked is not null
+                    ? marked.GameIds.Select(store.Game).OfType<SeedGame>().Select((x, i) => (Game: x, SortOrder: (long)i + 1))
+                    : store.Seed.Games.Where(x => x.Featured is not null).OrderBy(x => x.Featured!.SortOrder).Select(x => (Game: x, SortOrder: (long)x.Featured!.SortOrder));
                 return Http.V1(new FeaturedKollectionDto
                 {
-                    Id = (long)unique,
-                    Name = unique.ToString(),
-                    Games = store.Seed.Games.Where(x => x.Featured is not null).OrderBy(x => x.Featured!.SortOrder)
-                        .Select(x => new FeaturedKollectionGameDto
-                        {
-                            Id = x.Id, Name = x.Name, ProductId = x.Id, SortOrder = x.Featured!.SortOrder,
-                            BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background, Rating = Rating(x)
-                        }).ToList()
+                    Id = marked?.Id ?? (long)unique,
+                    Name = marked?.Name ?? unique.ToString(),
+                    Games = games.Select(x => new FeaturedKollectionGameDto
+                    {
+                        Id = x.Game.Id, Name = x.Game.Name, ProductId = x.Game.Id, SortOrder = x.SortOrder,
+                        BackgroundTitleCard = x.Game.BackgroundTitleCard, Icon = x.Game.Icon, Background = x.Game.Background, Rating = Rating(x.Game),
+                        Links = Links(store, x.Game.Id)
+                    }).ToList()
                 });
+            }
         });
 
         // Whether an event (an enabled desktop kollection set with kollections) runs now.
@@ -317,7 +330,7 @@ public static class GameRoutes
         pub.MapGet("/public/kollections", (Store store) =>
         {
             lock (store.Gate)
-                return Http.V1(store.Seed.Kollections.OrderBy(k => k.SortOrder).Select(k => Kollection(store, k)).ToList());
+                return Http.V1(PublicKollections(store).Select(k => Kollection(store, k)).ToList());
         });
 
         g.MapGet("/organizations/{organizationId:long}", (long organizationId, Store store) =>
@@ -345,6 +358,14 @@ public static class GameRoutes
         pub.MapGet("/player_modes", (Store store) => Http.V1(store.Seed.PlayerModes.Select(x => new GamingPlayerModeDto { Id = x.Id, Name = x.Name }).ToList()));
     }
 
+    /// <summary>A game's storefront links, as the admin console's product links give them.</summary>
+    private static List<GameLinkDto> Links(Store store, long gameId) =>
+        (store.ProductLinks.GetValueOrDefault(gameId) ?? []).Where(l => l.Url is not null).Select(l => new GameLinkDto { Type = l.Type, Url = l.Url! }).ToList();
+
+    /// <summary>The kollection lists gamers see: the enabled desktop ones, in the admin console's order.</summary>
+    private static IEnumerable<SeedKollection> PublicKollections(Store store) =>
+        store.Seed.Kollections.Where(k => k.Enabled && !k.IsMobile).OrderBy(k => k.SortOrder);
+
     public static KollectionDto Kollection(Store store, SeedKollection k) => new()
     {
         Id = k.Id,
@@ -355,7 +376,7 @@ public static class GameRoutes
         {
             Id = x.Id, Name = x.Name, Description = x.Summary, ProductId = x.Id, SortOrder = i + 1,
             Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background,
-            Rating = Rating(x),
+            Rating = Rating(x), Links = Links(store, x.Id),
             Developers = x.Developers.Select((n, j) => new DeveloperDto { Id = j + 1, Name = n }).ToList()
         }).ToList()
     };

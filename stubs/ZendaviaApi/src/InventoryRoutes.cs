@@ -80,7 +80,7 @@ public static class InventoryRoutes
             lock (store.Gate)
             {
                 var account = store.AccountOf(ctx.Current());
-                return Http.V1(store.Seed.Skins.OrderBy(s => s.Priority).Select(s => Skin(s, account)).ToList());
+                return Http.V1(store.Seed.Skins.OrderByDescending(s => s.Priority).Select(s => Skin(s, account)).ToList());
             }
         });
 

@@ -62,6 +62,17 @@ public static class LibraryRoutes
         };
     }
 
+    /// <summary>The filters the admin console suggests for a filter type, or null while it suggests none.</summary>
+    private static List<AccountGameFilterDto>? AdminSuggested(Store store, string filterType)
+    {
+        var filters = store.AdminGameFilters.Where(f => f.FilterType == filterType).OrderBy(f => f.Id).Select(f => new AccountGameFilterDto
+        {
+            Id = f.Id, Name = f.Name, FilterType = f.FilterType, SourceFilter = f.SourceFilter, FeaturedFilter = f.FeaturedFilter,
+            Hidden = f.Hidden, Favorite = f.Favorite, Installed = f.Installed, Genres = f.Genres
+        }).ToList();
+        return filters.Count > 0 ? filters : null;
+    }
+
     public static void Map(Api api)
     {
         var g = api.V1Authed;
@@ -114,7 +125,8 @@ public static class LibraryRoutes
             }
         });
 
-        // Suggested library filters: one per genre of the profile's own games, strongest genre first.
+        // Suggested library filters: the admin console's for the type; while it has none, one per
+        // genre of the profile's own games, strongest genre first.
         g.MapGet("/games/suggested-filters", (HttpContext ctx, Store store) =>
         {
             var filterType = Http.Str(ctx, "filterType") ?? "Library";
@@ -122,6 +134,8 @@ public static class LibraryRoutes
             {
                 if (Me(store, ctx) is not { } me)
                     return NoProfile();
+                if (AdminSuggested(store, filterType) is { } suggested)
+                    return Http.V1(suggested);
                 var genreIds = Owned(store, me.Id).SelectMany(x => x.GenreIds).ToHashSet();
                 return Http.V1(store.Seed.Genres.Where(x => genreIds.Contains(x.Id)).OrderByDescending(x => x.Power).Select(x => new AccountGameFilterDto
                 {
@@ -170,10 +184,13 @@ public static class LibraryRoutes
             }
         });
 
-        // Suggested store filters: one per catalogue genre.
+        // Suggested store filters: the admin console's for the type; while it has none, one per catalogue genre.
         api.V1Public.MapGet("/public/store/games/suggested-filters", (HttpContext ctx, Store store) =>
         {
             var filterType = Http.Str(ctx, "filterType") ?? "Store";
+            lock (store.Gate)
+                if (AdminSuggested(store, filterType) is { } suggested)
+                    return Http.V1(suggested);
             return Http.V1(store.Seed.Genres.OrderByDescending(x => x.Power).Select(x => new AccountGameFilterDto
             {
                 Id = x.Id, Name = x.Name, FilterType = filterType, Genres = [x.Id]
@@ -249,8 +266,9 @@ public static class LibraryRoutes
             }
         });
 
-        // Suggestions: games the profile neither holds nor hid, those sharing most genres with its
-        // own and favourite games first.
+        // Suggestions: games the profile neither holds nor hid, the admin console's suggested games
+        // in their order; while it suggests none, those sharing most genres with its own and
+        // favourite games first.
         g.MapGet("/games/suggested", (HttpContext ctx, Store store) =>
         {
             lock (store.Gate)
@@ -261,9 +279,11 @@ public static class LibraryRoutes
                 var owned = Owned(store, me.Id).Select(x => x.Id).ToHashSet();
                 var liked = store.Seed.Games.Where(x => owned.Contains(x.Id) || (me.Games.TryGetValue(x.Id, out var m) && m.Favorite))
                     .SelectMany(x => x.GenreIds).ToHashSet();
-                var suggestions = store.Seed.Games
+                var ranked = store.SuggestedGames.Count > 0
+                    ? store.SuggestedGames.OrderBy(x => x.SortOrder).Select(x => store.Game(x.ProductId)).OfType<SeedGame>()
+                    : store.Seed.Games.OrderByDescending(x => x.GenreIds.Count(liked.Contains)).ThenBy(x => x.Name);
+                var suggestions = ranked
                     .Where(x => !owned.Contains(x.Id) && !(me.Games.TryGetValue(x.Id, out var m) && m.Hidden))
-                    .OrderByDescending(x => x.GenreIds.Count(liked.Contains)).ThenBy(x => x.Name)
                     .Select((x, i) => new
                     {
                         GameId = x.Id,

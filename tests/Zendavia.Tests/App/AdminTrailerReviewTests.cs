@@ -1,5 +1,4 @@
 using Zendavia.Pages.Admins;
-using Zendavia.Shared.Enums;
 using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Tests.App;
@@ -15,12 +14,7 @@ public class AdminTrailerReviewTests(BootedApp app) : IClassFixture<BootedApp>
         host.Execute("type PASSWORD=Beacon#2024");
         host.Execute("tap Log in");
         Assert.True(app.Until(() => host.CurrentPage is AdminPage), host.Render());
-        var shell = (Zendavia.Shells.Admins.AppShell)host.Window.Page!;
-        host.Dispatcher.Run(() =>
-        {
-            shell.ViewModel.SelectFlyoutCommand.Execute(shell.Items.Cast<FlyoutItem>().Single(i => i.CurrentItem.CurrentItem is IShellContentController { Page: AdminReframeReviewPage }));
-            return 0;
-        });
+        host.Execute("tap Trailer Review");
         Assert.True(app.Until(() => host.CurrentPage is AdminReframeReviewPage { BindingContext: AdminReframeReviewViewModel { IsLoading: false, SelectedRender: not null } }), host.Render());
         var review = (AdminReframeReviewViewModel)host.CurrentPage!.BindingContext;
 
@@ -28,15 +22,21 @@ public class AdminTrailerReviewTests(BootedApp app) : IClassFixture<BootedApp>
         var pending = review.SelectedRender!;
         host.Execute("tap Approve");
         Assert.True(app.Until(() => !review.IsLoading && review.Renders.All(r => r.Id != pending.Id)), host.Render());
-        host.Dispatcher.Run(() => review.SelectedState = ReframeQueueState.Approved);
+        State("Approved");
         Assert.True(app.Until(() => !review.IsLoading && review.Renders.Any(r => r.Id == pending.Id && r.Decisions[^1].Verdict == "approved")), host.Render());
 
         // A render whose source is on hold stays in the held queue, and the page shows why.
-        host.Dispatcher.Run(() => review.SelectedState = ReframeQueueState.Held);
+        State("Held");
         Assert.True(app.Until(() => !review.IsLoading && review.SelectedRender is { Source.Hold: not null }), host.Render());
         var held = review.SelectedRender!;
         host.Execute("tap Approve");
         Assert.True(app.Until(() => !review.IsLoading && review.StatusMessage?.Contains("on hold") == true), host.Render());
         Assert.Contains(review.Renders, r => r.Id == held.Id);
+
+        void State(string state)
+        {
+            host.Execute("tap State");
+            Assert.Equal("tapped", host.Execute($"tap {state}"));
+        }
     }
 }

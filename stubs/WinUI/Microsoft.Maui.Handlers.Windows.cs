@@ -15,7 +15,6 @@ namespace Microsoft.Maui.WinUI
 		public ScrollViewHandler() { }
 		public ScrollViewHandler(IPropertyMapper? mapper) : base(mapper) { }
 
-		public new ScrollViewer PlatformView => (ScrollViewer)base.PlatformView;
 		protected override object CreatePlatformView() => new ScrollViewer();
 		protected sealed override void ConnectHandler(object platformView) => ConnectHandler((ScrollViewer)platformView);
 		protected virtual void ConnectHandler(ScrollViewer platformView) => base.ConnectHandler(platformView);
@@ -25,7 +24,6 @@ namespace Microsoft.Maui.WinUI
 
 	public class CollectionViewHandler : Microsoft.Maui.Controls.Handlers.Items.CollectionViewHandler
 	{
-		public new ListViewBase PlatformView => (ListViewBase)base.PlatformView;
 		protected override object CreatePlatformView() => new ListViewBase();
 		protected sealed override void ConnectHandler(object platformView) => ConnectHandler((ListViewBase)platformView);
 		protected virtual void ConnectHandler(ListViewBase platformView) => base.ConnectHandler(platformView);

@@ -39,11 +39,7 @@ namespace Microsoft.Maui
 	}
 
 	/// <summary>A handler whose platform view is a WinUI element.</summary>
-	public interface IPlatformViewHandler : IViewHandler
-	{
-		new FrameworkElement PlatformView { get; }
-		new FrameworkElement ContainerView { get; }
-	}
+	public interface IPlatformViewHandler : IViewHandler { }
 
 	public static class WinUIFontManagerExtensions
 	{
@@ -62,22 +58,18 @@ namespace Microsoft.Maui.Platform
 	/// <summary>WinUI WebView2 control created for a MAUI WebView.</summary>
 	public class MauiWebView : Microsoft.UI.Xaml.Controls.WebView2
 	{
-		public MauiWebView(WebViewHandler handler) { Handler = handler; }
-		internal WebViewHandler Handler { get; }
+		public MauiWebView(WebViewHandler handler) { }
 	}
 
 	public class WindowsPlatformMessageEventArgs : EventArgs
 	{
 		public WindowsPlatformMessageEventArgs(nint hwnd, uint messageId, nint wParam, nint lParam)
 		{
-			Hwnd = hwnd; MessageId = messageId; WParam = wParam; LParam = lParam;
+			Hwnd = hwnd; MessageId = messageId; WParam = wParam;
 		}
 		public nint Hwnd { get; }
 		public uint MessageId { get; }
 		public nint WParam { get; }
-		public nint LParam { get; }
-		public bool Handled { get; set; }
-		public nint Result { get; set; }
 	}
 
 	public static class WinUIWindowExtensions
@@ -120,12 +112,9 @@ namespace Microsoft.Maui.LifecycleEvents
 {
 	public static class WindowsLifecycle
 	{
-		public delegate void OnLaunching(Microsoft.UI.Xaml.Application application, LaunchActivatedEventArgs args);
-		public delegate void OnLaunched(Microsoft.UI.Xaml.Application application, LaunchActivatedEventArgs args);
 		public delegate void OnWindowCreated(Microsoft.UI.Xaml.Window window);
 		public delegate void OnActivated(Microsoft.UI.Xaml.Window window, WindowActivatedEventArgs args);
 		public delegate void OnClosed(Microsoft.UI.Xaml.Window window, WindowEventArgs args);
-		public delegate void OnVisibilityChanged(Microsoft.UI.Xaml.Window window, WindowVisibilityChangedEventArgs args);
 		public delegate void OnPlatformMessage(Microsoft.UI.Xaml.Window window, WindowsPlatformMessageEventArgs args);
 	}
 
@@ -147,12 +136,8 @@ namespace Microsoft.Maui.LifecycleEvents
 			return builder;
 		}
 
-		public static IWindowsLifecycleBuilder OnLaunching(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnLaunching del) => lifecycle.OnEvent(del);
-		public static IWindowsLifecycleBuilder OnLaunched(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnLaunched del) => lifecycle.OnEvent(del);
 		public static IWindowsLifecycleBuilder OnWindowCreated(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnWindowCreated del) => lifecycle.OnEvent(del);
 		public static IWindowsLifecycleBuilder OnActivated(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnActivated del) => lifecycle.OnEvent(del);
-		public static IWindowsLifecycleBuilder OnClosed(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnClosed del) => lifecycle.OnEvent(del);
-		public static IWindowsLifecycleBuilder OnVisibilityChanged(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnVisibilityChanged del) => lifecycle.OnEvent(del);
 		public static IWindowsLifecycleBuilder OnPlatformMessage(this IWindowsLifecycleBuilder lifecycle, WindowsLifecycle.OnPlatformMessage del) => lifecycle.OnEvent(del);
 
 		private static IWindowsLifecycleBuilder OnEvent<TDelegate>(this IWindowsLifecycleBuilder lifecycle, TDelegate del) where TDelegate : Delegate

@@ -7,25 +7,21 @@ namespace Microsoft.UI.Dispatching
 {
 	public delegate void DispatcherQueueHandler();
 
-	public enum DispatcherQueuePriority { Low = -10, Normal = 0, High = 10 }
+	public enum DispatcherQueuePriority { Normal = 0 }
 
 	public sealed class DispatcherQueue
 	{
 		[ThreadStatic] private static DispatcherQueue _current;
 		private readonly IDispatcher _dispatcher;
 		private readonly SynchronizationContext _context;
-		private readonly int _threadId;
 
 		private DispatcherQueue()
 		{
 			_dispatcher = Dispatcher.GetForCurrentThread();
 			_context = SynchronizationContext.Current;
-			_threadId = Environment.CurrentManagedThreadId;
 		}
 
 		public static DispatcherQueue GetForCurrentThread() => _current ??= new DispatcherQueue();
-
-		public bool HasThreadAccess => Environment.CurrentManagedThreadId == _threadId;
 
 		public bool TryEnqueue(DispatcherQueueHandler callback) => TryEnqueue(DispatcherQueuePriority.Normal, callback);
 

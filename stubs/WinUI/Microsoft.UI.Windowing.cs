@@ -1,14 +1,14 @@
 // Stands in for Microsoft.UI.Windowing (Windows App SDK): AppWindow with its presenters and the
-// display areas. Each window keeps its position, size, presenter and visibility as plain state and
-// raises Changed/Closing as the desktop would; there is one display area of 1920x1080.
+// display areas. Each window keeps its position, size and presenter as plain state and raises
+// Changed (on a move or resize) and Closing as the desktop would; there is one display area of 1920x1080.
 using Windows.Foundation;
 using Windows.Graphics;
 
 namespace Microsoft.UI.Windowing
 {
-	public enum AppWindowPresenterKind { Default = 0, CompactOverlay = 1, FullScreen = 2, Overlapped = 3 }
+	public enum AppWindowPresenterKind { FullScreen = 2, Overlapped = 3 }
 	public enum OverlappedPresenterState { Maximized = 0, Minimized = 1, Restored = 2 }
-	public enum DisplayAreaFallback { None = 0, Primary = 1, Nearest = 2 }
+	public enum DisplayAreaFallback { None = 0, Nearest = 2 }
 
 	public class AppWindowPresenter
 	{
@@ -27,32 +27,14 @@ namespace Microsoft.UI.Windowing
 		private OverlappedPresenter() : base(AppWindowPresenterKind.Overlapped) { }
 		public static OverlappedPresenter Create() => new();
 		public OverlappedPresenterState State { get; private set; } = OverlappedPresenterState.Restored;
-		public bool IsMaximizable { get; set; } = true;
-		public bool IsMinimizable { get; set; } = true;
-		public bool IsResizable { get; set; } = true;
-		public bool IsAlwaysOnTop { get; set; }
-		public bool HasBorder { get; private set; } = true;
-		public bool HasTitleBar { get; private set; } = true;
-		public int? PreferredMinimumWidth { get; set; }
-		public int? PreferredMinimumHeight { get; set; }
-		public int? PreferredMaximumWidth { get; set; }
-		public int? PreferredMaximumHeight { get; set; }
 		public void Maximize() => State = OverlappedPresenterState.Maximized;
-		public void Minimize() => State = OverlappedPresenterState.Minimized;
-		public void Minimize(bool activateWindow) => State = OverlappedPresenterState.Minimized;
 		public void Restore() => State = OverlappedPresenterState.Restored;
-		public void Restore(bool activateWindow) => State = OverlappedPresenterState.Restored;
-		public void SetBorderAndTitleBar(bool hasBorder, bool hasTitleBar) { HasBorder = hasBorder; HasTitleBar = hasTitleBar; }
 	}
 
 	public sealed class AppWindowChangedEventArgs
 	{
 		public bool DidPositionChange { get; init; }
 		public bool DidSizeChange { get; init; }
-		public bool DidPresenterChange { get; init; }
-		public bool DidVisibilityChange { get; init; }
-		public bool DidZOrderChange { get; init; }
-		public bool DidFocusChange { get; init; }
 	}
 
 	public sealed class AppWindowClosingEventArgs
@@ -60,22 +42,11 @@ namespace Microsoft.UI.Windowing
 		public bool Cancel { get; set; }
 	}
 
-	public sealed class AppWindowTitleBar
-	{
-		public bool ExtendsContentIntoTitleBar { get; set; }
-		public global::Windows.UI.Color? BackgroundColor { get; set; }
-		public global::Windows.UI.Color? ButtonBackgroundColor { get; set; }
-		public global::Windows.UI.Color? ButtonInactiveBackgroundColor { get; set; }
-		public int Height { get; } = 32;
-	}
-
 	public sealed class AppWindow
 	{
 		private static readonly Dictionary<WindowId, AppWindow> _windows = new();
-		private static ulong _nextId = 1;
 		private PointInt32 _position = new(100, 100);
 		private SizeInt32 _size = new(1280, 800);
-		private bool _isVisible;
 
 		private AppWindow(WindowId id)
 		{
@@ -87,35 +58,10 @@ namespace Microsoft.UI.Windowing
 		public AppWindowPresenter Presenter { get; private set; }
 		public PointInt32 Position => _position;
 		public SizeInt32 Size => _size;
-		public SizeInt32 ClientSize => _size;
-		public string Title { get; set; } = string.Empty;
-		public AppWindowTitleBar TitleBar { get; } = new();
-		public bool IsShownInSwitchers { get; set; } = true;
-		public bool IsVisible
-		{
-			get => _isVisible;
-			internal set
-			{
-				if (_isVisible == value) return;
-				_isVisible = value;
-				Changed?.Invoke(this, new AppWindowChangedEventArgs { DidVisibilityChange = true });
-			}
-		}
 
 		public event TypedEventHandler<AppWindow, AppWindowChangedEventArgs> Changed;
 		public event TypedEventHandler<AppWindow, AppWindowClosingEventArgs> Closing;
 		public event TypedEventHandler<AppWindow, object> Destroying;
-
-		public static AppWindow Create()
-		{
-			lock (_windows)
-			{
-				var window = new AppWindow(new WindowId(0));
-				window.Id = new WindowId(_nextId++);
-				_windows[window.Id] = window;
-				return window;
-			}
-		}
 
 		/// <summary>The AppWindow of a WinUI window, found by the id its handle maps to.</summary>
 		public static AppWindow GetFromWindowId(WindowId windowId)
@@ -129,10 +75,6 @@ namespace Microsoft.UI.Windowing
 			}
 		}
 
-		public void Move(PointInt32 position) => MoveAndResize(new RectInt32(position.X, position.Y, _size.Width, _size.Height));
-		public void Resize(SizeInt32 size) => MoveAndResize(new RectInt32(_position.X, _position.Y, size.Width, size.Height));
-		public void ResizeClient(SizeInt32 size) => Resize(size);
-
 		public void MoveAndResize(RectInt32 rect)
 		{
 			var moved = rect.X != _position.X || rect.Y != _position.Y;
@@ -143,28 +85,13 @@ namespace Microsoft.UI.Windowing
 				Changed?.Invoke(this, new AppWindowChangedEventArgs { DidPositionChange = moved, DidSizeChange = resized });
 		}
 
-		public void MoveAndResize(RectInt32 rect, DisplayArea displayArea) => MoveAndResize(rect);
-
 		public void SetPresenter(AppWindowPresenterKind appWindowPresenterKind)
 		{
 			if (Presenter.Kind == appWindowPresenterKind) return;
 			Presenter = appWindowPresenterKind == AppWindowPresenterKind.FullScreen
 				? FullScreenPresenter.Create()
 				: OverlappedPresenter.Create();
-			Changed?.Invoke(this, new AppWindowChangedEventArgs { DidPresenterChange = true });
 		}
-
-		public void SetPresenter(AppWindowPresenter appWindowPresenter)
-		{
-			Presenter = appWindowPresenter;
-			Changed?.Invoke(this, new AppWindowChangedEventArgs { DidPresenterChange = true });
-		}
-
-		public void SetIcon(string iconPath) { }
-
-		public void Show() => IsVisible = true;
-		public void Show(bool activateWindow) => IsVisible = true;
-		public void Hide() => IsVisible = false;
 
 		/// <summary>Asks to close: raises Closing; returns false when a handler cancelled it.</summary>
 		public bool RequestClose()
@@ -190,7 +117,6 @@ namespace Microsoft.UI.Windowing
 		public RectInt32 OuterBounds { get; }
 		public RectInt32 WorkArea { get; }
 		public bool IsPrimary => this == _primary;
-		public WindowId DisplayId { get; } = new(1);
 
 		public static DisplayArea Primary => _primary;
 		public static IReadOnlyList<DisplayArea> FindAll() => new[] { _primary };
@@ -200,7 +126,5 @@ namespace Microsoft.UI.Windowing
 			var intersects = rect.X < _primary.OuterBounds.Width && rect.Y < _primary.OuterBounds.Height && rect.X + rect.Width > 0 && rect.Y + rect.Height > 0;
 			return intersects || displayAreaFallback != DisplayAreaFallback.None ? _primary : null;
 		}
-		public static DisplayArea GetFromPoint(PointInt32 point, DisplayAreaFallback displayAreaFallback)
-			=> GetFromRect(new RectInt32(point.X, point.Y, 1, 1), displayAreaFallback);
 	}
 }

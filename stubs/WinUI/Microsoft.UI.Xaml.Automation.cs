@@ -1,15 +1,14 @@
 // Stands in for Microsoft.UI.Xaml.Automation (.Peers, .Provider) of WinUI 3: automation peers and
 // the control patterns they expose. A peer acts on the stand-in controls: Invoke clicks a button,
-// Toggle flips a toggle button or switch, SelectionItem selects an item container, ExpandCollapse
-// opens or closes a combo box.
+// Toggle flips a toggle button or switch, SelectionItem selects an item container's content in its
+// selector, ExpandCollapse opens or closes a combo box.
 using Microsoft.UI.Xaml.Automation.Provider;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 
 namespace Microsoft.UI.Xaml.Automation
 {
-	public enum ExpandCollapseState { Collapsed = 0, Expanded = 1, PartiallyExpanded = 2, LeafNode = 3 }
-	public enum ToggleState { Off = 0, On = 1, Indeterminate = 2 }
+	public enum ExpandCollapseState { Collapsed = 0, Expanded = 1, PartiallyExpanded = 2 }
 }
 
 namespace Microsoft.UI.Xaml.Automation.Provider
@@ -20,16 +19,12 @@ namespace Microsoft.UI.Xaml.Automation.Provider
 
 	public interface IToggleProvider
 	{
-		ToggleState ToggleState { get; }
 		void Toggle();
 	}
 
 	public interface ISelectionItemProvider
 	{
-		bool IsSelected { get; }
 		void Select();
-		void AddToSelection();
-		void RemoveFromSelection();
 	}
 
 	public interface IExpandCollapseProvider
@@ -44,7 +39,7 @@ namespace Microsoft.UI.Xaml.Automation.Peers
 {
 	using Microsoft.UI.Xaml.Automation;
 
-	public enum PatternInterface { Invoke = 0, Selection = 1, Value = 2, RangeValue = 3, Scroll = 4, ScrollItem = 5, ExpandCollapse = 6, Grid = 7, GridItem = 8, MultipleView = 9, Window = 10, SelectionItem = 11, Dock = 12, Table = 13, TableItem = 14, Toggle = 15 }
+	public enum PatternInterface { Invoke = 0, ExpandCollapse = 6, SelectionItem = 11, Toggle = 15 }
 
 	public class AutomationPeer : DependencyObject
 	{
@@ -76,31 +71,18 @@ namespace Microsoft.UI.Xaml.Automation.Peers
 
 		void IInvokeProvider.Invoke() => (Owner as ButtonBase)?.RaiseClick();
 
-		ToggleState IToggleProvider.ToggleState => Owner switch
-		{
-			ToggleSwitch s => s.IsOn ? ToggleState.On : ToggleState.Off,
-			ToggleButton b => b.IsChecked switch { true => ToggleState.On, false => ToggleState.Off, _ => ToggleState.Indeterminate },
-			_ => ToggleState.Off,
-		};
-
 		void IToggleProvider.Toggle()
 		{
 			if (Owner is ToggleSwitch s) s.IsOn = !s.IsOn;
 			else if (Owner is ToggleButton b) b.IsChecked = b.IsChecked != true;
 		}
 
-		bool ISelectionItemProvider.IsSelected => (Owner as SelectorItem)?.IsSelected ?? false;
-
 		void ISelectionItemProvider.Select()
 		{
 			if (Owner is not SelectorItem item) return;
-			item.IsSelected = true;
 			for (var p = VisualTreeParent(item); p != null; p = VisualTreeParent(p))
 				if (p is Selector selector) { selector.SelectedItem = selector.ItemFromContainer(item) ?? item.Content; break; }
 		}
-
-		void ISelectionItemProvider.AddToSelection() => ((ISelectionItemProvider)this).Select();
-		void ISelectionItemProvider.RemoveFromSelection() { if (Owner is SelectorItem item) item.IsSelected = false; }
 
 		ExpandCollapseState IExpandCollapseProvider.ExpandCollapseState
 			=> (Owner as ComboBox)?.IsDropDownOpen == true ? ExpandCollapseState.Expanded : ExpandCollapseState.Collapsed;

@@ -1,6 +1,5 @@
 // Stands in for Microsoft.UI.Xaml.Documents (WinUI 3): the text elements a RichTextBlock holds
-// (paragraphs, runs, spans, links, line breaks). They keep their text and formatting, so the
-// content can be read back as plain text.
+// (paragraphs, runs, spans, links, line breaks). They keep their text and formatting.
 using Microsoft.UI.Xaml.Media;
 
 namespace Microsoft.UI.Xaml.Documents
@@ -8,20 +7,16 @@ namespace Microsoft.UI.Xaml.Documents
 	public abstract class TextElement : DependencyObject
 	{
 		public double FontSize { get; set; } = 14;
-		public FontFamily FontFamily { get; set; }
 		public global::Windows.UI.Text.FontWeight FontWeight { get; set; } = new(400);
 		public global::Windows.UI.Text.FontStyle FontStyle { get; set; }
 		public Brush Foreground { get; set; }
 		public global::Windows.UI.Text.TextDecorations TextDecorations { get; set; }
 		public int CharacterSpacing { get; set; }
-		public string Name { get; set; }
-		internal abstract string GetText();
 	}
 
 	public abstract class Block : TextElement
 	{
 		public Thickness Margin { get; set; }
-		public TextAlignment TextAlignment { get; set; }
 		public double LineHeight { get; set; }
 		public LineStackingStrategy LineStackingStrategy { get; set; }
 	}
@@ -36,24 +31,18 @@ namespace Microsoft.UI.Xaml.Documents
 	{
 		public InlineCollection Inlines { get; } = new();
 		public double TextIndent { get; set; }
-		internal override string GetText() => string.Concat(Inlines.Select(i => i.GetText()));
 	}
 
 	public sealed class Run : Inline
 	{
 		public string Text { get; set; } = string.Empty;
-		internal override string GetText() => Text;
 	}
 
-	public sealed class LineBreak : Inline
-	{
-		internal override string GetText() => Environment.NewLine;
-	}
+	public sealed class LineBreak : Inline { }
 
 	public class Span : Inline
 	{
 		public InlineCollection Inlines { get; } = new();
-		internal override string GetText() => string.Concat(Inlines.Select(i => i.GetText()));
 	}
 
 	public sealed class Bold : Span { public Bold() { FontWeight = new(700); } }

@@ -1,4 +1,4 @@
-// Stands in for Microsoft.UI.Xaml.Input (WinUI 3): routed key/pointer/tap event arguments and the
+// Stands in for Microsoft.UI.Xaml.Input (WinUI 3): routed key and pointer event arguments and the
 // FocusManager. Focus is kept per XamlRoot; moving it walks the element tree in document order
 // over enabled, visible tab stops (Control.IsTabStop), as keyboard navigation would.
 using Microsoft.UI.Input;
@@ -10,27 +10,20 @@ namespace Microsoft.UI.Xaml.Input
 {
 	public delegate void KeyEventHandler(object sender, KeyRoutedEventArgs e);
 	public delegate void PointerEventHandler(object sender, PointerRoutedEventArgs e);
-	public delegate void TappedEventHandler(object sender, TappedRoutedEventArgs e);
 
-	public enum FocusNavigationDirection { Next = 0, Previous = 1, Up = 2, Down = 3, Left = 4, Right = 5, None = 6 }
-	public enum XYFocusKeyboardNavigationMode { Auto = 0, Enabled = 1, Disabled = 2 }
+	public enum FocusNavigationDirection { Next = 0, Previous = 1, Up = 2, Down = 3, Left = 4, Right = 5 }
+	public enum XYFocusKeyboardNavigationMode { Enabled = 1, Disabled = 2 }
 
 	public sealed class KeyRoutedEventArgs : RoutedEventArgs
 	{
-		public KeyRoutedEventArgs(VirtualKey key) { Key = key; OriginalKey = key; }
+		public KeyRoutedEventArgs(VirtualKey key) { Key = key; }
 		public VirtualKey Key { get; }
-		public VirtualKey OriginalKey { get; }
 		public bool Handled { get; set; }
-		public string DeviceId { get; init; } = string.Empty;
 	}
 
 	public sealed class Pointer
 	{
-		public Pointer(uint pointerId, Microsoft.UI.Input.PointerDeviceType deviceType) { PointerId = pointerId; PointerDeviceType = deviceType; }
-		public uint PointerId { get; }
-		public Microsoft.UI.Input.PointerDeviceType PointerDeviceType { get; }
-		public bool IsInContact { get; init; }
-		public bool IsInRange { get; init; } = true;
+		public Pointer(uint pointerId, Microsoft.UI.Input.PointerDeviceType deviceType) { }
 	}
 
 	public sealed class PointerRoutedEventArgs : RoutedEventArgs
@@ -39,16 +32,7 @@ namespace Microsoft.UI.Xaml.Input
 		public PointerRoutedEventArgs(Pointer pointer, PointerPoint point) { Pointer = pointer; _point = point; }
 		public Pointer Pointer { get; }
 		public bool Handled { get; set; }
-		public VirtualKeyModifiers KeyModifiers { get; init; }
-		public bool IsGenerated { get; init; }
 		public PointerPoint GetCurrentPoint(UIElement relativeTo) => _point;
-	}
-
-	public sealed class TappedRoutedEventArgs : RoutedEventArgs
-	{
-		public bool Handled { get; set; }
-		public Point Position { get; init; }
-		public Point GetPosition(UIElement relativeTo) => Position;
 	}
 
 	public sealed class FindNextElementOptions
@@ -76,20 +60,11 @@ namespace Microsoft.UI.Xaml.Input
 			return null;
 		}
 
-		public static object GetFocusedElement()
-			=> Window.Current?.Content?.XamlRoot is { } root ? GetFocusedElement(root) : null;
-
 		public static IAsyncOperation<FocusMovementResult> TryFocusAsync(DependencyObject element, FocusState value)
 			=> new TaskAsyncOperation<FocusMovementResult>(Task.FromResult(new FocusMovementResult(Focus(element, value))));
 
 		public static bool TryMoveFocus(FocusNavigationDirection focusNavigationDirection, FindNextElementOptions focusNavigationOptions)
 			=> FindNextElement(focusNavigationDirection, focusNavigationOptions) is { } next && Focus(next, FocusState.Keyboard);
-
-		public static bool TryMoveFocus(FocusNavigationDirection focusNavigationDirection)
-			=> TryMoveFocus(focusNavigationDirection, new FindNextElementOptions { SearchRoot = Window.Current?.Content });
-
-		public static IAsyncOperation<FocusMovementResult> TryMoveFocusAsync(FocusNavigationDirection focusNavigationDirection, FindNextElementOptions focusNavigationOptions)
-			=> new TaskAsyncOperation<FocusMovementResult>(Task.FromResult(new FocusMovementResult(TryMoveFocus(focusNavigationDirection, focusNavigationOptions))));
 
 		/// <summary>The next focusable element after (or before) the focused one, in document order.</summary>
 		public static DependencyObject FindNextElement(FocusNavigationDirection focusNavigationDirection, FindNextElementOptions focusNavigationOptions)
@@ -105,27 +80,19 @@ namespace Microsoft.UI.Xaml.Input
 			return nextIndex >= 0 && nextIndex < candidates.Count ? candidates[nextIndex] : null;
 		}
 
-		public static DependencyObject FindNextElement(FocusNavigationDirection focusNavigationDirection)
-			=> FindNextElement(focusNavigationDirection, new FindNextElementOptions { SearchRoot = Window.Current?.Content });
-
-		public static UIElement FindNextFocusableElement(FocusNavigationDirection focusNavigationDirection)
-			=> FindNextElement(focusNavigationDirection) as UIElement;
-
 		internal static bool Focus(DependencyObject element, FocusState state)
 		{
 			if (element is not UIElement e || e.XamlRoot is not { } root || !IsFocusable(e)) return false;
 			var old = GetFocusedElement(root) as UIElement;
 			if (old == e) return true;
 			_focused.AddOrUpdate(root, e);
-			e.FocusState = state;
-			if (old != null) old.FocusState = FocusState.Unfocused;
 			if (old != null)
 			{
 				old.RaiseLostFocus();
-				LostFocus?.Invoke(null, new FocusManagerLostFocusEventArgs(old));
+				LostFocus?.Invoke(null, new FocusManagerLostFocusEventArgs());
 			}
 			e.RaiseGotFocus();
-			GotFocus?.Invoke(null, new FocusManagerGotFocusEventArgs(e));
+			GotFocus?.Invoke(null, new FocusManagerGotFocusEventArgs());
 			return true;
 		}
 
@@ -148,15 +115,11 @@ namespace Microsoft.UI.Xaml.Input
 
 	public sealed class FocusManagerGotFocusEventArgs
 	{
-		internal FocusManagerGotFocusEventArgs(DependencyObject newFocusedElement) { NewFocusedElement = newFocusedElement; }
-		public DependencyObject NewFocusedElement { get; }
-		public Guid CorrelationId { get; } = Guid.NewGuid();
+		internal FocusManagerGotFocusEventArgs() { }
 	}
 
 	public sealed class FocusManagerLostFocusEventArgs
 	{
-		internal FocusManagerLostFocusEventArgs(DependencyObject oldFocusedElement) { OldFocusedElement = oldFocusedElement; }
-		public DependencyObject OldFocusedElement { get; }
-		public Guid CorrelationId { get; } = Guid.NewGuid();
+		internal FocusManagerLostFocusEventArgs() { }
 	}
 }

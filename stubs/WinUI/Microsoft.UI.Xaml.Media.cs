@@ -5,18 +5,13 @@ using Windows.Foundation;
 
 namespace Microsoft.UI.Xaml.Media
 {
-	public enum Stretch { None = 0, Fill = 1, Uniform = 2, UniformToFill = 3 }
+	public enum Stretch { Fill = 1, Uniform = 2, UniformToFill = 3 }
 
-	public class Brush : DependencyObject
-	{
-		public double Opacity { get; set; } = 1.0;
-	}
+	public class Brush : DependencyObject { }
 
 	public sealed class SolidColorBrush : Brush
 	{
-		public SolidColorBrush() { }
-		public SolidColorBrush(global::Windows.UI.Color color) { Color = color; }
-		public global::Windows.UI.Color Color { get; set; }
+		public SolidColorBrush(global::Windows.UI.Color color) { }
 	}
 
 	public sealed class AcrylicBrush : Brush
@@ -29,8 +24,7 @@ namespace Microsoft.UI.Xaml.Media
 
 	public class FontFamily
 	{
-		public FontFamily(string familyName) { Source = familyName; }
-		public string Source { get; }
+		public FontFamily(string familyName) { }
 		public static FontFamily XamlAutoFontFamily { get; } = new("Segoe UI");
 	}
 
@@ -64,12 +58,6 @@ namespace Microsoft.UI.Xaml.Media
 
 		public static DependencyObject GetChild(DependencyObject reference, int childIndex)
 			=> (reference as UIElement)?.VisualChildren.ElementAt(childIndex) ?? throw new ArgumentOutOfRangeException(nameof(childIndex));
-
-		public static IReadOnlyList<Microsoft.UI.Xaml.Controls.Primitives.Popup> GetOpenPopupsForXamlRoot(XamlRoot xamlRoot)
-			=> Array.Empty<Microsoft.UI.Xaml.Controls.Primitives.Popup>();
-
-		public static IEnumerable<UIElement> FindElementsInHostCoordinates(Point intersectingPoint, UIElement subtree)
-			=> Array.Empty<UIElement>();
 	}
 }
 
@@ -79,12 +67,8 @@ namespace Microsoft.UI.Xaml.Media.Imaging
 	public sealed class BitmapImage : ImageSource
 	{
 		public BitmapImage() { }
-		public BitmapImage(Uri uriSource) { UriSource = uriSource; }
-		public Uri UriSource { get; set; }
 		public int PixelWidth { get; private set; }
 		public int PixelHeight { get; private set; }
-		public int DecodePixelWidth { get; set; }
-		public int DecodePixelHeight { get; set; }
 		public byte[] Bytes { get; private set; }
 
 		public global::Windows.Foundation.IAsyncAction SetSourceAsync(global::Windows.Storage.Streams.IRandomAccessStream streamSource)
@@ -96,8 +80,6 @@ namespace Microsoft.UI.Xaml.Media.Imaging
 			(PixelWidth, PixelHeight) = ReadSize(Bytes);
 			return new global::Windows.Foundation.TaskAsyncAction(Task.CompletedTask);
 		}
-
-		public void SetSource(global::Windows.Storage.Streams.IRandomAccessStream streamSource) => SetSourceAsync(streamSource);
 
 		private static (int, int) ReadSize(byte[] b)
 		{

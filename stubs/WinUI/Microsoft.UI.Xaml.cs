@@ -11,21 +11,11 @@ using Windows.Foundation;
 namespace Microsoft.UI.Xaml
 {
 	public delegate void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e);
-	public delegate void DependencyPropertyChangedCallback(DependencyObject sender, DependencyProperty dp);
 	public delegate void RoutedEventHandler(object sender, RoutedEventArgs e);
 	public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
 	public delegate void UnhandledExceptionEventHandler(object sender, UnhandledExceptionEventArgs e);
 
-	public sealed class DependencyPropertyChangedEventArgs
-	{
-		public DependencyPropertyChangedEventArgs(DependencyProperty property, object oldValue, object newValue)
-		{
-			Property = property; OldValue = oldValue; NewValue = newValue;
-		}
-		public DependencyProperty Property { get; }
-		public object OldValue { get; }
-		public object NewValue { get; }
-	}
+	public sealed class DependencyPropertyChangedEventArgs { }
 
 	public class PropertyMetadata
 	{
@@ -40,32 +30,26 @@ namespace Microsoft.UI.Xaml
 
 	public sealed class DependencyProperty
 	{
-		private DependencyProperty(string name, Type propertyType, Type ownerType, PropertyMetadata metadata)
+		private DependencyProperty(Type propertyType, PropertyMetadata metadata)
 		{
-			Name = name; PropertyType = propertyType; OwnerType = ownerType; Metadata = metadata;
+			PropertyType = propertyType; Metadata = metadata;
 		}
-		public static object UnsetValue { get; } = new object();
-		public string Name { get; }
 		public Type PropertyType { get; }
-		public Type OwnerType { get; }
 		internal PropertyMetadata Metadata { get; }
-		public PropertyMetadata GetMetadata(Type forType) => Metadata;
 
 		public static DependencyProperty Register(string name, Type propertyType, Type ownerType, PropertyMetadata typeMetadata)
-			=> new(name, propertyType, ownerType, typeMetadata);
+			=> new(propertyType, typeMetadata);
 		public static DependencyProperty RegisterAttached(string name, Type propertyType, Type ownerType, PropertyMetadata defaultMetadata)
-			=> new(name, propertyType, ownerType, defaultMetadata);
+			=> new(propertyType, defaultMetadata);
 
 		internal object DefaultValue
 			=> Metadata?.DefaultValue ?? (PropertyType.IsValueType ? Activator.CreateInstance(PropertyType) : null);
 	}
 
-	/// <summary>Keeps property values in a dictionary and calls the registered callbacks on change.</summary>
+	/// <summary>Keeps property values in a dictionary and calls the property's changed callback on change.</summary>
 	public class DependencyObject
 	{
 		private readonly Dictionary<DependencyProperty, object> _values = new();
-		private readonly List<(long Token, DependencyProperty Property, DependencyPropertyChangedCallback Callback)> _callbacks = new();
-		private long _nextToken;
 
 		public DependencyObject() { DispatcherQueue = DispatcherQueue.GetForCurrentThread(); }
 
@@ -73,46 +57,20 @@ namespace Microsoft.UI.Xaml
 
 		public object GetValue(DependencyProperty dp) => _values.TryGetValue(dp, out var v) ? v : dp.DefaultValue;
 
-		public object ReadLocalValue(DependencyProperty dp) => _values.TryGetValue(dp, out var v) ? v : DependencyProperty.UnsetValue;
-
 		public void SetValue(DependencyProperty dp, object value)
 		{
 			var old = GetValue(dp);
 			_values[dp] = value;
-			if (!Equals(old, value)) OnChanged(dp, old, value);
-		}
-
-		public void ClearValue(DependencyProperty dp)
-		{
-			var old = GetValue(dp);
-			if (_values.Remove(dp) && !Equals(old, dp.DefaultValue)) OnChanged(dp, old, dp.DefaultValue);
-		}
-
-		public long RegisterPropertyChangedCallback(DependencyProperty dp, DependencyPropertyChangedCallback callback)
-		{
-			var token = ++_nextToken;
-			_callbacks.Add((token, dp, callback));
-			return token;
-		}
-
-		public void UnregisterPropertyChangedCallback(DependencyProperty dp, long token)
-			=> _callbacks.RemoveAll(c => c.Token == token);
-
-		private void OnChanged(DependencyProperty dp, object old, object value)
-		{
-			dp.Metadata?.PropertyChangedCallback?.Invoke(this, new DependencyPropertyChangedEventArgs(dp, old, value));
-			foreach (var c in _callbacks.Where(c => c.Property == dp).ToList()) c.Callback(this, dp);
+			if (!Equals(old, value)) dp.Metadata?.PropertyChangedCallback?.Invoke(this, new DependencyPropertyChangedEventArgs());
 		}
 	}
 
 	public enum Visibility { Visible = 0, Collapsed = 1 }
 	public enum HorizontalAlignment { Left = 0, Center = 1, Right = 2, Stretch = 3 }
 	public enum VerticalAlignment { Top = 0, Center = 1, Bottom = 2, Stretch = 3 }
-	public enum TextWrapping { NoWrap = 1, Wrap = 2, WrapWholeWords = 3 }
-	public enum TextAlignment { Center = 0, Left = 1, Start = 1, Right = 2, End = 2, Justify = 3, DetectFromContent = 4 }
-	public enum TextTrimming { None = 0, CharacterEllipsis = 1, WordEllipsis = 2, Clip = 3 }
-	public enum FocusState { Unfocused = 0, Pointer = 1, Keyboard = 2, Programmatic = 3 }
-	public enum ElementSoundMode { Default = 0, FocusOnly = 1, Off = 2 }
+	public enum TextWrapping { Wrap = 2 }
+	public enum TextAlignment { Center = 0, Left = 1, Right = 2 }
+	public enum FocusState { Keyboard = 2, Programmatic = 3 }
 
 	public struct Thickness
 	{
@@ -124,30 +82,12 @@ namespace Microsoft.UI.Xaml
 		public double Bottom { get; set; }
 	}
 
-	public struct CornerRadius
-	{
-		public CornerRadius(double uniformRadius) { TopLeft = TopRight = BottomRight = BottomLeft = uniformRadius; }
-		public CornerRadius(double topLeft, double topRight, double bottomRight, double bottomLeft)
-		{
-			TopLeft = topLeft; TopRight = topRight; BottomRight = bottomRight; BottomLeft = bottomLeft;
-		}
-		public double TopLeft { get; set; }
-		public double TopRight { get; set; }
-		public double BottomRight { get; set; }
-		public double BottomLeft { get; set; }
-	}
-
 	public class RoutedEventArgs : EventArgs
 	{
 		public object OriginalSource { get; set; }
 	}
 
-	public sealed class SizeChangedEventArgs : RoutedEventArgs
-	{
-		public SizeChangedEventArgs(Size previousSize, Size newSize) { PreviousSize = previousSize; NewSize = newSize; }
-		public Size PreviousSize { get; }
-		public Size NewSize { get; }
-	}
+	public sealed class SizeChangedEventArgs : RoutedEventArgs { }
 
 	public sealed class UnhandledExceptionEventArgs
 	{
@@ -159,30 +99,15 @@ namespace Microsoft.UI.Xaml
 
 	public sealed class RoutedEvent
 	{
-		internal RoutedEvent(string name) { Name = name; }
-		internal string Name { get; }
+		internal RoutedEvent(string name) { }
 	}
 
-	public class DataTemplate : DependencyObject
-	{
-		public DependencyObject LoadContent() => null;
-	}
+	public class DataTemplate : DependencyObject { }
 
 	public class Style : DependencyObject
 	{
-		public Style() { }
-		public Style(Type targetType) { TargetType = targetType; }
-		public Type TargetType { get; set; }
-		public Style BasedOn { get; set; }
+		public Style(Type targetType) { }
 		public SetterBaseCollection Setters { get; } = new();
-
-		/// <summary>Sets the style's values (its base style's first) on an element.</summary>
-		public void ApplyTo(DependencyObject element)
-		{
-			BasedOn?.ApplyTo(element);
-			foreach (var setter in Setters.OfType<Setter>())
-				if (setter.Property != null) element.SetValue(setter.Property, setter.Value);
-		}
 	}
 
 	public class SetterBase : DependencyObject { }
@@ -191,29 +116,19 @@ namespace Microsoft.UI.Xaml
 
 	public sealed class Setter : SetterBase
 	{
-		public Setter() { }
-		public Setter(DependencyProperty targetProperty, object value) { Property = targetProperty; Value = value; }
-		public DependencyProperty Property { get; set; }
-		public object Value { get; set; }
+		public Setter(DependencyProperty targetProperty, object value) { }
 	}
 
-	public enum LineStackingStrategy { MaxHeight = 0, BlockLineHeight = 1, BaselineToBaseline = 2 }
+	public enum LineStackingStrategy { BlockLineHeight = 1 }
 
-	public class ResourceDictionary : Dictionary<object, object>
-	{
-		public IList<ResourceDictionary> MergedDictionaries { get; } = new List<ResourceDictionary>();
-	}
+	public class ResourceDictionary : Dictionary<object, object> { }
 
 	/// <summary>Root of an element tree shown in a window.</summary>
 	public sealed class XamlRoot
 	{
 		internal XamlRoot() { }
-		public UIElement Content { get; internal set; }
 		public Size Size { get; internal set; } = new(1280, 800);
-		public double RasterizationScale { get; internal set; } = 1.0;
-		public bool IsHostVisible { get; internal set; } = true;
-		public event TypedEventHandler<XamlRoot, XamlRootChangedEventArgs> Changed;
-		internal void RaiseChanged() => Changed?.Invoke(this, new XamlRootChangedEventArgs());
+		public event TypedEventHandler<XamlRoot, XamlRootChangedEventArgs> Changed { add { } remove { } }
 	}
 
 	public sealed class XamlRootChangedEventArgs { }
@@ -221,16 +136,12 @@ namespace Microsoft.UI.Xaml
 	public class UIElement : DependencyObject
 	{
 		public static DependencyProperty VisibilityProperty { get; } = DependencyProperty.Register(nameof(Visibility), typeof(Visibility), typeof(UIElement), new PropertyMetadata(Visibility.Visible));
-		public static DependencyProperty OpacityProperty { get; } = DependencyProperty.Register(nameof(Opacity), typeof(double), typeof(UIElement), new PropertyMetadata(1.0));
 
 		public static RoutedEvent PointerPressedEvent { get; } = new(nameof(PointerPressed));
 		public static RoutedEvent PointerReleasedEvent { get; } = new(nameof(PointerReleased));
 		public static RoutedEvent PointerWheelChangedEvent { get; } = new(nameof(PointerWheelChanged));
-		public static RoutedEvent PointerMovedEvent { get; } = new(nameof(PointerMoved));
 		public static RoutedEvent KeyDownEvent { get; } = new(nameof(KeyDown));
 		public static RoutedEvent KeyUpEvent { get; } = new(nameof(KeyUp));
-		public static RoutedEvent PreviewKeyDownEvent { get; } = new(nameof(PreviewKeyDown));
-		public static RoutedEvent TappedEvent { get; } = new(nameof(Tapped));
 
 		private readonly List<(RoutedEvent Event, Delegate Handler)> _handlers = new();
 		private XamlRoot _ownXamlRoot;
@@ -239,29 +150,16 @@ namespace Microsoft.UI.Xaml
 		internal virtual IEnumerable<UIElement> VisualChildren => Array.Empty<UIElement>();
 
 		public Visibility Visibility { get => (Visibility)GetValue(VisibilityProperty); set => SetValue(VisibilityProperty, value); }
-		public double Opacity { get => (double)GetValue(OpacityProperty); set => SetValue(OpacityProperty, value); }
 		public static DependencyProperty IsTabStopProperty { get; } = DependencyProperty.Register(nameof(IsTabStop), typeof(bool), typeof(UIElement), new PropertyMetadata(false));
 		public static DependencyProperty UseSystemFocusVisualsProperty { get; } = DependencyProperty.Register(nameof(UseSystemFocusVisuals), typeof(bool), typeof(UIElement), new PropertyMetadata(true));
 		public static DependencyProperty AllowFocusOnInteractionProperty { get; } = DependencyProperty.Register(nameof(AllowFocusOnInteraction), typeof(bool), typeof(UIElement), new PropertyMetadata(true));
 		public static RoutedEvent PointerCanceledEvent { get; } = new(nameof(PointerCanceled));
-		public static RoutedEvent PointerCaptureLostEvent { get; } = new(nameof(PointerCaptureLost));
 
 		public bool IsTabStop { get => (bool)GetValue(IsTabStopProperty); set => SetValue(IsTabStopProperty, value); }
-		public int TabIndex { get; set; }
 		public bool UseSystemFocusVisuals { get => (bool)GetValue(UseSystemFocusVisualsProperty); set => SetValue(UseSystemFocusVisualsProperty, value); }
 		public bool AllowFocusOnInteraction { get => (bool)GetValue(AllowFocusOnInteractionProperty); set => SetValue(AllowFocusOnInteractionProperty, value); }
-		public FocusState FocusState { get; internal set; }
 		public bool Focus(FocusState value) => Microsoft.UI.Xaml.Input.FocusManager.Focus(this, value);
-		public bool IsHitTestVisible { get; set; } = true;
-		public bool IsDoubleTapEnabled { get; set; } = true;
-		public bool IsTapEnabled { get; set; } = true;
-		public System.Numerics.Vector3 Translation { get; set; }
-		public System.Numerics.Vector3 Scale { get; set; } = System.Numerics.Vector3.One;
-		public float Rotation { get; set; }
-		public System.Numerics.Vector3 CenterPoint { get; set; }
-		public Size DesiredSize { get; private set; }
 		public Size RenderSize { get; internal set; }
-		public System.Numerics.Vector2 ActualSize => new((float)RenderSize.Width, (float)RenderSize.Height);
 		public Microsoft.UI.Xaml.Input.XYFocusKeyboardNavigationMode XYFocusKeyboardNavigation { get; set; }
 
 		/// <summary>The XamlRoot of the window the element is shown in (null while outside a window).</summary>
@@ -280,20 +178,18 @@ namespace Microsoft.UI.Xaml
 		public event KeyEventHandler KeyUp;
 		public event KeyEventHandler PreviewKeyDown;
 		public event KeyEventHandler PreviewKeyUp;
-		public event PointerEventHandler PointerPressed;
-		public event PointerEventHandler PointerReleased;
-		public event PointerEventHandler PointerEntered;
-		public event PointerEventHandler PointerExited;
-		public event PointerEventHandler PointerMoved;
-		public event PointerEventHandler PointerCanceled;
-		public event PointerEventHandler PointerCaptureLost;
+		// No pointer reaches an element here: of the pointer events only the wheel is raised (RaisePointerWheelChanged).
+		public event PointerEventHandler PointerPressed { add { } remove { } }
+		public event PointerEventHandler PointerReleased { add { } remove { } }
+		public event PointerEventHandler PointerEntered { add { } remove { } }
+		public event PointerEventHandler PointerExited { add { } remove { } }
+		public event PointerEventHandler PointerMoved { add { } remove { } }
+		public event PointerEventHandler PointerCanceled { add { } remove { } }
 		public event PointerEventHandler PointerWheelChanged;
-		public event TappedEventHandler Tapped;
 		public event RoutedEventHandler GotFocus;
 		public event RoutedEventHandler LostFocus;
 
 		public void AddHandler(RoutedEvent routedEvent, object handler, bool handledEventsToo) => _handlers.Add((routedEvent, (Delegate)handler));
-		public void RemoveHandler(RoutedEvent routedEvent, object handler) => _handlers.RemoveAll(h => h.Event == routedEvent && Equals(h.Handler, handler));
 
 		/// <summary>
 		/// Raises a key event at this element, as WinUI routes a key to the focused element: the
@@ -318,14 +214,7 @@ namespace Microsoft.UI.Xaml
 			}
 		}
 
-		public void RaisePointerPressed(PointerRoutedEventArgs e) { PointerPressed?.Invoke(this, e); Invoke(PointerPressedEvent, e); }
-		public void RaisePointerReleased(PointerRoutedEventArgs e) { PointerReleased?.Invoke(this, e); Invoke(PointerReleasedEvent, e); }
-		public void RaisePointerCanceled(PointerRoutedEventArgs e) { PointerCanceled?.Invoke(this, e); Invoke(PointerCanceledEvent, e); }
-		public void RaisePointerEntered(PointerRoutedEventArgs e) => PointerEntered?.Invoke(this, e);
-		public void RaisePointerExited(PointerRoutedEventArgs e) => PointerExited?.Invoke(this, e);
-		public void RaisePointerMoved(PointerRoutedEventArgs e) { PointerMoved?.Invoke(this, e); Invoke(PointerMovedEvent, e); }
 		public void RaisePointerWheelChanged(PointerRoutedEventArgs e) { PointerWheelChanged?.Invoke(this, e); Invoke(PointerWheelChangedEvent, e); }
-		public void RaiseTapped(TappedRoutedEventArgs e) { Tapped?.Invoke(this, e); Invoke(TappedEvent, e); }
 		internal void RaiseGotFocus() => GotFocus?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
 		internal void RaiseLostFocus() => LostFocus?.Invoke(this, new RoutedEventArgs { OriginalSource = this });
 
@@ -336,18 +225,10 @@ namespace Microsoft.UI.Xaml
 
 		public bool CapturePointer(Microsoft.UI.Xaml.Input.Pointer value) => true;
 		public void ReleasePointerCapture(Microsoft.UI.Xaml.Input.Pointer value) { }
-		public void ReleasePointerCaptures() { }
 
-		public void Measure(Size availableSize)
-			=> DesiredSize = new Size(Math.Min(availableSize.Width, MeasureOverrideSize().Width), Math.Min(availableSize.Height, MeasureOverrideSize().Height));
-		internal virtual Size MeasureOverrideSize() => RenderSize;
-		public void Arrange(Rect finalRect) => RenderSize = new Size(finalRect.Width, finalRect.Height);
 		public void InvalidateMeasure() { }
-		public void InvalidateArrange() { }
-		public void UpdateLayout() { }
 
 		public GeneralTransform TransformToVisual(UIElement visual) => new MatrixTransform();
-		public void StartBringIntoView() { }
 		public void StartBringIntoView(BringIntoViewOptions options) { }
 	}
 
@@ -358,7 +239,6 @@ namespace Microsoft.UI.Xaml
 		public double VerticalAlignmentRatio { get; set; } = double.NaN;
 		public double HorizontalOffset { get; set; }
 		public double VerticalOffset { get; set; }
-		public Rect? TargetRect { get; set; }
 	}
 
 	public class FrameworkElement : UIElement
@@ -370,9 +250,6 @@ namespace Microsoft.UI.Xaml
 		public static DependencyProperty DataContextProperty { get; } = DependencyProperty.Register(nameof(DataContext), typeof(object), typeof(FrameworkElement), new PropertyMetadata(null));
 		public static DependencyProperty FocusVisualPrimaryThicknessProperty { get; } = DependencyProperty.Register(nameof(FocusVisualPrimaryThickness), typeof(Thickness), typeof(FrameworkElement), new PropertyMetadata(new Thickness(2)));
 		public static DependencyProperty FocusVisualSecondaryThicknessProperty { get; } = DependencyProperty.Register(nameof(FocusVisualSecondaryThickness), typeof(Thickness), typeof(FrameworkElement), new PropertyMetadata(new Thickness(1)));
-		public static DependencyProperty FocusVisualPrimaryBrushProperty { get; } = DependencyProperty.Register(nameof(FocusVisualPrimaryBrush), typeof(Brush), typeof(FrameworkElement), new PropertyMetadata(null));
-		public static DependencyProperty FocusVisualSecondaryBrushProperty { get; } = DependencyProperty.Register(nameof(FocusVisualSecondaryBrush), typeof(Brush), typeof(FrameworkElement), new PropertyMetadata(null));
-		public static DependencyProperty FocusVisualMarginProperty { get; } = DependencyProperty.Register(nameof(FocusVisualMargin), typeof(Thickness), typeof(FrameworkElement), new PropertyMetadata(default(Thickness)));
 
 		private bool _isLoaded;
 
@@ -380,8 +257,6 @@ namespace Microsoft.UI.Xaml
 		public double Height { get => (double)GetValue(HeightProperty); set => SetValue(HeightProperty, value); }
 		public double MinWidth { get; set; }
 		public double MinHeight { get; set; }
-		public double MaxWidth { get; set; } = double.PositiveInfinity;
-		public double MaxHeight { get; set; } = double.PositiveInfinity;
 		public double ActualWidth => RenderSize.Width;
 		public double ActualHeight => RenderSize.Height;
 		public Thickness Margin { get => (Thickness)GetValue(MarginProperty); set => SetValue(MarginProperty, value); }
@@ -390,14 +265,9 @@ namespace Microsoft.UI.Xaml
 		public string Name { get; set; } = string.Empty;
 		public object Tag { get => GetValue(TagProperty); set => SetValue(TagProperty, value); }
 		public object DataContext { get => GetValue(DataContextProperty); set => SetValue(DataContextProperty, value); }
-		public ResourceDictionary Resources { get; set; } = new();
-		public Style Style { get; set; }
 		public bool UseLayoutRounding { get; set; } = true;
 		public Thickness FocusVisualPrimaryThickness { get => (Thickness)GetValue(FocusVisualPrimaryThicknessProperty); set => SetValue(FocusVisualPrimaryThicknessProperty, value); }
 		public Thickness FocusVisualSecondaryThickness { get => (Thickness)GetValue(FocusVisualSecondaryThicknessProperty); set => SetValue(FocusVisualSecondaryThicknessProperty, value); }
-		public Brush FocusVisualPrimaryBrush { get => (Brush)GetValue(FocusVisualPrimaryBrushProperty); set => SetValue(FocusVisualPrimaryBrushProperty, value); }
-		public Brush FocusVisualSecondaryBrush { get => (Brush)GetValue(FocusVisualSecondaryBrushProperty); set => SetValue(FocusVisualSecondaryBrushProperty, value); }
-		public Thickness FocusVisualMargin { get => (Thickness)GetValue(FocusVisualMarginProperty); set => SetValue(FocusVisualMarginProperty, value); }
 		public bool IsLoaded => _isLoaded;
 
 		/// <summary>The logical parent: the element this one was placed in.</summary>
@@ -405,16 +275,7 @@ namespace Microsoft.UI.Xaml
 
 		public event RoutedEventHandler Loaded;
 		public event RoutedEventHandler Unloaded;
-		public event SizeChangedEventHandler SizeChanged;
-		public event EventHandler<object> LayoutUpdated;
-
-		public object FindName(string name)
-		{
-			if (Name == name) return this;
-			foreach (var child in VisualChildren)
-				if (child is FrameworkElement fe && fe.FindName(name) is { } found) return found;
-			return null;
-		}
+		public event SizeChangedEventHandler SizeChanged { add { } remove { } }
 
 		/// <summary>Marks the element and its children as loaded and raises Loaded.</summary>
 		public void RaiseLoaded()
@@ -436,16 +297,6 @@ namespace Microsoft.UI.Xaml
 			foreach (var child in VisualChildren.OfType<FrameworkElement>().ToList()) child.RaiseUnloaded();
 			void Raise() { if (!_isLoaded) Unloaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this }); }
 			if (DispatcherQueue?.TryEnqueue(Raise) != true) Raise();
-		}
-
-		/// <summary>Sets the laid-out size and raises SizeChanged when it changed.</summary>
-		public void SetActualSize(double width, double height)
-		{
-			var old = RenderSize;
-			RenderSize = new Size(width, height);
-			if (old.Width != width || old.Height != height)
-				SizeChanged?.Invoke(this, new SizeChangedEventArgs(old, RenderSize));
-			LayoutUpdated?.Invoke(this, null);
 		}
 
 		/// <summary>Links a child into the tree (used by the containers' Content/Child/Children).</summary>
@@ -475,17 +326,13 @@ namespace Microsoft.UI.Xaml
 
 		public Window()
 		{
-			DispatcherQueue = DispatcherQueue.GetForCurrentThread();
 			AppWindow = Microsoft.UI.Windowing.AppWindow.GetFromWindowId(Microsoft.UI.Win32Interop.GetWindowIdFromWindow(WinRT.Interop.WindowNative.GetWindowHandle(this)));
 			Current ??= this;
 		}
 
 		public static Window Current { get; private set; }
 
-		public DispatcherQueue DispatcherQueue { get; }
 		public Microsoft.UI.Windowing.AppWindow AppWindow { get; }
-		public string Title { get; set; } = string.Empty;
-		public bool ExtendsContentIntoTitleBar { get; set; }
 		public bool Visible { get; private set; }
 
 		public UIElement Content
@@ -500,7 +347,6 @@ namespace Microsoft.UI.Xaml
 				{
 					value.VisualParent = null;
 					_xamlRoot ??= new XamlRoot();
-					_xamlRoot.Content = value;
 					value.XamlRoot = _xamlRoot;
 					if (Visible && value is FrameworkElement fe) fe.RaiseLoaded();
 				}
@@ -509,14 +355,12 @@ namespace Microsoft.UI.Xaml
 
 		public event TypedEventHandler<object, WindowActivatedEventArgs> Activated;
 		public event TypedEventHandler<object, WindowEventArgs> Closed;
-		public event TypedEventHandler<object, WindowSizeChangedEventArgs> SizeChanged;
 		public event TypedEventHandler<object, WindowVisibilityChangedEventArgs> VisibilityChanged;
 
 		public void Activate()
 		{
 			var wasVisible = Visible;
 			Visible = true;
-			AppWindow.IsVisible = true;
 			if (!wasVisible)
 			{
 				VisibilityChanged?.Invoke(this, new WindowVisibilityChangedEventArgs(true));
@@ -531,46 +375,27 @@ namespace Microsoft.UI.Xaml
 			Closed?.Invoke(this, args);
 			if (args.Handled) return;
 			Visible = false;
-			AppWindow.IsVisible = false;
 			(_content as FrameworkElement)?.RaiseUnloaded();
 			AppWindow.Destroy();
 			if (Current == this) Current = null;
 		}
-
-		public void SetTitleBar(UIElement titleBar) { }
-
-		internal void RaiseSizeChanged(Size size) => SizeChanged?.Invoke(this, new WindowSizeChangedEventArgs(size));
 	}
 
-	public enum WindowActivationState { CodeActivated = 0, Deactivated = 1, PointerActivated = 2 }
+	public enum WindowActivationState { CodeActivated = 0, Deactivated = 1 }
 
 	public sealed class WindowActivatedEventArgs
 	{
-		public WindowActivatedEventArgs(WindowActivationState state) { WindowActivationState = state; }
-		public bool Handled { get; set; }
-		public WindowActivationState WindowActivationState { get; }
+		public WindowActivatedEventArgs(WindowActivationState state) { }
 	}
 
 	public sealed class WindowEventArgs { public bool Handled { get; set; } }
 
-	public sealed class WindowSizeChangedEventArgs
-	{
-		public WindowSizeChangedEventArgs(Size size) { Size = size; }
-		public bool Handled { get; set; }
-		public Size Size { get; }
-	}
-
 	public sealed class WindowVisibilityChangedEventArgs
 	{
-		public WindowVisibilityChangedEventArgs(bool visible) { Visible = visible; }
-		public bool Handled { get; set; }
-		public bool Visible { get; }
+		public WindowVisibilityChangedEventArgs(bool visible) { }
 	}
 
-	public class LaunchActivatedEventArgs
-	{
-		public string Arguments { get; init; } = string.Empty;
-	}
+	public class LaunchActivatedEventArgs { }
 
 	/// <summary>The WinUI application object: one per process, with its resources and its unhandled-exception event.</summary>
 	public class Application
@@ -594,8 +419,8 @@ namespace Microsoft.UI.Xaml
 
 		protected virtual void OnLaunched(LaunchActivatedEventArgs args) { }
 
-		/// <summary>Starts the application as the platform would: OnLaunched with the command-line arguments.</summary>
-		public void Launch(string arguments) => OnLaunched(new LaunchActivatedEventArgs { Arguments = arguments ?? string.Empty });
+		/// <summary>Starts the application as the platform would: OnLaunched (the app reads no launch arguments).</summary>
+		public void Launch(string arguments) => OnLaunched(new LaunchActivatedEventArgs());
 
 		/// <summary>
 		/// Stands in for the method the WinUI XAML compiler generates from App.xaml. The WinUI App.xaml

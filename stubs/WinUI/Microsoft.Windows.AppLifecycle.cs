@@ -10,28 +10,25 @@ using Windows.Foundation;
 
 namespace Microsoft.Windows.AppLifecycle
 {
-	public enum ExtendedActivationKind { Launch = 0, File = 3, Protocol = 4, CommandLineLaunch = 1021 }
+	public enum ExtendedActivationKind { Launch = 0 }
 
 	public sealed class AppActivationArguments
 	{
-		public AppActivationArguments(ExtendedActivationKind kind, object data) { Kind = kind; Data = data; }
-		public ExtendedActivationKind Kind { get; }
+		public AppActivationArguments(ExtendedActivationKind kind, object data) { Data = data; }
 		public object Data { get; }
 	}
 
 	public sealed class AppInstance
 	{
 		private static readonly Dictionary<string, AppInstance> _registered = new();
-		private static readonly AppInstance _current = new(string.Empty, isCurrent: true, endpoint: null);
+		private static readonly AppInstance _current = new(isCurrent: true, endpoint: null);
 		private readonly string _endpoint;
 		private FileStream _lock;
 		private Socket _listener;
 
-		private AppInstance(string key, bool isCurrent, string endpoint) { Key = key; IsCurrent = isCurrent; _endpoint = endpoint; }
+		private AppInstance(bool isCurrent, string endpoint) { IsCurrent = isCurrent; _endpoint = endpoint; }
 
-		public string Key { get; private set; }
 		public bool IsCurrent { get; }
-		public uint ProcessId => IsCurrent ? (uint)Environment.ProcessId : 0;
 
 		public event EventHandler<AppActivationArguments> Activated;
 
@@ -45,15 +42,12 @@ namespace Microsoft.Windows.AppLifecycle
 				if (_registered.TryGetValue(key, out var found)) return found;
 				var place = Place(key);
 				if (place != null && !_current.TryHold(place + ".lock"))
-					return _registered[key] = new AppInstance(key, isCurrent: false, endpoint: place + ".socket");
-				_current.Key = key;
+					return _registered[key] = new AppInstance(isCurrent: false, endpoint: place + ".socket");
 				_registered[key] = _current;
 				if (place != null) _current.Listen(place + ".socket");
 				return _current;
 			}
 		}
-
-		public static IList<AppInstance> GetInstances() => _registered.Values.Distinct().ToList();
 
 		public AppActivationArguments GetActivatedEventArgs()
 			=> new(ExtendedActivationKind.Launch, string.Join(' ', Environment.GetCommandLineArgs().Skip(1)));
@@ -75,15 +69,6 @@ namespace Microsoft.Windows.AppLifecycle
 				// The main instance closes its end once its handlers have run.
 				await socket.ReceiveAsync(new byte[1], SocketFlags.None);
 			}));
-		}
-
-		public void UnregisterKey()
-		{
-			lock (_registered) _registered.Remove(Key);
-			_listener?.Dispose();
-			_lock?.Dispose();
-			_listener = null;
-			_lock = null;
 		}
 
 		private static string Place(string key)

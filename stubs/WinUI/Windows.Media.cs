@@ -13,7 +13,6 @@ namespace Windows.Storage
 		private StorageFile(string path) { Path = path; }
 		public string Path { get; }
 		public string Name => global::System.IO.Path.GetFileName(Path);
-		public string FileType => global::System.IO.Path.GetExtension(Path);
 
 		public static IAsyncOperation<StorageFile> GetFileFromPathAsync(string path)
 			=> new TaskAsyncOperation<StorageFile>(File.Exists(path)
@@ -26,7 +25,7 @@ namespace Windows.Media.Editing
 {
 	using global::Windows.Storage;
 
-	public enum VideoFramePrecision { NearestFrame = 0, NearestKeyFrame = 1 }
+	public enum VideoFramePrecision { NearestFrame = 0 }
 
 	public sealed class MediaClip
 	{

@@ -6,14 +6,7 @@ namespace Windows.Storage.Streams
 	public interface IInputStream : IDisposable { }
 	public interface IOutputStream : IDisposable { }
 
-	public interface IRandomAccessStream : IInputStream, IOutputStream
-	{
-		ulong Size { get; set; }
-		ulong Position { get; }
-		bool CanRead { get; }
-		bool CanWrite { get; }
-		void Seek(ulong position);
-	}
+	public interface IRandomAccessStream : IInputStream, IOutputStream { }
 
 	/// <summary>A random-access stream over a .NET stream.</summary>
 	public class StreamRandomAccessStream : IRandomAccessStream
@@ -21,9 +14,6 @@ namespace Windows.Storage.Streams
 		public StreamRandomAccessStream(Stream stream) { Stream = stream; }
 		public Stream Stream { get; }
 		public ulong Size { get => (ulong)Stream.Length; set => Stream.SetLength((long)value); }
-		public ulong Position => (ulong)Stream.Position;
-		public bool CanRead => Stream.CanRead;
-		public bool CanWrite => Stream.CanWrite;
 		public void Seek(ulong position) => Stream.Position = (long)position;
 		public void Dispose() => Stream.Dispose();
 	}
@@ -41,8 +31,6 @@ namespace Windows.Storage.Streams
 		private readonly Queue<byte> _buffer = new();
 
 		public DataReader(IInputStream inputStream) { _stream = ((StreamRandomAccessStream)inputStream).Stream; }
-
-		public uint UnconsumedBufferLength => (uint)_buffer.Count;
 
 		public global::Windows.Foundation.IAsyncOperation<uint> LoadAsync(uint count)
 		{
@@ -70,7 +58,6 @@ namespace System.IO
 	{
 		public static IRandomAccessStream AsRandomAccessStream(this Stream stream) => new StreamRandomAccessStream(stream);
 		public static Stream AsStreamForRead(this IInputStream windowsRuntimeStream) => ((StreamRandomAccessStream)windowsRuntimeStream).Stream;
-		public static Stream AsStreamForWrite(this IOutputStream windowsRuntimeStream) => ((StreamRandomAccessStream)windowsRuntimeStream).Stream;
 		public static Stream AsStream(this IRandomAccessStream windowsRuntimeStream) => ((StreamRandomAccessStream)windowsRuntimeStream).Stream;
 	}
 }

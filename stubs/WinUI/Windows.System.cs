@@ -1,4 +1,4 @@
-// Stands in for the WinRT Windows.System key codes (VirtualKey, VirtualKeyModifiers), with the
+// Stands in for the WinRT Windows.System key codes (VirtualKey), with the
 // Win32 virtual-key values.
 namespace Windows.System
 {
@@ -16,7 +16,4 @@ namespace Windows.System
 		F1 = 112, F2 = 113, F3 = 114, F4 = 115, F5 = 116, F6 = 117, F7 = 118, F8 = 119, F9 = 120, F10 = 121, F11 = 122, F12 = 123,
 		GamepadA = 195, GamepadB = 196,
 	}
-
-	[Flags]
-	public enum VirtualKeyModifiers { None = 0, Control = 1, Menu = 2, Shift = 4, Windows = 8 }
 }

@@ -12,8 +12,6 @@ namespace Windows.UI
 		public bool Equals(Color other) => A == other.A && R == other.R && G == other.G && B == other.B;
 		public override bool Equals(object obj) => obj is Color c && Equals(c);
 		public override int GetHashCode() => HashCode.Combine(A, R, G, B);
-		public static bool operator ==(Color x, Color y) => x.Equals(y);
-		public static bool operator !=(Color x, Color y) => !x.Equals(y);
 		public override string ToString() => $"#{A:X2}{R:X2}{G:X2}{B:X2}";
 	}
 }
@@ -22,14 +20,13 @@ namespace Windows.UI.Text
 {
 	public struct FontWeight
 	{
-		public FontWeight(ushort weight) { Weight = weight; }
-		public ushort Weight;
+		public FontWeight(ushort weight) { }
 	}
 
-	public enum FontStyle { Normal = 0, Oblique = 1, Italic = 2 }
+	public enum FontStyle { Italic = 2 }
 
 	[Flags]
-	public enum TextDecorations { None = 0, Underline = 1, Strikethrough = 2 }
+	public enum TextDecorations { None = 0, Underline = 1 }
 }
 
 namespace Microsoft.UI.Text
@@ -38,14 +35,8 @@ namespace Microsoft.UI.Text
 
 	public static class FontWeights
 	{
-		public static FontWeight Thin => new(100);
-		public static FontWeight Light => new(300);
 		public static FontWeight Normal => new(400);
-		public static FontWeight Medium => new(500);
-		public static FontWeight SemiBold => new(600);
 		public static FontWeight Bold => new(700);
-		public static FontWeight ExtraBold => new(800);
-		public static FontWeight Black => new(900);
 	}
 }
 
@@ -57,12 +48,7 @@ namespace Microsoft.UI
 	public sealed class Colors
 	{
 		private Colors() { }
-		public static Color Transparent => Color.FromArgb(0, 255, 255, 255);
 		public static Color White => Color.FromArgb(255, 255, 255, 255);
-		public static Color Black => Color.FromArgb(255, 0, 0, 0);
-		public static Color Red => Color.FromArgb(255, 255, 0, 0);
-		public static Color DimGray => Color.FromArgb(255, 105, 105, 105);
-		public static Color Gray => Color.FromArgb(255, 128, 128, 128);
 	}
 
 	public struct WindowId : IEquatable<WindowId>
@@ -78,6 +64,5 @@ namespace Microsoft.UI
 	public static class Win32Interop
 	{
 		public static WindowId GetWindowIdFromWindow(nint hwnd) => new((ulong)hwnd);
-		public static nint GetWindowFromWindowId(WindowId windowId) => (nint)windowId.Value;
 	}
 }

@@ -214,7 +214,7 @@ static int menu_index(void *menu)
     return i >= 0 && i < MAX_MENUS && menus[i].used ? (int)i : -1;
 }
 
-int32_t AppendMenuW(void *menu, uint32_t flags, uintptr_t id, const uint16_t *text)
+int32_t AppendMenu(void *menu, uint32_t flags, uintptr_t id, const uint16_t *text)
 {
     int m = menu_index(menu);
     if (m < 0 || menus[m].count == MAX_ITEMS) return 0;
@@ -265,7 +265,7 @@ int32_t GetMenuStringW(void *menu, uint32_t position, uint16_t *text, int32_t si
 }
 
 /* Writes the box to the output and answers as its OK button would (IDOK). */
-int32_t MessageBoxW(void *hwnd, const uint16_t *text, const uint16_t *caption, uint32_t type)
+int32_t MessageBox(void *hwnd, const uint16_t *text, const uint16_t *caption, uint32_t type)
 {
     fputs("(message box) ", stdout);
     print16(caption);
@@ -290,7 +290,7 @@ typedef struct
 #define NIF_TIP 4
 static struct { int used; void *hwnd; uint32_t id, callbackMessage; void *icon; uint16_t tip[128]; } tray[4];
 
-int32_t Shell_NotifyIconW(uint32_t command, const NOTIFYICONDATAW *data)
+int32_t Shell_NotifyIcon(uint32_t command, const NOTIFYICONDATAW *data)
 {
     int found = -1, free_slot = -1;
     for (int i = 0; i < 4; i++)
@@ -322,11 +322,6 @@ int32_t Shell_NotifyIconW(uint32_t command, const NOTIFYICONDATAW *data)
     }
     return 1;
 }
-
-/* The names without the W suffix, as the app declares some of them. */
-int32_t Shell_NotifyIcon(uint32_t command, const NOTIFYICONDATAW *data) { return Shell_NotifyIconW(command, data); }
-int32_t AppendMenu(void *menu, uint32_t flags, uintptr_t id, const uint16_t *text) { return AppendMenuW(menu, flags, id, text); }
-int32_t MessageBox(void *hwnd, const uint16_t *text, const uint16_t *caption, uint32_t type) { return MessageBoxW(hwnd, text, caption, type); }
 
 /* For the host: the tray icon (its window, callback message, icon and tool tip), 0 when none. */
 int32_t DesktopTrayIcon(void **hwnd, uint32_t *callbackMessage, void **icon, uint16_t *tip)

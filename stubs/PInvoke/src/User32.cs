@@ -10,15 +10,12 @@ public static partial class User32
 {
 	public enum ImageType
 	{
-		IMAGE_BITMAP = 0,
 		IMAGE_ICON = 1,
-		IMAGE_CURSOR = 2,
 	}
 
 	[Flags]
 	public enum LoadImageFlags : uint
 	{
-		LR_DEFAULTCOLOR = 0x0000,
 		LR_LOADFROMFILE = 0x0010,
 	}
 

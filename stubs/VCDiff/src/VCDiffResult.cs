@@ -7,6 +7,4 @@ namespace VCDiff.Shared;
 public enum VCDiffResult
 {
     SUCCESS = 0,
-    ERROR = -1,
-    EOD = -2,
 }

@@ -3,31 +3,20 @@ using System.Text;
 
 namespace Vortice.Multimedia;
 
-/// <summary>The layout of PCM samples: rate, bits per sample and channels.</summary>
+/// <summary>The layout of PCM samples: rate, bits per sample and channels (nothing here plays them, so none is kept).</summary>
 public class WaveFormat
 {
 	public WaveFormat(int sampleRate, int bitsPerSample, int channels)
 	{
-		SampleRate = sampleRate;
-		BitsPerSample = bitsPerSample;
-		Channels = channels;
 	}
-
-	public int SampleRate { get; }
-	public int BitsPerSample { get; }
-	public int Channels { get; }
-	public int BlockAlign => Channels * BitsPerSample / 8;
-	public int AverageBytesPerSecond => SampleRate * BlockAlign;
 }
 
-/// <summary>A wave format that also names its channel mask.</summary>
+/// <summary>A wave format that can also name its channel mask.</summary>
 public class WaveFormatExtensible : WaveFormat
 {
 	public WaveFormatExtensible(int sampleRate, int bitsPerSample, int channels) : base(sampleRate, bitsPerSample, channels)
 	{
 	}
-
-	public int ChannelMask { get; set; }
 }
 
 /// <summary>

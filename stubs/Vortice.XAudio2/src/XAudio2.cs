@@ -16,12 +16,10 @@ public class AudioBuffer
 {
 	public AudioBuffer(DataStream stream, BufferFlags flags = BufferFlags.None)
 	{
-		Stream = stream;
 		Flags = flags;
 		AudioBytes = (uint)stream.Length;
 	}
 
-	public DataStream Stream { get; }
 	public uint AudioBytes { get; set; }
 	public BufferFlags Flags { get; set; }
 }
@@ -37,46 +35,31 @@ public class IXAudio2 : IDisposable
 {
 	public IXAudio2MasteringVoice CreateMasteringVoice() => new();
 
-	public IXAudio2SourceVoice CreateSourceVoice(WaveFormat format) => new(format);
+	public IXAudio2SourceVoice CreateSourceVoice(WaveFormat format) => new();
 
 	public void Dispose()
 	{
 	}
 }
 
-/// <summary>The output voice; its volume applies to everything played.</summary>
+/// <summary>The output voice; with no sound device its volume has nothing to apply to.</summary>
 public class IXAudio2MasteringVoice : IDisposable
 {
-	public float Volume { get; private set; } = 1f;
-
-	public void SetVolume(float volume) => Volume = volume;
+	public void SetVolume(float volume) { }
 
 	public void Dispose()
 	{
 	}
 }
 
-/// <summary>A voice that plays queued buffers in one format.</summary>
-public class IXAudio2SourceVoice(WaveFormat format) : IDisposable
+/// <summary>A voice that plays queued buffers in one format; with no sound device a buffer is dropped as it is submitted.</summary>
+public class IXAudio2SourceVoice : IDisposable
 {
-	readonly Queue<AudioBuffer> _queue = new();
+	public void SubmitSourceBuffer(AudioBuffer buffer) { }
 
-	public WaveFormat Format { get; } = format;
-	public bool IsStarted { get; private set; }
-	public int BuffersQueued => _queue.Count;
-
-	public void SubmitSourceBuffer(AudioBuffer buffer) => _queue.Enqueue(buffer);
-
-	/// <summary>Starts playing; with no sound device the queued buffers are consumed at once.</summary>
-	public void Start()
-	{
-		IsStarted = true;
-		_queue.Clear();
-	}
+	public void Start() { }
 
 	public void Dispose()
 	{
-		IsStarted = false;
-		_queue.Clear();
 	}
 }

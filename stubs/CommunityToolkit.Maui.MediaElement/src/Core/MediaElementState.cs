@@ -13,9 +13,8 @@ public enum MediaElementState
 	Failed,
 }
 
-public class MediaStateChangedEventArgs(MediaElementState previousState, MediaElementState newState) : EventArgs
+public class MediaStateChangedEventArgs(MediaElementState newState) : EventArgs
 {
-	public MediaElementState PreviousState { get; } = previousState;
 	public MediaElementState NewState { get; } = newState;
 }
 

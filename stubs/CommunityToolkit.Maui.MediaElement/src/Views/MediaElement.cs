@@ -33,7 +33,7 @@ public class MediaElement : View
 
 	public static readonly BindableProperty CurrentStateProperty = BindableProperty.Create(
 		nameof(CurrentState), typeof(MediaElementState), typeof(MediaElement), MediaElementState.None,
-		propertyChanged: (b, o, n) => ((MediaElement)b).StateChanged?.Invoke(b, new MediaStateChangedEventArgs((MediaElementState)o, (MediaElementState)n)));
+		propertyChanged: (b, o, n) => ((MediaElement)b).StateChanged?.Invoke(b, new MediaStateChangedEventArgs((MediaElementState)n)));
 
 	public event EventHandler? MediaOpened;
 	// Nothing is decoded here, so a source never plays to its end and this is never raised.
@@ -89,12 +89,6 @@ public class MediaElement : View
 	{
 		if (Source is not null && CurrentState is not MediaElementState.Failed)
 			CurrentState = MediaElementState.Playing;
-	}
-
-	public void Pause()
-	{
-		if (CurrentState is MediaElementState.Playing)
-			CurrentState = MediaElementState.Paused;
 	}
 
 	public void Stop()

@@ -5,10 +5,7 @@ namespace CommunityToolkit.Maui.Storage;
 public record Folder(string Path, string Name);
 
 /// <summary>The outcome of a pick: the folder, or the exception that stopped it.</summary>
-public record FolderPickerResult(Folder? Folder, Exception? Exception)
-{
-	public bool IsSuccessful => Exception is null && Folder is not null;
-}
+public record FolderPickerResult(Folder? Folder, Exception? Exception);
 
 /// <summary>Asks the user for a folder.</summary>
 public interface IFolderPicker

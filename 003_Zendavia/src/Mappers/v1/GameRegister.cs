@@ -31,7 +31,6 @@ public class GameRegister : IRegister
 
         // INVENTORY GAME TRANSLATIONS
         config.NewConfig<EntitlementGameDto, InventoryGame>()
-            .Ignore(dest => dest.OrganizationId)
             .Ignore(dest => dest.Background)
             .Ignore(dest => dest.OriginalReleaseDateUtc)
             .Ignore(dest => dest.BuildInfo)

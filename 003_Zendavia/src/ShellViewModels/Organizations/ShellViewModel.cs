@@ -122,5 +122,10 @@ public partial class ShellViewModel
 				},
 			}, true, false, false);
 	}
+
+	/// <summary>A featured game's card opens its details page; the id is passed under the "GameId" key.</summary>
+	[RelayCommand]
+	async Task GoToGamePage(StoreGameSummary game)
+		=> await GoToPageAsync("GameDetailsPage", NavigationPageName.GameDetails, true, new() { { "GameId", game.Id } }, true, false, false);
 	#endregion
 }

@@ -71,6 +71,7 @@ namespace Zendavia.ViewModels.Organizations;
             // its previous value.
             if (lastPlayed != null)
             {
+                LastPlayedGame = lastPlayed;
                 TimePlayedString = lastPlayed.PlayTimeString;
                 HasPlayedGame = true;
             }

@@ -6,6 +6,7 @@ using Zendavia.Shared.Dtos.Attributes;
 public class EntitlementGameDto : DtoBase
 {
     public required string Name { get; set; }
+    public long OrganizationId { get; set; }
     public int PlayTime { get; set; }
     public DateTime? LastPlayedDate { get; set; }
     public bool Hidden { get; set; }

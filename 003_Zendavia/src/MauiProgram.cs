@@ -165,6 +165,16 @@ public static class MauiProgram
             return;
         services.GetRequiredService<KeyboardInputSource>().Attach(window);
         services.GetRequiredService<MouseInputSource>().Attach(window);
+        // A new shell (sign-in, sign-out) comes behind the start-up splash, which moves the root into
+        // a grid of its own: the sources move to the root the window then has, as its focus manager does.
+        window.PropertyChanged -= OnWindowPageChanged;
+        window.PropertyChanged += OnWindowPageChanged;
+    }
+
+    private static void OnWindowPageChanged(object? sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        if (e.PropertyName == nameof(Window.Page) && sender is Window { Handler.PlatformView: Microsoft.UI.Xaml.Window platformWindow })
+            AttachInputSources(platformWindow);
     }
 
     private static void InitializeVelopack()

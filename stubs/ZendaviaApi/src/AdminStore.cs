@@ -1,6 +1,6 @@
 // Stands in for the Zendavia backend's admin console tables: what seed.json starts with (gaming key
-// features, prospective products, the trailer review queue) and what starts empty (suggested
-// games, admin game filters, product links, build uploads); and the reseed that puts the whole
+// features, prospective products, the trailer review queue, product links) and what starts empty
+// (suggested games, admin game filters, build uploads); and the reseed that puts the whole
 // store back to seed.json.
 using System.Reflection;
 using Zendavia.Shared.Dtos.v1;
@@ -19,6 +19,8 @@ public sealed partial class Seed
     /// <summary>The trailer review queue: the source trailers and their renders (each render names its source by id).</summary>
     public List<AdminReframeSourceDto> ReframeSources { get; set; } = [];
     public List<AdminReframeRenderDto> ReframeRenders { get; set; } = [];
+    /// <summary>The product links the store starts with, by product id.</summary>
+    public Dictionary<long, List<AdminProductLinkResponse>> ProductLinks { get; set; } = [];
 }
 
 /// <summary>A product build's upload: the token its upload address carries, and the bytes once uploaded.</summary>

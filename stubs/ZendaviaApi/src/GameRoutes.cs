@@ -296,7 +296,7 @@ public static class GameRoutes
                         .Select(x => new FeaturedKollectionGameDto
                         {
                             Id = x.Id, Name = x.Name, ProductId = x.Id, SortOrder = x.Featured!.SortOrder,
-                            BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background, Rating = Rating(x)
+                            BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background, Rating = Rating(x), Links = Links(store, x.Id)
                         }).ToList()
                 });
         });
@@ -355,15 +355,19 @@ public static class GameRoutes
         {
             Id = x.Id, Name = x.Name, Description = x.Summary, ProductId = x.Id, SortOrder = i + 1,
             Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Icon = x.Icon, Background = x.Background,
-            Rating = Rating(x),
+            Rating = Rating(x), Links = Links(store, x.Id),
             Developers = x.Developers.Select((n, j) => new DeveloperDto { Id = j + 1, Name = n }).ToList()
         }).ToList()
     };
 
     private static StoreOrganizationDto Organization(SeedOrganization o) => new()
     {
-        Id = o.Id, Name = o.Name, Description = o.Description, BusinessUrl = o.BusinessUrl, Logo = o.Logo, Icon = o.Icon
+        Id = o.Id, Name = o.Name, Description = o.Description, BusinessUrl = o.BusinessUrl, ApplicationUrl = o.ApplicationUrl, Logo = o.Logo, Icon = o.Icon
     };
+
+    /// <summary>A game's storefront links: the product links the admin console keeps.</summary>
+    public static List<GameLinkDto> Links(Store store, long gameId) =>
+        (store.ProductLinks.GetValueOrDefault(gameId) ?? []).Select(l => new GameLinkDto { Type = l.Type, Url = l.Url ?? string.Empty }).ToList();
 
     private static IResult SetLauncher(long gameId, HttpContext ctx, Store store, bool streaming)
     {

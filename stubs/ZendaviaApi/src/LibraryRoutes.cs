@@ -51,7 +51,7 @@ public static class LibraryRoutes
         }).ToList();
         return new EntitlementGameDto
         {
-            Id = x.Id, Name = x.Name, Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Rating = Rating(x),
+            Id = x.Id, Name = x.Name, OrganizationId = x.OrganizationId, Cover = x.Cover, BackgroundTitleCard = x.BackgroundTitleCard, Rating = Rating(x),
             Hidden = marks.Hidden, Favorite = marks.Favorite, HasMods = marks.HasMods,
             LastPlayedDate = me.History.Where(h => h.ProductId == x.Id).Select(h => (DateTime?)h.At).Max(),
             Genres = x.GenreIds.Select(id => store.Seed.Genres.FirstOrDefault(n => n.Id == id)).OfType<SeedNamed>()

@@ -54,6 +54,8 @@ public sealed class SeedOrganization
     public string Name { get; set; } = string.Empty;
     public string? Description { get; set; }
     public string? BusinessUrl { get; set; }
+    /// <summary>The organization's own web application, which its card opens instead of its storefront.</summary>
+    public string? ApplicationUrl { get; set; }
     public string? Logo { get; set; }
     public string? Icon { get; set; }
 }

@@ -132,7 +132,16 @@ public sealed class HostPlatform : IDisposable
 		window.Handler = handler;
 		var shown = new HostWindow(window, handler);
 		_windows.Add(shown);
+		// Where the app places the WinUI window is the MAUI window's frame (one display at 96 DPI: pixels are units).
+		var placed = shown.Platform.AppWindow;
+		void Frame() => ((IWindow)window).FrameChanged(new Microsoft.Maui.Graphics.Rect(placed.Position.X, placed.Position.Y, placed.Size.Width, placed.Size.Height));
+		placed.Changed += (_, change) =>
+		{
+			if (change.DidPositionChange || change.DidSizeChange)
+				Frame();
+		};
 		((IWindow)window).Created();
+		Frame();
 		Raise<WindowsLifecycle.OnWindowCreated>(created => created(shown.Platform));
 		shown.Platform.Closed += (_, _) => Destroy(shown);
 		Activate(shown);

@@ -121,7 +121,7 @@ public static class HostScreen
 				return new Shown("check", choice, $"{choice}: {(radio.IsChecked ? "on" : "off")}", radio) { Tap = Guard(radio, () => radio.IsChecked = true) };
 			case Picker picker:
 				var title = picker.Title ?? picker.AutomationId ?? "picker";
-				return new Shown("picker", title, $"{title}: {picker.SelectedItem}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
+				return new Shown("picker", title, $"{title}: {picker.Items.ElementAtOrDefault(picker.SelectedIndex)}", picker) { Tap = Guard(picker, () => Choose(picker, title)) };
 			case DatePicker date:
 				var dateName = date.AutomationId ?? "date";
 				return new Shown("date", dateName, $"{dateName}: {date.Date:yyyy-MM-dd}", date) { Type = text => date.Date = DateTime.Parse(text) };
@@ -292,14 +292,15 @@ public static class HostScreen
 	}
 
 	/// <summary>
-	/// What names a view that shows no text: its screen-reader description, its AutomationId, the
-	/// name or title of what its command is given or of the item it shows, its x:Name (but the
+	/// What names a view that shows no text: its screen-reader description, its AutomationId, its
+	/// tool tip, the name or title of what its command or tap is given or of the item it shows, its x:Name (but the
 	/// "this" a control calls itself), the image it shows, else its type.
 	/// </summary>
 	static string NameOf(View view, object? item = null) =>
 		SemanticProperties.GetDescription(view) is { Length: > 0 } description ? description
 		: view.AutomationId is { Length: > 0 } id ? id
-		: Named(view.GetType().GetProperty("CommandParameter")?.GetValue(view))
+		: ToolTipProperties.GetText(view) is string { Length: > 0 } tip ? tip
+		: Named(view.GetType().GetProperty("CommandParameter")?.GetValue(view) ?? view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()?.CommandParameter)
 			?? Named(item ?? (view.BindingContext != view.Parent?.BindingContext ? view.BindingContext : null))
 			?? (view.StyleId is { Length: > 0 } name and not "this" ? name : null)
 			?? view.GetVisualTreeDescendants().OfType<Image>().Select(i => (i.Source as FileImageSource)?.File).FirstOrDefault(f => f is not null)

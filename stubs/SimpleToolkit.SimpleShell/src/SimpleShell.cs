@@ -60,6 +60,10 @@ public class SimpleShell : Shell, IVisualTreeElement
 	protected override void OnPropertyChanged(string? propertyName = null)
 	{
 		base.OnPropertyChanged(propertyName);
+		// The shell's window is its items' and their pages' too, as a Shell hands it down (its visual children here are its content).
+		if (propertyName is nameof(Window))
+			foreach (var item in Items)
+				Microsoft.Maui.Controls.Internals.PropertyPropagationExtensions.PropagatePropertyChanged(propertyName, item, this);
 		if (propertyName is nameof(CurrentItem) or nameof(Window))
 			RefreshCurrentPage();
 	}

@@ -822,6 +822,7 @@ public class LibraryStore : ILibraryStore, ISessionService
         var defaultSourceName = winner.DefaultSource?.InternalName;
 
         existing.Name = refreshed.Name;
+        existing.OrganizationId = refreshed.OrganizationId;
         existing.Cover = refreshed.Cover;
         existing.BackgroundTitleCard = refreshed.BackgroundTitleCard;
         existing.Rating = refreshed.Rating;

@@ -1,58 +1,32 @@
-using System.Reflection;
-using CommunityToolkit.Mvvm.Input;
 using Zendavia.Controls;
 using Zendavia.Controls.Popups;
 using Zendavia.Host;
-using Microsoft.Maui.Handlers;
-using Zendavia.Models.Stores;
-using Zendavia.Mvvm;
 using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
-using Zendavia.Resources.Strings;
+using Zendavia.Pages.Organizations;
 using Zendavia.Services;
-using Zendavia.Services.Accounts;
 using Zendavia.Services.Accounts.Launchers;
+using Zendavia.Services.Appearance;
 using Zendavia.Shared.Enums;
-using Zendavia.Shells;
 using Zendavia.Shells.Abstractions;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
-using Zendavia.Templates.ContentViews;
 using Zendavia.ViewModels;
 using Zendavia.ViewModels.Gamers;
-using Zendavia.ViewModels.Icons;
-using Zendavia.Windowing;
+using Zendavia.ViewModels.Organizations;
+using OrganizationHomeViewModel = Zendavia.ViewModels.Organizations.HomeViewModel;
 
 namespace Zendavia.Tests.App;
 
 /// <summary>
-/// The gamer jobs reached from the shell: the account menu and the windows it and the login page
-/// open (registration, friends, deletion, partner apps), which the host does not show: the tests
-/// reach those windows through the app's window registry.
+/// The gamer jobs reached from the shell, its account menu and the windows they open, walked
+/// through the host as a user clicks and types (stubs/ZendaviaApi/seed.json holds the accounts).
 /// </summary>
 [Collection(AppCollection.Name)]
-public class GamerShellJobTests : IClassFixture<BootedApp>
+public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
-    readonly BootedApp app;
-
-    public GamerShellJobTests(BootedApp app)
-    {
-        this.app = app;
-        Host.Dispatcher.Run(() =>
-        {
-            if (Host.Application.Handler is null)
-            {
-                var handler = new WindowsHandler();
-                handler.SetMauiContext(Host.Window.Handler!.MauiContext!);
-                ((Application)Host.Application).Handler = handler;
-            }
-            return 0;
-        });
-    }
-
     HostPlatform Host => app.Host;
     IUserSession Session => Host.Services.GetRequiredService<IUserSession>();
-    GamerAppShell Shell => (GamerAppShell)Host.Window.Page!;
 
     void SignIn(string email, string password, string profile)
     {
@@ -62,90 +36,102 @@ public class GamerShellJobTests : IClassFixture<BootedApp>
         app.SignIn(email, password, profile);
     }
 
+    void SignInAda() => SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
+    void SignInBen() => SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
+    void SignInCleo() => SignIn("cleo@zendavia.test", "Harbor#2024", "Cleo");
+
+    /// <summary>Opens the friends window from the account menu.</summary>
+    void OpenFriends()
+    {
+        Menu("Friends");
+        Assert.True(Until(() => Host.CurrentPage is FriendsPage), Host.Render());
+    }
+
+    /// <summary>Clicks a tab of the friends window and waits for its list (the tabs take no click while one loads).</summary>
+    void FriendsTab(string tab)
+    {
+        Tap(tab);
+        var friends = (FriendsViewModel)Host.CurrentPage!.BindingContext;
+        Assert.True(Until(() => !friends.ChangeFocusCommand.IsRunning), Host.Render());
+    }
+
+    /// <summary>Signs out from the main window's account menu (which closes the other windows).</summary>
     void SignOut()
     {
         if (!Session.IsAuthenticated)
             return;
-        Run(Menu().SignOutCommand);
-        Assert.True(app.Until(() => !Session.IsAuthenticated && Host.CurrentPage is LoginPage), Host.Render());
+        Host.Execute("window 1");
+        Menu("Log out");
+        Assert.True(Until(() => !Session.IsAuthenticated && Host.CurrentPage is LoginPage), Host.Render());
     }
 
-    /// <summary>The account menu's view model, as the shell's menu makes it.</summary>
-    GamerIconDropdownViewModel Menu() => Host.Dispatcher.Run(() => ActivatorUtilities.CreateInstance<GamerIconDropdownViewModel>(Host.Services));
-
-    void Run(System.Windows.Input.ICommand command, object? parameter = null) =>
-        Host.Dispatcher.Run(() => { command.Execute(parameter); return 0; });
-
-    readonly HashSet<Page> _shown = [];
-
-    static readonly BindablePropertyKey WindowKey = (BindablePropertyKey)typeof(VisualElement)
-        .GetField("WindowPropertyKey", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
-
-    /// <summary>
-    /// The page in front of a window the app opened, shown as a platform shows it (the host shows
-    /// the main window only), or null once the window is closed.
-    /// </summary>
-    Page? Front(long identifier) => Host.Dispatcher.Run(() =>
+    /// <summary>Clicks what shows <paramref name="text"/>, once a page's help popup in front of it is closed.</summary>
+    void Tap(string text)
     {
-        if (!Host.Services.GetRequiredService<IWindowRegistry<ZendaviaWindow>>().TryGet(identifier, out var window) || window!.Page is not Shell shell)
-            return null;
-        if (shell.CurrentPage is null && shell.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
-            content.GetOrCreateContent();
-        var page = shell.CurrentPage;
-        if (page is { Window: null })
-            page.SetValue(WindowKey, window);
-        if (page is not null && _shown.Add(page))
-            ((IPageController)page).SendAppearing();
-        return page;
+        var done = Host.Execute($"tap {text}");
+        if (done != "tapped" && CloseHelp())
+            done = Host.Execute($"tap {text}");
+        Assert.True(done == "tapped", $"{done}\n{Host.Render()}");
+    }
+
+    /// <summary>Closes the help popup a page shows when it first appears for a profile, if one is in front.</summary>
+    bool CloseHelp()
+    {
+        if (!Host.Render().Contains("Don't show this again"))
+            return false;
+        // Closed once: a second click while it goes would close the page under it.
+        Host.Execute("tap Close");
+        return app.Until(() => !Host.Render().Contains("Don't show this again"));
+    }
+
+    /// <summary>Whether the condition comes to hold, help popups closed on the way.</summary>
+    bool Until(Func<bool> condition) => app.Until(() =>
+    {
+        if (condition())
+            return true;
+        CloseHelp();
+        return false;
     });
 
     /// <summary>
-    /// The platform's side of the application for the windows it opens after the main one: an
-    /// opened window joins the application with a handler of its own, a closed one is destroyed.
+    /// Clicks an item of the shell's navbar and waits for the switch, whose overlay takes no clicks
+    /// until the new page is in (the host does not stop clicks under it).
     /// </summary>
-    sealed class WindowsHandler() : ElementHandler<IApplication, object>(ElementMapper, new CommandMapper<IApplication, WindowsHandler>(ElementCommandMapper)
+    void Nav(string item)
     {
-        [nameof(IApplication.OpenWindow)] = (handler, application, request) =>
-        {
-            var window = application.CreateWindow(new ActivationState(handler.MauiContext!, ((OpenWindowRequest)request!).State!));
-            var windowHandler = new WindowHandler();
-            windowHandler.SetMauiContext(handler.MauiContext!);
-            window.Handler = windowHandler;
-        },
-        [nameof(IApplication.CloseWindow)] = (_, _, window) => ((IWindow)window!).Destroying(),
-    })
-    {
-        protected override object CreatePlatformElement() => new();
+        Tap(item);
+        var shell = (Shells.GamerAppShell)Host.Window.Page!;
+        Assert.True(Until(() => !shell.ViewModel.SelectFlyoutCommand.IsRunning), Host.Render());
     }
 
-    sealed class WindowHandler() : ElementHandler<IWindow, object>(ElementMapper)
+    /// <summary>Opens the account menu under the shell's profile button and clicks one of its items.</summary>
+    void Menu(string item)
     {
-        protected override object CreatePlatformElement() => new();
+        Tap("Profile_Nav");
+        Tap(item);
     }
+
+    /// <summary>Whether the window in front comes to show <paramref name="text"/>.</summary>
+    bool Shows(string text) => Until(() => Host.Render().Contains(text));
 
     [Fact]
-    public void Create_account_opens_the_registration_form_and_the_new_account_signs_in_right_after()
+    public void Create_account_opens_the_registration_form_whose_new_account_signs_in_right_after()
     {
         SignOut();
-        Assert.Equal("tapped", Host.Execute("tap Create account"));
-
-        // The registration window (-5) shows the app's own form.
-        Assert.True(app.Until(() => Front(-5) is RegisterPage { BindingContext: RegisterViewModel { Country: not null } }), Host.Render());
-        var form = (RegisterViewModel)Front(-5)!.BindingContext;
+        Tap("Create account");
+        Assert.True(Until(() => Host.CurrentPage is RegisterPage && Host.Render().Contains("[picker] picker: United States")), Host.Render());
         var email = $"nova.{Guid.NewGuid():N}@zendavia.test";
-        Host.Dispatcher.Run(() =>
-        {
-            form.Email = email;
-            form.Password = "Comet#2026";
-            form.DisplayName = "Nova";
-            form.TermsCheckBoxChecked = true;
-            return 0;
-        });
-        Assert.True(form.ValidationPassed);
-        Host.Dispatcher.Run(() => form.RegisterCommand.ExecuteAsync(null)).Wait(TimeSpan.FromSeconds(30));
-        Assert.Equal("", form.ErrorMessage);
-        Assert.True(app.Until(() => Front(-5) is null), Host.Render());
+        Host.Execute($"type EMAIL={email}");
+        Host.Execute("type Display name=Nova");
+        Tap("Terms_CheckBox");
 
+        // A password the rules refuse keeps the button from registering.
+        Host.Execute("type PASSWORD=short");
+        Assert.False(((RegisterViewModel)Host.CurrentPage!.BindingContext).ValidationPassed);
+        Host.Execute("type PASSWORD=Comet#2026");
+        Tap("Create account");
+
+        Assert.True(Until(() => Host.CurrentPage is LoginPage && !Host.Execute("windows").Contains("Registration")), Host.Render());
         app.SignIn(email, "Comet#2026", "Nova");
         Assert.Equal(email, Session.CurrentUser!.Email);
     }
@@ -153,119 +139,298 @@ public class GamerShellJobTests : IClassFixture<BootedApp>
     [Fact]
     public void The_shells_profile_button_opens_and_closes_the_account_menu()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        var menu = Host.Dispatcher.Run(() => ((IVisualTreeElement)Shell.Content!).GetVisualTreeDescendants().OfType<GamerIconDropdown>().Single());
-        Assert.False(Host.Dispatcher.Run(() => menu.IsVisible));
+        SignInAda();
+        Assert.DoesNotContain("[tap] Log out", Host.Render());
 
-        Run(Shell.ViewModel.ToggleProfileOpenedCommand);
-        Assert.True(Host.Dispatcher.Run(() => menu.IsOpen && menu.IsVisible));
+        Tap("Profile_Nav");
+        Assert.Contains("[tap] Log out", Host.Render());
 
-        Run(Shell.ViewModel.ToggleProfileOpenedCommand);
-        Assert.False(Host.Dispatcher.Run(() => menu.IsVisible));
+        Tap("Profile_Nav");
+        Assert.DoesNotContain("[tap] Log out", Host.Render());
     }
 
     [Fact]
-    public void A_search_card_in_the_friends_window_opens_the_gamers_profile_where_a_request_goes_out_and_shows_on_their_menu()
+    public void The_kollections_tab_lists_the_kollections_and_their_explore_window_opens_a_game_in_the_main_window()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        Run(Menu().NavigateToFriendsPageCommand);
-        Assert.True(app.Until(() => Front(-2) is FriendsPage), Host.Render());
-        var friends = (FriendsViewModel)Front(-2)!.BindingContext;
+        SignInAda();
+        Nav("Kollections");
+        Assert.True(Shows("[tap] Cozy evenings"), Host.Render());
+        Assert.Contains("[tap] Fast and loud", Host.Render());
 
-        // The search tab lists gamers Ada has no relation to; Cleo is one of them.
-        Run(friends.ChangeFocusCommand, "1");
-        Host.Dispatcher.Run(() => friends.Search = "Cleo");
-        Assert.True(app.Until(() => friends.Users.Any(u => u.DisplayName == "Cleo")), Host.Render());
-        var friendsPage = Front(-2)!;
-        var card = Host.Dispatcher.Run(() => ((IVisualTreeElement)friendsPage).GetVisualTreeDescendants().OfType<Border>()
-            .Single(b => b.BindingContext is Models.Users.UserSummary { DisplayName: "Cleo" } && b.GestureRecognizers.Count > 0));
-        var tap = Host.Dispatcher.Run(() => card.GestureRecognizers.OfType<TapGestureRecognizer>().Single());
-        Run(tap.Command!, tap.CommandParameter);
+        // Cozy evenings holds Tidepool Lantern and Lantern Keeper, shown by their cards.
+        Tap("Explore all");
+        Assert.True(Until(() => Host.CurrentPage is KollectionExplorePage && Host.Render().Contains("Cozy evenings\n[tap] Game\n[tap] Game\n")), Host.Render());
+        Tap("Game #2");
 
-        Assert.True(app.Until(() => Front(-2) is ProfilePage { BindingContext: ProfileViewModel { Profile.DisplayName: "Cleo" } }), Host.Render());
-        var profile = (ProfileViewModel)Front(-2)!.BindingContext;
-        Host.Dispatcher.Run(() => profile.AddFriendCommand.ExecuteAsync(null)).Wait(TimeSpan.FromSeconds(30));
-        Assert.Equal(Shared.Domain.Enums.UserRelationshipRelativeStatus.SentFriendRequest, profile.Profile!.RelationshipStatus);
+        Host.Execute("close");
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage) && Shows("Lantern Keeper"), Host.Render());
+    }
 
-        // Cleo's menu counts the request from the notifications loaded before it was made.
-        SignIn("cleo@zendavia.test", "Harbor#2024", "Cleo");
+    [Fact]
+    public void An_organizations_application_and_a_games_GreenManGaming_link_open_in_the_QUARORIO_window()
+    {
+        SignInBen();
+        Nav("Apps");
+        // Ben holds games of both organizations; Gravel Works has an application (its URL).
+        Assert.True(Shows("[tap] Gravel Works"), Host.Render());
+        Tap("Gravel Works");
+        Assert.True(Until(() => Host.Window.Page is Shells.QUARORIO.AppShell
+            && Host.Render().Contains("[web] https://greenmangaming.example/publishers/gravel-works")), Host.Render());
+        Host.Execute("close");
+
+        // Gravel Rally 2, featured on home, has a GreenManGaming product link: its Store button opens it.
+        Nav("Home_Nav");
+        Assert.True(Shows("[tap] Gravel Rally 2"), Host.Render());
+        Tap("Gravel Rally 2");
+        Assert.True(Shows("Gravel Rally 2\n[button] Details\n[button] Store\n"), Host.Render());
+        Tap("Store");
+        Assert.True(Until(() => Host.Render().Contains("[web] https://greenmangaming.example/games/gravel-rally-2")), Host.Render());
+        Host.Execute("close");
+    }
+
+    [Fact]
+    public void An_organizations_storefront_window_shows_its_games_the_one_played_last_and_the_library_of_them()
+    {
+        SignInBen();
+        // Playing Tidepool Lantern (its store page opens, as it is not installed) records its launch.
+        Nav("Home_Nav");
+        Assert.True(Shows("[tap] Tidepool Lantern"), Host.Render());
+        Tap("Tidepool Lantern");
+        Assert.True(Shows("Tidepool Lantern\n[button] Details\n"), Host.Render());
+        Tap("Details");
+        Assert.True(Shows("[button] Play now"), Host.Render());
+        Tap("Play now");
+
+        Nav("Apps");
+        Assert.True(Shows("[tap] Lanternfish Studio"), Host.Render());
+        Tap("Lanternfish Studio");
+        Assert.True(Until(() => Host.CurrentPage is OrganizationHomePage { BindingContext: OrganizationHomeViewModel { LastPlayedGame.Name: "Tidepool Lantern" } }
+            && Host.Render().Contains("[button] Lantern Keeper\n[button] Tidepool Lantern\n")), Host.Render());
+
+        Tap("Library");
+        Assert.True(Until(() => Host.CurrentPage is OrganizationLibraryPage { BindingContext: OrganizationLibraryViewModel library }
+            && library.InventoryGames.Select(card => card.Id).SequenceEqual([101L])), Host.Render());
+
+        // A featured game opens its details in the window.
+        Tap("Home");
+        Assert.True(Until(() => Host.CurrentPage is OrganizationHomePage && Host.Render().Contains("[button] Lantern Keeper")), Host.Render());
+        Tap("Lantern Keeper");
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage) && Shows("Lantern Keeper"), Host.Render());
+        Host.Execute("close");
+    }
+
+    [Fact]
+    public void Friends_a_gamer_found_by_name_gets_a_request_from_their_profile_and_accepts_it_from_the_received_list()
+    {
+        SignInAda();
+        OpenFriends();
+        FriendsTab("Find friends");
+        FriendsTab("Search");
+        var friends = (FriendsViewModel)Host.CurrentPage!.BindingContext;
+
+        // A name nobody has finds no one; Cleo's finds her.
+        Host.Execute("type Search for gamers=zzz");
+        Assert.True(Until(() => friends.Users.Count == 0), Host.Render());
+        Host.Execute("type Search for gamers=Cleo");
+        Assert.True(Until(() => Host.Render().Contains("[tap] Cleo\n")), Host.Render());
+        Tap("Cleo");
+        Assert.True(Shows("[button] Add friend"), Host.Render());
+        Tap("Add friend");
+        Assert.True(Shows("[button] Cancel request"), Host.Render());
+
+        SignInCleo();
+        OpenFriends();
+        FriendsTab("Find friends");
+        FriendsTab("Received");
+        Assert.True(Shows("[tap] Ada\n"), Host.Render());
+        Tap("Ada");
+        Assert.True(Shows("[button] Accept request"), Host.Render());
+        Tap("Accept request");
+        Assert.True(Shows("[button] Remove friend"), Host.Render());
+        Host.Execute("close");
+    }
+
+    [Fact]
+    public void A_friend_on_a_profile_opens_that_friends_profile_with_their_library()
+    {
+        SignInAda();
+        Menu("Profile");
+        Assert.True(Until(() => Host.CurrentPage is ProfilePage { BindingContext: ProfileViewModel { Profile.DisplayName: "Ada", Friends.Count: > 0 } }), Host.Render());
+
+        // Ben is Ada's friend; his profile shows his games to her.
+        Tap("Friends");
+        Tap("Ben");
+        Assert.True(Until(() => Host.CurrentPage is ProfilePage { BindingContext: ProfileViewModel { Profile.DisplayName: "Ben" } })
+            && Shows("[tap] Gravel Rally 2"), Host.Render());
+    }
+
+    [Fact]
+    public void A_friend_request_shows_on_the_account_menus_badge_until_the_friends_window_marks_it_read()
+    {
+        SignInBen();
+        OpenFriends();
+        FriendsTab("Find friends");
+        FriendsTab("Search");
+        Host.Execute("type Search for gamers=Cleo");
+        Assert.True(Until(() => Host.Render().Contains("[tap] Cleo\n")), Host.Render());
+        Tap("Cleo");
+        Assert.True(Shows("[button] Add friend"), Host.Render());
+        Tap("Add friend");
+        Assert.True(Shows("[button] Cancel request"), Host.Render());
+
+        SignInCleo();
         var notifications = Host.Services.GetRequiredService<INotificationService>();
-        Assert.True(app.Until(() => notifications.NotificationCounts.FriendsCount > 0), Host.Render());
-        Assert.Equal(notifications.NotificationCounts.FriendsCount, Menu().FriendNotificationCount);
+        Assert.True(Until(() => notifications.NotificationCounts.FriendsCount > 0), Host.Render());
+        Tap("Profile_Nav");
+        Assert.Contains($"[tap] Friends\n[tap] {notifications.NotificationCounts.FriendsCount}\n", Host.Render());
+
+        Tap("Friends");
+        Assert.True(Until(() => Host.CurrentPage is FriendsPage && notifications.NotificationCounts.FriendsCount == 0), Host.Render());
+        Host.Execute("close");
+        Tap("Profile_Nav");
+        Assert.Contains("[tap] Friends\n[tap] Bookmarks\n", Host.Render());
+        Tap("Profile_Nav");
     }
 
     [Fact]
-    public void A_friend_on_a_profile_opens_that_friends_profile()
+    public void Account_settings_list_each_language_by_its_name_and_apply_the_chosen_one()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        Run(Menu().NavigateToProfilePageCommand);
-        Assert.True(app.Until(() => Host.CurrentPage is ProfilePage { BindingContext: ProfileViewModel { Profile.DisplayName: "Ada", Friends.Count: > 0 } }), Host.Render());
+        SignInBen();
+        Menu("Settings");
+        // Ben's language in the seed.
+        Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker] picker: Français")), Host.Render());
 
-        // Ben is Ada's friend in stubs/ZendaviaApi/seed.json; his name on her friends list opens his profile.
-        Run(((ProfileViewModel)Host.CurrentPage!.BindingContext).SelectFocusCommand, 2);
-        Assert.Equal("tapped", Host.Execute("tap Ben"));
+        Tap("picker");
+        Assert.Contains("[button] English\n[button] Français\n[button] 日本語\n", Host.Render());
+        Tap("日本語");
+        Assert.True(Until(() => Host.Render().Contains("[picker] picker: 日本語") && Utilities.AppCulture.Current.Name == "ja"), Host.Render());
 
-        Assert.True(app.Until(() => Host.CurrentPage is ProfilePage { BindingContext: ProfileViewModel { Profile.DisplayName: "Ben" } }), Host.Render());
-        Assert.Equal(2, Host.Dispatcher.Run(() => Shell.CurrentItem.CurrentItem.Stack.OfType<ProfilePage>().Count()));
+        Tap("picker");
+        Tap("Français");
+        Assert.True(Until(() => Utilities.AppCulture.Current.Name == "fr"), Host.Render());
     }
 
     [Fact]
-    public void Account_settings_list_each_language_by_its_name_and_delete_completes_on_the_web_pages_message()
+    public void Delete_account_opens_the_web_apps_page_in_a_window_that_closes_on_its_message()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        Run(Menu().NavigateToSettingsPageCommand);
-        Assert.True(app.Until(() => Host.CurrentPage is AccountSettingsPage { BindingContext: AccountSettingsViewModel { Languages.Count: > 0 } }), Host.Render());
-        var settings = Host.CurrentPage!;
-        var picker = Host.Dispatcher.Run(() => ((IVisualTreeElement)settings).GetVisualTreeDescendants().OfType<Picker>().Single());
-        Assert.Equal(["English", "Français", "日本語"], Host.Dispatcher.Run(() => picker.Items.ToList()));
+        SignInAda();
+        Menu("Settings");
+        Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker]")), Host.Render());
 
-        // Settings' delete opens the deletion window (-6) on the web app's page, which ends with its message.
-        Run(((AccountSettingsViewModel)settings.BindingContext).ToDeletionCommand);
-        Assert.True(app.Until(() => Front(-6) is DeleteAccountPageEmbedded), Host.Render());
-        var page = Front(-6)!;
+        // The first commit's settings buttons carry no text: after Save comes the deletion.
+        Tap("Button #2");
+        Assert.True(Until(() => Host.CurrentPage is DeleteAccountPageEmbedded && Host.Render().Contains("/embedded/delete-account\n")), Host.Render());
+
+        // The web app's page (not rebuilt here) ends the deletion with its message.
+        var page = Host.CurrentPage!;
         Host.Dispatcher.Run(() => { page.FindByName<ZendaviaWebView>("DeleteAccountWebView").InvokeMessageReceived("\"back-to-login\""); return 0; });
-        Assert.True(app.Until(() => Front(-6) is null), Host.Render());
+        Assert.True(Until(() => !Host.Execute("windows").Contains("Delete Account")), Host.Render());
     }
 
     [Fact]
-    public void An_organization_card_opens_its_storefront_window_or_its_application()
+    public void Skins_a_claimed_skin_moves_to_my_skins_and_applies()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        var apps = Host.Dispatcher.Run(() => Shell.Items.OfType<FlyoutItem>().Single(i => i.Title == Strings.Common_Navigation_Apps));
-        Host.Dispatcher.Run(() => Shell.ViewModel.SelectFlyoutCommand.ExecuteAsync(apps));
-        // The hub's help popup shows first.
-        Assert.True(app.Until(() => Host.Render().Contains("Don't show this again")), Host.Render());
-        Host.Execute("tap Close");
-        // Ada owns Lanternfish Studio's games in stubs/ZendaviaApi/seed.json, so its card is in her hub.
-        Assert.True(app.Until(() => Host.CurrentPage is OrganizationHubPage { BindingContext: OrganizationHubViewModel { StoreOrganizations.Count: > 0 } }), Host.Render());
-        var hub = (OrganizationHubViewModel)Host.CurrentPage!.BindingContext;
-        var card = Assert.Single(hub.StoreOrganizations);
-        Host.Dispatcher.Run(() => card.GoToShellCommand.ExecuteAsync(null)).Wait(TimeSpan.FromSeconds(30));
+        SignInCleo();
+        Menu("Skins");
+        Assert.True(Shows("[tap] Available skins"), Host.Render());
+        Tap("Available skins");
+        Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
+        Tap("Skin_Halloween");
+        Tap("Claim skin");
+        Assert.True(Until(() => !Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
 
-        var registry = Host.Services.GetRequiredService<IWindowRegistry<ZendaviaWindow>>();
-        Assert.True(app.Until(() => registry.TryGet(card.Id, out var w) && w!.Page is Shells.Organizations.AppShell
-            { ViewModel.Organization.Name: "Lanternfish Studio" }), Host.Render());
+        Tap("My skins");
+        Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
+        Tap("Skin_Halloween");
+        Tap("Apply skin");
+        Assert.True(Until(() => Host.Services.GetRequiredService<IAppearanceService>().ActiveSkin?.Name == "Halloween"), Host.Render());
+    }
 
-        // The stub's organizations carry no application URL, so this card's organization is made here.
-        var url = "https://apps.example/tidepool";
-        var withApplication = Host.Dispatcher.Run(() => new StoreOrganizationCardViewModel(Host.Services.GetRequiredService<ViewModelDeps>(),
-            new StoreOrganization { Id = 77, Name = "Tidepool Arcade", ApplicationUrl = url }, Host.Services.GetRequiredService<IOrganizationService>(), -1));
-        Host.Dispatcher.Run(() => withApplication.GoToShellCommand.ExecuteAsync(null)).Wait(TimeSpan.FromSeconds(30));
-        Assert.True(app.Until(() => registry.TryGet(77, out var window) && window!.Page is Shells.QUARORIO.AppShell { ViewModel.QuarorioUrl: var shown } && shown == url), Host.Render());
+    [Fact]
+    public void A_game_bookmarked_on_its_details_page_is_listed_under_bookmarks()
+    {
+        SignInAda();
+        Nav("Home_Nav");
+        Assert.True(Shows("[tap] Gravel Rally 2"), Host.Render());
+        Tap("Gravel Rally 2");
+        Assert.True(Shows("Gravel Rally 2\n[button] Details\n"), Host.Render());
+        Tap("Details");
+        Assert.True(Shows("[button] Bookmark"), Host.Render());
+        var details = (GameDetailsViewModel)Host.CurrentPage!.BindingContext;
+        Assert.True(Until(() => details.ActiveGame?.Name == "Gravel Rally 2"), Host.Render());
+        Tap("Bookmark");
+        Assert.True(Until(() => details.ActiveGame!.TrackingOptions.Bookmarked), Host.Render());
+
+        Menu("Bookmarks");
+        Assert.True(Shows("[tap] SearchResult_Gravel Rally 2"), Host.Render());
+    }
+
+    [Fact]
+    public void A_bug_report_is_sent_once_it_says_something()
+    {
+        SignInAda();
+        Menu("Report bug");
+        Assert.True(Until(() => Host.Render().Contains("[button] Submit")), Host.Render());
+
+        // An empty report keeps the popup open.
+        Tap("Submit");
+        Assert.Contains("[button] Submit", Host.Render());
+        Host.Execute("type Please describe issue=The explore window names every card Game");
+        Tap("Submit");
+        Assert.True(Until(() => Host.Render().Contains("Bug report submitted")), Host.Render());
+        Tap("Ok");
+    }
+
+    [Fact]
+    public void Losing_the_network_shows_the_offline_page_until_it_comes_back()
+    {
+        SignInAda();
+        var before = Host.CurrentPage;
+        try
+        {
+            Assert.Equal("network off", Host.Execute("network off"));
+            Assert.True(Until(() => Host.CurrentPage is OfflinePage), Host.Render());
+            // Retrying while still offline stays there.
+            Tap("Retry connection");
+            Assert.IsType<OfflinePage>(Host.CurrentPage);
+        }
+        finally
+        {
+            Host.Execute("network on");
+        }
+        Assert.True(Until(() => Host.CurrentPage == before), Host.Render());
+    }
+
+    [Fact]
+    public void After_sign_in_a_key_moves_focus_and_the_closed_window_comes_back_from_the_tray()
+    {
+        SignOut();
+        SignInAda();
+        // The first arrow gives the page focus; there was no focus for it to move from.
+        Assert.Equal("key Down", Host.Execute("key Down"));
+        Assert.True(Until(() => Host.Render().Contains("\n* ")), Host.Render());
+
+        // The window's close button hides it in the tray; a click on the tray icon shows it again.
+        Host.Execute("close");
+        Assert.StartsWith("== (no window shown)", Host.Render());
+        Host.Execute("tray");
+        Assert.True(Until(() => Host.CurrentPage is HomePage && !Host.Render().StartsWith("== (no window shown)")), Host.Render());
     }
 
     [Fact]
     public void A_zendavia_game_launched_after_the_launchers_start_offers_its_install()
     {
-        SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
+        SignInAda();
         // Ada owns Tidepool Lantern (101) on Zendavia in stubs/ZendaviaApi/seed.json.
         var library = Host.Services.GetRequiredKeyedService<ILibraryStore>(LibraryType.Local);
-        Assert.True(app.Until(() => Host.Services.GetRequiredService<IZendaviaLauncherService>().LauncherIsInstalled
+        Assert.True(Until(() => Host.Services.GetRequiredService<IZendaviaLauncherService>().LauncherIsInstalled
             && library.GetGameById(101)?.Sources.Any(s => s.InternalName == "Zendavia") == true), Host.Render());
         var source = library.GetGameById(101)!.Sources.First(s => s.InternalName == "Zendavia");
 
         Host.Dispatcher.Run(() => Host.Services.GetRequiredService<ISharedGameLauncherService>().LaunchGameOrOpenStore(source).AsTask());
 
-        Assert.True(app.Until(() => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup) is GameInstallPopup), Host.Render());
+        Assert.True(Until(() => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup) is GameInstallPopup), Host.Render());
+        Host.Execute("back");
+        Assert.True(Until(() => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup) is null), Host.Render());
     }
 }

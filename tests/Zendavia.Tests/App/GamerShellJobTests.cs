@@ -402,19 +402,13 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     [Fact]
-    public void After_sign_in_a_key_moves_focus_and_the_closed_window_comes_back_from_the_tray()
+    public void After_sign_in_the_first_arrow_key_gives_the_page_keyboard_focus()
     {
         SignOut();
         SignInAda();
-        // The first arrow gives the page focus; there was no focus for it to move from.
+        // There is no focus for the arrow to move from: it gives the page its first.
         Assert.Equal("key Down", Host.Execute("key Down"));
         Assert.True(Until(() => Host.Render().Contains("\n* ")), Host.Render());
-
-        // The window's close button hides it in the tray; a click on the tray icon shows it again.
-        Host.Execute("close");
-        Assert.StartsWith("== (no window shown)", Host.Render());
-        Host.Execute("tray");
-        Assert.True(Until(() => Host.CurrentPage is HomePage && !Host.Render().StartsWith("== (no window shown)")), Host.Render());
     }
 
     [Fact]

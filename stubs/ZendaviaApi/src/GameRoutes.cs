@@ -383,7 +383,7 @@ public static class GameRoutes
 
     private static StoreOrganizationDto Organization(SeedOrganization o) => new()
     {
-        Id = o.Id, Name = o.Name, Description = o.Description, BusinessUrl = o.BusinessUrl, Logo = o.Logo, Icon = o.Icon
+        Id = o.Id, Name = o.Name, Description = o.Description, BusinessUrl = o.BusinessUrl, ApplicationUrl = o.ApplicationUrl, Logo = o.Logo, Icon = o.Icon
     };
 
     private static IResult SetLauncher(long gameId, HttpContext ctx, Store store, bool streaming)

@@ -126,7 +126,8 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(app.Until(() => Host.Render().Contains("[picker] picker: Spring Festival")), Host.Render());
         Host.Execute("type entry=Spring picks");
         Host.Execute("tap Create");
-        Assert.True(app.Until(() => Host.Render().Contains("[item] Spring picks")), Host.Render());
+        // The page takes no edit while it reloads the set's kollections.
+        Assert.True(app.Until(() => Host.Render().Contains("[item] Spring picks") && Host.CurrentPage?.BindingContext is AdminKollectionsViewModel { CanEditKollections: true }), Host.Render());
         Host.Execute("tap Edit Games");
         Assert.True(app.Until(() => Host.CurrentPage is AdminKollectionGamesPage), Host.Render());
         Host.Execute("type entry #2=Keeper");
@@ -134,7 +135,7 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
         Host.Execute("tap Lantern Keeper");
         Assert.True(app.Until(() => Host.Render().Contains("[item] 1\n[item] Lantern Keeper")), Host.Render());
         Host.Execute("tap Save");
-        Assert.True(app.Until(() => Host.CurrentPage is AdminKollectionsPage), Host.Render());
+        Assert.True(app.Until(() => Host.CurrentPage?.BindingContext is AdminKollectionsViewModel { CanEditKollections: true }), Host.Render());
         Host.Execute("tap Edit Games");
         Assert.True(app.Until(() => Host.CurrentPage is AdminKollectionGamesPage && Host.Render().Contains("[item] Lantern Keeper")), Host.Render());
     }

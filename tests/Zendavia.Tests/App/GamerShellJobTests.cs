@@ -108,6 +108,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     void Menu(string item)
     {
         Tap("Profile_Nav");
+        Assert.True(Shows(item), Host.Render());
         Tap(item);
     }
 

@@ -112,6 +112,16 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Tap(item);
     }
 
+    /// <summary>Opens a game's details from home: its featured card makes it the active game, whose Details button opens them.</summary>
+    void OpenDetailsFromHome(string game)
+    {
+        Nav("Home_Nav");
+        Assert.True(Shows($"[tap] {game}"), Host.Render());
+        Tap(game);
+        Assert.True(Shows($"{game}\n[button] Details\n"), Host.Render());
+        Tap("Details");
+    }
+
     /// <summary>Whether the window in front comes to show <paramref name="text"/>.</summary>
     bool Shows(string text) => Until(() => Host.Render().Contains(text));
 
@@ -194,11 +204,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     {
         SignInBen();
         // Playing Tidepool Lantern (its store page opens, as it is not installed) records its launch.
-        Nav("Home_Nav");
-        Assert.True(Shows("[tap] Tidepool Lantern"), Host.Render());
-        Tap("Tidepool Lantern");
-        Assert.True(Shows("Tidepool Lantern\n[button] Details\n"), Host.Render());
-        Tap("Details");
+        OpenDetailsFromHome("Tidepool Lantern");
         Assert.True(Shows("[button] Play now"), Host.Render());
         Tap("Play now");
 
@@ -351,11 +357,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     public void A_game_bookmarked_on_its_details_page_is_listed_under_bookmarks()
     {
         SignInAda();
-        Nav("Home_Nav");
-        Assert.True(Shows("[tap] Gravel Rally 2"), Host.Render());
-        Tap("Gravel Rally 2");
-        Assert.True(Shows("Gravel Rally 2\n[button] Details\n"), Host.Render());
-        Tap("Details");
+        OpenDetailsFromHome("Gravel Rally 2");
         Assert.True(Shows("[button] Bookmark"), Host.Render());
         var details = (GameDetailsViewModel)Host.CurrentPage!.BindingContext;
         Assert.True(Until(() => details.ActiveGame?.Name == "Gravel Rally 2"), Host.Render());

@@ -133,8 +133,8 @@ public static class HostScreen
 			case Label label when (label.Text ?? label.FormattedText?.ToString()) is { Length: > 0 } text && !string.IsNullOrWhiteSpace(text):
 				if (items is not null)
 					return new Shown("item", text, text, label) { Tap = () => TapItem(items, item!, itemRoot!, label) };
-				return Tappable(label)
-					? new Shown("tap", text, text, label) { Tap = () => Tap(label) }
+				return TapAbove(label) is { } click
+					? new Shown("tap", text, text, label) { Tap = click }
 					: new Shown("", text, text, label);
 			default:
 				return null;
@@ -289,23 +289,13 @@ public static class HostScreen
 	static ICommand? CommandOf(Element element) =>
 		element.GetType().GetProperty("Command")?.GetValue(element) as ICommand;
 
-	static bool Tappable(Element? element)
-	{
-		for (; element is not null and not Page; element = element.Parent)
-			if (element is View view && TapOf(view) is not null)
-				return true;
-		return false;
-	}
-
-	/// <summary>A click on an element: the nearest view up its parents that reacts to one.</summary>
-	static void Tap(Element element)
+	/// <summary>A click on an element: what the nearest view up its parents that reacts to one does, if any.</summary>
+	static Action? TapAbove(Element element)
 	{
 		for (Element? e = element; e is not null and not Page; e = e.Parent)
 			if (e is View view && TapOf(view) is { } tap)
-			{
-				tap();
-				return;
-			}
+				return tap;
+		return null;
 	}
 
 	/// <summary>

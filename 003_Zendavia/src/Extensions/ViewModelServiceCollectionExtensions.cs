@@ -97,6 +97,8 @@ public static class ViewModelServiceCollectionExtensions
         services.AddTransient<Zendavia.ViewModels.Gamers.HomeViewModel>();
         services.AddTransient<ZendaviaPlusCancelationPopupViewModel>();
         services.AddTransient<ZendaviaPlusPopupViewModel>();
+        // The Zendavia+ navigation rule's popup, which the shells resolve by its type.
+        services.AddTransient<Zendavia.Controls.Popups.ZendaviaPlusPopup>();
         services.AddTransient<CheckoutPopupViewModel>();
         services.AddTransient<ZendaviaPlusConfirmationViewModel>();
         services.AddTransient<ZendaviaPlusManagementViewModel>();

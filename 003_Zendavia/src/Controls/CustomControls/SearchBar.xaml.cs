@@ -110,8 +110,8 @@ public partial class SearchBar : ContentView
 
     /// <summary>
     /// Runs on every change to SearchContent, including each keystroke from the two-way Entry
-    /// binding. An empty value hides the panel and swaps in a fresh empty collection, which sets
-    /// HasSearchResults back to false through OnSearchResultsChanged.
+    /// binding. An empty value hides the panel and empties the bound results in place: a new
+    /// collection set here would outrank the binding, and later results would never arrive.
     /// </summary>
     private static void OnSearchChanged(BindableObject bindable, object oldValue, object newValue)
     {
@@ -120,7 +120,8 @@ public partial class SearchBar : ContentView
         if (string.IsNullOrEmpty(_this.SearchContent))
         {
             _this.SearchResultsVisible = false;
-            _this.SearchResults = new ObservableCollection<QuickSearch>();
+            _this.SearchResults.Clear();
+            _this.HasSearchResults = false;
         }
         else
         {

@@ -1,4 +1,6 @@
 using Zendavia.Controls.Layout;
+using Zendavia.Resources.Strings;
+using Zendavia.Shared.Domain.Enums.EntityIds;
 using Zendavia.ViewModels.Gamers;
 using Microsoft.Maui.Controls;
 
@@ -20,10 +22,10 @@ public partial class AccountSettingsPage : CoreContentPage
 
 	/// <summary>
 	/// Builds the page's view tree. Every binding is a typed lambda, so it resolves only when the
-	/// page's BindingContext is an AccountSettingsViewModel. The method is static and holds no page
-	/// state.
+	/// page's BindingContext is an AccountSettingsViewModel. The method holds no page state; it
+	/// reads only the family profile template of <see cref="LoadDataTemplate"/>.
 	/// </summary>
-	static View Build()
+	View Build()
 	{
 		var displayNameEntry = new Entry();
 		// Entry.Text binds two-way by default, so typing updates the view model right away.
@@ -109,6 +111,68 @@ public partial class AccountSettingsPage : CoreContentPage
 		var mutedIndicator = new BoxView();
 		mutedIndicator.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsMuted);
 
+		// Family profiles sit behind Zendavia+: SetFocus asks the guard first, so a non-member gets
+		// its popup and the list stays hidden.
+		var familyProfilesButton = new Button { Text = Strings.UserPages_AccountSettings_Profiles, CommandParameter = (int)AccountSettingsViewModel.Focus.FamilyProfiles };
+		familyProfilesButton.SetBinding(Button.CommandProperty, "SetFocusCommand");
+
+		var familyProfilesList = new VerticalStackLayout();
+		BindableLayout.SetItemTemplate(familyProfilesList, LoadDataTemplate());
+		familyProfilesList.SetBinding(BindableLayout.ItemsSourceProperty, static (AccountSettingsViewModel x) => x.FamilyRoles);
+
+		var createFamilyProfileButton = new Button { Text = Strings.UserPages_AccountSettings_AddProfile };
+		createFamilyProfileButton.SetBinding(Button.CommandProperty, "CreateFamilyProfileCommand");
+
+		var familyProfiles = new VerticalStackLayout { familyProfilesList, createFamilyProfileButton };
+		familyProfiles.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsFamilyProfilesFocused);
+
+		// The editor of the profile opened from the list, or of a new one from Create.
+		var familyNameEntry = new Entry { Placeholder = Strings.Common_Profile_DisplayName };
+		familyNameEntry.SetBinding(Entry.TextProperty, static (AccountSettingsViewModel x) => x.NewFamilyProfileDisplayName);
+
+		var ageGroupLabel = new Label();
+		ageGroupLabel.SetBinding(Label.TextProperty, static (AccountSettingsViewModel x) => x.SelectedAgeGroupId);
+
+		var requirePinCheckBox = new CheckBox { AutomationId = Strings.UserPages_AccountSettings_RequirePin };
+		requirePinCheckBox.SetBinding(CheckBox.IsCheckedProperty, static (AccountSettingsViewModel x) => x.RequirePin);
+
+		var pinEntry = new Entry { IsPassword = true, Placeholder = Strings.UserPages_AccountSettings_EnterPin };
+		pinEntry.SetBinding(Entry.TextProperty, static (AccountSettingsViewModel x) => x.NewProfilePin);
+
+		var confirmPinEntry = new Entry { IsPassword = true, Placeholder = Strings.UserPages_AccountSettings_ConfirmPin };
+		confirmPinEntry.SetBinding(Entry.TextProperty, static (AccountSettingsViewModel x) => x.ConfirmProfilePin);
+
+		var pins = new VerticalStackLayout { pinEntry, confirmPinEntry };
+		pins.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.RequirePin);
+
+		var pinErrorLabel = new Label();
+		pinErrorLabel.SetBinding(Label.TextProperty, static (AccountSettingsViewModel x) => x.PinValidationError);
+
+		var kaiCheckBox = new CheckBox { AutomationId = Strings.UserPages_AccountSettings_AIEnabled };
+		kaiCheckBox.SetBinding(CheckBox.IsCheckedProperty, static (AccountSettingsViewModel x) => x.KaiEnabled);
+
+		var saveFamilyProfileButton = new Button { Text = Strings.UserPages_AccountSettings_SaveProfile };
+		saveFamilyProfileButton.SetBinding(Button.CommandProperty, "SaveFamilyProfileCommand");
+
+		var cancelFamilyProfileButton = new Button { Text = Strings.Common_Actions_Cancel };
+		cancelFamilyProfileButton.SetBinding(Button.CommandProperty, "CancelFamilyProfileCommand");
+
+		var familyProfileEditor = new VerticalStackLayout
+		{
+			familyNameEntry,
+			ageGroupLabel,
+			CreateAgeGroupButton(AgeGroupId.Child, Strings.UserPages_AccountSettings_ZendaviaKid),
+			CreateAgeGroupButton(AgeGroupId.Teen, Strings.UserPages_AccountSettings_ZendaviaTeen),
+			CreateAgeGroupButton(AgeGroupId.Adult, Strings.UserPages_AccountSettings_ZendaviaAdult),
+			requirePinCheckBox,
+			pins,
+			pinErrorLabel,
+			kaiCheckBox,
+			saveFamilyProfileButton,
+			cancelFamilyProfileButton,
+		};
+		familyProfileEditor.SetBinding(VisualElement.IsVisibleProperty, static (AccountSettingsViewModel x) => x.IsFamilyProfileEditFocused);
+
 		// The order of children here is the on-screen order from top to bottom.
 		return new VerticalStackLayout
 		{
@@ -131,6 +195,9 @@ public partial class AccountSettingsPage : CoreContentPage
 			volumeSlider,
 			muteButton,
 			mutedIndicator,
+			familyProfilesButton,
+			familyProfiles,
+			familyProfileEditor,
 		};
 
 		// All three buttons this creates are identical. Each binds the same command and passes the
@@ -140,6 +207,13 @@ public partial class AccountSettingsPage : CoreContentPage
 			var button = new Button();
 			button.SetBinding(Button.CommandProperty, "SetSelectedSolreliolerCommand");
 			button.SetBinding(Button.CommandParameterProperty, static (AccountSettingsViewModel x) => x.SelectedSolrelioler);
+			return button;
+		}
+
+		static Button CreateAgeGroupButton(AgeGroupId ageGroupId, string text)
+		{
+			var button = new Button { Text = text, CommandParameter = ageGroupId };
+			button.SetBinding(Button.CommandProperty, "SelectAgeGroupCommand");
 			return button;
 		}
 	}

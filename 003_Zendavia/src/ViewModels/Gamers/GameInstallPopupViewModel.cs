@@ -59,9 +59,10 @@ public partial class GameInstallPopupViewModel : ZendaviaViewModel
         Game = game;
         Source = source;
         // The fallback order is the explicit argument, then the saved preference, then the
-        // launcher's default folder.
+        // launcher's default folder. The preference reads empty when none is saved.
+        var savedFolder = Utilities.ZendaviaPreferences.InstallFolderPreference;
         DirectoryPath = directoryPath
-            ?? Utilities.ZendaviaPreferences.InstallFolderPreference
+            ?? (string.IsNullOrEmpty(savedFolder) ? null : savedFolder)
             ?? _zendaviaLauncherService.DefaultZendaviaGameInstallPath;
 
         // This is started without being awaited, so the constructor returns at once. DownloadSize

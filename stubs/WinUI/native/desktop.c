@@ -1,10 +1,12 @@
 /* Stands in for the user32.dll, shcore.dll and shell32.dll functions the app declares with
    DllImport (window focus and visibility, monitors, DPI, the tray icon's message window, its popup
-   menu and Shell_NotifyIcon, the message box). There is one display, 1920x1080 at 96 DPI, as
+   menu and Shell_NotifyIcon, the message box), and for Microsoft.WindowsAppRuntime.dll's
+   WindowsAppRuntime_EnsureIsLoaded, which the Windows App SDK's auto-initializer calls. There is one display, 1920x1080 at 96 DPI, as
    DisplayArea says in Microsoft.UI.Windowing.cs. Nothing is drawn: windows, menus and the tray
    icon are kept as state, messages go straight to a window's procedure, and the Desktop* functions
    at the end let the host (stubs/Host) read the tray icon and the menu it shows. WinUI.csproj
-   builds this file as user32.dll, shcore.dll and shell32.dll, which the runtime finds beside the app. */
+   builds this file as user32.dll, shcore.dll, shell32.dll and Microsoft.WindowsAppRuntime.dll,
+   which the runtime finds beside the app. */
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
@@ -347,3 +349,7 @@ void *DesktopShownMenu(void **owner, int32_t close)
     if (close) shown_menu = 0, shown_owner = 0;
     return (void *)menu;
 }
+
+/* Microsoft.WindowsAppRuntime.dll: the Windows App SDK's auto-initializer (003's src/Microsoft)
+   makes sure the runtime is loaded when the app's module starts; this one is, so it answers S_OK. */
+int32_t WindowsAppRuntime_EnsureIsLoaded(void) { return 0; }

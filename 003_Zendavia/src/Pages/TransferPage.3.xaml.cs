@@ -1,8 +1,6 @@
 using CommunityToolkit.Mvvm.Input;
 using Zendavia.Controls;
 using Zendavia.Controls.Layout;
-using Zendavia.Controls.List;
-using Zendavia.Data.Entities;
 using Zendavia.Extensions;
 using Zendavia.Models.Transfers;
 using Zendavia.Resources.Strings;
@@ -16,37 +14,7 @@ namespace Zendavia.Pages;
 /// </summary>
 public partial class TransferPage : CoreContentPage
 {
-    public TransferPage()
-	{
-        // The view model is set before InitializeComponent so bindings in the markup resolve
-        // against it on first load.
-        BindingContext = new TransferPageViewModel();
-        InitializeComponent();
-
-        // Relies on ViewModel returning the instance just assigned to BindingContext above.
-        ViewModel.ConfigureViewModel(AddTransferModelDropList);
-    }
-
-    public override bool ForceBackExitOnDesktop => false;
-
-    static async Task OnElementSelectedAsync(ILocalDiskItem item)
-    {
-        var fileInfo = item.FileSystemInfo;
-
-        // Folders are refused with a notice and never reach the upload command; only files are
-        // passed on.
-        if (fileInfo is DirectoryInfo)
-        {
-            await BasePage.ShowSnackbarAsync(AppResources.Main_Import_FailedAsFolder, context: "file import (folder)");
-            return;
-        }
-
-        // Goes through the shared Instance rather than this page's binding context, since the
-        // handler is static.
-        TransferPageViewModel.Instance.UploadFileCommand.Execute(fileInfo);
-    }
-
-    DataTemplate CreateUploadItemTemplate() => new DataTemplate(CreateUploadItemView);
+    DataTemplate CreateCancelableUploadItemTemplate() => new DataTemplate(CreateUploadItemView);
 
     /// <summary>
     /// Builds one row of the upload list: name, size, progress and a cancel button.
@@ -132,16 +100,5 @@ public partial class TransferPage : CoreContentPage
             Style = FindStaticResource("RoundedBorderTransparent") as Style,
             Content = grid,
         };
-    }
-
-    object? FindStaticResource(string key)
-    {
-        if (Resources.TryGetValue(key, out var value))
-            return value;
-
-        // Falls back to the application-wide resources only when the page's own dictionary lacks
-        // the key; with no running application the lookup yields null, so the "as Style" and "as
-        // Color" casts at the call sites leave the property unset instead of throwing.
-        return Application.Current?.Resources.TryGetValue(key, out value) == true ? value : null;
     }
 }

@@ -2,34 +2,34 @@ using Zendavia.Controls.Layout;
 using Zendavia.Extensions;
 using Zendavia.Controls;
 using Zendavia.Models.Transfers;
-using Zendavia.Utility;
-using LormeDor.Domain.Enumeration.Transfers;
 
 namespace Zendavia.Pages;
 
 public partial class TransferPage : CoreContentPage
 {
-    public TransferPage()
+    /// <summary>
+    /// The page's look and its completed downloads' rows; the constructor calls it once the XAML
+    /// has loaded.
+    /// </summary>
+    private void LoadCompletedDownloadsTemplate()
     {
-        InitializeComponent();
-        
         // Dynamic resources follow later theme changes, unlike a one-time lookup.
         this.SetDynamicResource(StyleProperty, "Foundation");
         this.SetDynamicResource(BackgroundColorProperty, "Foundation");
         
         // The factory runs once per realized row, so each row gets its own controls; sharing one
         // instance across rows would not work since a view can have only one parent.
-        TransferList.ItemTemplate = new DataTemplate(() =>
+        BindableLayout.SetItemTemplate(CompletedDownloadsList, new DataTemplate(() =>
         {
             Border border = new ()
             {
-                Style = (Style)this.GetOptionalResource("RoundedBorderTransparent"),
+                Style = (Style)FindStaticResource("RoundedBorderTransparent"),
             };
             
             Grid grid = new()
             {
                 Margin = new Thickness(0, 2),
-                BackgroundColor = (Color)this.GetOptionalResource("Foundation"),
+                BackgroundColor = (Color)FindStaticResource("Foundation"),
             };
             
             // Every column is fixed at 200 units, so the four columns line up across rows; long
@@ -38,7 +38,7 @@ public partial class TransferPage : CoreContentPage
 
             Label typeLabel = new()
             {
-                Style = (Style)this.GetOptionalResource("GenericLabelPlain"),
+                Style = (Style)FindStaticResource("GenericLabelPlain"),
                 VerticalTextAlignment = TextAlignment.Center,
                 WidthRequest = 200,
             };
@@ -49,7 +49,7 @@ public partial class TransferPage : CoreContentPage
             
             Label nameLabel = new()
             {
-                Style = (Style)this.GetOptionalResource("GenericLabelPlain"),
+                Style = (Style)FindStaticResource("GenericLabelPlain"),
                 VerticalTextAlignment = TextAlignment.Center,
                 WidthRequest = 200,
             };
@@ -58,7 +58,7 @@ public partial class TransferPage : CoreContentPage
             
             Label sizeLabel = new()
             {
-                Style = (Style)this.GetOptionalResource("GenericLabelPlain"),
+                Style = (Style)FindStaticResource("GenericLabelPlain"),
                 VerticalTextAlignment = TextAlignment.Center,
                 WidthRequest = 200,
             };
@@ -67,7 +67,7 @@ public partial class TransferPage : CoreContentPage
             
             Label completedDateTimeLabel = new()
             {
-                Style = (Style)this.GetOptionalResource("GenericLabelPlain"),
+                Style = (Style)FindStaticResource("GenericLabelPlain"),
                 VerticalTextAlignment = TextAlignment.Center,
                 WidthRequest = 200,
             };
@@ -79,6 +79,6 @@ public partial class TransferPage : CoreContentPage
             border.Content = grid;
             
             return border;
-        });
+        }));
     }
 }

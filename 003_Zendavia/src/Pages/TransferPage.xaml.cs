@@ -13,7 +13,8 @@ public partial class TransferPage : CoreContentPage
     public TransferPage(TransferViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
-        // The page's bindings and its upload rows are built in C# (TransferPage.2, .4 and .5).
+        // The page's bindings and its rows are built in C# (TransferPage.2, .3, .5 and .9).
+        LoadCompletedDownloadsTemplate();
         BackButton.SetBinding(ContentButton.CommandProperty, BackCommandBinding());
         DownloadsButton.SetBinding(Button.CommandProperty, SetFocusDownloadsCommandBinding());
         DownloadsButton.SetBinding(IsEnabledProperty, IsFocusUploadsBinding());
@@ -34,7 +35,7 @@ public partial class TransferPage : CoreContentPage
         CompletedDownloadsList.SetBinding(BindableLayout.ItemsSourceProperty, CompletedDownloadsBinding());
         UploadsPanel.SetBinding(IsVisibleProperty, IsFocusUploadsBinding());
         UploadsList.SetBinding(BindableLayout.ItemsSourceProperty, UploadsBinding());
-        BindableLayout.SetItemTemplate(UploadsList, CreateUploadItemTemplate());
+        BindableLayout.SetItemTemplate(UploadsList, CreateCancelableUploadItemTemplate());
         CompletedUploadsList.SetBinding(BindableLayout.ItemsSourceProperty, CompletedUploadsBinding());
         BindableLayout.SetItemTemplate(CompletedUploadsList, CreateCompletedUploadItemTemplate());
         // Set after InitializeComponent so XAML bindings resolve against this view model.

@@ -160,7 +160,8 @@ public class AdminConsoleTests(BootedApp app) : IClassFixture<BootedApp>
         Host.Execute($"tap Edit #{After("Quiet strategy", "Edit")}");
         Assert.True(app.Until(() => kai.EnabledQueries.Contains(created)), Host.Render());
 
-        Host.Execute($"tap Delete #{After("Quiet strategy", "Delete")}");
+        // The enabled row edits it in place; its own row in the list deletes it.
+        Host.Execute($"tap Delete #{After("entry: Quiet strategy", "Delete")}");
         Assert.True(app.Until(() => !Host.Render().Contains("Quiet strategy")), Host.Render());
         Assert.DoesNotContain(created, kai.EnabledQueries);
     }

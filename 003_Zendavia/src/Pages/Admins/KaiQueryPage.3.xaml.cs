@@ -1,28 +1,21 @@
 using Bugsnag;
 using CommunityToolkit.Mvvm.Messaging;
 using Zendavia.Controls.Layout;
-using Zendavia.Models.Client;
 using Zendavia.ViewModels;
 using Zendavia.ViewModels.Admins;
 using Zendavia.Models.Admins;
 using SkiaSharp;
-using CoreTabbedPage = Zendavia.Controls.Layout.CoreTabbedPage;
 
 namespace Zendavia.Pages.Admins;
 
 public partial class KaiQueryPage : CoreContentPage
 {
-    public KaiQueryPage()
-    {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds one row per preset. Commands bind to the page view model through an explicit source,
     /// while the entries and check box bind to the preset itself, which is the row's binding
     /// context.
     /// </summary>
-    internal static DataTemplate CreateQueryTemplate(KaiQueryViewModel viewModel) => new(() =>
+    internal static DataTemplate CreateEnabledQueryTemplate(KaiQueryViewModel viewModel) => new(() =>
     {
         var imageButton = new Button { Text = "Image" };
         imageButton.SetBinding(Button.CommandProperty, new Binding(nameof(KaiQueryViewModel.ImageQueryClickedCommand), source: viewModel));

@@ -15,7 +15,7 @@ public partial class KaiQueryPage : CoreContentPage
 		BindingContext = viewModel;
 		_viewModel = viewModel;
 		NewQuerySection.Content = BuildNewQuerySection();
-		BindableLayout.SetItemTemplate(EnabledQueriesLayout, CreateQueryTemplate(viewModel));
+		BindableLayout.SetItemTemplate(EnabledQueriesLayout, CreateEnabledQueryTemplate(viewModel));
 		foreach (var list in new[] { PlainQueriesLayout, ImageQueriesLayout, DailyQueriesLayout, PastDailyQueriesLayout, ZendaviaPlusQueriesLayout })
 			BindableLayout.SetItemTemplate(list, QueryItemTemplate);
 	}

@@ -88,7 +88,7 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
         // The Transfers page (account menu) lists the finished download.
         host.Execute("tap Profile_Nav");
         host.Execute("tap Downloads");
-        Assert.True(app.Until(() => host.CurrentPage is TransferPage && host.Render().Contains("Completed\nTidepool Lantern\n")), host.Render());
+        Assert.True(app.Until(() => host.CurrentPage is TransferPage && host.Render().Contains("Completed\nGame\nTidepool Lantern\n")), host.Render());
         host.Execute("back");
         Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage), host.Render());
 

@@ -8,7 +8,7 @@ namespace ZendaviaApi;
 public static class FeatureFlags
 {
     /// <summary>
-    /// Whether a flag is on: its own value (a test's override, else its catalogue default) and its
+    /// Whether a flag is on: its own value (an admin's override, else its catalogue default) and its
     /// prerequisite filters, all of them or any one as its Requirement says. Null for a name the
     /// catalogue doesn't know.
     /// </summary>

@@ -159,7 +159,7 @@ public sealed class SeedAccount
     public string DisplayName { get; set; } = string.Empty;
     public long CountryId { get; set; } = 1;
     public long LanguageId { get; set; } = 1;
-    /// <summary>The account's one role (AccountRoleDto.Role); the admin console opens for Admin.</summary>
+    /// <summary>The account's first role (AccountRoleDto.Role); the admin console opens for Admin.</summary>
     public Zendavia.Shared.Enums.Role Role { get; set; }
     /// <summary>Roles the account holds beside Role (the admin also holds Gamer).</summary>
     public List<Zendavia.Shared.Enums.Role> OtherRoles { get; set; } = [];

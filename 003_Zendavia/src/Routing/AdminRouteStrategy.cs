@@ -22,6 +22,8 @@ namespace Zendavia.Routing
 			registerAction.Invoke(nameof(ProfilePage), typeof(ProfilePage));
 			registerAction.Invoke(nameof(TransferPage), typeof(TransferPage));
 			registerAction.Invoke(nameof(KollectionGamesPage), typeof(KollectionGamesPage));
+			// The account menu's update check ends on BootstrapPage, which goes on to LoginPage.
+			registerAction.Invoke(nameof(LoginPage), typeof(LoginPage));
 			// The admin shell opens game details from its game lists.
 			registerAction.Invoke(nameof(GameDetailsPage), typeof(GameDetailsPage));
 

@@ -280,59 +280,10 @@ public static class AdminContentRoutes
             }
         });
 
-        // Prospective products: pages of both kinds; a provider product found by name, denied,
+        // Prospective products of both kinds: a page, those found by name, and one denied,
         // accepted as a new catalogue game, or accepted into an existing game as another platform.
-        g.MapGet("/prospective-external-products", (HttpContext ctx, Store store) =>
-        {
-            lock (store.Gate)
-                return Http.V1(Http.Paginate(store.Seed.ProspectiveProducts.OrderBy(p => p.Name), Http.Page(ctx)));
-        });
-        g.MapGet("/prospective-external-provider-products", (HttpContext ctx, Store store) =>
-        {
-            lock (store.Gate)
-                return Http.V1(Http.Paginate(store.Seed.ProspectiveProviderProducts.OrderBy(p => p.Name), Http.Page(ctx)));
-        });
-        g.MapGet("/prospective-external-provider-products/search", (HttpContext ctx, Store store) =>
-        {
-            var search = Http.Str(ctx, "search")?.Trim() ?? string.Empty;
-            lock (store.Gate)
-                return Http.V1(store.Seed.ProspectiveProviderProducts.Where(p => p.Name.Contains(search, StringComparison.OrdinalIgnoreCase)).OrderBy(p => p.Name).ToList());
-        });
-        g.MapPost("/prospective-external-provider-products/{id:long}/deny", (long id, Store store) =>
-        {
-            lock (store.Gate)
-                return store.Seed.ProspectiveProviderProducts.RemoveAll(p => p.Id == id) > 0 ? Results.NoContent() : Http.NotFound($"Prospective product {id}");
-        });
-        g.MapPost("/prospective-external-provider-products/{id:long}/accept", (long id, Store store) =>
-        {
-            lock (store.Gate)
-            {
-                if (store.Seed.ProspectiveProviderProducts.FirstOrDefault(p => p.Id == id) is not { } prospect)
-                    return Http.NotFound($"Prospective product {id}");
-                var platform = new SeedGamePlatform { InternalName = ProductSourceTypes.IdToInternalName(prospect.ProductSourceId), ExternalId = prospect.ExternalId };
-                if (store.Seed.Games.Any(x => x.Platforms.Any(p => p.InternalName == platform.InternalName && p.ExternalId == platform.ExternalId)))
-                    return Http.Error(409, SolrelioErrorCode.InvalidProduct, $"{platform.InternalName} {platform.ExternalId} is already a catalogue game's.");
-                store.Seed.Games.Add(new SeedGame { Id = store.NextId(), Name = prospect.Name, Platforms = [platform] });
-                store.Seed.ProspectiveProviderProducts.Remove(prospect);
-                return Results.NoContent();
-            }
-        });
-        g.MapPost("/prospective-external-provider-products/{id:long}/accept/{gameId:long}", (long id, long gameId, Store store) =>
-        {
-            lock (store.Gate)
-            {
-                if (store.Seed.ProspectiveProviderProducts.FirstOrDefault(p => p.Id == id) is not { } prospect)
-                    return Http.NotFound($"Prospective product {id}");
-                if (store.Game(gameId) is not { } game)
-                    return Http.NotFound($"Game {gameId}");
-                var internalName = ProductSourceTypes.IdToInternalName(prospect.ProductSourceId);
-                if (game.Platforms.Any(p => p.InternalName == internalName))
-                    return Http.Error(409, SolrelioErrorCode.InvalidProduct, $"{game.Name} is already on {internalName}.");
-                game.Platforms.Add(new SeedGamePlatform { InternalName = internalName, ExternalId = prospect.ExternalId });
-                store.Seed.ProspectiveProviderProducts.Remove(prospect);
-                return Results.NoContent();
-            }
-        });
+        MapProspects(g, "prospective-external-products", store => store.Seed.ProspectiveProducts, p => (p.ProductSourceId, p.ExternalId, p.Name));
+        MapProspects(g, "prospective-external-provider-products", store => store.Seed.ProspectiveProviderProducts, p => (p.ProductSourceId, p.ExternalId, p.Name));
 
         // Trailer review: a page of the queue in one state (optionally with one hold), a verdict on
         // a render awaiting one (approve; reject with a note) or on an approved one (pull, with a
@@ -418,6 +369,60 @@ public static class AdminContentRoutes
                 if (FeatureFlags.IsEnabled(store, name) is null)
                     return Http.NotFound($"Feature flag {name}");
                 store.FeatureFlagOverrides[name] = body.IsEnabled;
+                return Results.NoContent();
+            }
+        });
+    }
+
+    /// <summary>The routes of one kind of prospective product, held in the store's list of them.</summary>
+    private static void MapProspects<T>(RouteGroupBuilder g, string path, Func<Store, List<T>> prospects, Func<T, (long ProductSourceId, string ExternalId, string Name)> product)
+        where T : DtoBase
+    {
+        g.MapGet($"/{path}", (HttpContext ctx, Store store) =>
+        {
+            lock (store.Gate)
+                return Http.V1(Http.Paginate(prospects(store).OrderBy(p => product(p).Name), Http.Page(ctx)));
+        });
+        g.MapGet($"/{path}/search", (HttpContext ctx, Store store) =>
+        {
+            var search = Http.Str(ctx, "search")?.Trim() ?? string.Empty;
+            lock (store.Gate)
+                return Http.V1(prospects(store).Where(p => product(p).Name.Contains(search, StringComparison.OrdinalIgnoreCase)).OrderBy(p => product(p).Name).ToList());
+        });
+        g.MapPost($"/{path}/{{id:long}}/deny", (long id, Store store) =>
+        {
+            lock (store.Gate)
+                return prospects(store).RemoveAll(p => p.Id == id) > 0 ? Results.NoContent() : Http.NotFound($"Prospective product {id}");
+        });
+        g.MapPost($"/{path}/{{id:long}}/accept", (long id, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (prospects(store).FirstOrDefault(p => p.Id == id) is not { } prospect)
+                    return Http.NotFound($"Prospective product {id}");
+                var (sourceId, externalId, name) = product(prospect);
+                var platform = new SeedGamePlatform { InternalName = ProductSourceTypes.IdToInternalName(sourceId), ExternalId = externalId, CreatedDate = DateTime.UtcNow };
+                if (store.Seed.Games.Any(x => x.Platforms.Any(p => p.InternalName == platform.InternalName && p.ExternalId == platform.ExternalId)))
+                    return Http.Error(409, SolrelioErrorCode.InvalidProduct, $"{platform.InternalName} {platform.ExternalId} is already a catalogue game's.");
+                store.Seed.Games.Add(new SeedGame { Id = store.NextId(), Name = name, Platforms = [platform] });
+                prospects(store).Remove(prospect);
+                return Results.NoContent();
+            }
+        });
+        g.MapPost($"/{path}/{{id:long}}/accept/{{gameId:long}}", (long id, long gameId, Store store) =>
+        {
+            lock (store.Gate)
+            {
+                if (prospects(store).FirstOrDefault(p => p.Id == id) is not { } prospect)
+                    return Http.NotFound($"Prospective product {id}");
+                if (store.Game(gameId) is not { } game)
+                    return Http.NotFound($"Game {gameId}");
+                var (sourceId, externalId, _) = product(prospect);
+                var internalName = ProductSourceTypes.IdToInternalName(sourceId);
+                if (game.Platforms.Any(p => p.InternalName == internalName))
+                    return Http.Error(409, SolrelioErrorCode.InvalidProduct, $"{game.Name} is already on {internalName}.");
+                game.Platforms.Add(new SeedGamePlatform { InternalName = internalName, ExternalId = externalId, CreatedDate = DateTime.UtcNow });
+                prospects(store).Remove(prospect);
                 return Results.NoContent();
             }
         });

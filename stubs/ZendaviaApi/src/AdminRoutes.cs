@@ -68,7 +68,8 @@ public static class AdminRoutes
         RecordStatus = RecordStatus.Active,
         ExternalGameSources = g.Platforms.Select(p => new AdminExternalGameSourceDto
         {
-            ProductSourceId = ProductSourceTypes.InternalNameToId(p.InternalName), ExternalId = p.ExternalId, RecordStatus = RecordStatus.Active
+            ProductSourceId = ProductSourceTypes.InternalNameToId(p.InternalName), ExternalId = p.ExternalId, RecordStatus = RecordStatus.Active,
+            CreatedDate = p.CreatedDate, UpdatedDate = p.CreatedDate
         }).ToList(),
         Developers = g.Developers.Select(d => new DeveloperDto { Name = d }).ToList(),
         Publishers = g.Publishers.Select(p => new PublisherDto { Name = p }).ToList()

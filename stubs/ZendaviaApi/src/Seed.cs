@@ -110,6 +110,8 @@ public sealed class SeedGamePlatform
     public string InternalName { get; set; } = string.Empty;
     public string ExternalId { get; set; } = string.Empty;
     public string? StorePageUrl { get; set; }
+    /// <summary>When the catalogue got the game on this source.</summary>
+    public DateTime CreatedDate { get; set; }
 }
 
 public sealed class SeedFeatured

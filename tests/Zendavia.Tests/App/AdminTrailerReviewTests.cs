@@ -3,35 +3,38 @@ using Zendavia.ViewModels.Admins;
 
 namespace Zendavia.Tests.App;
 
+/// <summary>A verdict is for good, so the test puts the backend back with a reseed, in an app of its own.</summary>
 [Collection(AppCollection.Name)]
-public class AdminTrailerReviewTests(BootedApp app) : IClassFixture<BootedApp>
+public class AdminTrailerReviewTests(BootedApp app) : AdminTests(app), IClassFixture<BootedApp>
 {
     [Fact]
     public void An_admin_approves_a_pending_trailer_from_the_review_page_but_not_one_whose_source_is_on_hold()
     {
-        var host = app.Host;
-        host.Execute("type EMAIL=admin@zendavia.test");
-        host.Execute("type PASSWORD=Beacon#2024");
-        host.Execute("tap Log in");
-        Assert.True(app.Until(() => host.CurrentPage is AdminPage), host.Render());
-        host.Execute("tap Trailer Review");
-        Assert.True(app.Until(() => host.CurrentPage is AdminReframeReviewPage { BindingContext: AdminReframeReviewViewModel { IsLoading: false, SelectedRender: not null } }), host.Render());
+        var host = App.Host;
+        Open<AdminReframeReviewPage>("Trailer Review");
+        Assert.True(App.Until(() => host.CurrentPage is AdminReframeReviewPage { BindingContext: AdminReframeReviewViewModel { IsLoading: false, SelectedRender: not null } }), host.Render());
         var review = (AdminReframeReviewViewModel)host.CurrentPage!.BindingContext;
 
         // The seeded queue: one render awaiting a verdict; approving it moves it to the approved queue.
         var pending = review.SelectedRender!;
         host.Execute("tap Approve");
-        Assert.True(app.Until(() => !review.IsLoading && review.Renders.All(r => r.Id != pending.Id)), host.Render());
+        Assert.True(App.Until(() => !review.IsLoading && review.Renders.All(r => r.Id != pending.Id)), host.Render());
         State("Approved");
-        Assert.True(app.Until(() => !review.IsLoading && review.Renders.Any(r => r.Id == pending.Id && r.Decisions[^1].Verdict == "approved")), host.Render());
+        Assert.True(App.Until(() => !review.IsLoading && review.Renders.Any(r => r.Id == pending.Id && r.Decisions[^1].Verdict == "approved")), host.Render());
+        // Each render's decisions: the seeded one's made automatically, this one's by the admin.
+        Assert.True(App.Until(() => host.Render().Contains("Decisions\n") && host.Render().Contains(" - approved by auto - \n")), host.Render());
+        host.Execute("tap Generation 2");
+        Assert.True(App.Until(() => host.Render().Contains(" - approved by admin - \n")), host.Render());
 
         // A render whose source is on hold stays in the held queue, and the page shows why.
         State("Held");
-        Assert.True(app.Until(() => !review.IsLoading && review.SelectedRender is { Source.Hold: not null }), host.Render());
+        Assert.True(App.Until(() => !review.IsLoading && review.SelectedRender is { Source.Hold: not null }), host.Render());
         var held = review.SelectedRender!;
         host.Execute("tap Approve");
-        Assert.True(app.Until(() => !review.IsLoading && review.StatusMessage?.Contains("on hold") == true), host.Render());
+        Assert.True(App.Until(() => !review.IsLoading && review.StatusMessage?.Contains("on hold") == true), host.Render());
         Assert.Contains(review.Renders, r => r.Id == held.Id);
+
+        Reseed();
 
         void State(string state)
         {

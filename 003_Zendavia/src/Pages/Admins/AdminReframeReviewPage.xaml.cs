@@ -10,6 +10,7 @@ public partial class AdminReframeReviewPage : CoreContentPage
 		InitializeComponent();
 
 		BindingContext = viewModel;
+		BindableLayout.SetItemTemplate(DecisionsLayout, CreateDecisionTemplate());
 	}
 
 	protected override void OnAppearing()

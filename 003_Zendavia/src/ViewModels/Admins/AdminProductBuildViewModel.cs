@@ -189,7 +189,7 @@ public partial class AdminProductBuildViewModel : ViewModelBase
     /// </summary>
     [RelayCommand] private async Task Delete(AdminProductBuild productBuild)
     {
-        bool delete = await _alertService.ShowConfirmationAsync("Delete Product Build", "Do you really want to delete the selected Product Build? &#x0a;&#x0a;[WARNING] This action is irreversible.");
+        bool delete = await _alertService.ShowConfirmationAsync("Delete Product Build", "Do you really want to delete the selected Product Build?\n\n[WARNING] This action is irreversible.");
 
         if (delete) 
         {

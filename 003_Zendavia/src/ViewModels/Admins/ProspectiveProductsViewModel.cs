@@ -222,6 +222,13 @@ public partial class ProspectiveProductsViewModel:ViewModelBase
     [RelayCommand]
     private async Task Deny()
     {
+        if (ProspectiveExternalProduct != null)
+        {
+            if (await _prospectiveGamesService.Deny(ProspectiveExternalProduct))
+                await RemoveProspectiveExternalProduct();
+            return;
+        }
+
         if (ProspectiveExternalProviderProduct == null)
             return;
         
@@ -238,6 +245,13 @@ public partial class ProspectiveProductsViewModel:ViewModelBase
     [RelayCommand]
     private async Task AcceptNew()
     {
+        if (ProspectiveExternalProduct != null)
+        {
+            if (await _prospectiveGamesService.AcceptNew(ProspectiveExternalProduct))
+                await RemoveProspectiveExternalProduct();
+            return;
+        }
+
         if (ProspectiveExternalProviderProduct == null)
             return;
 
@@ -255,6 +269,13 @@ public partial class ProspectiveProductsViewModel:ViewModelBase
         if (Game == null)
             return;
 
+        if (ProspectiveExternalProduct != null)
+        {
+            if (await _prospectiveGamesService.AcceptExisting(ProspectiveExternalProduct, Game.Id))
+                await RemoveProspectiveExternalProduct();
+            return;
+        }
+
         if (ProspectiveExternalProviderProduct == null)
             return;
             
@@ -268,6 +289,16 @@ public partial class ProspectiveProductsViewModel:ViewModelBase
         }
     }
     
+    /// <summary>
+    /// The external product just accepted or denied leaves its list, as a provider product does.
+    /// </summary>
+    private async Task RemoveProspectiveExternalProduct()
+    {
+        ProspectiveExternalProducts.Remove(ProspectiveExternalProduct!);
+        ProspectiveExternalProduct = null;
+        await RefreshProspectiveExternalProducts();
+    }
+
     private async Task RefreshProspectiveExternalProducts()
     {
         // Only fetches when the list is empty, so a filled list is kept as is and a second switch

@@ -136,7 +136,8 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
 
         // Its kollections page names the set, and a kollection's games are searched on desktop too.
         Host.Execute("tap Edit Kollections #2");
-        Assert.True(App.Until(() => Host.Render().Contains("[picker] picker: Spring Festival")), Host.Render());
+        // The page takes a new kollection once it has loaded the set's.
+        Assert.True(App.Until(() => Host.Render().Contains("[picker] picker: Spring Festival") && Host.CurrentPage?.BindingContext is AdminKollectionsViewModel { CanEditKollections: true }), Host.Render());
         Host.Execute("type entry=Spring picks");
         Host.Execute("tap Create");
         // The page takes no edit while it reloads the set's kollections.

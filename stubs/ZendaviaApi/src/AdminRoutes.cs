@@ -618,6 +618,8 @@ public static class AdminRoutes
         });
         api.App.MapPut("/uploads/product-builds/{id:long}", async (long id, HttpContext ctx, Store store) =>
         {
+            // A build is a game's files: as a storage address, take any size (the server's default stops at 30 MB).
+            ctx.Features.Get<Microsoft.AspNetCore.Http.Features.IHttpMaxRequestBodySizeFeature>()!.MaxRequestBodySize = null;
             using var body = new MemoryStream();
             await ctx.Request.Body.CopyToAsync(body);
             lock (store.Gate)

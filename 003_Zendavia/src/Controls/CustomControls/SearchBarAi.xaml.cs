@@ -30,6 +30,10 @@ public partial class SearchBarAi
     public static readonly BindableProperty SelectGameCommandProperty
         = BindableProperty.Create(nameof(SelectGameCommand), typeof(ICommand), typeof(SearchBarAi), null);
 
+    /// <summary>Run with a reply whose games are all to be shown.</summary>
+    public static readonly BindableProperty ViewAllCommandProperty
+        = BindableProperty.Create(nameof(ViewAllCommand), typeof(ICommand), typeof(SearchBarAi), null);
+
     private AIConversation _attachedConversation;
 
     public SearchBarAi()
@@ -93,6 +97,12 @@ public partial class SearchBarAi
     {
         get => (ICommand)GetValue(SelectGameCommandProperty);
         set => SetValue(SelectGameCommandProperty, value);
+    }
+
+    public ICommand ViewAllCommand
+    {
+        get => (ICommand)GetValue(ViewAllCommandProperty);
+        set => SetValue(ViewAllCommandProperty, value);
     }
 
     private static void OnCurrentConversationChanged(BindableObject bindable, object oldValue, object newValue)

@@ -39,6 +39,13 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
     private readonly IAppearanceService _appearanceService;
     private bool _chatOpenedFromExternalSource;
 
+    /// <summary>
+    /// The prompt or search a navigation last brought. Shell hands a page its navigation values
+    /// again whenever the page comes back to the front (a popup over it closed, a page above it
+    /// popped); those were taken already and must not restart the chat.
+    /// </summary>
+    private object? _takenIncoming;
+
     [ObservableProperty] private bool isLoading;
 
     [ObservableProperty] private KaiQuery incomingPrompt = new();
@@ -52,6 +59,8 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
     [ObservableProperty] private AIConversation? currentConversation;
 
     [ObservableProperty] private PaginationFilter filter = new();
+
+    [ObservableProperty] private List<AIConversation> pastConversations = [];
 
     [ObservableProperty] private string searchContent = string.Empty;
 
@@ -138,7 +147,9 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         SearchContent = string.Empty;
         HoveredAiGame = null;
         _chatOpenedFromExternalSource = false;
+        _takenIncoming = null;
         Filter = new PaginationFilter();
+        PastConversations = [];
         AiActivated = false;
         IsLoading = false;
     }
@@ -167,7 +178,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
 
     partial void OnIncomingPromptChanged(KaiQuery value)
     {
-        if (string.IsNullOrEmpty(value.Query))
+        if (string.IsNullOrEmpty(value.Query) || ReferenceEquals(value, _takenIncoming))
         {
             return;
         }
@@ -182,6 +193,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         // Marks the chat as opened from another page so that RefreshChat navigates back instead of
         // only clearing.
         _chatOpenedFromExternalSource = true;
+        _takenIncoming = value;
         SearchContent = value.Query;
         CreateSuggestedConversationCommand.Execute(value);
         // Resetting to an empty query lets the same prompt be passed again later and still raise a
@@ -191,7 +203,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
 
     partial void OnIncomingSearchChanged(string value)
     {
-        if (string.IsNullOrWhiteSpace(value))
+        if (string.IsNullOrWhiteSpace(value) || value.Equals(_takenIncoming))
         {
             return;
         }
@@ -202,6 +214,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         }
 
         _chatOpenedFromExternalSource = true;
+        _takenIncoming = value;
         SearchContent = value.Trim();
         CreateConversationCommand.Execute(null);
         // Resetting to empty lets the same search text be passed again later and still raise a
@@ -341,6 +354,9 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         var result = await _conversationService.GetPastConversation(conversationId);
         if (result is not null)
         {
+            // Loading is the client's own state, which the mapping leaves set: these replies are all in.
+            foreach (var point in result.AIConversationPoints)
+                point.Loading = false;
             CurrentConversation = result;
             AiActivated = true;
         }
@@ -368,7 +384,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
     [RelayCommand]
     private async Task LoadPaginatedPastConversations()
     {
-        await _conversationService.GetPaginatedPastConversations(Filter);
+        PastConversations = await _conversationService.GetPaginatedPastConversations(Filter);
     }
 
     [RelayCommand]
@@ -423,6 +439,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         // later refresh stays on this page.
         var openedFromExternal = _chatOpenedFromExternalSource;
         _chatOpenedFromExternalSource = false;
+        _takenIncoming = null;
 
         AiActivated = false;
         SearchContent = string.Empty;

@@ -1,8 +1,6 @@
-using Zendavia.Models.Search.Gamers;
 using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
 using Zendavia.Services.Accounts.Launchers;
-using Zendavia.ShellViewModels;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
 using Zendavia.ViewModels.Gamers;
@@ -15,84 +13,122 @@ namespace Zendavia.Tests.App;
 [Collection(AppCollection.Name)]
 public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
-    T Run<T>(Func<T> action) => app.Host.Dispatcher.Run(action);
-
-    /// <summary>Signs Ben in (once per app) and waits for the home page and his library.</summary>
-    GamerShellViewModel SignedIn()
+    /// <summary>Signs Ben in (once per app), waits for his library and shows home.</summary>
+    void SignedIn()
     {
         var host = app.Host;
         if (!host.Services.GetRequiredService<IUserSession>().IsAuthenticated)
             app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
         var library = host.Services.GetRequiredKeyedService<ILibraryStore>(LibraryType.General);
         Assert.True(app.Until(() => library.GetGameById(101) is not null), host.Render());
-        return Run(() => (GamerShellViewModel)((Shell)host.Window.Page!).BindingContext);
+        HomeNav();
+        Assert.True(app.Until(() => host.CurrentPage is HomePage && host.Render().Contains("Tidepool Lantern\n[button] Details")), host.Render());
     }
 
-    T Page<T>() => Run(() => (T)((Shell)app.Host.Window.Page!).CurrentPage.BindingContext);
+    /// <summary>Closes the help popup the page shows as it appears, once it shows, and waits for the page to show the text.</summary>
+    void PastHelp(string text)
+    {
+        Assert.True(app.Until(() => app.Host.Render().Contains("Don't show this again")), app.Host.Render());
+        app.Host.Execute("tap Close");
+        Assert.True(app.Until(() => !app.Host.Render().Contains("Don't show this again") && app.Host.Render().Contains(text)), app.Host.Render());
+    }
+
+    bool Shows(string text) => app.Until(() => app.Host.Render().Contains(text));
+
+    void Tap(string text) => Assert.Equal("tapped", app.Host.Execute($"tap {text}"));
+
+    /// <summary>Shows home: its navbar item, then the switch's end (its overlay takes no clicks until the page is in).</summary>
+    void HomeNav()
+    {
+        if (app.Host.CurrentPage is HomePage)
+            return;
+        app.Host.Execute("tap Home_Nav");
+        var shell = (Zendavia.Shells.GamerAppShell)app.Host.Window.Page!;
+        Assert.True(app.Until(() => app.Host.CurrentPage is HomePage && !shell.ViewModel.SelectFlyoutCommand.IsRunning), app.Host.Render());
+    }
 
     [Fact]
-    public void Kai_answers_a_question_with_the_games_matching_its_words_and_carries_on_the_conversation()
+    public void Kai_answers_from_homes_question_goes_on_with_the_conversation_and_reopens_a_past_one()
     {
         var host = app.Host;
-        var shell = SignedIn();
-        Run(() => { shell.GoToKaiPageCommand.Execute(null); return 0; });
-        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
-        host.Execute("tap Close");
-        Assert.True(app.Until(() => host.CurrentPage is AISearchPage), host.Render());
-        var kai = Page<AISearchViewModel>();
+        SignedIn();
+        const string cozyReply = "For cozy, puzzle: Tidepool Lantern (Adventure, Puzzle, Cozy, Pixel art, Single player); Lantern Keeper (Strategy, Cozy, Single player, Co-operative).\n[tap] Tidepool Lantern\n[tap] Lantern Keeper\n[button] View more games\n";
 
-        // The entry's return runs the search command.
-        Assert.Equal("typed", host.Execute("type AISearch_Entry=cozy puzzles"));
-        Run(() => { kai.HandleSearchCommand.Execute(null); return 0; });
-        Assert.True(app.Until(() => Run(() => kai.CurrentConversation is { Id: > 0, AIConversationPoints: [_, { Loading: false }] })), host.Render());
-        Assert.Equal(["Tidepool Lantern", "Lantern Keeper"], Run(() => kai.CurrentConversation!.AIConversationPoints[1].Data.Select(g => g.Name).ToList()));
-        Assert.True(app.Until(() => host.Render().Contains("For cozy, puzzle: Tidepool Lantern")), host.Render());
+        // Home's question opens Kai on its reply: the games that match its words.
+        Assert.Contains("Ask anything Kai\n", host.Render());
+        host.Execute("type Home_Ai_Entry=cozy puzzles");
+        Tap("Explore AI");
+        PastHelp("cozy puzzles\n" + cozyReply);
+        Assert.IsType<AISearchPage>(host.CurrentPage);
 
-        // The next question goes to the same conversation; a word no game has finds nothing.
-        Assert.Equal("typed", host.Execute("type AISearch_Entry=something competitive"));
-        Run(() => { kai.HandleSearchCommand.Execute(null); return 0; });
-        Assert.True(app.Until(() => Run(() => kai.CurrentConversation!.AIConversationPoints is [_, _, _, { Loading: false }])), host.Render());
-        Assert.Equal(["Gravel Rally 2"], Run(() => kai.CurrentConversation!.AIConversationPoints[3].Data.Select(g => g.Name).ToList()));
-        Assert.Equal("typed", host.Execute("type AISearch_Entry=underwater"));
-        Run(() => { kai.HandleSearchCommand.Execute(null); return 0; });
-        Assert.True(app.Until(() => Run(() => kai.CurrentConversation!.AIConversationPoints is [_, _, _, _, _, { Loading: false, ShowGameResults: false }])), host.Render());
+        // The next question goes on in the same conversation; no game has its word.
+        host.Execute("type AISearch_Entry=something underwater");
+        host.Execute("enter AISearch_Entry");
+        Assert.True(Shows(cozyReply + "something underwater\nI know no games about underwater."), host.Render());
+
+        // A game of the reply shows its card until closed.
+        Tap("Lantern Keeper");
+        Assert.True(Shows("Lantern Keeper\nLanternfish Studio\nA cozy management game on a windswept island.\nGenres\nStrategy\nTags\nCozy\n[button] More details"), host.Render());
+        Tap("AISearch_CloseDetails_Btn");
+        Assert.True(app.Until(() => !host.Render().Contains("More details")), host.Render());
+
+        // View more games lists all the reply's games; back, the conversation is as it was.
+        Tap("View more games");
+        Assert.True(app.Until(() => host.CurrentPage is AISearchAllPage && host.Render().Contains("[tap] Tidepool Lantern\n[tap] Lantern Keeper\n[tap] Back")), host.Render());
+        Tap("Back");
+        PastHelp(cozyReply + "something underwater\n");
+
+        // A query the admin console enables starts a conversation of its own.
+        Tap("Racing");
+        Assert.True(Shows("For competitive, racing: Gravel Rally 2 (Racing, Open world, Competitive, Single player, Multiplayer).\n[tap] Gravel Rally 2\n"), host.Render());
+        Assert.DoesNotContain("cozy puzzles", host.Render());
+
+        // The past conversations, newest first; one reopens with its games.
+        Tap("Past conversations");
+        Assert.True(Shows("[button] Past conversations\n[button] Racing\n[button] cozy puzzles\n"), host.Render());
+        Tap("cozy puzzles");
+        Assert.True(Shows("cozy puzzles\n" + cozyReply + "something underwater\n"), host.Render());
+
+        // A new chat of a conversation home opened goes back to home.
+        Tap("AISearch_NewChat_Btn");
+        Assert.True(app.Until(() => host.CurrentPage is HomePage), host.Render());
     }
 
     [Fact]
     public void A_zendavia_game_installs_from_its_details_page_into_the_chosen_folder_and_uninstalls()
     {
         var host = app.Host;
-        var shell = SignedIn();
-        Run(() => { shell.GoToGameDetailsPageCommand.Execute(new SearchGame { Id = 101, Name = "Tidepool Lantern" }); return 0; });
-        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
-        host.Execute("tap Close");
-        Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage && host.Render().Contains("\nTidepool Lantern\n")), host.Render());
-        var details = Page<GameDetailsViewModel>();
+        SignedIn();
+        // Home's featured kollection starts on Tidepool Lantern.
+        Tap("Details");
+        PastHelp("[button] Zendavia\n");
+        var details = (GameDetailsViewModel)host.CurrentPage!.BindingContext;
         // Ben holds the game on Zendavia: its source button makes it the active source.
-        Assert.Equal("tapped", host.Execute("tap Zendavia"));
-        Assert.True(app.Until(() => Run(() => details.ActiveGame!.ActiveSource?.InternalName) == "Zendavia"), host.Render());
-        var source = Run(() => details.ActiveGame!.ActiveSource!);
+        Tap("Zendavia");
+        Assert.True(app.Until(() => host.Dispatcher.Run(() => details.ActiveGame!.ActiveSource?.InternalName) == "Zendavia"), host.Render());
+        var source = host.Dispatcher.Run(() => details.ActiveGame!.ActiveSource!);
 
         // Not installed: Play opens the install popup, which shows the newest build's sizes once it has them.
-        Assert.Equal("tapped", host.Execute("tap Play now"));
+        Tap("Play now");
         Assert.True(app.Until(() => host.Render().Contains("Required storage\n36 B")), host.Render());
         // The folder starts empty, and Install refuses a folder until one is chosen.
         host.Execute("tap Install");
         Assert.Equal(InstallStatus.Owned, source.InstallStatus);
         host.Execute("tap Restore default");
-        Assert.Equal("tapped", host.Execute("tap Install"));
+        Tap("Install");
         Assert.True(app.Until(() => source.InstallStatus == InstallStatus.Installed), host.Render());
         var folder = Path.Combine(host.Services.GetRequiredService<IZendaviaLauncherService>().DefaultZendaviaGameInstallPath, "Tidepool Lantern");
         Assert.Equal("Tidepool Lantern 1.0.0", File.ReadAllText(Path.Combine(folder, "TidepoolLantern.exe")));
 
         // The Transfers page (account menu) lists the finished download.
-        host.Execute("tap Profile_Nav");
-        host.Execute("tap Downloads");
+        Tap("Profile_Nav");
+        Assert.True(app.Until(() => host.Render().Contains("[tap] Downloads")), host.Render());
+        Tap("Downloads");
         Assert.True(app.Until(() => host.CurrentPage is TransferPage && host.Render().Contains("Completed\nTidepool Lantern\n")), host.Render());
         host.Execute("back");
         Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage), host.Render());
 
-        Assert.Equal("tapped", host.Execute("tap Uninstall"));
+        Tap("Uninstall");
         Assert.True(app.Until(() => source.InstallStatus == InstallStatus.Owned && !Directory.Exists(folder)), host.Render());
     }
 }

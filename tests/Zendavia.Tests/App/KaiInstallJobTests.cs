@@ -1,6 +1,5 @@
 using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
-using Zendavia.Services.Accounts.Launchers;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
 using Zendavia.ViewModels.Gamers;
@@ -114,10 +113,14 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
         // The folder starts empty, and Install refuses a folder until one is chosen.
         host.Execute("tap Install");
         Assert.Equal(InstallStatus.Owned, source.InstallStatus);
+        // The default folder: the game goes into its own folder under it, which the popup shows.
         host.Execute("tap Restore default");
+        Assert.True(app.Until(() => host.Render().Contains("Path\n/")), host.Render());
+        var lines = host.Render().Split('\n');
+        var folder = lines[Array.IndexOf(lines, "Path") + 1];
+        Assert.EndsWith("/Tidepool Lantern", folder);
         Tap("Install");
         Assert.True(app.Until(() => source.InstallStatus == InstallStatus.Installed), host.Render());
-        var folder = Path.Combine(host.Services.GetRequiredService<IZendaviaLauncherService>().DefaultZendaviaGameInstallPath, "Tidepool Lantern");
         Assert.Equal("Tidepool Lantern 1.0.0", File.ReadAllText(Path.Combine(folder, "TidepoolLantern.exe")));
 
         // The Transfers page (account menu) lists the finished download.

@@ -58,10 +58,8 @@ public sealed class HostPlatform : IDisposable
 		host._network = HostEssentials.Install(dataDirectory, host.Dispatcher, output, host.Dialogs);
 		host.Dispatcher.Run(() =>
 		{
-			// Installed at 1.0.0, as Velopack's installer leaves an app, so its update check asks the release feed.
-			// No updater stands beside it to apply what an update downloads: each start downloads into a new
-			// packages folder, so the app's start finds no update left to apply.
-			VelopackApp.Build().SetLocator(new TestVelopackLocator("Zendavia", "1.0.0", Directory.CreateTempSubdirectory("zendavia-packages").FullName)).Run();
+			// Installed in the data folder, as Velopack's installer leaves an app, so its update check asks the release feed.
+			VelopackApp.Build().SetLocator(new HostVelopackLocator(dataDirectory)).Run();
 			// The start class: a second start hands its activation to the first one and ends here.
 			var app = new Zendavia.WinUI.App();
 			app.Exiting += (_, _) => host.Exit();
@@ -77,6 +75,19 @@ public sealed class HostPlatform : IDisposable
 			return 0;
 		});
 		return host;
+	}
+
+	/// <summary>
+	/// Where Velopack finds the install: at the version HostUpdater last applied in the data folder (1.0.0
+	/// at first), with this host as the updater beside it, and this process as the app it waits for and ends.
+	/// Each start downloads into a new packages folder.
+	/// </summary>
+	sealed class HostVelopackLocator(string dataDirectory) : TestVelopackLocator("Zendavia", HostUpdater.InstalledVersion(dataDirectory),
+		Directory.CreateTempSubdirectory("zendavia-packages").FullName, null, dataDirectory, Path.Combine(AppContext.BaseDirectory, "Host"), processPath: Environment.ProcessPath!), IProcessImpl
+	{
+		uint IProcessImpl.GetCurrentProcessId() => (uint)Environment.ProcessId;
+
+		void IProcessImpl.Exit(int exitCode) => Environment.Exit(exitCode);
 	}
 
 	/// <summary>Closes the app: its UI thread runs nothing more, so it no longer touches what the process shares.</summary>
@@ -405,8 +416,12 @@ public sealed class HostPlatform : IDisposable
 				var shown = _front!;
 				if (Dialogs.Top is { } dialog)
 					dialog.Answer(null);
-				else if (shown.Window.Navigation.ModalStack.Count > 0)
-					await shown.Window.Navigation.PopModalAsync();
+				// The top modal page takes the back button first, as on a platform (a popup's page dismisses its popup).
+				else if (shown.Window.Navigation.ModalStack.LastOrDefault() is { } modal)
+				{
+					if (!modal.SendBackButtonPressed())
+						await shown.Window.Navigation.PopModalAsync();
+				}
 				else if (shown.Window.Page is Shell shell)
 					await shell.GoToAsync("..");
 				else

@@ -16,9 +16,11 @@ public sealed class Shown(string kind, string name, string text, Element? elemen
 	public Element? Element => element;
 	public string Text => text;
 	public string Line => kind == "" ? text : $"[{kind}] {text}";
-	/// <summary>Whether commands that name <paramref name="text"/> mean this line: its name, or its element's AutomationId.</summary>
+	/// <summary>The view a click on this line runs, when the line is a label inside it.</summary>
+	public View? Clicked { get; init; }
+	/// <summary>Whether commands that name <paramref name="text"/> mean this line: its name, or its element's or clicked view's AutomationId.</summary>
 	public bool Named(string text) =>
-		name.Equals(text, StringComparison.OrdinalIgnoreCase) || element?.AutomationId?.Equals(text, StringComparison.OrdinalIgnoreCase) == true;
+		name.Equals(text, StringComparison.OrdinalIgnoreCase) || new[] { element, Clicked }.Any(e => e?.AutomationId?.Equals(text, StringComparison.OrdinalIgnoreCase) == true);
 
 	public Action? Tap { get; init; }
 	public Action<string>? Type { get; init; }
@@ -133,8 +135,8 @@ public static class HostScreen
 			case Label label when (label.Text ?? label.FormattedText?.ToString()) is { Length: > 0 } text && !string.IsNullOrWhiteSpace(text):
 				if (items is not null)
 					return new Shown("item", text, text, label) { Tap = () => TapItem(items, item!, itemRoot!, label) };
-				return TapAbove(label) is { } click
-					? new Shown("tap", text, text, label) { Tap = click }
+				return Clickable(label) is { } clicked
+					? new Shown("tap", text, text, label) { Tap = TapOf(clicked), Clicked = clicked }
 					: new Shown("", text, text, label);
 			default:
 				return null;
@@ -289,12 +291,12 @@ public static class HostScreen
 	static ICommand? CommandOf(Element element) =>
 		element.GetType().GetProperty("Command")?.GetValue(element) as ICommand;
 
-	/// <summary>A click on an element: what the nearest view up its parents that reacts to one does, if any.</summary>
-	static Action? TapAbove(Element element)
+	/// <summary>What a click on an element clicks: the nearest view up its parents that reacts to one, if any.</summary>
+	static View? Clickable(Element element)
 	{
 		for (Element? e = element; e is not null and not Page; e = e.Parent)
-			if (e is View view && TapOf(view) is { } tap)
-				return tap;
+			if (e is View view && TapOf(view) is not null)
+				return view;
 		return null;
 	}
 

@@ -3,6 +3,13 @@
 // commands from standard input (HostPlatform.Commands).
 using Zendavia.Host;
 
+// Started by Velopack's UpdateManager as the updater that stands beside the app.
+if (HostUpdater.IsCalled(args))
+{
+	HostUpdater.Apply(args);
+	return;
+}
+
 var dataDirectory = Environment.GetEnvironmentVariable("ZENDAVIA_HOST_DATA")
 	?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zendavia.Host");
 var host = HostPlatform.Start(dataDirectory, Console.Out);

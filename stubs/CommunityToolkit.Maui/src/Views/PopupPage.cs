@@ -28,7 +28,6 @@ sealed class PopupPage : ContentPage
 
 		var backdrop = new Grid { BackgroundColor = Colors.Transparent };
 		SemanticProperties.SetDescription(backdrop, "Outside the popup");
-		SemanticProperties.SetDescription(backdrop, "Outside the popup");
 		var tap = new TapGestureRecognizer();
 		tap.Tapped += async (_, _) => await popup.DismissByTappingOutsideAsync();
 		backdrop.GestureRecognizers.Add(tap);

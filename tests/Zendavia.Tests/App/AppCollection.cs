@@ -2,6 +2,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.AspNetCore.Builder;
+using Xunit.Sdk;
 using Zendavia.Environmental;
 using Zendavia.Host;
 using Zendavia.Pages;
@@ -16,16 +17,38 @@ namespace Zendavia.Tests.App;
 /// The tests that start the app: MAUI's Application.Current is static, so they run one class at a
 /// time, against stubs/ZendaviaApi at the address the app's own appsettings.json names.
 /// </summary>
-[CollectionDefinition(Name)]
+[CollectionDefinition(Name), NoAppExceptions]
 public sealed class AppCollection : ICollectionFixture<ApiServer>
 {
     public const string Name = "App";
+}
+
+/// <summary>
+/// Fails an app test whose run printed an app exception (a "! " line of the hosts' output): the app's
+/// own handler marks what a click handler throws handled, so the test would pass over it.
+/// </summary>
+public sealed class NoAppExceptionsAttribute : BeforeAfterTestAttribute
+{
+    public override void After(MethodInfo methodUnderTest)
+    {
+        string printed;
+        lock (BootedApp.Output)
+        {
+            printed = BootedApp.Printed.ToString();
+            BootedApp.Printed.GetStringBuilder().Clear();
+        }
+        if (printed.Split('\n').Any(line => line.StartsWith("! ")))
+            Assert.Fail($"The app threw:\n{printed}");
+    }
 }
 
 /// <summary>stubs/ZendaviaApi in-process at BuildConstants.ApiBaseUrl (a stub already listening there is used as is).</summary>
 public sealed class ApiServer : IAsyncLifetime
 {
     private WebApplication? _server;
+
+    /// <summary>The stand-in's in-memory store (a stub already listening is out of reach).</summary>
+    public Store Store => _server?.Services.GetRequiredService<Store>() ?? throw new InvalidOperationException("The stand-in at the app's address was started outside the tests.");
 
     public async Task InitializeAsync()
     {
@@ -53,6 +76,10 @@ public sealed class BootedApp : IDisposable
 {
     public HostPlatform Host { get; }
 
+    /// <summary>What the apps print (NoAppExceptionsAttribute reads it after each test).</summary>
+    internal static readonly StringWriter Printed = new();
+    internal static readonly TextWriter Output = TextWriter.Synchronized(Printed);
+
     public BootedApp()
     {
         // Each app starts as in a fresh process: an app booted before it in this test process left
@@ -61,7 +88,7 @@ public sealed class BootedApp : IDisposable
         typeof(Microsoft.Maui.Controls.Routing).GetMethod("Clear", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
         WeakReferenceMessenger.Default.Reset();
         typeof(BootstrapViewModel).GetField("_initialized", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, false);
-        Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, TextWriter.Null);
+        Host = HostPlatform.Start(Directory.CreateTempSubdirectory("zendavia-app").FullName, Output);
         Until(() => Host.CurrentPage is LoginPage);
     }
 

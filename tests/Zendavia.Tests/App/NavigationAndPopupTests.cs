@@ -3,6 +3,7 @@ using Zendavia.Controls.Popups;
 using Zendavia.Pages;
 using Zendavia.Services.Popups;
 using Zendavia.Shells.Abstractions;
+using Zendavia.ViewModels;
 
 namespace Zendavia.Tests.App;
 
@@ -16,9 +17,11 @@ public class NavigationAndPopupTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(app.Until(() => app.Host.CurrentPage is ForgotPage), app.Host.Render());
 
         // The backend refuses an empty address, and the page stays on its form.
+        var forgot = (ForgotViewModel)app.Host.CurrentPage!.BindingContext;
         app.Host.Execute("tap Reset password");
-        Thread.Sleep(500);
-        Assert.Contains("[entry] Email: \n", app.Host.Render());
+        Assert.True(app.Until(() => !forgot.ResetPasswordCommand.IsRunning), app.Host.Render());
+        Assert.Contains("[button] Reset password\n", app.Host.Render());
+        Assert.DoesNotContain("Success", app.Host.Render());
         app.Host.Execute("type Email=ben@zendavia.test");
         app.Host.Execute("tap Reset password");
         Assert.True(app.Until(() => app.Host.Render().Contains("Success\n[button] Back to log in")), app.Host.Render());

@@ -62,7 +62,7 @@ public class Popup : ContentView
 		_closing = closing;
 		_page = page;
 
-		// A popup page taken off the window by other means (the back command) ends the popup as dismissed.
+		// A popup page taken off the window by other means (a pop of its modal stack) ends the popup as dismissed.
 		var application = Application.Current;
 		void OnModalPopped(object? sender, ModalPoppedEventArgs e)
 		{

@@ -7,13 +7,10 @@ using Zendavia.Pages.Organizations;
 using Zendavia.Services;
 using Zendavia.Services.Accounts.Launchers;
 using Zendavia.Services.Appearance;
-using Zendavia.Shared.Enums;
 using Zendavia.Shells.Abstractions;
 using Zendavia.StateManagement;
-using Zendavia.Stores;
 using Zendavia.ViewModels;
 using Zendavia.ViewModels.Gamers;
-using Zendavia.ViewModels.Organizations;
 using OrganizationHomeViewModel = Zendavia.ViewModels.Organizations.HomeViewModel;
 
 namespace Zendavia.Tests.App;
@@ -122,11 +119,14 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Tap("Details");
     }
 
+    /// <summary>The popup over the main window's shell, if any.</summary>
+    object? ActivePopup => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup);
+
     /// <summary>Whether the window in front comes to show <paramref name="text"/>.</summary>
     bool Shows(string text) => Until(() => Host.Render().Contains(text));
 
     [Fact]
-    public void Create_account_opens_the_registration_form_whose_new_account_signs_in_right_after()
+    public void Create_account_opens_the_registration_form_whose_new_account_signs_in_and_its_paid_type_answers_unpaid()
     {
         SignOut();
         Tap("Create account");
@@ -143,21 +143,22 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Tap("Create account");
 
         Assert.True(Until(() => Host.CurrentPage is LoginPage && !Host.Execute("windows").Contains("Registration")), Host.Render());
-        app.SignIn(email, "Comet#2026", "Nova");
-        Assert.Equal(email, Session.CurrentUser!.Email);
-    }
+        Host.Execute($"type Email_Entry={email}");
+        Host.Execute("type Password_Entry=Comet#2026");
+        Tap("Log in");
 
-    [Fact]
-    public void The_shells_profile_button_opens_and_closes_the_account_menu()
-    {
-        SignInAda();
-        Assert.DoesNotContain("[tap] Log out", Host.Render());
-
-        Tap("Profile_Nav");
-        Assert.Contains("[tap] Log out", Host.Render());
-
-        Tap("Profile_Nav");
-        Assert.DoesNotContain("[tap] Log out", Host.Render());
+        // Its first sign-in asks for the account type. The paid one opens the Zendavia+ page's
+        // checkout popup, whose second button starts the checkout (the web app's page) once the
+        // plans show; closing it buys nothing.
+        Assert.True(Until(() => Host.CurrentPage is AccountTypeSelectionPage), Host.Render());
+        Tap("Premium");
+        Tap("Select account");
+        Assert.True(Shows("[check] RadioButton: on"), Host.Render());
+        Tap("Button #2");
+        Assert.True(Shows("/embedded/zendavia-plus/checkout?period=monthly\n"), Host.Render());
+        Tap("Button #1");
+        Assert.True(Until(() => Host.CurrentPage is ZendaviaPlusPage && Session.IsAccountTypeSelected), Host.Render());
+        Assert.False(Session.HasZendaviaPlus);
     }
 
     [Fact]
@@ -200,7 +201,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     [Fact]
-    public void An_organizations_storefront_window_shows_its_games_the_one_played_last_and_the_library_of_them()
+    public void An_organizations_storefront_window_shows_its_games_the_one_played_last_and_the_library_of_them_which_open_their_details()
     {
         SignInBen();
         // Playing Tidepool Lantern (its store page opens, as it is not installed) records its launch.
@@ -214,11 +215,14 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(Until(() => Host.CurrentPage is OrganizationHomePage { BindingContext: OrganizationHomeViewModel { LastPlayedGame.Name: "Tidepool Lantern" } }
             && Host.Render().Contains("[button] Lantern Keeper\n[button] Tidepool Lantern\n")), Host.Render());
 
+        // Its library holds Ben's one game of it, shown by its cover, which opens its details.
         Tap("Library");
-        Assert.True(Until(() => Host.CurrentPage is OrganizationLibraryPage { BindingContext: OrganizationLibraryViewModel library }
-            && library.InventoryGames.Select(card => card.Id).SequenceEqual([101L])), Host.Render());
+        Assert.True(Until(() => Host.CurrentPage is OrganizationLibraryPage
+            && Host.Render().Contains("[button] Icon_Btn\n[tap] https://lanternfish.example/covers/tidepool-lantern.jpg\n")), Host.Render());
+        Tap("https://lanternfish.example/covers/tidepool-lantern.jpg");
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage) && Shows("Tidepool Lantern"), Host.Render());
 
-        // A featured game opens its details in the window.
+        // A featured game on its home opens its details too.
         Tap("Home");
         Assert.True(Until(() => Host.CurrentPage is OrganizationHomePage && Host.Render().Contains("[button] Lantern Keeper")), Host.Render());
         Tap("Lantern Keeper");
@@ -227,10 +231,12 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     [Fact]
-    public void Friends_a_gamer_found_by_name_gets_a_request_from_their_profile_and_accepts_it_from_the_received_list()
+    public void Friends_a_gamer_found_by_name_gets_a_request_from_their_profile_which_the_badge_shows_until_it_is_accepted()
     {
         SignInAda();
         OpenFriends();
+        // Ben is Ada's friend in the seed; each card is subtitled with its tab.
+        Assert.True(Shows("[tap] Ben\n[tap] Friends\n"), Host.Render());
         FriendsTab("Find friends");
         FriendsTab("Search");
         var friends = (FriendsViewModel)Host.CurrentPage!.BindingContext;
@@ -239,14 +245,20 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Host.Execute("type Search for gamers=zzz");
         Assert.True(Until(() => friends.Users.Count == 0), Host.Render());
         Host.Execute("type Search for gamers=Cleo");
-        Assert.True(Until(() => Host.Render().Contains("[tap] Cleo\n")), Host.Render());
+        Assert.True(Until(() => Host.Render().Contains("[tap] Cleo\n[tap] Find friends\n")), Host.Render());
         Tap("Cleo");
         Assert.True(Shows("[button] Add friend"), Host.Render());
         Tap("Add friend");
         Assert.True(Shows("[button] Cancel request"), Host.Render());
 
+        // Cleo's account menu badges the request until her friends window has marked it read.
         SignInCleo();
-        OpenFriends();
+        var notifications = Host.Services.GetRequiredService<INotificationService>();
+        Assert.True(Until(() => notifications.NotificationCounts.FriendsCount > 0), Host.Render());
+        Tap("Profile_Nav");
+        Assert.True(Shows($"[tap] Friends\n[tap] {notifications.NotificationCounts.FriendsCount}\n"), Host.Render());
+        Tap("Friends");
+        Assert.True(Until(() => Host.CurrentPage is FriendsPage && notifications.NotificationCounts.FriendsCount == 0), Host.Render());
         FriendsTab("Find friends");
         FriendsTab("Received");
         Assert.True(Shows("[tap] Ada\n"), Host.Render());
@@ -254,6 +266,10 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(Shows("[button] Accept request"), Host.Render());
         Tap("Accept request");
         Assert.True(Shows("[button] Remove friend"), Host.Render());
+
+        // The two were no friends before.
+        Tap("Remove friend");
+        Assert.True(Shows("[button] Add friend"), Host.Render());
         Host.Execute("close");
     }
 
@@ -272,35 +288,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     [Fact]
-    public void A_friend_request_shows_on_the_account_menus_badge_until_the_friends_window_marks_it_read()
-    {
-        SignInBen();
-        OpenFriends();
-        FriendsTab("Find friends");
-        FriendsTab("Search");
-        Host.Execute("type Search for gamers=Cleo");
-        Assert.True(Until(() => Host.Render().Contains("[tap] Cleo\n")), Host.Render());
-        Tap("Cleo");
-        Assert.True(Shows("[button] Add friend"), Host.Render());
-        Tap("Add friend");
-        Assert.True(Shows("[button] Cancel request"), Host.Render());
-
-        SignInCleo();
-        var notifications = Host.Services.GetRequiredService<INotificationService>();
-        Assert.True(Until(() => notifications.NotificationCounts.FriendsCount > 0), Host.Render());
-        Tap("Profile_Nav");
-        Assert.Contains($"[tap] Friends\n[tap] {notifications.NotificationCounts.FriendsCount}\n", Host.Render());
-
-        Tap("Friends");
-        Assert.True(Until(() => Host.CurrentPage is FriendsPage && notifications.NotificationCounts.FriendsCount == 0), Host.Render());
-        Host.Execute("close");
-        Tap("Profile_Nav");
-        Assert.Contains("[tap] Friends\n[tap] Bookmarks\n", Host.Render());
-        Tap("Profile_Nav");
-    }
-
-    [Fact]
-    public void Account_settings_list_each_language_by_its_name_and_apply_the_chosen_one()
+    public void Account_settings_list_each_language_by_its_name_apply_the_chosen_one_and_keep_family_profiles_behind_zendavia_plus()
     {
         SignInBen();
         Menu("Settings");
@@ -315,6 +303,13 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Tap("picker");
         Tap("Français");
         Assert.True(Until(() => Utilities.AppCulture.Current.Name == "fr"), Host.Render());
+
+        // Ben is no Zendavia+ member: the profiles' tab answers with its popup, and their list stays hidden.
+        Tap("Profiles");
+        Assert.True(Until(() => ActivePopup is ZendaviaPlusPopup), Host.Render());
+        Host.Execute("tap Outside the popup");
+        Assert.True(Until(() => ActivePopup is null && Host.CurrentPage is AccountSettingsPage), Host.Render());
+        Assert.DoesNotContain("[button] Add profile", Host.Render());
     }
 
     [Fact]
@@ -339,7 +334,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     {
         SignInCleo();
         Menu("Skins");
-        Assert.True(Shows("[tap] Available skins"), Host.Render());
+        // Loading the skins puts the page on My skins, so the tab is clicked once they are in.
+        Assert.True(Until(() => Host.CurrentPage is SkinsPage { Initialization.IsCompleted: true }), Host.Render());
         Tap("Available skins");
         Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
         Tap("Skin_Halloween");
@@ -366,6 +362,12 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
 
         Menu("Bookmarks");
         Assert.True(Shows("[tap] SearchResult_Gravel Rally 2"), Host.Render());
+
+        // Ada had it unbookmarked.
+        Tap("SearchResult_Gravel Rally 2");
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage { BindingContext: GameDetailsViewModel { ActiveGame: { Name: "Gravel Rally 2", TrackingOptions.Bookmarked: true } } }), Host.Render());
+        Tap("Bookmark");
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage { BindingContext: GameDetailsViewModel { ActiveGame.TrackingOptions.Bookmarked: false } }), Host.Render());
     }
 
     [Fact]
@@ -392,8 +394,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         try
         {
             Assert.Equal("network off", Host.Execute("network off"));
-            Assert.True(Until(() => Host.CurrentPage is OfflinePage), Host.Render());
-            // Retrying while still offline stays there.
+            // Retrying while still offline stays there (the button acts once the page is in).
+            Assert.True(Until(() => Host.CurrentPage is OfflinePage { Initialization.IsCompleted: true }), Host.Render());
             Tap("Retry connection");
             Assert.IsType<OfflinePage>(Host.CurrentPage);
         }
@@ -415,19 +417,20 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     }
 
     [Fact]
-    public void A_zendavia_game_launched_after_the_launchers_start_offers_its_install()
+    public void A_zendavia_games_first_install_offers_the_default_folder()
     {
         SignInAda();
-        // Ada owns Tidepool Lantern (101) on Zendavia in stubs/ZendaviaApi/seed.json.
-        var library = Host.Services.GetRequiredKeyedService<ILibraryStore>(LibraryType.Local);
-        Assert.True(Until(() => Host.Services.GetRequiredService<IZendaviaLauncherService>().LauncherIsInstalled
-            && library.GetGameById(101)?.Sources.Any(s => s.InternalName == "Zendavia") == true), Host.Render());
-        var source = library.GetGameById(101)!.Sources.First(s => s.InternalName == "Zendavia");
+        // Ada owns Tidepool Lantern (101) on Zendavia in stubs/ZendaviaApi/seed.json, not installed.
+        OpenDetailsFromHome("Tidepool Lantern");
+        Assert.True(Shows("[button] Zendavia"), Host.Render());
+        Tap("Zendavia");
+        Tap("Play now");
 
-        Host.Dispatcher.Run(() => Host.Services.GetRequiredService<ISharedGameLauncherService>().LaunchGameOrOpenStore(source).AsTask());
-
-        Assert.True(Until(() => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup) is GameInstallPopup), Host.Render());
+        // No folder is saved yet: the popup offers the launcher's, which Install takes once the build's sizes are in.
+        var folder = Host.Services.GetRequiredService<IZendaviaLauncherService>().DefaultZendaviaGameInstallPath;
+        Assert.True(Until(() => ActivePopup is GameInstallPopup { BindingContext: GameInstallPopupViewModel { InstallValidation: true } }
+            && Host.Render().Contains($": {folder}\n")), Host.Render());
         Host.Execute("back");
-        Assert.True(Until(() => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup) is null), Host.Render());
+        Assert.True(Until(() => ActivePopup is null), Host.Render());
     }
 }

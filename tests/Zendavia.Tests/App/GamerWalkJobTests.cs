@@ -1,60 +1,35 @@
+using Zendavia.Models.Accounts;
 using Zendavia.Pages;
 using Zendavia.Pages.Admins;
 using Zendavia.Pages.Gamers;
-using Zendavia.Services;
+using Zendavia.Services.Accounts;
+using Zendavia.Shared.Enums.Filters;
+using Zendavia.Shells.Abstractions;
 using Zendavia.StateManagement;
+using Zendavia.ViewModels.Popups;
 
 namespace Zendavia.Tests.App;
 
-/// <summary>Gamer jobs walked from the shell through the host: the paid account type, swapping role, local games.</summary>
+/// <summary>Gamer jobs walked from the shell through the host: swapping role, local games.</summary>
 [Collection(AppCollection.Name)]
 public class GamerWalkJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
     IUserSession Session => app.Host.Services.GetRequiredService<IUserSession>();
 
+    /// <summary>Opens the account menu (the admin console's icon button, or the gamer shell's profile button) and clicks one of its items once it shows.</summary>
+    void Menu(string item)
+    {
+        app.Host.Execute(app.Host.Render().Contains("[button] Icon_Btn") ? "tap Icon_Btn" : "tap Profile_Nav");
+        Assert.True(app.Until(() => app.Host.Render().Contains($"[tap] {item}\n")), app.Host.Render());
+        app.Host.Execute($"tap {item}");
+    }
+
     void SignOut()
     {
         if (!Session.IsAuthenticated)
             return;
-        // The account menu: the admin console's icon button, or the gamer shell's profile button.
-        app.Host.Execute(app.Host.Render().Contains("[button] Icon_Btn") ? "tap Icon_Btn" : "tap Profile_Nav");
-        app.Host.Execute("tap Log out");
+        Menu("Log out");
         Assert.True(app.Until(() => !Session.IsAuthenticated && app.Host.CurrentPage is LoginPage), app.Host.Render());
-    }
-
-    void LogIn(string email, string password)
-    {
-        app.Host.Execute($"type Email_Entry={email}");
-        app.Host.Execute($"type Password_Entry={password}");
-        app.Host.Execute("tap Log in");
-    }
-
-    [Fact]
-    public void The_paid_account_type_at_a_first_sign_in_opens_the_zendavia_plus_checkout_which_answers_unpaid()
-    {
-        var host = app.Host;
-        SignOut();
-        var email = $"walker-{Guid.NewGuid():N}@zendavia.test";
-        var registered = host.Dispatcher.Run(() => host.Services.GetRequiredService<IAccountService>().Register(email, "Walker#2024", "Walker", 1));
-        Assert.True(registered.Success);
-
-        LogIn(email, "Walker#2024");
-        Assert.True(app.Until(() => host.CurrentPage is AccountTypeSelectionPage), host.Render());
-        host.Execute("tap Premium");
-        host.Execute("tap Select account");
-
-        // The Zendavia+ page opens its checkout popup; the checkout is the web app's page, and closing it buys nothing.
-        // Its second button starts the checkout (once the popup in front shows its plans).
-        Assert.True(app.Until(() => host.Render() switch
-        {
-            var shown when shown.Contains("[web] http://127.0.0.1:5080/en/embedded/zendavia-plus/checkout?period=monthly") => true,
-            var shown when shown.Contains("== ZendaviaPlusPopup") && shown.Contains("[check] RadioButton: on") => host.Execute("tap Button #2") == "",
-            _ => false,
-        }), host.Render());
-        host.Execute("tap Button #1");
-        Assert.True(app.Until(() => host.CurrentPage is ZendaviaPlusPage), host.Render());
-        Assert.True(Session.IsAccountTypeSelected);
-        Assert.False(Session.HasZendaviaPlus);
     }
 
     [Fact]
@@ -62,11 +37,12 @@ public class GamerWalkJobTests(BootedApp app) : IClassFixture<BootedApp>
     {
         var host = app.Host;
         SignOut();
-        LogIn("admin@zendavia.test", "Beacon#2024");
+        host.Execute("type Email_Entry=admin@zendavia.test");
+        host.Execute("type Password_Entry=Beacon#2024");
+        host.Execute("tap Log in");
         Assert.True(app.Until(() => host.CurrentPage is AdminPage), host.Render());
 
-        host.Execute("tap Icon_Btn");
-        host.Execute("tap Swap role");
+        Menu("Swap role");
         Assert.True(app.Until(() => host.CurrentPage is RoleChoicePage && host.Render().Contains("[tap] Zendavia gamer\n[tap] SELECT")), host.Render());
         host.Execute("tap SELECT");
         // The gamer role asks for the account type once.
@@ -78,15 +54,14 @@ public class GamerWalkJobTests(BootedApp app) : IClassFixture<BootedApp>
         }
         Assert.True(app.Until(() => host.CurrentPage is HomePage && Session.CurrentRole == Zendavia.Shared.Enums.Role.Gamer), host.Render());
 
-        host.Execute("tap Profile_Nav");
-        host.Execute("tap Swap role");
+        Menu("Swap role");
         Assert.True(app.Until(() => host.CurrentPage is RoleChoicePage && host.Render().Contains("[tap] Zendavia gamer\n[tap] ACTIVE")), host.Render());
         host.Execute("tap Admin");
         Assert.True(app.Until(() => host.CurrentPage is AdminPage && Session.CurrentRole == Zendavia.Shared.Enums.Role.Admin), host.Render());
     }
 
     [Fact]
-    public void Local_games_list_none_here_and_adding_one_is_behind_zendavia_plus()
+    public void Local_games_list_what_a_launcher_detected_and_a_games_details_and_adding_one_are_behind_zendavia_plus()
     {
         var host = app.Host;
         if (Session.CurrentUser?.Email != "ben@zendavia.test")
@@ -94,15 +69,38 @@ public class GamerWalkJobTests(BootedApp app) : IClassFixture<BootedApp>
             SignOut();
             app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
         }
-        host.Execute("tap Profile_Nav");
-        host.Execute("tap Local games");
-        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
-        host.Execute("tap Close");
-        // No launcher finds installs off Windows; Ben is no member, so the add button is disabled.
-        Assert.True(app.Until(() => host.CurrentPage is LocalLibraryPage && host.Render().Contains("Local games\n[tap] ZendaviaPlus_CreateLocalGame_Btn\nNo games")), host.Render());
-        host.Execute("tap ZendaviaPlus_CreateLocalGame_Btn");
-        Thread.Sleep(500);
-        Assert.DoesNotContain("CreateLocalGamePopup", host.Render());
-        Assert.False(Session.HasZendaviaPlus);
+        // No launcher finds installs off Windows: the game is pushed as a launcher's scan pushes what it found.
+        void Detected(LocalGameDetectedUpsert[] games) => host.Dispatcher.Run(async () =>
+        {
+            await host.Services.GetRequiredService<ILocalLibraryService>().SyncDetectedGamesAsync(UnflaggedGamePlatformType.Riot, games);
+            return 0;
+        });
+        Detected([new LocalGameDetectedUpsert("Harbor Run", "/games/harbor-run/run.exe", "harbor-run")]);
+        var shell = host.Dispatcher.Run(() => (AppShellBase)host.Window.Page!);
+        var flag = Session.ZendaviaPlusFlag;
+        try
+        {
+            Menu("Local games");
+            Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
+            host.Execute("tap Close");
+            Assert.True(app.Until(() => host.CurrentPage is LocalLibraryPage && host.Render().Contains("Local games\n[tap] ZendaviaPlus_CreateLocalGame_Btn\n[item] Harbor Run\n")), host.Render());
+
+            // Ben is no member: adding is locked, and with Zendavia+ switched on (the admin's feature flag) his
+            // game's row answers with its popup instead of the details.
+            var page = host.CurrentPage!;
+            var add = host.Dispatcher.Run(() => page.GetVisualTreeDescendants().OfType<VisualElement>().Single(e => e.AutomationId == "ZendaviaPlus_CreateLocalGame_Btn"));
+            Assert.False(add.IsEnabled);
+            Session.ZendaviaPlusFlag = true;
+            Assert.Equal("tapped", host.Execute("tap Harbor Run"));
+            Assert.True(app.Until(() => host.Dispatcher.Run(() => shell.ActivePopup?.BindingContext) is ZendaviaPlusPopupViewModel), host.Render());
+            host.Execute("tap Outside the popup");
+            Assert.True(app.Until(() => host.Dispatcher.Run(() => shell.ActivePopup) is null), host.Render());
+            Assert.False(Session.HasZendaviaPlus);
+        }
+        finally
+        {
+            Session.ZendaviaPlusFlag = flag;
+            Detected([]);
+        }
     }
 }

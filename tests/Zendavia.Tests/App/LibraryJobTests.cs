@@ -1,5 +1,6 @@
 using Zendavia.Pages.Gamers;
 using Zendavia.StateManagement;
+using Zendavia.ViewModels.Gamers;
 using Zendavia.ViewModels.Library;
 
 namespace Zendavia.Tests.App;
@@ -7,28 +8,58 @@ namespace Zendavia.Tests.App;
 [Collection(AppCollection.Name)]
 public class LibraryJobTests(BootedApp app) : IClassFixture<BootedApp>
 {
+    /// <summary>Signs Ben in (once per app), clicks a navbar tab and waits out its help popup.</summary>
+    void Open(string tab)
+    {
+        var host = app.Host;
+        if (!host.Services.GetRequiredService<IUserSession>().IsAuthenticated)
+            app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
+        Assert.Equal("tapped", host.Execute($"tap {tab}"));
+        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
+        host.Execute("tap Close");
+    }
+
+    /// <summary>Clicks a card by its cover and waits for the game's details (after their help popup).</summary>
+    void OpenDetails(string cover, string name)
+    {
+        var host = app.Host;
+        Assert.Equal("tapped", host.Execute($"tap {cover}"));
+        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
+        host.Execute("tap Close");
+        Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage && host.Render().Contains(name)), host.Render());
+    }
+
+    T Page<T>() => app.Host.Dispatcher.Run(() => (T)((Shell)app.Host.Window.Page!).CurrentPage.BindingContext);
+
     [Fact]
     public void The_library_lists_the_profiles_games_a_playlist_narrows_it_and_a_card_opens_the_games_details()
     {
         var host = app.Host;
-        app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
-
-        host.Execute("tap Library");
-        // The library's help popup shows first.
-        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
-        host.Execute("tap Close");
-        Assert.True(app.Until(() => host.Render().Contains("Racing")), host.Render());
-        var library = host.Dispatcher.Run(() => (LibraryViewModel)((LibraryPage)((Shell)host.Window.Page!).CurrentPage).BindingContext);
+        Open("Library");
+        Assert.True(app.Until(() => host.CurrentPage is LibraryPage && host.Render().Contains("Racing")), host.Render());
+        var library = Page<LibraryViewModel>();
         Assert.True(app.Until(() => library.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L, 101L])), host.Render());
 
         Assert.Equal("tapped", host.Execute("tap Racing"));
         Assert.True(app.Until(() => library.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L])), host.Render());
 
         // A card shows its cover (stubs/ZendaviaApi/seed.json) and opens its game on a click.
-        Assert.Equal("tapped", host.Execute("tap https://gravelworks.example/covers/gravel-rally-2.jpg"));
-        // The details page asks for its help popup once the game is loaded.
-        Assert.True(app.Until(() => host.Render().Contains("Don't show this again")), host.Render());
-        host.Execute("tap Close");
-        Assert.True(app.Until(() => host.CurrentPage is GameDetailsPage && host.Render().Contains("Gravel Rally 2")), host.Render());
+        OpenDetails("https://gravelworks.example/covers/gravel-rally-2.jpg", "Gravel Rally 2");
+    }
+
+    [Fact]
+    public void The_stream_tab_lists_the_games_with_a_streaming_source_a_playlist_narrows_it_and_a_card_opens_the_games_details()
+    {
+        var host = app.Host;
+        Open("Stream");
+        // Lantern Keeper streams on GeForce NOW and Gravel Rally 2 on Xbox Cloud; Tidepool Lantern streams nowhere.
+        Assert.True(app.Until(() => host.CurrentPage is StreamingLibraryPage && host.Render().Contains("Racing")), host.Render());
+        var stream = Page<StreamingLibraryViewModel>();
+        Assert.True(app.Until(() => stream.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L, 102L])), host.Render());
+
+        Assert.Equal("tapped", host.Execute("tap Racing"));
+        Assert.True(app.Until(() => stream.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L])), host.Render());
+
+        OpenDetails("https://gravelworks.example/covers/gravel-rally-2.jpg", "Gravel Rally 2");
     }
 }

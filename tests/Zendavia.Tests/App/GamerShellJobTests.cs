@@ -415,22 +415,4 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.Equal("key Down", Host.Execute("key Down"));
         Assert.True(Until(() => Host.Render().Contains("\n* ")), Host.Render());
     }
-
-    [Fact]
-    public void A_zendavia_games_first_install_offers_the_default_folder()
-    {
-        SignInAda();
-        // Ada owns Tidepool Lantern (101) on Zendavia in stubs/ZendaviaApi/seed.json, not installed.
-        OpenDetailsFromHome("Tidepool Lantern");
-        Assert.True(Shows("[button] Zendavia"), Host.Render());
-        Tap("Zendavia");
-        Tap("Play now");
-
-        // No folder is saved yet: the popup offers the launcher's, which Install takes once the build's sizes are in.
-        var folder = Host.Services.GetRequiredService<IZendaviaLauncherService>().DefaultZendaviaGameInstallPath;
-        Assert.True(Until(() => ActivePopup is GameInstallPopup { BindingContext: GameInstallPopupViewModel { InstallValidation: true } }
-            && Host.Render().Contains($": {folder}\n")), Host.Render());
-        Host.Execute("back");
-        Assert.True(Until(() => ActivePopup is null), Host.Render());
-    }
 }

@@ -110,11 +110,7 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
         // Not installed: Play opens the install popup, which shows the newest build's sizes once it has them.
         Tap("Play now");
         Assert.True(app.Until(() => host.Render().Contains("Required storage\n36 B")), host.Render());
-        // The folder starts empty, and Install refuses a folder until one is chosen.
-        host.Execute("tap Install");
-        Assert.Equal(InstallStatus.Owned, source.InstallStatus);
-        // The default folder: the game goes into its own folder under it, which the popup shows.
-        host.Execute("tap Restore default");
+        // No folder is saved yet: the popup offers the default one, the game going into its own folder under it.
         Assert.True(app.Until(() => host.Render().Contains("Path\n/")), host.Render());
         var lines = host.Render().Split('\n');
         var folder = lines[Array.IndexOf(lines, "Path") + 1];

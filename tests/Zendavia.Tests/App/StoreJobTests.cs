@@ -64,6 +64,9 @@ public class StoreJobTests(BootedApp app) : IClassFixture<BootedApp>
         // A word no game has finds nothing; the quick results are the games matching the word.
         Assert.Equal("typed", host.Execute("type Search_Entry=zzq"));
         Assert.True(app.Until(() => host.Render().Contains("No results found")), host.Render());
+        // Emptying the bar clears what it listed, and the next word's results still reach it.
+        Assert.Equal("typed", host.Execute("type Search_Entry="));
+        Assert.True(app.Until(() => !host.Render().Contains("No results found")), host.Render());
         Assert.Equal("typed", host.Execute("type Search_Entry=lantern"));
         Assert.True(app.Until(() => host.Render().Contains("[tap] Lantern Keeper\n[tap] Tidepool Lantern\n[button] View all games")), host.Render());
 

@@ -46,7 +46,7 @@ public sealed class HostPlatform : IDisposable
 		Dispatcher = new HostDispatcher(output);
 	}
 
-	public const string Commands = "commands: tap TEXT | type NAME=TEXT | enter NAME (add #N for the Nth match) | back | key NAME | wheel up|down"
+	public const string Commands = "commands: tap TEXT | hover TEXT | type NAME=TEXT | enter NAME (add #N for the Nth match) | back | key NAME | wheel up|down"
 		+ " | network on|off | windows | window N | close | tray | tray menu | show | quit";
 
 	/// <summary>Starts the app on its own UI thread as Windows starts it, and returns once it shows its window.</summary>
@@ -385,14 +385,19 @@ public sealed class HostPlatform : IDisposable
 		var lines = Screen();
 		switch (verb)
 		{
-			case "tap":
+			case "tap" or "hover":
 				var (name, nth) = Numbered(rest);
-				var usable = lines.Where(l => l.Tap is not null).ToList();
+				var usable = lines.Where(l => l.Tap is not null || verb == "hover").ToList();
 				var matches = usable.Where(l => l.Named(name)).ToList();
 				if (matches.Count == 0)
 					matches = usable.Where(l => l.Name.Contains(name, StringComparison.OrdinalIgnoreCase)).ToList();
 				if (matches.Count < nth)
 					return lines.Any(l => l.Name.Contains(name, StringComparison.OrdinalIgnoreCase)) ? $"\"{name}\" does not react to a click" : $"nothing shows \"{rest}\"";
+				if (verb == "hover")
+				{
+					HostScreen.Hover(matches[nth - 1].Element);
+					return "hovered";
+				}
 				matches[nth - 1].Tap!();
 				return "tapped";
 			case "type":

@@ -288,6 +288,27 @@ public static class HostScreen
 
 	static readonly MethodInfo SendTapped = typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.NonPublic | BindingFlags.Instance)!;
 
+	static List<View> _hovered = [];
+
+	/// <summary>The pointer moves onto an element: the views it leaves get PointerExited, the element and the views it is in PointerEntered.</summary>
+	public static void Hover(Element? element)
+	{
+		var under = new List<View>();
+		for (var e = element; e is not null; e = e.Parent)
+			if (e is View view)
+				under.Add(view);
+		Send("SendPointerExited", _hovered.Except(under));
+		Send("SendPointerEntered", under.Except(_hovered));
+		_hovered = under;
+	}
+
+	static void Send(string pointer, IEnumerable<View> views)
+	{
+		foreach (var view in views.ToList())
+			foreach (var gesture in view.GestureRecognizers.OfType<PointerGestureRecognizer>().ToList())
+				typeof(PointerGestureRecognizer).GetMethod(pointer, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(gesture, [view, null, null, null]);
+	}
+
 	static ICommand? CommandOf(Element element) =>
 		element.GetType().GetProperty("Command")?.GetValue(element) as ICommand;
 

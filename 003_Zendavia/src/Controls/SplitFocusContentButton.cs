@@ -106,8 +106,15 @@ public class SplitFocusContentButton : ContentButton
 
     /// <summary>
     /// Sets the starting visibility from the default inputs, which are both false. Any override of
-    /// GetOverlayVisibleCore runs here, before a derived constructor body.
+    /// GetOverlayVisibleCore runs here, before a derived constructor body. The pointer source is on
+    /// while a pointer is over the button.
     /// </summary>
     public SplitFocusContentButton()
-    { UpdateOverlayVisible(); }
+    {
+        UpdateOverlayVisible();
+        var pointer = new PointerGestureRecognizer();
+        pointer.PointerEntered += (_, _) => PointerOverlay = true;
+        pointer.PointerExited += (_, _) => PointerOverlay = false;
+        GestureRecognizers.Add(pointer);
+    }
 }

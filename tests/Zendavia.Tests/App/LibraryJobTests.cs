@@ -32,7 +32,7 @@ public class LibraryJobTests(BootedApp app) : IClassFixture<BootedApp>
     T Page<T>() => app.Host.Dispatcher.Run(() => (T)((Shell)app.Host.Window.Page!).CurrentPage.BindingContext);
 
     [Fact]
-    public void The_library_lists_the_profiles_games_a_playlist_narrows_it_and_a_card_opens_the_games_details()
+    public void The_library_lists_the_profiles_games_a_playlist_narrows_it_a_saved_one_is_deleted_from_its_row_and_a_card_opens_the_games_details()
     {
         var host = app.Host;
         Open("Library");
@@ -42,6 +42,21 @@ public class LibraryJobTests(BootedApp app) : IClassFixture<BootedApp>
 
         Assert.Equal("tapped", host.Execute("tap Racing"));
         Assert.True(app.Until(() => library.LibraryGamesSource.Select(card => card.Id).SequenceEqual([201L])), host.Render());
+
+        // The filter panel saves the playlist; its row shows the trash button while the pointer is over it.
+        Assert.Equal("tapped", host.Execute("tap OpenFilterPopup_Button"));
+        Assert.True(app.Until(() => host.Render().Contains("Save filter")), host.Render());
+        host.Execute("tap Save filter");
+        host.Execute("type Filter name=Dusty roads");
+        host.Execute("tap Save");
+        host.Execute("tap X");
+        Assert.True(app.Until(() => host.Render().Contains("Dusty roads")), host.Render());
+        Assert.DoesNotContain("Delete playlist", host.Render());
+        Assert.Equal("hovered", host.Execute("hover Dusty roads"));
+        Assert.Equal("tapped", host.Execute("tap DeleteFilter_Btn"));
+        Assert.True(app.Until(() => host.Render().Contains("Are sure delete playlist Dusty roads")), host.Render());
+        host.Execute("tap Yes");
+        Assert.True(app.Until(() => host.Render() is var screen && screen.Contains("Kurated playlists") && !screen.Contains("Dusty roads")), host.Render());
 
         // A card shows its cover (stubs/ZendaviaApi/seed.json) and opens its game on a click.
         OpenDetails("https://gravelworks.example/covers/gravel-rally-2.jpg", "Gravel Rally 2");

@@ -135,5 +135,15 @@ public sealed class BootedApp : IDisposable
         Assert.True(Until(() => Host.CurrentPage is HomePage), Host.Render());
     }
 
+    /// <summary>Shows home: its navbar item, then the switch's end (its overlay takes no clicks until the page is in).</summary>
+    public void HomeNav()
+    {
+        if (Host.CurrentPage is HomePage)
+            return;
+        Host.Execute("tap Home_Nav");
+        var shell = (Zendavia.Shells.GamerAppShell)Host.Window.Page!;
+        Assert.True(Until(() => Host.CurrentPage is HomePage && !shell.ViewModel.SelectFlyoutCommand.IsRunning), Host.Render());
+    }
+
     public void Dispose() => Host.Dispose();
 }

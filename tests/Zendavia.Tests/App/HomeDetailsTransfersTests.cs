@@ -16,7 +16,7 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
         var host = app.Host;
         if (!host.Services.GetRequiredService<IUserSession>().IsAuthenticated)
             app.SignIn("ada@zendavia.test", "Lantern#2024", "Ada");
-        HomeNav();
+        app.HomeNav();
         Assert.True(app.Until(() => host.CurrentPage is HomePage && host.Render().Contains("Featured kollection\nFeatured\n[tap] Tidepool Lantern\n[tap] Gravel Rally 2\n")), host.Render());
     }
 
@@ -33,16 +33,6 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(app.Until(() => app.Host.Render().Contains("Don't show this again")), app.Host.Render());
         app.Host.Execute("tap Close");
         Assert.True(app.Until(() => !app.Host.Render().Contains("Don't show this again") && app.Host.Render().Contains(text)), app.Host.Render());
-    }
-
-    /// <summary>Shows home: its navbar item, then the switch's end (its overlay takes no clicks until the page is in).</summary>
-    void HomeNav()
-    {
-        if (app.Host.CurrentPage is HomePage)
-            return;
-        app.Host.Execute("tap Home_Nav");
-        var shell = (Zendavia.Shells.GamerAppShell)app.Host.Window.Page!;
-        Assert.True(app.Until(() => app.Host.CurrentPage is HomePage && !shell.ViewModel.SelectFlyoutCommand.IsRunning), app.Host.Render());
     }
 
     [Fact]

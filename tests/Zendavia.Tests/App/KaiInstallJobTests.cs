@@ -20,7 +20,7 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
             app.SignIn("ben@zendavia.test", "Gravel#2024", "Ben");
         var library = host.Services.GetRequiredKeyedService<ILibraryStore>(LibraryType.General);
         Assert.True(app.Until(() => library.GetGameById(101) is not null), host.Render());
-        HomeNav();
+        app.HomeNav();
         Assert.True(app.Until(() => host.CurrentPage is HomePage && host.Render().Contains("Tidepool Lantern\n[button] Details")), host.Render());
     }
 
@@ -35,16 +35,6 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
     bool Shows(string text) => app.Until(() => app.Host.Render().Contains(text));
 
     void Tap(string text) => Assert.Equal("tapped", app.Host.Execute($"tap {text}"));
-
-    /// <summary>Shows home: its navbar item, then the switch's end (its overlay takes no clicks until the page is in).</summary>
-    void HomeNav()
-    {
-        if (app.Host.CurrentPage is HomePage)
-            return;
-        app.Host.Execute("tap Home_Nav");
-        var shell = (Zendavia.Shells.GamerAppShell)app.Host.Window.Page!;
-        Assert.True(app.Until(() => app.Host.CurrentPage is HomePage && !shell.ViewModel.SelectFlyoutCommand.IsRunning), app.Host.Render());
-    }
 
     [Fact]
     public void Kai_answers_from_homes_question_goes_on_with_the_conversation_and_reopens_a_past_one()

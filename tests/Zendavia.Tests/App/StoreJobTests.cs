@@ -20,7 +20,7 @@ public class StoreJobTests(BootedApp app) : IClassFixture<BootedApp>
             SignOut();
             app.SignIn(email, password, profile);
         }
-        HomeNav();
+        app.HomeNav();
         Assert.True(app.Until(() => app.Host.CurrentPage is HomePage && app.Host.Render().Contains("Tidepool Lantern\n[button] Details")), app.Host.Render());
     }
 
@@ -42,16 +42,6 @@ public class StoreJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(app.Until(() => app.Host.Render().Contains("Don't show this again")), app.Host.Render());
         app.Host.Execute("tap Close");
         Assert.True(app.Until(() => app.Host.CurrentPage is GameDetailsPage && app.Host.Render().Contains($"[button] Back\n{name}\n")), app.Host.Render());
-    }
-
-    /// <summary>Shows home: its navbar item, then the switch's end (its overlay takes no clicks until the page is in).</summary>
-    void HomeNav()
-    {
-        if (app.Host.CurrentPage is HomePage)
-            return;
-        app.Host.Execute("tap Home_Nav");
-        var shell = (Zendavia.Shells.GamerAppShell)app.Host.Window.Page!;
-        Assert.True(app.Until(() => app.Host.CurrentPage is HomePage && !shell.ViewModel.SelectFlyoutCommand.IsRunning), app.Host.Render());
     }
 
     [Fact]

@@ -2,6 +2,7 @@
 // Windows): one thread runs every queued action in order, and awaits on it resume on it; what an
 // action throws goes to the WinUI application's UnhandledException.
 using System.Collections.Concurrent;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Dispatching;
 
 namespace Zendavia.Host;
@@ -119,4 +120,31 @@ public sealed class HostDispatcher : IDispatcher, IDispatcherProvider
 			Tick?.Invoke(this, EventArgs.Empty);
 		}
 	}
+}
+
+// Stands in for MAUI's Windows ticker, which fires on the UI thread once a rendered frame: it fires on
+// the host's UI thread at the ticker's frame rate, so animations change the views where they live.
+public sealed class HostTicker : Ticker
+{
+	readonly IDispatcherTimer _timer;
+
+	public HostTicker(IDispatcher dispatcher)
+	{
+		_timer = dispatcher.CreateTimer();
+		_timer.Tick += (_, _) =>
+		{
+			if (_timer.IsRunning)
+				Fire?.Invoke();
+		};
+	}
+
+	public override bool IsRunning => _timer.IsRunning;
+
+	public override void Start()
+	{
+		_timer.Interval = TimeSpan.FromSeconds(1.0 / MaxFps);
+		_timer.Start();
+	}
+
+	public override void Stop() => _timer.Stop();
 }

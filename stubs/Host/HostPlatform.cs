@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Animations;
 using Microsoft.Maui.Controls.Internals;
 using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Handlers;
@@ -67,7 +68,7 @@ public sealed class HostPlatform : IDisposable
 			app.Launch(string.Join(' ', Environment.GetCommandLineArgs().Skip(1)));
 			host.Services = app.Services;
 			host.Application = app.Application;
-			host._context = new MauiContext(new HostServices(app.Services, host.Dialogs));
+			host._context = new MauiContext(new HostServices(app.Services, host.Dialogs, new AnimationManager(new HostTicker(host.Dispatcher))));
 			var handler = new HostApplicationHandler(host);
 			handler.SetMauiContext(host._context);
 			((Application)host.Application).Handler = handler;
@@ -493,11 +494,12 @@ public sealed class HostPlatform : IDisposable
 
 	/// <summary>
 	/// The app's services as a window's context hands them to MAUI, with the dialogs this host
-	/// shows for the window's alerts, action sheets and prompts (MAUI asks for them by these keys).
+	/// shows for the window's alerts, action sheets and prompts (MAUI asks for them by these keys)
+	/// and the animations, ticked on the UI thread by HostTicker.
 	/// </summary>
-	sealed class HostServices(IServiceProvider services, HostDialogs dialogs) : IServiceProvider, IKeyedServiceProvider
+	sealed class HostServices(IServiceProvider services, HostDialogs dialogs, IAnimationManager animations) : IServiceProvider, IKeyedServiceProvider
 	{
-		public object? GetService(Type serviceType) => services.GetService(serviceType);
+		public object? GetService(Type serviceType) => serviceType == typeof(IAnimationManager) ? animations : services.GetService(serviceType);
 
 		public object? GetKeyedService(Type serviceType, object? serviceKey) => serviceKey switch
 		{

@@ -47,10 +47,18 @@ public static class HostEssentials
 		public string AppDataDirectory { get; } = Directory.CreateDirectory(Path.Combine(root, "data")).FullName;
 
 		public Task<Stream> OpenAppPackageFileAsync(string filename) =>
-			Task.FromResult<Stream>(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filename)));
+			Task.FromResult<Stream>(File.OpenRead(PackageFile(filename)));
 
 		public Task<bool> AppPackageFileExistsAsync(string filename) =>
-			Task.FromResult(File.Exists(Path.Combine(AppContext.BaseDirectory, filename)));
+			Task.FromResult(File.Exists(PackageFile(filename)));
+
+		/// <summary>The package file's path, found whatever its name's case, as Windows finds an app's package files.</summary>
+		static string PackageFile(string filename)
+		{
+			var path = Path.Combine(AppContext.BaseDirectory, filename);
+			return File.Exists(path) ? path : Directory.EnumerateFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories)
+				.FirstOrDefault(file => file.Equals(path, StringComparison.OrdinalIgnoreCase)) ?? path;
+		}
 	}
 
 	/// <summary>A JSON file of name/value pairs, one table per shared name.</summary>

@@ -80,10 +80,10 @@ public sealed class HostPlatform : IDisposable
 	/// <summary>
 	/// Where Velopack finds the install: at the version HostUpdater last applied in the data folder (1.0.0
 	/// at first), with this host as the updater beside it, and this process as the app it waits for and ends.
-	/// Each start downloads into a new packages folder.
+	/// Its packages folder is in the data folder, as an install keeps it.
 	/// </summary>
 	sealed class HostVelopackLocator(string dataDirectory) : TestVelopackLocator("Zendavia", HostUpdater.InstalledVersion(dataDirectory),
-		Directory.CreateTempSubdirectory("zendavia-packages").FullName, null, dataDirectory, Path.Combine(AppContext.BaseDirectory, "Host"), processPath: Environment.ProcessPath!), IProcessImpl
+		Directory.CreateDirectory(Path.Combine(dataDirectory, "packages")).FullName, null, dataDirectory, Path.Combine(AppContext.BaseDirectory, "Host"), processPath: Environment.ProcessPath!), IProcessImpl
 	{
 		uint IProcessImpl.GetCurrentProcessId() => (uint)Environment.ProcessId;
 

@@ -47,7 +47,7 @@ public sealed class HostPlatform : IDisposable
 	}
 
 	public const string Commands = "commands: tap TEXT | hover TEXT | type NAME=TEXT | enter NAME (add #N for the Nth match) | back | key NAME | wheel up|down"
-		+ " | network on|off | windows | window N | close | tray | tray menu | show | quit";
+		+ " | post TEXT | network on|off | windows | window N | close | tray | tray menu | show | quit";
 
 	/// <summary>Starts the app on its own UI thread as Windows starts it, and returns once it shows its window.</summary>
 	public static HostPlatform Start(string dataDirectory, TextWriter output)
@@ -417,6 +417,13 @@ public sealed class HostPlatform : IDisposable
 					return $"no entry \"{rest}\"";
 				entries[entryNth - 1].Enter!();
 				return "entered";
+			case "post":
+				// The shown page's script posts TEXT (window.chrome.webview.postMessage); the web view's handler
+				// hands it to the app as WebView2 gives it, as JSON.
+				if (lines.Select(l => l.Element).OfType<Zendavia.Controls.ZendaviaWebViewNS.IZendaviaWebView>().FirstOrDefault() is not { } web)
+					return "no web view takes messages";
+				web.InvokeMessageReceived(System.Text.Json.JsonSerializer.Serialize(rest));
+				return "posted";
 			case "back":
 				var shown = _front!;
 				if (Dialogs.Top is { } dialog)

@@ -324,9 +324,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(Until(() => Host.CurrentPage is DeleteAccountPageEmbedded && Host.Render().Contains("/embedded/delete-account\n")), Host.Render());
 
         // The web app's page (not rebuilt here) ends the deletion with its message.
-        var page = Host.CurrentPage!;
-        Host.Dispatcher.Run(() => { page.FindByName<ZendaviaWebView>("DeleteAccountWebView").InvokeMessageReceived("\"back-to-login\""); return 0; });
-        Assert.True(Until(() => !Host.Execute("windows").Contains("Delete Account")), Host.Render());
+        Assert.Equal("posted", Host.Execute("post back-to-login"));
+        Assert.True(Until(() => !Host.Execute("windows").Contains("Delete Account") && Host.CurrentPage is AccountSettingsPage), Host.Render());
     }
 
     [Fact]

@@ -310,6 +310,21 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Host.Execute("tap Outside the popup");
         Assert.True(Until(() => ActivePopup is null && Host.CurrentPage is AccountSettingsPage), Host.Render());
         Assert.DoesNotContain("[button] Add profile", Host.Render());
+
+        // A new name, saved (its "Saved profile" shows until the save is through), greets on home; Ben's own is then put back.
+        Rename("Benjamin");
+        Menu("Settings");
+        Rename("Ben");
+
+        void Rename(string name)
+        {
+            Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker]")), Host.Render());
+            Host.Execute($"type entry={name}");
+            Tap("Button");
+            Assert.True(Shows("Saved profile") && Until(() => !Host.Render().Contains("Saved profile")), Host.Render());
+            app.HomeNav();
+            Assert.True(Shows($"\n{name}\n"), Host.Render());
+        }
     }
 
     [Fact]

@@ -13,5 +13,12 @@ public partial class HomePage : CoreContentPage, IPageWithInformation
         InitializeComponent();
         // Set after InitializeComponent so XAML children inherit it.
         BindingContext = viewModel;
+        this.viewModel = viewModel;
+    }
+
+    protected override void OnAppearing()
+    {
+        base.OnAppearing();
+        viewModel.Refresh();
     }
 }

@@ -65,10 +65,18 @@ public sealed class HostDialogs : IFilePicker, IFolderPicker
 		Ask($"prompt: {prompt.Title}", prompt.Message, [prompt.Accept, prompt.Cancel],
 			(button, text) => button == prompt.Accept ? text : null!, prompt.Placeholder ?? "answer", prompt.InitialValue ?? "");
 
-	// File and folder pickers: the path is typed into the dialog's entry.
+	// File and folder pickers: the path is typed into the dialog's entry. A picked file carries the
+	// content type of its extension, as Windows gives it.
 	public Task<FileResult?> PickAsync(PickOptions? options = null) =>
 		Ask($"pick a file: {options?.PickerTitle}", null, ["Open", "Cancel"],
-			(button, path) => button == "Open" && !string.IsNullOrWhiteSpace(path) ? new FileResult(path.Trim()) : null, "path");
+			(button, path) => button == "Open" && !string.IsNullOrWhiteSpace(path)
+				? new FileResult(path.Trim(), ContentTypes.GetValueOrDefault(Path.GetExtension(path.Trim()), "application/octet-stream"))
+				: null, "path");
+
+	static readonly Dictionary<string, string> ContentTypes = new(StringComparer.OrdinalIgnoreCase)
+	{
+		[".png"] = "image/png", [".jpg"] = "image/jpeg", [".jpeg"] = "image/jpeg", [".gif"] = "image/gif", [".bmp"] = "image/bmp",
+	};
 
 	public async Task<IEnumerable<FileResult?>> PickMultipleAsync(PickOptions? options = null) =>
 		await PickAsync(options) is { } file ? [file] : [];

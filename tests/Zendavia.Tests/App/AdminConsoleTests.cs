@@ -133,6 +133,15 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         Assert.Equal(["Lantern Week", "Spring Festival"], events.KollectionSets.Select(s => s.Name));
         Host.Execute("tap Edit #2");
         Assert.True(App.Until(() => Host.Render().Contains("[entry] entry: Spring Festival") && Host.Render().Contains("[button] Save")), Host.Render());
+        var spring = events.KollectionSets.Single(s => s.Name == "Spring Festival");
+
+        // Its banner is picked from a file and saved on its own.
+        Host.Execute("tap Spring Festival");
+        Host.Execute($"type path={Path.Combine(AppContext.BaseDirectory, "close.scale-200.png")}");
+        Host.Execute("tap Open");
+        Assert.True(App.Until(() => Host.Render().Contains("[tap] Spring Festival\n[button] Save\n[button] Cancel\n")), Host.Render());
+        Host.Execute("tap Save");
+        Assert.True(App.Until(() => spring.BannerUrl == $"kollection-sets/{spring.Id}/banner.png"), Host.Render());
 
         // Its kollections page names the set, and a kollection's games are searched on desktop too.
         Host.Execute("tap Edit Kollections #2");
@@ -158,8 +167,11 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         Assert.True(App.Until(() => Host.CurrentPage is AdminKollectionsPage), Host.Render());
         Host.Execute("back");
         Assert.True(App.Until(() => Host.CurrentPage is AdminKollectionSetsPage && Host.Render().Contains("[button] Cancel")), Host.Render());
-        Host.Execute("tap Cancel");
+        // The first Cancel is the banner's, which is still shown.
+        Host.Execute("tap Cancel #2");
         Assert.True(App.Until(() => !events.IsSwitchingPlatform && !events.Editing && Host.Render().Contains("[button] Delete")), Host.Render());
+        // The reloaded set has the saved banner.
+        Assert.Equal($"kollection-sets/{spring.Id}/banner.png", events.KollectionSets.Single(s => s.Name == "Spring Festival").BannerUrl);
         Host.Execute("tap Delete");
         Assert.True(App.Until(() => !events.IsSwitchingPlatform && !Host.Render().Contains("Spring Festival")), Host.Render());
     }
@@ -188,6 +200,25 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         Host.Execute($"tap Delete #{After("entry: Quiet strategy", "Delete")}");
         Assert.True(App.Until(() => !Host.Render().Contains("Quiet strategy")), Host.Render());
         Assert.DoesNotContain(created, kai.EnabledQueries);
+
+        // An Image query is created with a picked image, which is uploaded and listed with it.
+        Host.Execute("tap Query type");
+        Host.Execute("tap Image");
+        Assert.True(App.Until(() => Host.Render().Contains("[entry] entry: Open roads")), Host.Render());
+        Host.Execute("type Title=Harbor lights");
+        Host.Execute("type Query=Games set by the sea");
+        Host.Execute("tap Pick image");
+        Host.Execute($"type path={Path.Combine(AppContext.BaseDirectory, "close.scale-200.png")}");
+        Host.Execute("tap Open");
+        Host.Execute("tap Create");
+        Assert.True(App.Until(() => Host.Render().Contains("Harbor lights\n[check] switch: off")), Host.Render());
+        var image = kai.ImageQueries.Single(q => q.Title == "Harbor lights");
+        // Edit shows the uploaded image's name in its enabled row.
+        Host.Execute($"tap Edit #{After("Harbor lights", "Edit")}");
+        Assert.True(App.Until(() => Host.Render().Contains($"[entry] Image: kai-queries/{image.Id}.png\n[entry] Title: Harbor lights\n")), Host.Render());
+
+        Host.Execute($"tap Delete #{After("entry: Harbor lights", "Delete")}");
+        Assert.True(App.Until(() => !Host.Render().Contains("Harbor lights")), Host.Render());
     }
 
     [Fact]

@@ -261,7 +261,14 @@ public partial class AdminKollectionSetsViewModel : NavigationEnabledViewModelBa
     {
         try
         {
-            var result = await FilePicker.Default.PickAsync(new PickOptions() { PickerTitle = Strings.Common_Actions_PickImage, FileTypes = FilePickerFileType.Images });
+            var result = await FilePicker.Default.PickAsync(new PickOptions()
+            {
+                PickerTitle = Strings.Common_Actions_PickImage,
+                FileTypes = new FilePickerFileType(new Dictionary<DevicePlatform, IEnumerable<string>>
+                {
+                    { DevicePlatform.WinUI, new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" } }
+                })
+            });
             if (result is null)
                 return;
 

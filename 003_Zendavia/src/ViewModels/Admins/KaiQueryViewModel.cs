@@ -194,7 +194,10 @@ public partial class KaiQueryViewModel : ViewModelBase
             FileResult? picked = await FilePicker.PickAsync(new PickOptions
             {
                 PickerTitle = OrganizationStrings.Common_Actions_PickImage,
-                FileTypes = FilePickerFileType.Images
+                FileTypes = new FilePickerFileType(new Dictionary<DevicePlatform, IEnumerable<string>>
+                {
+                    { DevicePlatform.WinUI, new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp" } }
+                })
             });
 
             // A null result means the picker was dismissed; the previous selection is kept.

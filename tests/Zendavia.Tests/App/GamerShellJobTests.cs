@@ -1,4 +1,3 @@
-using Zendavia.Controls;
 using Zendavia.Controls.Popups;
 using Zendavia.Host;
 using Zendavia.Pages;
@@ -206,7 +205,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         SignInBen();
         // Playing Tidepool Lantern (its store page opens, as it is not installed) records its launch.
         OpenDetailsFromHome("Tidepool Lantern");
-        Assert.True(Shows("[button] Play now"), Host.Render());
+        // Play now shows at once and does nothing until the game's source and inventory entry are in.
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage { BindingContext: GameDetailsViewModel { ActiveGame: { ActiveSource: not null, InventoryGame: not null } } }), Host.Render());
         Tap("Play now");
 
         Nav("Apps");

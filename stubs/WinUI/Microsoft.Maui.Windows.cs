@@ -77,6 +77,12 @@ namespace Microsoft.Maui.Platform
 		public static nint GetWindowHandle(this Microsoft.UI.Xaml.Window platformWindow) => WinRT.Interop.WindowNative.GetWindowHandle(platformWindow);
 	}
 
+	public static class CharacterSpacingExtensions
+	{
+		/// <summary>MAUI's character spacing as WinUI's, in thousandths of an em.</summary>
+		public static int ToEm(this double pt) => Convert.ToInt32(pt * 0.0624f * 1000);
+	}
+
 	public static class WinUIColorExtensions
 	{
 		public static global::Windows.UI.Color ToWindowsColor(this Microsoft.Maui.Graphics.Color color)

@@ -16,9 +16,14 @@ namespace Microsoft.UI.Xaml.Documents
 
 	public abstract class Block : TextElement
 	{
+		public static DependencyProperty LineHeightProperty { get; } =
+			DependencyProperty.Register(nameof(LineHeight), typeof(double), typeof(Block), null);
+		public static DependencyProperty LineStackingStrategyProperty { get; } =
+			DependencyProperty.Register(nameof(LineStackingStrategy), typeof(LineStackingStrategy), typeof(Block), null);
+
 		public Thickness Margin { get; set; }
-		public double LineHeight { get; set; }
-		public LineStackingStrategy LineStackingStrategy { get; set; }
+		public double LineHeight { get => (double)GetValue(LineHeightProperty); set => SetValue(LineHeightProperty, value); }
+		public LineStackingStrategy LineStackingStrategy { get => (LineStackingStrategy)GetValue(LineStackingStrategyProperty); set => SetValue(LineStackingStrategyProperty, value); }
 	}
 
 	public abstract class Inline : TextElement { }

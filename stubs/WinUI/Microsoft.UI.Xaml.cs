@@ -63,6 +63,14 @@ namespace Microsoft.UI.Xaml
 			_values[dp] = value;
 			if (!Equals(old, value)) dp.Metadata?.PropertyChangedCallback?.Invoke(this, new DependencyPropertyChangedEventArgs());
 		}
+
+		/// <summary>Drops the local value, so the property reads its default again.</summary>
+		public void ClearValue(DependencyProperty dp)
+		{
+			var old = GetValue(dp);
+			_values.Remove(dp);
+			if (!Equals(old, dp.DefaultValue)) dp.Metadata?.PropertyChangedCallback?.Invoke(this, new DependencyPropertyChangedEventArgs());
+		}
 	}
 
 	public enum Visibility { Visible = 0, Collapsed = 1 }

@@ -55,6 +55,9 @@ public class IXAudio2MasteringVoice : IDisposable
 /// <summary>A voice that plays queued buffers in one format; with no sound device a buffer is dropped as it is submitted.</summary>
 public class IXAudio2SourceVoice : IDisposable
 {
+	/// <summary>The voice's queue and cursor; a dropped buffer is neither queued nor played.</summary>
+	public VoiceState State => new();
+
 	public void SubmitSourceBuffer(AudioBuffer buffer) { }
 
 	public void Start() { }
@@ -62,4 +65,12 @@ public class IXAudio2SourceVoice : IDisposable
 	public void Dispose()
 	{
 	}
+}
+
+/// <summary>What a source voice holds: the buffer in play, the buffers queued and the samples played since its start.</summary>
+public struct VoiceState
+{
+	public IntPtr CurrentBufferContext;
+	public uint BuffersQueued;
+	public ulong SamplesPlayed;
 }

@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Windows.Input;
 using Microsoft.Maui.Controls;
 
@@ -46,6 +47,11 @@ public class AdaptiveCollectionView : CollectionView {
         BindableProperty.Create(nameof(LoadMoreThresholdItems), typeof(int), typeof(AdaptiveCollectionView), 24);
 
     private readonly GridItemsLayout _gridLayout;
+
+    // Item count when load-more last ran; -1 when no load is pending. Any change of the items
+    // source or of its items also resets it.
+    private int _gatedAtCount = -1;
+    private INotifyCollectionChanged? _observedSource;
 
     public AdaptiveCollectionView() {
         _gridLayout = new GridItemsLayout(ItemsLayoutOrientation.Vertical) {
@@ -106,6 +112,8 @@ public class AdaptiveCollectionView : CollectionView {
         var count = GetCount();
         if (count <= 0) return;
 
+        if (_gatedAtCount >= 0 && count != _gatedAtCount) _gatedAtCount = -1;
+
         var rowH = ItemHeight + ItemSpacing;
         if (rowH <= 0) return;
 
@@ -128,11 +136,22 @@ public class AdaptiveCollectionView : CollectionView {
         // With 100 items and last index 17, 82 remain, above the default threshold of 24, so
         // nothing is loaded.
         var remaining = (count - 1) - lastVisibleIndex;
-        // This fires on every scroll event within the threshold; repeated calls are held back only
-        // by CanLoadMore and the command's CanExecute.
+        // This fires on every scroll event within the threshold; repeated calls are held back by
+        // the gate until the item count changes, by CanLoadMore and by the command's CanExecute.
         if (remaining <= LoadMoreThresholdItems)
             TryTriggerLoadMore();
     }
+
+    protected override void OnPropertyChanged(string? propertyName = null) {
+        base.OnPropertyChanged(propertyName);
+        if (propertyName != ItemsSourceProperty.PropertyName) return;
+        if (_observedSource is not null) _observedSource.CollectionChanged -= OnSourceCollectionChanged;
+        _observedSource = ItemsSource as INotifyCollectionChanged;
+        if (_observedSource is not null) _observedSource.CollectionChanged += OnSourceCollectionChanged;
+        _gatedAtCount = -1;
+    }
+
+    private void OnSourceCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) => _gatedAtCount = -1;
 
     private int GetCount() {
         // Sources that are neither IList nor ICollection report -1, which turns off load-more for
@@ -146,7 +165,9 @@ public class AdaptiveCollectionView : CollectionView {
         var cmd = LoadMoreCommand;
         if (cmd is null) return;
         if (!CanLoadMore) return;
+        if (GateLoadMoreUntilReset && _gatedAtCount >= 0) return;
         if (!cmd.CanExecute(null)) return;
+        _gatedAtCount = GetCount();
         cmd.Execute(null);
     }
 }

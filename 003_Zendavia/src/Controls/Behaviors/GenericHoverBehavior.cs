@@ -228,7 +228,7 @@ public class GenericHoverBehavior : Behavior<View>
             _associatedView.RotationY = startRotY + (endRotY - startRotY) * animationProgress;
             _associatedView.Rotation = startRotZ + (endRotZ - startRotZ) * animationProgress;
             _associatedView.Scale = startScale + (endScale - startScale) * animationProgress;
-            _associatedView.ZIndex = startZIndex;
+            _associatedView.ZIndex = targetZIndex;
         }, 0, 1));
 
         // The rate is 16 ms per tick. The total length is AnimationDuration, and the delay share

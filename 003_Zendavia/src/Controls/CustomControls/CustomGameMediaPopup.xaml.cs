@@ -365,8 +365,8 @@ public partial class CustomGameMediaPopup : ContentView
                 Grid.SetColumnSpan(control, parentGrid.ColumnDefinitions.Count);
             }
             var di = DeviceDisplay.MainDisplayInfo;
-            var width = di.Width;
-            var height = di.Height;
+            var width = di.Width / di.Density;
+            var height = di.Height / di.Density;
             control.GridWidth = width;
             control.GridHeight = height;
             control.ImageWidth = width;

@@ -56,7 +56,15 @@ public partial class ExpandableLabel : ContentView
     /// </summary>
     private static void OnTextChanged(BindableObject bindable, object oldValue, object newValue)
     {
-        ((ExpandableLabel)bindable).UpdateView();
+        var label = (ExpandableLabel)bindable;
+        if (label._heightsCalculated)
+        {
+            label._isExpanded = false;
+            label.TextContainer.HeightRequest = -1;
+        }
+        label.UpdateView();
+        if (label._heightsCalculated)
+            label.CalculateHeights(label.Width);
     }
 
     private void UpdateView()
@@ -85,6 +93,8 @@ public partial class ExpandableLabel : ContentView
             DataLabel.Text = Text?.Length > MaxLength
                 ? Text.Substring(0, MaxLength) + "..."
                 : Text;
+        if (_heightsCalculated)
+            TextContainer.HeightRequest = _isExpanded ? _expandedHeight : _collapsedHeight;
         #endregion
 
         // action du bouton toggle

@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Windows.Input;
 using Zendavia.Shared.Dtos.v1.Gamers.Mods;
 using Microsoft.Maui.Controls.Shapes;
@@ -81,7 +82,16 @@ public partial class ModDetailsMediaControl
     private static void OnSourceChanged(BindableObject bindable, object oldValue, object newValue)
     {
         var control = (ModDetailsMediaControl)bindable;
+        if (oldValue is ObservableCollection<GameModeScreenshotDto> oldCollection)
+            oldCollection.CollectionChanged -= control.Source_CollectionChanged;
+        if (newValue is ObservableCollection<GameModeScreenshotDto> newCollection)
+            newCollection.CollectionChanged += control.Source_CollectionChanged;
         control.BuildSource();
+    }
+
+    private void Source_CollectionChanged(object? sender, NotifyCollectionChangedEventArgs e)
+    {
+        BuildSource();
     }
 
     private void ModDetailsMediaControl_SizeChanged(object sender, EventArgs e)
@@ -91,9 +101,16 @@ public partial class ModDetailsMediaControl
 
     private void BuildSource()
     {
-        // An empty or missing source leaves the old dots and carets as they were; nothing is
-        // cleared here.
-        if (Source == null || Source.Count == 0) return;
+        // An empty or missing source clears the old dots and hides the dots and carets.
+        if (Source == null || Source.Count == 0)
+        {
+            DotStack.Children.Clear();
+            _rectangles.Clear();
+            CarretStack.IsVisible = false;
+            DotStack.IsVisible = false;
+            CurrentIndex = 0;
+            return;
+        }
 
         var totalItems = Source.Count;
         // Rounds up so a partial last page still counts: 7 screenshots at 3 per page give ceil(7 /

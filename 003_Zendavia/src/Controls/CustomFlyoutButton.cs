@@ -87,6 +87,9 @@ namespace Zendavia.Controls
             // this handler runs.
             ToolTipProperties.SetText(control.ContentGrid, control.Item.Title);
 
+            // The layout is rebuilt from scratch for each new item.
+            control.ContentGrid.Children.Clear();
+
             // An exact, case-sensitive match selects the icon layout. Any other title, including
             // "home", gets the text layout.
             if (newItem.Title == "Home")
@@ -205,7 +208,7 @@ namespace Zendavia.Controls
                 ButtonUnderline.Margin = new Thickness(0, 0, 0, 0);
                 ButtonUnderline = new Path()
                 {
-                    Stroke = Colors.Transparent,
+                    Stroke = PrimaryColor,
                     StrokeThickness = 2,
                     HorizontalOptions = LayoutOptions.Center,
                     VerticalOptions = LayoutOptions.Start,

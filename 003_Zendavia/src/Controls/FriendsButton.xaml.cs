@@ -12,6 +12,7 @@ public partial class FriendsButton : Grid
     public FriendsButton()
     {
         InitializeComponent();
+        Loaded += OnLoaded;
         Unloaded += OnUnloaded;
     }
 
@@ -28,6 +29,15 @@ public partial class FriendsButton : Grid
             // Services come from the handler's context, which exists only once a handler is
             // attached.
             _viewModel = Handler.MauiContext!.Services.GetRequiredService<FriendsButtonViewModel>();
+            BindingContext = _viewModel;
+        }
+    }
+
+    private void OnLoaded(object? sender, EventArgs e)
+    {
+        if (_viewModel == null && Handler?.MauiContext != null)
+        {
+            _viewModel = Handler.MauiContext.Services.GetRequiredService<FriendsButtonViewModel>();
             BindingContext = _viewModel;
         }
     }

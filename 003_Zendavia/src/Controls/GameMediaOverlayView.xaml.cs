@@ -458,9 +458,12 @@ public partial class GameMediaOverlayView : ContentView, IDisposable
 
         MediaVideo.StateChanged -= MediaVideo_StateChanged;
 
-        // Waits synchronously for the stop so the gate is not disposed while still held.
-        try { StopAsync().GetAwaiter().GetResult(); } catch { }
-        _animGate.Dispose();
-        _cts?.Dispose();
+        // Disposes the gate only after the stop has finished, so it is not disposed while still held.
+        // The stop is not waited on here, because it needs the UI thread that may be calling this.
+        _ = StopAsync().ContinueWith(_ =>
+        {
+            _animGate.Dispose();
+            _cts?.Dispose();
+        }, TaskScheduler.Default);
     }
 }

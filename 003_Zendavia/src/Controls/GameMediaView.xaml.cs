@@ -102,6 +102,7 @@ public partial class GameMediaView : ContentView
     }
 
     private readonly object _sessionLock = new();
+    private readonly SemaphoreSlim _sessionGate = new(1, 1);
 
     private IMediaPlaybackService? _mediaPlaybackService;
     private CancellationTokenSource? _hoverDelayCts;
@@ -389,19 +390,30 @@ public partial class GameMediaView : ContentView
     private async Task ReplaceSessionAsync(Func<CancellationToken, Task>? run)
     {
         PlaybackSession? previous;
-        lock (_sessionLock)
+        // The gate serialises replacements so the old session is fully disposed before the new
+        // one starts.
+        await _sessionGate.WaitAsync();
+        try
         {
-            // Swap the session under the lock but dispose the old one outside it, because disposal
-            // awaits the service stop and the playback task, which must not happen while holding a
-            // lock.
-            previous = _session;
-            _session = run is null ? null : new PlaybackSession(this);
+            lock (_sessionLock)
+            {
+                // Swap the session under the lock but dispose the old one outside it, because disposal
+                // awaits the service stop and the playback task, which must not happen while holding a
+                // lock.
+                previous = _session;
+                _session = run is null ? null : new PlaybackSession(this);
+            }
+
+            if (previous is not null)
+                await previous.DisposeAsync();
+
             if (run is not null)
                 _session!.Start(run);
         }
-
-        if (previous is not null)
-            await previous.DisposeAsync();
+        finally
+        {
+            _sessionGate.Release();
+        }
     }
 
     private Task StopSessionAsync() => ReplaceSessionAsync(null);

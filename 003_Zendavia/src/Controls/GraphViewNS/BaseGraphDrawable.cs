@@ -210,8 +210,8 @@ public abstract class BaseGraphDrawable<T> : IGraphDrawable
 
         minValue = newValues.First();
         maxValue = newValues.Last();
-        // The range is the unrounded data span, not the span between the outer ticks.
-        valueRange = newMaxValue - newMinValue;
+        // The range is the span between the outer ticks, so values line up with the axis labels.
+        valueRange = maxValue - minValue;
 
         drawConfig = null;
 

@@ -135,10 +135,15 @@ public class GrayscaleImage : Image
         {
             control.originalSource = null;
             control.grayscaleSource = null;
+            control.SetSourceVariant();
             return;
         }
 
         var bitmap = await LoadBitmapAsync(imageSource);
+        if (!ReferenceEquals(control.Source, imageSource))
+        {
+            return;
+        }
         control.EncodeImageSources(bitmap);
         control.SetSourceVariant();
     }

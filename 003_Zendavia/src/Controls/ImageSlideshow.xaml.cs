@@ -152,7 +152,7 @@ public partial class ImageSlideshow : ContentView, IMediaPlayerView
     private void Reset()
     {
         _currIndex = 0;
-        XamlBackgroundImage.Source = Sources.FirstOrDefault();
+        XamlBackgroundImage.Source = Sources?.FirstOrDefault();
         XamlForegroundImage.Opacity = 0;
     }
 

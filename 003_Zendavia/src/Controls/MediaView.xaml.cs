@@ -393,8 +393,9 @@ public partial class MediaView : ContentView
 
         if (Videos?.Count > 0)
         {
-            // Keeps a video already chosen; only picks the first one when none is active.
-            ActiveVideo ??= Videos.First().Medium;
+            // Keeps a video already chosen from this list; otherwise picks the first one.
+            if (ActiveVideo == null || !Videos.Any(v => v.Medium == ActiveVideo))
+                ActiveVideo = Videos.First().Medium;
             
             // The service is only resolved once a handler exists, so a Play before
             // OnHandlerChanged selects the video but does not start it.

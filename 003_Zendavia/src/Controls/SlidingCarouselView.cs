@@ -942,6 +942,9 @@ public class SlidingCarouselView : ContentView
 
         StartIndex = NormalizeStartIndex(StartIndex);
 
+        // The header is rebuilt because nav buttons depend on the item count.
+        RebuildHeader();
+
         // A selected item that is gone is cleared without moving the viewport.
         if (SelectedItem is not null && !_items.Contains(SelectedItem))
         {
@@ -1048,7 +1051,7 @@ public class SlidingCarouselView : ContentView
         if (HeaderOnly)
             return;
 
-        if (FooterTemplate != null)
+        if (ShowFooter && FooterTemplate != null)
         {
             var content = FooterTemplate.CreateContent() as View;
             if (content == null)
@@ -1058,6 +1061,10 @@ public class SlidingCarouselView : ContentView
             // item's.
             content.BindingContext = BindingContext;
             _footerHost.Content = content;
+        }
+        else
+        {
+            _footerHost.Content = null;
         }
     }
 

@@ -38,6 +38,7 @@ public class TintableImage : Image
     }
 
     private string? _defaultSource;
+    private string? _tintedSource;
     /// <summary>
     /// Does nothing without a store, a source, or with caching off; only file sources are tinted.
     /// </summary>
@@ -56,8 +57,9 @@ public class TintableImage : Image
         
         if (Source is FileImageSource fileImageSource)
         {
-            // First time init
-            _defaultSource ??= fileImageSource.File;
+            // Remember the untinted source whenever a new one is set
+            if (fileImageSource.File != _tintedSource)
+                _defaultSource = fileImageSource.File;
             
             //! Create Tinted Source
             if (_staticImageStore.IsAlreadyCachedTintedImagePath(fileImageSource.File, EffectiveTintColor))
@@ -66,6 +68,7 @@ public class TintableImage : Image
             var tintedSource = await _staticImageStore.GetTintedImagePathAsync(_defaultSource, EffectiveTintColor);
             
             var tintedImageSource = tintedSource;
+            _tintedSource = tintedImageSource;
             // The await may resume off the UI thread, so the new source is set on the main thread.
             MainThread.BeginInvokeOnMainThread(() =>
             {

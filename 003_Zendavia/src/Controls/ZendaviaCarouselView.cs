@@ -61,7 +61,7 @@ BindableProperty.Create(
 
 		scrollView = new ScrollView
 		{
-			Orientation = ScrollOrientation.Horizontal,
+			Orientation = ScrollOrientation.Vertical,
 			HorizontalScrollBarVisibility = ScrollBarVisibility.Never,
 			VerticalScrollBarVisibility = ScrollBarVisibility.Never,
 			WidthRequest = 1260,

@@ -70,6 +70,10 @@ public class ExperimentalSelectableLabelHandler : ViewHandler<ILabel, RichTextBl
         {
             Inlines = { new Run { Text = label.Text ?? string.Empty } }
         });
+        MapTextColor(handler, label);
+        MapCharacterSpacing(handler, label);
+        MapTextDecorations(handler, label);
+        MapLineHeight(handler, label);
     }
 
     public static void MapTextColor(IExperimentalSelectableLabelHandler handler, ILabel label)
@@ -98,7 +102,7 @@ public class ExperimentalSelectableLabelHandler : ViewHandler<ILabel, RichTextBl
         var spacing = label.CharacterSpacing;
         foreach (var para in pv.Blocks.OfType<Paragraph>())
             foreach (var run in para.Inlines.OfType<Run>())
-                run.CharacterSpacing = (int)(spacing * 1000);
+                run.CharacterSpacing = spacing.ToEm();
     }
 
     public static void MapFont(IExperimentalSelectableLabelHandler handler, ILabel label)
@@ -154,7 +158,13 @@ public class ExperimentalSelectableLabelHandler : ViewHandler<ILabel, RichTextBl
         {
             // BlockLineHeight makes every line take exactly this height whatever its font size.
             // Without it, WinUI may grow lines to fit their content.
-            para.LineHeight = label.LineHeight;
+            if (label.LineHeight < 0)
+            {
+                para.ClearValue(Block.LineHeightProperty);
+                para.ClearValue(Block.LineStackingStrategyProperty);
+                continue;
+            }
+            para.LineHeight = label.LineHeight * pv.FontSize;
             para.LineStackingStrategy = LineStackingStrategy.BlockLineHeight;
         }
     }

@@ -6,12 +6,11 @@ namespace Zendavia.Models.Accounts;
 public partial class ProductUserTag : ZendaviaPresentationObject
 {
     /// <summary>
-    /// Both ids have only getters and no constructor sets them, so they keep their default value of
-    /// zero.
+    /// Both ids are assigned when the tag is created or deserialized from backend data.
     /// </summary>
-    public long Id { get; }
+    public long Id { get; set; }
 
-    public long ProductId { get; }
+    public long ProductId { get; set; }
 
     [ObservableProperty] private bool wishlisted;
 

@@ -150,19 +150,19 @@ public partial class AdminKollectionSet : ZendaviaPresentationObject
     }
     
     /// <summary>
-    /// Only the RGB part is shown as text, so alpha is dropped; a transparent colour displays as
-    /// "#000000", and reparsing that text yields opaque black.
+    /// Only the RGB part is shown as text for opaque colours; other colours show all eight ARGB
+    /// digits, so reparsing that text keeps the alpha.
     /// </summary>
     partial void OnBackgroundColorArgbChanged(int value)
     {
         var rgb = value & 0x00FFFFFF;
-        BackgroundColorArgbAsString = $"#{rgb:X6}";
+        BackgroundColorArgbAsString = ((uint)value >> 24) == 0xFF ? $"#{rgb:X6}" : $"#{value:X8}";
     }
     
     partial void OnBannerColorArgbChanged(int value)
     {
         var rgb = value & 0x00FFFFFF;
-        BannerColorArgbAsString = $"#{rgb:X6}";
+        BannerColorArgbAsString = ((uint)value >> 24) == 0xFF ? $"#{rgb:X6}" : $"#{value:X8}";
     }
     
     partial void OnBackgroundColorArgbAsStringChanged(string? value)

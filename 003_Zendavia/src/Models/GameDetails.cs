@@ -43,7 +43,7 @@ public partial class GameDetails : ZendaviaPresentationObject, INavigableGame
     [JsonIgnore]
     public bool HasIcon => !string.IsNullOrEmpty(Icon);
 
-    [ObservableProperty, NotifyPropertyChangedFor(nameof(ManySources))]
+    [ObservableProperty, NotifyPropertyChangedFor(nameof(ManySources)), NotifyPropertyChangedFor(nameof(HasSources))]
     public partial ObservableCollection<InventoryGameSource> Sources { get; set; } = [];
 
     /// <summary>

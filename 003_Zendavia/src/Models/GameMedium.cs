@@ -8,7 +8,7 @@ public partial class GameMedium : ZendaviaPresentationObject
 {
     [ObservableProperty] private long id;
     [ObservableProperty] private Guid guidId;
-    [ObservableProperty] private string medium;
+    [ObservableProperty] [NotifyPropertyChangedFor(nameof(ImageMedium), nameof(VideoMedium))] private string medium;
     [ObservableProperty] private string videoThumbnail;
     /// <summary>
     /// Selection and upload-tile state stay out of JSON.

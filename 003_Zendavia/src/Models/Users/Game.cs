@@ -97,6 +97,7 @@ namespace Zendavia.Models.Users
         [NotifyPropertyChangedFor(nameof(Owned))]
         [NotifyPropertyChangedFor(nameof(Installed))]
         [NotifyPropertyChangedFor(nameof(AddToCartable))]
+        [NotifyPropertyChangedFor(nameof(AddToWishlistable))]
         [JsonIgnore]
         [ObservableProperty]
         private OwnershipStage currentOwnershipStage;

@@ -149,6 +149,14 @@ public class PageBase : ContentPage
                     GetType().Name,
                     _pageReadyTimeout.TotalSeconds
                 );
+                _ = ready.ContinueWith(
+                    t => _viewModel.PageLogger.LogError(t.Exception, "{Page} initialization failed", GetType().Name),
+                    TaskContinuationOptions.OnlyOnFaulted
+                );
+            }
+            else
+            {
+                await ready;
             }
         }
         catch (Exception ex)

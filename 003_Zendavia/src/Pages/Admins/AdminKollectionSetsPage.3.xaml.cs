@@ -199,10 +199,10 @@ public partial class AdminKollectionSetsPage : CoreContentPage
             }
             else
             {
-                // An existing request keeps its page index, so a new query may start beyond page 0
-                // and append to old results.
+                // A search starts again at page 0, so its results replace the old ones.
                 AdminKollectionSetsRequest.Current ??= new AdminKollectionSetsRequestState();
                 AdminKollectionSetsRequest.Current.Query = this.SearchEntry.Text;
+                AdminKollectionSetsRequest.Current.PageIndex = 0;
             }
 
             await FetchKollectionSetsAsync();
@@ -506,6 +506,7 @@ public partial class AdminKollectionSetsPage : CoreContentPage
     {
         if (pendingChange.NewItem == null)
         {
+            pendingChange.Status = PendingChangeStatus.Sent;
             return;
         }
 

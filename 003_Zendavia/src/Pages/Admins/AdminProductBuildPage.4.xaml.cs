@@ -53,7 +53,6 @@ public partial class AdminProductBuildPage : CoreContentPage
 	private async Task OnLoaded(object? sender, ContentLoadedEventArgs? args)
 	{
 		await ((AdminProductBuildViewModel)BindingContext).LoadByIdAsync(BuildId);
-		BindingContext = null;
 	}
 
 	private   void OnTooltipPopup(object? sender, EventArgs args)

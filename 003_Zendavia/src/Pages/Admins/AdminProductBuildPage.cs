@@ -30,8 +30,12 @@ public partial class AdminProductBuildPage : Zendavia.Controls.Layout.CoreConten
             {
                 async void Search()
                 {
+                    try
+                    {
                     await Connect.Client.GetKreatorAsync(async a =>
                     {
+                        try
+                        {
                         if (a.Result != null)
                         {
                             GetFiles.KreatorAttachment att = (GetFiles.KreatorAttachment)a.Result;
@@ -73,7 +77,19 @@ public partial class AdminProductBuildPage : Zendavia.Controls.Layout.CoreConten
                                 MainPage.ShowPopup($"An error has occurred while fetching this product: {a.Message} -- Please contact support if the problem persist.");
                             }
                         }
+                        }
+                        catch (Exception ex)
+                        {
+                            LormeDor.Diagnostics.Logger.Log("AdminProductBuildPage.StartProductBuild", ex);
+                            MainPage.ShowPopup("StartProductBuild: " + ex.Message, 20000);
+                        }
                     }, ProductId);
+                    }
+                    catch (Exception ex)
+                    {
+                        LormeDor.Diagnostics.Logger.Log("AdminProductBuildPage.StartProductBuild", ex);
+                        MainPage.ShowPopup("StartProductBuild: " + ex.Message, 20000);
+                    }
                 }
 
                 // The link popup is closed first, and the lookup runs only after that close

@@ -7,15 +7,15 @@ namespace Zendavia.Pages.Admins;
 public partial class AdminVersioningPage : CoreContentPage
 {
     /// <summary>
-    /// Created once and shared across all rows, since the lambda reads only its argument; typed
+    /// Created fresh for each row, since a binding instance serves a single target; typed
     /// binding avoids reflection lookups.
     /// </summary>
-    private static readonly BindingBase ExternalSourceNameBinding =
+    private static BindingBase ExternalSourceNameBinding =>
         Binding.Create(static (AdminExternalGameSource source) => source.SourceName);
 
     /// <summary>
     /// Binds the preformatted string, so date formatting is decided by the model, not here.
     /// </summary>
-    private static readonly BindingBase ExternalSourceCreatedDateBinding =
+    private static BindingBase ExternalSourceCreatedDateBinding =>
         Binding.Create(static (AdminExternalGameSource source) => source.CreatedDateString);
 }

@@ -141,6 +141,11 @@ public partial class KollectionListsPage : CoreContentPage
 					KreatorUid = nextItem.KreatorUid,
 					CreatedAt = nextItem.CreatedAt,
 					LastModified = nextItem.LastModified,
+					SortOrder = nextItem.SortOrder,
+					GameCount = nextItem.GameCount,
+					Variants = nextItem.Variants,
+					VariantString = nextItem.VariantString,
+					Trending = nextItem.Trending,
 				}
 				: nextItem;
 		}

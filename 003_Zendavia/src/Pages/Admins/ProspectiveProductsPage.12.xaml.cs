@@ -61,6 +61,14 @@ public partial class ProspectiveProductsPage : CoreContentPage
         InitializeComponent();
         Commands = new Zendavia.Commands.Admins.ProspectiveProductsPageCommands(this, service);
         this.healthThresholdOptions = BuildHealthThresholdOptions();
+        // Create FeatureVM for FeatureDataGrid (main data table)
+        this.FeatureVMList = new CoreFeatureVMList(
+           onDelete: this.Commands.Delete,
+           onSearch: (s) =>
+           {
+               this.SearchTerm = s;
+           }
+        );
         this.BindingContext = new
         {
             BackCommand = this.Commands.Back,
@@ -82,17 +90,9 @@ public partial class ProspectiveProductsPage : CoreContentPage
             SelectSourceCommand = this.Commands.SelectSource,
             RequestDeleteSourceCommand = this.Commands.RequestDeleteSource,
             CancelDeleteSourceCommand = this.Commands.CancelDeleteSource,
-            CancelOutcomeEditCommand = this.Commands.CancelOutcomeEdit
+            CancelOutcomeEditCommand = this.Commands.CancelOutcomeEdit,
+            FeatureVMList = this.FeatureVMList
         };
-        // Create FeatureVM for FeatureDataGrid (main data table)
-        this.FeatureVMList = new CoreFeatureVMList(
-           onDelete: this.Commands.Delete,
-           onSearch: (s) =>
-           {
-               this.SearchTerm = s;
-           }
-        );
-        this.BindingContext = this.FeatureVMList;
         // Data is loaded on Loaded rather than in the constructor, so the named XAML elements and
         // Commands exist before RefreshAsync runs.
         this.Loaded += async (_, __) => await RefreshAsync();

@@ -55,6 +55,7 @@ using Zendavia.Models.Search;
 public partial class AISearchPage : CoreContentPage, IPageWithInformation
 {
 	List<KaiQuery> Searches { get; set; } = [];
+	private List<KaiQuery> _liveResults = [];
 	
 	// Track which baggrund spawns are still active (for cleanup on tab switch)
 	private readonly Dictionary<int, FloatingBaggrundControl> _activeBaggrunde = new();
@@ -79,6 +80,7 @@ public partial class AISearchPage : CoreContentPage, IPageWithInformation
 			{
 				// Replaces the whole list, so any earlier live results are discarded.
 				Searches= message.NewSearch.Searches.ToList();
+				_liveResults = [];
 				
 				
 
@@ -124,6 +126,7 @@ public partial class AISearchPage : CoreContentPage, IPageWithInformation
 		{
 			// Replace the current Searches with new smartbar results
 			Searches = msg.Results.ToList();
+			_liveResults = Searches.ToList();
 			
 			// Update the display
 			if (CollectionOfSearches.IsVisible)
@@ -449,7 +452,7 @@ public partial class AISearchPage : CoreContentPage, IPageWithInformation
 	private void UpdatePersonalSearch(PersonalSearch newSearch)
 	{
 		// Remove any temporary live results
-		Searches.RemoveAll(x => x is KaiQuery);
+		Searches.RemoveAll(x => _liveResults.Contains(x));
 		
 		// Add the new personal search at the beginning
 		var personalList = new List<Kreator> { newSearch };
@@ -472,7 +475,7 @@ public partial class AISearchPage : CoreContentPage, IPageWithInformation
 		if (!string.IsNullOrWhiteSpace(searchText))
 		{
 			// Remove only live results, keep clutter gamers
-			Searches.RemoveAll(x => x is KaiQuery);
+			Searches.RemoveAll(x => _liveResults.Contains(x));
 			
 			// Update the display without clearing smartcards
 			if (CollectionOfSearches.IsVisible)

@@ -84,8 +84,18 @@ public partial class HomePage : CoreContentPage, IPageWithInformation
         );
     }
 
+    private ObservableCollection<KaiQuery> _recentQueries;
+
     [Bindable(true)]
-    public ObservableCollection<KaiQuery> RecentQueries { get; set; }
+    public ObservableCollection<KaiQuery> RecentQueries
+    {
+        get => _recentQueries;
+        set
+        {
+            _recentQueries = value;
+            OnPropertyChanged();
+        }
+    }
 
     public ICommand DoSearchCommand { get; set; }
 

@@ -62,7 +62,7 @@ public partial class NewAccountRoleIntegrationPage
         switch (args.Payload)
         {
             case "integration-success":
-                MainThread.BeginInvokeOnMainThread(() => _viewModel.IntegrationFailure());
+                MainThread.BeginInvokeOnMainThread(() => _viewModel.IntegrationSuccess());
                 break;
             case "integration-failure":
                 MainThread.BeginInvokeOnMainThread(() => _viewModel.IntegrationFailure());

@@ -14,18 +14,18 @@ namespace Refit.Implementation {
                 string ____path;
                 if (!______useDefaultUrlFormatting)
                 {
-                    // The tuple (28, 43) is the character range of "{solrelioSkinId}" within the
-                    // template. "/account-roles/solrelio-skin/" is 28 characters long, and the
-                    // placeholder is 15, so it ends at 43. Editing the template means recomputing
+                    // The tuple (29, 45) is the character range of "{solrelioSkinId}" within the
+                    // template. "/account-roles/solrelio-skin/" is 29 characters long, and the
+                    // placeholder is 16, so it ends at 45. Editing the template means recomputing
                     // both numbers.
-                    var ____solrelioSkinId_segment = (new global::System.ValueTuple<int, int>(28, 43), global::Refit.GeneratedRequestRunner.FormatUrlParameter(____settings, solrelioSkinId, global::Refit.GeneratedParameterAttributeProvider.Empty, typeof(long)));
+                    var ____solrelioSkinId_segment = (new global::System.ValueTuple<int, int>(29, 45), global::Refit.GeneratedRequestRunner.FormatUrlParameter(____settings, solrelioSkinId, global::Refit.GeneratedParameterAttributeProvider.Empty, typeof(long)));
                     ____path = global::Refit.GeneratedRequestRunner.BuildRequestPath("/account-roles/solrelio-skin/{solrelioSkinId}", ____settings.AllowUnmatchedRouteParameters, new global::System.ReadOnlySpan<(global::System.ValueTuple<int, int>, string)>(in ____solrelioSkinId_segment));
                 }
                 else
                 {
                     // The generic overload takes the long directly, so the default path avoids
                     // allocating a segment span.
-                    ____path = global::Refit.GeneratedRequestRunner.BuildRequestPath<long>("/account-roles/solrelio-skin/{solrelioSkinId}", ____settings.AllowUnmatchedRouteParameters, new global::System.ValueTuple<int, int>(28, 43), solrelioSkinId);
+                    ____path = global::Refit.GeneratedRequestRunner.BuildRequestPath<long>("/account-roles/solrelio-skin/{solrelioSkinId}", ____settings.AllowUnmatchedRouteParameters, new global::System.ValueTuple<int, int>(29, 45), solrelioSkinId);
                 }
                 var ____queryBuilder = new global::Refit.GeneratedQueryStringBuilder(____path, false);
                 // A null request adds no query keys at all, and the POST goes out with the bare

@@ -188,10 +188,10 @@ namespace Refit.Implementation
             {
                 var ______settings = _settings;
                 var ______useDefaultUrlParameterFormatting = global::Refit.Implementation.GeneratedRequestRunner.UsesDefaultUrlParameterFormatting(______settings);
-                // The span (29, 42) covers "{productName}" in
-                // "/admins/products/games/zendavia/{productName}", and 42 - 29 = 13 is the
+                // The span (32, 45) covers "{productName}" in
+                // "/admins/products/games/zendavia/{productName}", and 45 - 32 = 13 is the
                 // placeholder's length. The offsets are tied to the exact template text.
-                var ______queryBuilder = new global::Refit.Implementation.GeneratedQueryStringBuilder(global::Refit.Implementation.GeneratedRequestRunner.BuildRequestPath("/admins/products/games/zendavia/{productName}", ______settings.AllowUnmatchedRouteParameters, new global::System.ReadOnlySpan<(global::System.ValueTuple<int, int> Location, string Value)>(new (global::System.ValueTuple<int, int> Location, string Value)[] { (new global::System.ValueTuple<int, int>(29, 42), ______useDefaultUrlParameterFormatting ? productName : global::Refit.Implementation.GeneratedRequestRunner.FormatUrlParameter(______settings, productName, global::Refit.Implementation.GeneratedParameterAttributeProvider.Empty, typeof(string))) })), false);
+                var ______queryBuilder = new global::Refit.Implementation.GeneratedQueryStringBuilder(global::Refit.Implementation.GeneratedRequestRunner.BuildRequestPath("/admins/products/games/zendavia/{productName}", ______settings.AllowUnmatchedRouteParameters, new global::System.ReadOnlySpan<(global::System.ValueTuple<int, int> Location, string Value)>(new (global::System.ValueTuple<int, int> Location, string Value)[] { (new global::System.ValueTuple<int, int>(32, 45), ______useDefaultUrlParameterFormatting ? productName : global::Refit.Implementation.GeneratedRequestRunner.FormatUrlParameter(______settings, productName, global::Refit.Implementation.GeneratedParameterAttributeProvider.Empty, typeof(string))) })), false);
                 if ((object)paginationQuery != null)
                 {
                     var pageNumber = paginationQuery.PageNumber;

@@ -47,11 +47,11 @@ internal static partial class GeneratedLormeDor
         /// <inheritdoc />
         public global::System.Threading.Tasks.Task<global::Refit.ApiResponse<global::Zendavia.Shared.Dtos.v1.SolrelioSkinDto>> Update(long id, global::Zendavia.Shared.Dtos.v1.Admins.UpdateSolrelioSkinDto dto)
         {
- // "{id}" spans 22 to 26 here. The alternate branch routes the value through the configured URL
+ // "{id}" spans 23 to 27 here. The alternate branch routes the value through the configured URL
  // parameter formatter as a long with no attributes, so custom formatters see the declared type.
  var ____path =  GeneratedRequestRunner.UsesDefaultUrlParameterFormatting(_settings)
-    ? GeneratedRequestRunner.BuildRequestPath<long>("/admins/solrelio-skins/{id}", _settings.AllowUnmatchedRouteParameters, (22, 26), id)
-    : GeneratedRequestRunner.BuildRequestPath("/admins/solrelio-skins/{id}", _settings.AllowUnmatchedRouteParameters, [((22, 26), GeneratedRequestRunner.FormatUrlParameter(_settings, id,  GeneratedParameterAttributeProvider.Empty, typeof(long)))]);
+    ? GeneratedRequestRunner.BuildRequestPath<long>("/admins/solrelio-skins/{id}", _settings.AllowUnmatchedRouteParameters, (23, 27), id)
+    : GeneratedRequestRunner.BuildRequestPath("/admins/solrelio-skins/{id}", _settings.AllowUnmatchedRouteParameters, [((23, 27), GeneratedRequestRunner.FormatUrlParameter(_settings, id,  GeneratedParameterAttributeProvider.Empty, typeof(long)))]);
             var ____request = new global::System.Net.Http.HttpRequestMessage(global::System.Net.Http.HttpMethod.Put, GeneratedRequestRunner.BuildRelativeUri(Client, ____path, _settings.UrlResolution));
             ____request.Content = GeneratedRequestRunner.CreateBodyContent(_settings, dto, global::Refit.BodySerializationMethod.Default, !_settings.Buffered);
             ____request.Content = GeneratedRequestRunner.CompressBodyContent(____request.Content, _settings, default(global::Refit.RequestCompression), global::System.IO.Compression.CompressionLevel.Optimal);

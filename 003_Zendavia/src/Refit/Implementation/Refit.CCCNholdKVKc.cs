@@ -461,9 +461,9 @@ namespace Refit.Implementation
                 string _urlPath;
                 if (!_urlUsesDefaultFormatting)
                 {
-                    // "/admins/solrelio-skins/" is 22 characters and "{id}" is 4, so the segment
-                    // replaces characters 22 to 26.
-                    var _urlSegment = ((22, 26), global::Refit.GeneratedRequestRunner.FormatUrlParameter(_settings, id, global::Refit.GeneratedParameterAttributeProvider.Empty, typeof(long)));
+                    // "/admins/solrelio-skins/" is 23 characters and "{id}" is 4, so the segment
+                    // replaces characters 23 to 27.
+                    var _urlSegment = ((23, 27), global::Refit.GeneratedRequestRunner.FormatUrlParameter(_settings, id, global::Refit.GeneratedParameterAttributeProvider.Empty, typeof(long)));
                     _urlPath = global::Refit.GeneratedRequestRunner.BuildRequestPath(
                         "/admins/solrelio-skins/{id}",
                         _settings.AllowUnmatchedRouteParameters,
@@ -474,7 +474,7 @@ namespace Refit.Implementation
                     _urlPath = global::Refit.GeneratedRequestRunner.BuildRequestPath<long>(
                         "/admins/solrelio-skins/{id}",
                         _settings.AllowUnmatchedRouteParameters,
-                        (22, 26),
+                        (23, 27),
                         id);
                 }
                 var __request = new global::System.Net.Http.HttpRequestMessage(

@@ -74,8 +74,8 @@ public static partial class BattleNetAgentLogReader
         {
             return null;
         }
-        // The log writes four fraction digits, which are added here as whole milliseconds.
-        var time = second.AddMilliseconds(int.Parse(match.Groups["ms"].Value, CultureInfo.InvariantCulture));
+        // The log writes four fraction digits, which are added here as ten-thousandths of a second.
+        var time = second.AddTicks(int.Parse(match.Groups["ms"].Value, CultureInfo.InvariantCulture) * (TimeSpan.TicksPerSecond / 10000));
         try
         {
             using var json = JsonDocument.Parse(match.Groups["json"].Value);

@@ -149,6 +149,29 @@ public class AnalyticsService : IAnalyticsService, IDisposable, IRecipient<Navig
         }
         finally
         {
+            // Take whatever is still queued so no event or flush request is left behind
+            while (_eventChannel.Reader.TryRead(out var pending))
+            {
+                if (pending is EventMessage { EventDto: var pendingDto })
+                {
+                    batch.Add(pendingDto);
+                    if (batch.Count >= ANALYTICS_BATCH_SIZE)
+                    {
+                        await SendEventBatchInternal(batch);
+                        batch.Clear();
+                    }
+                }
+                else if (pending is FlushMessage(var pendingFlush))
+                {
+                    if (batch.Count > 0)
+                    {
+                        await SendEventBatchInternal(batch);
+                        batch.Clear();
+                    }
+                    pendingFlush.TrySetResult(true);
+                }
+            }
+
             // Final flush on both normal completion and cancellation
             if (batch.Count > 0)
                 await SendEventBatchInternal(batch);
@@ -193,12 +216,12 @@ public class AnalyticsService : IAnalyticsService, IDisposable, IRecipient<Navig
 
         _messenger.UnregisterAll(this);
 
+        // Completing the writer makes later TryWrite calls fail, so queued flushes and events
+        // after disposal are ignored.
+        _eventChannel.Writer.TryComplete();
         // Signal shutdown; ProcessQueueAsync's finally block handles the
         // final flush and calls Dispose() again, which then returns early.
         _cts.Cancel();
         _cts.Dispose();
-        // Completing the writer makes later TryWrite calls fail, so queued flushes and events
-        // after disposal are ignored.
-        _eventChannel.Writer.TryComplete();
     }
 }

@@ -13,6 +13,7 @@ namespace Zendavia.Services.Audio
     {
         private readonly AudioBuffer _buffer;
         private readonly WaveFormat _format;
+        private readonly List<IXAudio2SourceVoice> _activeVoices = new();
 
         public SoundEffect(string rawResourceFileName, WaveFormatExtensible? format = null!)
         {
@@ -34,12 +35,22 @@ namespace Zendavia.Services.Audio
         public void Play(IAudioManager audioManager)
         {
             // Audio may be unavailable; without a source voice the call is silently skipped.
-            using var sourceVoice = audioManager.Audio?.CreateSourceVoice(_format);
+            // Voices whose buffer has finished playing are released before a new one starts.
+            _activeVoices.RemoveAll(voice =>
+            {
+                if (voice.State.BuffersQueued > 0)
+                    return false;
+                voice.Dispose();
+                return true;
+            });
+
+            var sourceVoice = audioManager.Audio?.CreateSourceVoice(_format);
             if (sourceVoice is null)
                 return;
 
             sourceVoice.SubmitSourceBuffer(_buffer);
             sourceVoice.Start();
+            _activeVoices.Add(sourceVoice);
         }
     }
 }

@@ -42,8 +42,8 @@ public sealed class FileOpenerService : IFileOpenerService
                 UseShellExecute = true,
             });
 
-            // A null process still means nothing was started, so this reports false.
-            return Task.FromResult(process is not null);
+            // A null process can mean a running program took the path; failures throw instead.
+            return Task.FromResult(true);
         }
         catch (Exception ex)
         {

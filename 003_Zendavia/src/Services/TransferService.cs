@@ -208,6 +208,12 @@ public class TransferService : ITransferService, IDisposable
     {
         try
         {
+            if (!Transfers.Uploads.Contains(upload))
+            {
+                await HandleTransferItemErrorAsync("Upload cancelled", upload);
+                return;
+            }
+
             // Resets progress, error state and token, so an item can run again after an earlier
             // attempt.
             upload.Progress = 0;
@@ -288,8 +294,15 @@ public class TransferService : ITransferService, IDisposable
 
     private async Task HandleDownloadAsync(DownloadItem download)
     {
+        string? tempFilePath = null;
         try
         {
+            if (!Transfers.Downloads.Contains(download))
+            {
+                await HandleTransferItemErrorAsync("Download cancelled", download);
+                return;
+            }
+
             download.Progress = 0;
             download.HasError = false;
             download.ErrorMessage = null;
@@ -313,8 +326,12 @@ public class TransferService : ITransferService, IDisposable
 
             // The download becomes current and leaves the pending list before the status is
             // checked, so a failed download is not pending either.
-            Transfers.CurrentDownload = download;
-            Transfers.Downloads.Remove(download);
+            await _mainThreadDispatcher.InvokeOnMainThreadAsync(() =>
+            {
+                Transfers.CurrentDownload = download;
+                Transfers.Downloads.Remove(download);
+                return Task.CompletedTask;
+            });
             if (!response.IsSuccessStatusCode)
             {
                 await HandleTransferItemErrorAsync($"Download failed: {response.StatusCode}", download);
@@ -327,7 +344,7 @@ public class TransferService : ITransferService, IDisposable
             download.FileSize = totalBytes;
             // A temporary .zip with a random name, so downloads cannot overwrite each other's
             // files.
-            var tempFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".zip");
+            tempFilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString() + ".zip");
 
             await using var contentStream = await response.Content.ReadAsStreamAsync(download.Token);
             await using var fileStream = File.Create(tempFilePath);
@@ -381,6 +398,13 @@ public class TransferService : ITransferService, IDisposable
         {
             await HandleTransferItemErrorAsync(ex.Message, download);
             throw;
+        }
+        finally
+        {
+            if (tempFilePath != null)
+            {
+                File.Delete(tempFilePath);
+            }
         }
     }
 

@@ -160,9 +160,8 @@ public partial class UserSession : ObservableObject, IUserSession
 
     public bool IsRole(Role role)
     {
-        // With no active role, CurrentAccountRole is null and this call throws a
-        // NullReferenceException instead of returning false.
-        return CurrentAccountRole.Role == role;
+        // With no active role, CurrentAccountRole is null and this call returns false.
+        return CurrentAccountRole?.Role == role;
     }
 
     public void SwapRole(AccountRole role)

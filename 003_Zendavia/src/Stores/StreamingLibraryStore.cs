@@ -26,7 +26,7 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
     // cancelled.
     private Dictionary<long, InventoryGame>? _kept;
 
-    public int Count { get; private set; }
+    public int Count => _games.Count;
     /// <summary>
     /// Reports only whether the library is loaded; the token is always None.
     /// </summary>
@@ -223,7 +223,7 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
         switch (metadataBoolean)
         {
             case GameMetadataBoolean.Hidden:
-                // Flipped locally before the request and not reverted on failure; GameUpdated is
+                // Flipped locally before the request and reverted on failure; GameUpdated is
                 // raised only when the request succeeds.
                 game.Hidden = !game.Hidden;
                 break;
@@ -243,13 +243,23 @@ public class StreamingLibraryStore : ILibraryStore, ISessionService
         }
         catch (ApiException ex)
         {
+            RevertMetadataBoolean(game, metadataBoolean);
             _logger.LogError(ex, "Toggle metadata failed with status {StatusCode} for game {GameId}",
                 (int)ex.StatusCode, inventoryGameId);
         }
         catch (Exception ex)
         {
+            RevertMetadataBoolean(game, metadataBoolean);
             _logger.LogError(ex, "Unexpected toggle metadata failure for game {GameId}", inventoryGameId);
         }
+    }
+
+    private static void RevertMetadataBoolean(InventoryGame game, GameMetadataBoolean metadataBoolean)
+    {
+        if (metadataBoolean == GameMetadataBoolean.Hidden)
+            game.Hidden = !game.Hidden;
+        else if (metadataBoolean == GameMetadataBoolean.Favorite)
+            game.Favorite = !game.Favorite;
     }
 
     public async Task ResetForLogout()

@@ -32,12 +32,19 @@ public partial class AdminIconDropDown : Grid, IFocusCommand, IFocusCancel
         // releases focus.
         CancelCommand = new Command(() => IsOpen = !IsOpen);
         Unloaded += OnUnloaded;
+        Loaded += OnLoaded;
+    }
+
+    private void OnLoaded(object? sender, EventArgs e)
+    {
+        if (Handler?.MauiContext != null)
+            EnsureViewModel();
     }
 
 
     /// <summary>
     /// Unloading counts as closing: any pushed focus scope is released, and the view model is
-    /// disposed and dropped so a later handler attach resolves a fresh one.
+    /// disposed and dropped so a later load or handler attach resolves a fresh one.
     /// </summary>
     private void OnUnloaded(object? sender, EventArgs e)
     {
@@ -102,6 +109,11 @@ public partial class AdminIconDropDown : Grid, IFocusCommand, IFocusCancel
             return;
         }
         
+        EnsureViewModel();
+    }
+
+    private void EnsureViewModel()
+    {
         if (_viewModel == null)
         {
             _viewModel = Handler!.MauiContext!.Services.GetRequiredService<BaseIconDropdownViewModel>();

@@ -14,13 +14,31 @@ public static class CookieUtility
     /// </summary>
     public static string BuildUserCookieValue(string displayName, long? organizationId)
     {
-        var builder = new StringBuilder("{ \"displayName\": \"" + displayName + "\"");
+        var builder = new StringBuilder("{ \"displayName\": \"" + EscapeJsonString(displayName ?? string.Empty) + "\"");
         if (organizationId.HasValue)
         {
             builder.Append($", \"organizationId\": \"{organizationId}\"");
         }
         builder.Append(" }");
         return Uri.EscapeDataString(builder.ToString());
+    }
+
+    private static string EscapeJsonString(string value)
+    {
+        var sb = new StringBuilder(value.Length);
+        foreach (var c in value)
+        {
+            switch (c)
+            {
+                case '"':  sb.Append("\\\""); break;
+                case '\\': sb.Append("\\\\"); break;
+                default:
+                    if (c < ' ') sb.Append("\\u").Append(((int)c).ToString("x4"));
+                    else sb.Append(c);
+                    break;
+            }
+        }
+        return sb.ToString();
     }
 
     public static CookieContainer GenerateZendaviaCookies(AuthenticationEventArgs args)

@@ -17,8 +17,13 @@ namespace Zendavia.Utilities.Markdown.Renderers
             // Email autolinks need the mailto scheme to form an absolute URI; the shown text stays
             // without it.
             var url = autolink.IsEmail ? $"mailto:{autolink.Url}" : autolink.Url;
-            // The Uri constructor throws if the address does not parse as an absolute URI.
-            var hyperlink = new Hyperlink { NavigateUri = new Uri(url) };
+            // An address that does not parse as an absolute URI is shown as plain text.
+            if (!Uri.TryCreate(url, UriKind.Absolute, out var uri))
+            {
+                renderer.WriteText(link);
+                return;
+            }
+            var hyperlink = new Hyperlink { NavigateUri = uri };
 
             renderer.WriteStartSpan(hyperlink);
             renderer.WriteText(link);

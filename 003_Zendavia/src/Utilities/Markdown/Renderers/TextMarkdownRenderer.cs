@@ -65,6 +65,7 @@ namespace Zendavia.Utilities.Markdown.Renderers
 
         public void WriteLineBreak()
         {
+            WritePendingText();
             _writer.WriteLineBreak();
         }
 

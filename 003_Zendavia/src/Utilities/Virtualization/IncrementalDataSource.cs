@@ -200,7 +200,7 @@ public abstract partial class IncrementalDataSource<T> : ObservableObject, IIncr
 
         lock (_lock)
         {
-            // A reset replaces everything. With placeholders, the page's slots already exist and
+            // A reset clears the list before page 1 is inserted. With placeholders, the page's slots already exist and
             // are overwritten in place. Without placeholders, items are appended in arrival order.
             DataInsertionStrategy dataInsertionStrategy = isReset
                 ? DataInsertionStrategy.Reset
@@ -223,6 +223,8 @@ public abstract partial class IncrementalDataSource<T> : ObservableObject, IIncr
 
         // Placeholders are added before the load starts. Their dispatch is queued ahead of the
         // page's own insertion, which means ReplaceRange finds the slots already in place.
+        if (isReset)
+            _dispatcher.Dispatch(() => _items?.SetItems(null));
         if (ShouldUsePlaceholders)
             AddPlaceholders(pageNumber);
 
@@ -295,8 +297,10 @@ public abstract partial class IncrementalDataSource<T> : ObservableObject, IIncr
                 // begin. For example, page 3 with PageSize 20 starts at index 40.
                 _items?.ReplaceRange(index, PageSize, items);
             }
-            else // DataInsertionStrategy.Reset
-                _items?.SetItems(items);
+            else if (ShouldUsePlaceholders) // DataInsertionStrategy.Reset
+                _items?.ReplaceRange(0, PageSize, items);
+            else
+                _items?.AddRange(items);
         });
         // This is called right after queuing the insertion, so the dispatched insertion may not
         // have run yet when the override executes.

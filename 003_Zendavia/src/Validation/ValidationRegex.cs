@@ -12,7 +12,7 @@ public static class ValidationRegex
     // MUST CONTAIN ONLY ONE OR MORE [0-9]\beginning string\ending string Regex
     private static readonly Regex numericRegex = new(@"^\d+$", RegexOptions.None);
 
-    private static readonly Regex urlRegex = new(@"^https?://(?:[A-Za-z0-9]+\.)+[A-Za-z]+$", RegexOptions.None);
+    private static readonly Regex urlRegex = new(@"^https?://(?:[A-Za-z0-9](?:[A-Za-z0-9-]*[A-Za-z0-9])?\.)+[A-Za-z]+(?::\d+)?(?:[/?#]\S*)?$", RegexOptions.None);
 
     public static Regex EmailRegex => emailRegex;
 

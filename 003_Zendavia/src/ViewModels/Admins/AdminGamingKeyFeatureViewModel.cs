@@ -77,6 +77,7 @@ public partial class AdminGamingKeyFeatureViewModel(ViewModelDeps deps, IAdminGa
     private async Task Refresh()
     {
         var list = await _service.GetPaginated(Filter);
-        Current = new ObservableCollection<AdminGamingKeyFeature>(list);
+        Current = new ObservableCollection<AdminGamingKeyFeature>(
+            list.Select(f => Updated.FirstOrDefault(u => u.Id == f.Id) ?? f));
     }
 }

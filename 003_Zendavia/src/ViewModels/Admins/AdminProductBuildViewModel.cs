@@ -108,7 +108,11 @@ public partial class AdminProductBuildViewModel : ViewModelBase
         if (GameNameSearch is null) return;
 
         SelectedGame = null;
-        (var games, GameFilter) = await _adminGameService.GetProductsWithZendaviaExternalProducts(GameNameSearch, GameFilter);
+        var search = GameNameSearch;
+        var (games, filter) = await _adminGameService.GetProductsWithZendaviaExternalProducts(search, GameFilter);
+        // A reply for a term that is no longer in the search box is dropped.
+        if (search != GameNameSearch) return;
+        GameFilter = filter;
         Games = new(games);
     }
 

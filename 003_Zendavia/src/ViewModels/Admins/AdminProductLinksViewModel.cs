@@ -147,14 +147,18 @@ public partial class AdminProductLinksViewModel : ViewModelBase
 
     private async Task RefreshLinks()
     {
-        if (ActiveGame is null)
+        var game = ActiveGame;
+        if (game is null)
             return;
 
-        var r = await _service.GetAll(ActiveGame.Id);
+        var r = await _service.GetAll(game.Id);
         // Replaces the whole collection on the main thread because the await may resume on another
         // thread and the view is bound to it.
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
+            if (!ReferenceEquals(ActiveGame, game))
+                return;
+
             ActiveLinks = new ObservableCollection<AdminProductLink>(r);
         });
     }

@@ -48,7 +48,15 @@ public partial class AdminSuggestedGameViewModel : ViewModelBase
     {
         // The list returned by the service replaces the local one.
         var games = await _adminSugestedGameService.Create(Games.ToList());
+        foreach (var item in Games)
+        {
+            item.PropertyChanged -= GamesChanged;
+        }
         Games = new ObservableCollection<AdminSuggestedGame>(games);
+        foreach (var item in Games)
+        {
+            item.PropertyChanged += GamesChanged;
+        }
         Editing = false;
     }
 

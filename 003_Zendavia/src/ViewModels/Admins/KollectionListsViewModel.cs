@@ -424,9 +424,24 @@ public partial class KollectionListsViewModel : NavigationEnabledViewModelBase
                 return;
             }
 
-            // The count is checked against 10, while the message shows
-            // TrendingKollectionGameCount.
-            if (list.GameCount != 10)
+            if (list.ZendaviaPlus)
+            {
+                _alertService.ShowAlert(
+                    _forbidden,
+                    string.Format(
+                        _mutuallyExclusiveAttribute,
+                        _kollection,
+                        _trending,
+                        _zendaviaPlus
+                    )
+                );
+                list.Trending = false;
+                return;
+            }
+
+            // The count is checked against TrendingKollectionGameCount, the same value the
+            // message shows.
+            if (list.GameCount != TrendingKollectionGameCount)
             {
                 _alertService.ShowAlert(
                     _warning,

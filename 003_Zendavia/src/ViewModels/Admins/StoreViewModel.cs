@@ -347,6 +347,8 @@ public partial class StoreViewModel : ViewModelBase
 		gameToBeAdded.Game = game;
 
 		FeaturedGames.Add(gameToBeAdded);
+		OnPropertyChanged(nameof(HasFeatured));
+		OnPropertyChanged(nameof(AmountFeatured));
 	}
 
 	[RelayCommand]
@@ -370,6 +372,8 @@ public partial class StoreViewModel : ViewModelBase
 		}
 
 		FeaturedGames.Remove(game);
+		OnPropertyChanged(nameof(HasFeatured));
+		OnPropertyChanged(nameof(AmountFeatured));
 	}
 
 	[RelayCommand]
@@ -379,8 +383,8 @@ public partial class StoreViewModel : ViewModelBase
 
 		if (game2 != null)
 		{
-			var indexOf_Current = game2.SortOrder - 1;
-			var indexOf_Old = game.SortOrder + 1;
+			var indexOf_Current = game.SortOrder - 1;
+			var indexOf_Old = game2.SortOrder - 1;
 
 			FeaturedGames[indexOf_Current].SortOrder++;
 			FeaturedGames[indexOf_Old].SortOrder--;
@@ -398,8 +402,8 @@ public partial class StoreViewModel : ViewModelBase
 
 		if (game2 != null)
 		{
-			var indexOf_Current = game2.SortOrder + 1;
-			var indexOf_Old = game.SortOrder - 1;
+			var indexOf_Current = game.SortOrder - 1;
+			var indexOf_Old = game2.SortOrder - 1;
 
 			FeaturedGames[indexOf_Current].SortOrder--;
 			FeaturedGames[indexOf_Old].SortOrder++;

@@ -213,6 +213,8 @@ public partial class GameFilterViewModel : ZendaviaViewModel
         if (!confirmed) return;
         
         IsRefreshingLibrary = true;
+        try
+        {
         
         // The server call is chosen from the state before the toggle. Selected means active, so it
         // is deactivated; otherwise it is added or updated.
@@ -230,7 +232,11 @@ public partial class GameFilterViewModel : ZendaviaViewModel
         // The item's selection flips only after the server call and the library refresh have
         // finished. If the user declines, the item stays as it was.
         item.Selected = !item.Selected;
-        IsRefreshingLibrary = false;
+        }
+        finally
+        {
+            IsRefreshingLibrary = false;
+        }
         // Other views holding the user's own library learn through the messenger that they must
         // reload.
         Deps.Messenger.Send(new LibraryToBeReloadedMessage(LibraryType.General));

@@ -914,7 +914,7 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
                 EditingActiveProfileIcon &&
                 File.Exists(NewActiveProfileIcon))
             {
-                await _familyProfileService.UploadProfileImage(
+                var uploaded = await _familyProfileService.UploadProfileImage(
                     ActiveFamilyRole.ProfileId,
                     new FileUpload
                     {
@@ -924,8 +924,14 @@ public partial class AccountSettingsViewModel : NavigationEnabledViewModelBase, 
                     }
                 );
 
+                if (!uploaded)
+                {
+                    await _toastService.ShowAsync(Strings.Toast_Profile_FailedProfileImage, 3000);
+                    return;
+                }
+
                 // The local path is stored as ProfileImageUrl so the new image shows before any
-                // reload. The upload result is ignored here.
+                // reload.
                 ActiveFamilyRole.ProfileImageUrl = NewActiveProfileIcon;
 
                 await _toastService.ShowAsync(Strings.Toast_Profile_ProfileImageUpdated, 3000);

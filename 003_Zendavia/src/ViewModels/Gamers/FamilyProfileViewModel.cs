@@ -54,8 +54,9 @@ public partial class FamilyProfileViewModel : NavigationEnabledViewModelBase
         await LoadProfilesAsync();
 
         // With exactly one profile the load already tried to sign in; the splash stays up only if
-        // that sign-in did not fail, since a successful login hands the splash to the shell.
-        if (FamilyRoles.Count != 1 || SelectFailed)
+        // that sign-in did not fail, since a successful login hands the splash to the shell. A
+        // failed load also hides it.
+        if (FamilyRoles.Count != 1 || SelectFailed || LoadFailed)
         {
             ShellManagementService.HideStartupSplash();
         }
@@ -81,31 +82,40 @@ public partial class FamilyProfileViewModel : NavigationEnabledViewModelBase
         // Cleared first so a retry does not show the old failure while loading.
         LoadFailed = false;
 
-        var profiles = await _familyProfileService.GetAccountProfiles();
-        var currentProfileId = _userSession.CurrentFamilyRole?.ProfileId;
-
-        foreach (var profile in profiles)
+        try
         {
-            // With no current profile every entry is marked not current.
-            profile.IsCurrentProfile = currentProfileId.HasValue && profile.ProfileId == currentProfileId.Value;
+            var profiles = await _familyProfileService.GetAccountProfiles();
+            var currentProfileId = _userSession.CurrentFamilyRole?.ProfileId;
+
+            foreach (var profile in profiles)
+            {
+                // With no current profile every entry is marked not current.
+                profile.IsCurrentProfile = currentProfileId.HasValue && profile.ProfileId == currentProfileId.Value;
+            }
+
+            FamilyRoles = new ObservableCollection<FamilyRole>(profiles);
+
+            // The session gets the count even when it is zero.
+            _userSession.SetProfileCount(FamilyRoles.Count());
+
+            // An empty list counts as a failed load, so the retry state shows.
+            LoadFailed = FamilyRoles.Count == 0;
+
+            if (FamilyRoles.Count == 1)
+            {
+                // A single profile is chosen automatically; this finishes before IsLoading turns
+                // false.
+                await SelectProfile(FamilyRoles[0]);
+            }
         }
-
-        FamilyRoles = new ObservableCollection<FamilyRole>(profiles);
-
-        // The session gets the count even when it is zero.
-        _userSession.SetProfileCount(FamilyRoles.Count());
-
-        // An empty list counts as a failed load, so the retry state shows.
-        LoadFailed = FamilyRoles.Count == 0;
-
-        if (FamilyRoles.Count == 1)
+        catch (Exception)
         {
-            // A single profile is chosen automatically; this finishes before IsLoading turns
-            // false.
-            await SelectProfile(FamilyRoles[0]);
+            LoadFailed = true;
         }
-
-        IsLoading = false;
+        finally
+        {
+            IsLoading = false;
+        }
     }
 
     [RelayCommand]

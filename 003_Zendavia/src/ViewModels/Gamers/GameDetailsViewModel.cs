@@ -311,10 +311,15 @@ public partial class GameDetailsViewModel : NavigationEnabledViewModelBase, IPag
                 newAIPoint.ExternalResources = latestPoint.ExternalResources;
                 newAIPoint.ScrollToBottom();               
             }
-            // Until this Id is set, AddConversationPoint ignores input, so a failed create leaves
-            // a conversation that cannot be continued.
+            // Until this Id is set, AddConversationPoint ignores input, so a failed create resets
+            // AiActivated and the next send creates the conversation again.
             newConversation.Title = conversation.Title;
             newConversation.Id = conversation.Id;
+        }
+        else
+        {
+            newConversation.AIConversationPoints.Remove(newAIPoint);
+            AiActivated = false;
         }
     }
     

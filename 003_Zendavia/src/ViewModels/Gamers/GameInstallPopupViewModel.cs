@@ -158,7 +158,18 @@ public partial class GameInstallPopupViewModel : ZendaviaViewModel
 
     private async Task FindUpdate(InventoryGameSource source)
     {
-        var updateDto = await _gameService.Install(source);
+        Zendavia.Shared.Dtos.v1.Accounts.AccountProductBuildDto? updateDto;
+        try
+        {
+            updateDto = await _gameService.Install(source);
+        }
+        catch (Exception)
+        {
+            // Without build data the install cannot proceed, so the popup is closed.
+            await MainThread.InvokeOnMainThreadAsync(() => CloseSignaled?.Invoke());
+            return;
+        }
+
         if (updateDto != null)
         {
             // Setting these properties raises change notifications for bound UI, so they are

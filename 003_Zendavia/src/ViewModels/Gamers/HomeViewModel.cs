@@ -422,7 +422,9 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
 
         try
         {
-            await PollEventStatusAsync();
+            try { await PollEventStatusAsync(); }
+            catch (OperationCanceledException) { throw; }
+            catch (Exception) { }
 
             while (await timer.WaitForNextTickAsync(token))
             {
@@ -605,6 +607,7 @@ public partial class HomeViewModel : NavigationEnabledViewModelBase, IFocusScrol
         _eventPollingCts = null;
 
         FeaturedKollection?.Dispose();
+        ZendaviaPlusKollection?.Dispose();
         KollectionSet?.Dispose();
     }
 

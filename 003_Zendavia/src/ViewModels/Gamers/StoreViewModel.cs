@@ -306,6 +306,7 @@ namespace Zendavia.ViewModels.Gamers
         
         async Task GetFilteredGames()
         {
+            this.PaginationFilter.LastSeenId = 0;
             var games = await _storeService.GetStoreGamesAsync(ActiveFilters, PaginationFilter);
 
             // Replacing the collection raises a Games change, so bindings rebuild from the new

@@ -18,7 +18,7 @@ public partial class OfflineViewModel : ViewModelBase
     {
         _connectivityService = connectivityService;
         // This value is read once when the view model is created; later changes made through the
-        // connectivity service do not update it here.
+        // connectivity service elsewhere do not update it here.
         OfflineMode = _connectivityService.OfflineMode;
     }
 
@@ -34,5 +34,6 @@ public partial class OfflineViewModel : ViewModelBase
         // The toggle is based on the service's current state rather than the bound property, which
         // may be stale.
         _connectivityService.SetOfflineMode(!_connectivityService.OfflineMode);
+        OfflineMode = _connectivityService.OfflineMode;
     }
 }

@@ -231,6 +231,7 @@ public partial class OrganizationStoreViewModel : NavigationEnabledViewModelBase
 
     private async Task GetFilteredGames()
     {
+        PaginationFilter.LastSeenValue = null;
         IEnumerable<Models.Stores.StoreGameSummary> games = await _organizationStoreService.GetStoreGames(ActiveFilters, PaginationFilter, Identifier);
         // Replaces the collection rather than clearing it, so bound views get a new list and any
         // earlier pages from LoadMore are dropped.

@@ -47,6 +47,7 @@ public partial class ZendaviaUpdatePopupViewModel : ZendaviaViewModel, IQueryAtt
     [ObservableProperty] private bool isUpdating;
     [ObservableProperty] private bool isDownloading;
     [ObservableProperty] private bool updateFailed;
+    [NotifyCanExecuteChangedFor(nameof(RetryUpdateCommand))]
     [ObservableProperty] private bool canRetryUpdate;
     [ObservableProperty] private ProgressTracker progressTracker = new();
     [ObservableProperty] private string displayInformation = string.Empty;

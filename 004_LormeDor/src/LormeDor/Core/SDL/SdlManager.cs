@@ -13,6 +13,7 @@ public class SdlManager : ISdlManager
     private CancellationTokenSource _pollingCts;
     private Task _pollingTask;
     private List<ISdlEventHandler> _eventHandlers = [];
+    private readonly object _eventHandlersLock = new();
 
     public SdlManager()
     {
@@ -44,7 +45,10 @@ public class SdlManager : ISdlManager
 
     public void RegisterEventHandler(ISdlEventHandler handler)
     {
-        _eventHandlers.Add(handler);
+        lock (_eventHandlersLock)
+        {
+            _eventHandlers.Add(handler);
+        }
 
         // Polling starts only on the first registration and stops when the count drops back to
         // zero.
@@ -56,7 +60,10 @@ public class SdlManager : ISdlManager
 
     public void UnregisterEventHandler(ISdlEventHandler handler)
     {
-        _eventHandlers.Remove(handler);
+        lock (_eventHandlersLock)
+        {
+            _eventHandlers.Remove(handler);
+        }
 
         if (_eventHandlers.Count == 0)
         {
@@ -95,7 +102,13 @@ public class SdlManager : ISdlManager
             {
                 while (global::SDL.SDL3.SDL_PollEvent(pEvt))
                 {
-                    foreach (var handler in _eventHandlers)
+                    ISdlEventHandler[] handlers;
+                    lock (_eventHandlersLock)
+                    {
+                        handlers = _eventHandlers.ToArray();
+                    }
+
+                    foreach (var handler in handlers)
                     {
                         // Every handler gets the same pointer to one shared event buffer,
                         // overwritten by the next poll, so handlers must copy anything they keep

@@ -150,7 +150,7 @@ public unsafe class GamepadInputSource : ISdlEventHandler, IInputSource
 
 		// Example: a trigger at 8000 is inside its 8191 dead zone, while a stick at 9830 is
 		// already outside its 9830 dead zone because the comparison is strict.
-		bool isOnDeadZone = Math.Abs(axisValue) < threshold;
+		bool isOnDeadZone = Math.Abs((int)axisValue) < threshold;
 
 		// Triggers inside the dead zone take the normal path below and send their small positive
 		// value flagged as dead zone; only sticks get the paired release.

@@ -22,7 +22,7 @@ public static class GuidExtensions
     /// <summary>
     /// The DateTime is taken as UTC with a zero offset whatever its Kind.
     /// </summary>
-    public static Guid NewDatabaseSequential(DateTime utcDateTime) => NewDatabaseSequential(new DateTimeOffset(utcDateTime, TimeSpan.Zero));
+    public static Guid NewDatabaseSequential(DateTime utcDateTime) => NewDatabaseSequential(new DateTimeOffset(DateTime.SpecifyKind(utcDateTime, DateTimeKind.Utc), TimeSpan.Zero));
 
     /// <summary>
     /// All 16 bytes are random, so the identifier carries no time order and no version bits are

@@ -10,5 +10,5 @@ public class GeForceNOWGameDto : DtoBase
     /// ExternalId is required and Cover may be null; Favorite and Hidden default to false.
     /// </summary>
     public required string ExternalId { get; set; }
-    private ParentalRatingDto Rating { get; set; }
+    public ParentalRatingDto Rating { get; set; }
 }

@@ -99,13 +99,17 @@ public class ArchiveService : IArchiveService
                     _logger.LogWarning("Skipping archive entry outside of the output directory: '{EntryKey}'", entry.Key);
                     continue;
                 }
+                Directory.CreateDirectory(Path.GetDirectoryName(destFile)!);
                 entry.WriteToFile(destFile, extractionOptions);
 
                 foreach (var additionalOutDir in options.AdditionalOutDirs)
                 {
                     // An entry escaping an additional directory is skipped there without logging.
                     if (TryGetPathInside(additionalOutDir, entry.Key, out var additionalDestFile))
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(additionalDestFile)!);
                         entry.WriteToFile(additionalDestFile, extractionOptions);
+                    }
                 }
             }
         }
@@ -140,12 +144,16 @@ public class ArchiveService : IArchiveService
                 _logger.LogWarning("Skipping archive entry outside of the output directory: '{EntryKey}'", entry.Key);
                 continue;
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(destFile)!);
             entry.WriteToFile(destFile, extractionOptions);
 
             foreach (var additionalOutDir in options.AdditionalOutDirs)
             {
                 if (TryGetPathInside(additionalOutDir, entry.Key, out var additionalDestFile))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(additionalDestFile)!);
                     entry.WriteToFile(additionalDestFile, extractionOptions);
+                }
             }
         }
     }

@@ -27,10 +27,10 @@ public class PatchUtilities
         var oldFiles = Directory.GetFiles(oldDirectory, "*", SearchOption.AllDirectories);
         var newFiles = Directory.GetFiles(newDirectory, "*", SearchOption.AllDirectories);
 
-        // Replace removes every occurrence of the directory string, not only the leading one.
+        // Substring removes only the leading directory string.
         // TrimStart drops the separator left over after that.
-        var oldRelativePaths = new HashSet<string>(oldFiles.Select(f => f.Replace(oldDirectory, "").TrimStart('\\', '/')));
-        var newRelativePaths = new HashSet<string>(newFiles.Select(f => f.Replace(newDirectory, "").TrimStart('\\', '/')));
+        var oldRelativePaths = new HashSet<string>(oldFiles.Select(f => f.Substring(oldDirectory.Length).TrimStart('\\', '/')));
+        var newRelativePaths = new HashSet<string>(newFiles.Select(f => f.Substring(newDirectory.Length).TrimStart('\\', '/')));
 
         foreach (var added in newRelativePaths.Except(oldRelativePaths))
         {

@@ -34,7 +34,9 @@ public static class ZipUtilities
     public static async Task DownloadAndExtractZipAsync(string packageUrl, string downloadFilePath,
         string outputDirectory, ILogger logger)
     {
-        Directory.CreateDirectory(Path.GetDirectoryName(downloadFilePath));
+        var downloadDirectory = Path.GetDirectoryName(downloadFilePath);
+        if (!string.IsNullOrEmpty(downloadDirectory))
+            Directory.CreateDirectory(downloadDirectory);
 
         using var httpClient = new HttpClient();
         using var response = await httpClient.GetAsync(packageUrl, HttpCompletionOption.ResponseHeadersRead);
@@ -61,6 +63,8 @@ public static class ZipUtilities
                 using var zipFileStream = new FileStream(downloadFilePath, FileMode.Open, FileAccess.Read);
                 using var zipArchive = new ZipArchive(zipFileStream, ZipArchiveMode.Read);
 
+                if (!string.IsNullOrEmpty(outputDirectory))
+                    Directory.CreateDirectory(outputDirectory);
                 logger.LogInformation("DIRECTORY CREATED");
 
                 foreach (var entry in zipArchive.Entries)

@@ -1,5 +1,8 @@
+using Zendavia.Environmental;
+using Zendavia.Models.Transfers;
 using Zendavia.Pages;
 using Zendavia.Pages.Gamers;
+using Zendavia.Services;
 using Zendavia.StateManagement;
 using Zendavia.Stores;
 using Zendavia.ViewModels.Gamers;
@@ -35,6 +38,8 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
     bool Shows(string text) => app.Until(() => app.Host.Render().Contains(text));
 
     void Tap(string text) => Assert.Equal("tapped", app.Host.Execute($"tap {text}"));
+
+    void OnUi(Action action) => app.Host.Dispatcher.Run(() => { action(); return 0; });
 
     [Fact]
     public void Kai_answers_from_homes_question_goes_on_with_the_conversation_and_reopens_a_past_one()
@@ -119,5 +124,29 @@ public class KaiInstallJobTests(BootedApp app) : IClassFixture<BootedApp>
 
         Tap("Uninstall");
         Assert.True(app.Until(() => source.InstallStatus == InstallStatus.Owned && !Directory.Exists(folder)), host.Render());
+    }
+
+    [Fact]
+    public void A_download_cancelled_while_queued_does_not_run()
+    {
+        var transfers = app.Host.Services.GetRequiredService<ITransferService>();
+        var package = BuildConstants.ApiBaseUrl.TrimEnd('/') + "/files/product-builds/";
+        // The first download (a missing package) holds the one download slot until released.
+        var release = new TaskCompletionSource();
+        var first = new DownloadItem { Name = "First", Url = package + "999", FilePath = Directory.CreateTempSubdirectory().FullName, ContentType = "application/zip", OnErroredAsync = () => release.Task };
+        var errored = false;
+        var completed = false;
+        var second = new DownloadItem { Name = "Second", Url = package + "1", FilePath = Directory.CreateTempSubdirectory().FullName, ContentType = "application/zip", OnErroredAsync = () => { errored = true; return Task.CompletedTask; }, OnCompletedAsync = () => { completed = true; return Task.CompletedTask; } };
+        OnUi(() => transfers.AddDownload(first));
+        OnUi(() => transfers.AddDownload(second));
+        Assert.True(app.Until(() => first.HasError), first.ErrorMessage);
+        OnUi(() => transfers.CancelDownload(second));
+        release.SetResult();
+
+        Assert.True(app.Until(() => errored || completed));
+        Assert.False(completed);
+        Assert.Equal("Download cancelled", second.ErrorMessage);
+        Assert.False(File.Exists(Path.Combine(second.FilePath, "TidepoolLantern.exe")));
+        OnUi(transfers.CancelCurrentDownload);
     }
 }

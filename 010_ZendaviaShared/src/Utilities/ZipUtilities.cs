@@ -79,8 +79,7 @@ public static class ZipUtilities
                     if (Path.GetExtension(entry.FullName).Equals(".json", StringComparison.OrdinalIgnoreCase))
                     {
                         await using var entryStream = entry.Open();
-                        // Entry paths are used as given; no subdirectories are created, so a
-                        // nested entry needs its folder to exist already.
+                        Directory.CreateDirectory(Path.GetDirectoryName(outputFilePath)!);
                         await using var jsonFileStream = new FileStream(outputFilePath, FileMode.Create);
                         await entryStream.CopyToAsync(jsonFileStream);
                     }

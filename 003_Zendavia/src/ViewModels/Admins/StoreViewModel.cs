@@ -357,7 +357,7 @@ public partial class StoreViewModel : ViewModelBase
 		// Only the first entry with a matching GameId is removed.
 		var gameToBeRemoved = FeaturedGames.FirstOrDefault(g => g.GameId == game.Id);
 
-		if (gameToBeRemoved != null) { FeaturedGames.Remove(gameToBeRemoved); }
+		if (gameToBeRemoved != null) { RemoveGameFromFeatured(gameToBeRemoved); }
 	}
 	#endregion
 	#region FeaturedGames

@@ -168,9 +168,13 @@ public partial class AdminProductLinksViewModel : ViewModelBase
         if (string.IsNullOrWhiteSpace(SearchString))
             return;
 
-        var r = await _gameService.SearchSummary(SearchString, Filter);
+        var search = SearchString;
+        var r = await _gameService.SearchSummary(search, Filter);
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
+            if (search != SearchString)
+                return;
+
             ActiveGames = new ObservableCollection<AdminGameSummary>(r);
         });
     }

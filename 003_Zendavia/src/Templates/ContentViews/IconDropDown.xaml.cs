@@ -44,6 +44,13 @@ public partial class IconDropDown : IFocusCancel, IFocusCommand
 		// panel.
 		CancelCommand = new Command(() => IsOpen = !IsOpen);
 		Unloaded += OnUnloaded;
+		Loaded += OnLoaded;
+	}
+
+	private void OnLoaded(object? sender, EventArgs e)
+	{
+		if (Handler?.MauiContext != null)
+			EnsureViewModel();
 	}
 
 	private void OnUnloaded(object? sender, EventArgs e)
@@ -98,10 +105,15 @@ public partial class IconDropDown : IFocusCancel, IFocusCommand
 			return;
 		}
 
+		EnsureViewModel();
+	}
+
+	private void EnsureViewModel()
+	{
 		if (_viewModel is not null)
 			return;
-		// Only the first non-null handler resolves a view model; later handler changes reuse it
-		// until unload disposes it.
+		// Only the first non-null handler or a load after unload resolves a view model; later
+		// handler changes reuse it until unload disposes it.
 		_viewModel = Handler.MauiContext!.Services.GetRequiredService<BaseIconDropdownViewModel>();
 		NameStack.BindingContext = _viewModel;
 		SettingsStack.BindingContext = _viewModel;

@@ -290,7 +290,7 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
         var currentSearch = SearchContent;
         SearchContent = string.Empty;
         // A loading placeholder is shown at once and filled in place when the reply arrives; if
-        // the service returns null it stays in the loading state.
+        // the service returns null it is removed and AiActivated is reset.
         var newAIPoint = new AIConversationPoint { UserPrompt = false, Loading = true, Text = "" };
         newConversation.AIConversationPoints.Add(newAIPoint);
         newAIPoint.ScrollToBottom();
@@ -315,6 +315,11 @@ public partial class AISearchViewModel : NavigationEnabledViewModelBase, IFocusC
             // points already bound to the view stay in place.
             newConversation.Title = result.Title;
             newConversation.Id = result.Id;
+        }
+        else
+        {
+            newConversation.AIConversationPoints.Remove(newAIPoint);
+            AiActivated = false;
         }
     }
 

@@ -147,14 +147,18 @@ public partial class AdminProductLinksViewModel : ViewModelBase
 
     private async Task RefreshLinks()
     {
-        if (ActiveGame is null)
+        var game = ActiveGame;
+        if (game is null)
             return;
 
-        var r = await _service.GetAll(ActiveGame.Id);
+        var r = await _service.GetAll(game.Id);
         // Replaces the whole collection on the main thread because the await may resume on another
         // thread and the view is bound to it.
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
+            if (!ReferenceEquals(ActiveGame, game))
+                return;
+
             ActiveLinks = new ObservableCollection<AdminProductLink>(r);
         });
     }
@@ -164,9 +168,13 @@ public partial class AdminProductLinksViewModel : ViewModelBase
         if (string.IsNullOrWhiteSpace(SearchString))
             return;
 
-        var r = await _gameService.SearchSummary(SearchString, Filter);
+        var search = SearchString;
+        var r = await _gameService.SearchSummary(search, Filter);
         await MainThread.InvokeOnMainThreadAsync(() =>
         {
+            if (search != SearchString)
+                return;
+
             ActiveGames = new ObservableCollection<AdminGameSummary>(r);
         });
     }

@@ -249,7 +249,7 @@ public partial class UserContentPage : PageBase
     public UserContentPage(ViewModelBase viewModel) : base(viewModel) 
 	{  
 		InitializeComponent();
-		// The page's own template (UserContentPage.2.xaml's, built in C#): it holds every part
+		// The page's own template (UserContentPage.PageTemplate.xaml's, built in C#): it holds every part
 		// OnApplyTemplate looks up. A page that names one of the keyed templates replaces it.
 		ControlTemplate = CreatePageTemplate();
 	}

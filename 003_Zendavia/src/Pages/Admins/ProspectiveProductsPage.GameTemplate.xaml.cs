@@ -58,7 +58,7 @@ public partial class ProspectiveProductsPage : global::Zendavia.Controls.Layout.
             name.SetBinding(Label.TextProperty, nameof(AdminGame.Name));
             details.Children.Add(name);
 
-            // The sections use the page's templates: the XAML source template, and those of .14, .17 and .8.
+            // The sections use the page's templates: the XAML source template, and those of .ProviderSourceCard, .DeveloperCellTemplate and .PublisherItemTemplate.
             AddSection(details, "External Products", nameof(AdminGame.ExternalGameSources),
                 root.GamesGrid.ActionTemplate!);
             AddSection(details, "External Provider Products", nameof(AdminGame.ExternalProviderGameSources),

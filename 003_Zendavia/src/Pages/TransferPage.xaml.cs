@@ -13,7 +13,7 @@ public partial class TransferPage : CoreContentPage
     public TransferPage(TransferViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
-        // The page's bindings and its rows are built in C# (TransferPage.2, .3, .5 and .9).
+        // The page's bindings and its rows are built in C# (TransferPage.Bindings, .CancelableUploadTemplate, .CompletedUploadTemplate and .CompletedDownloadsTemplate).
         LoadCompletedDownloadsTemplate();
         BackButton.SetBinding(ContentButton.CommandProperty, BackCommandBinding());
         DownloadsButton.SetBinding(Button.CommandProperty, SetFocusDownloadsCommandBinding());

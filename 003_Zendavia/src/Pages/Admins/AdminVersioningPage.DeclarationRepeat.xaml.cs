@@ -1,7 +1,0 @@
-using Zendavia.Controls.Layout;
-
-namespace Zendavia.Pages.Admins;
-
-public partial class AdminVersioningPage : CoreContentPage
-{
-}

@@ -1,8 +1,0 @@
-using Zendavia.Controls.Layout;
-using Zendavia.ViewModels.Gamers;
-
-namespace Zendavia.Pages.Gamers;
-
-public partial class LocalGameDetailsPage : CoreContentPage
-{
-}

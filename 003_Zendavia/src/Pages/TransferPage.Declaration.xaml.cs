@@ -1,7 +1,0 @@
-using Zendavia.Controls.Layout;
-
-namespace Zendavia.Pages;
-
-public partial class TransferPage : CoreContentPage
-{
-}

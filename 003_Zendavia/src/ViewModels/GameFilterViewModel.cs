@@ -216,22 +216,22 @@ public partial class GameFilterViewModel : ZendaviaViewModel
         try
         {
         
-        // The server call is chosen from the state before the toggle. Selected means active, so it
-        // is deactivated; otherwise it is added or updated.
-        if (item.Selected)
-        {
-            await _gameSubscriptionService.DeactivateSubscription(item.Key);
-        }
-        else
-        {
-            await _gameSubscriptionService.UpsertSubscription(item.Key);
-        }
+            // The server call is chosen from the state before the toggle. Selected means active, so it
+            // is deactivated; otherwise it is added or updated.
+            if (item.Selected)
+            {
+                await _gameSubscriptionService.DeactivateSubscription(item.Key);
+            }
+            else
+            {
+                await _gameSubscriptionService.UpsertSubscription(item.Key);
+            }
 
-        await _libraryStore.RefreshLibrary();
+            await _libraryStore.RefreshLibrary();
 
-        // The item's selection flips only after the server call and the library refresh have
-        // finished. If the user declines, the item stays as it was.
-        item.Selected = !item.Selected;
+            // The item's selection flips only after the server call and the library refresh have
+            // finished. If the user declines, the item stays as it was.
+            item.Selected = !item.Selected;
         }
         finally
         {

@@ -42,7 +42,7 @@ public partial class LibraryCardViewModel : ZendaviaViewModel
         _windowIdentifier = windowIdentifier;
 
         // Forward INPC from the wrapped model to LibraryCard's derived accessors.
-        // Each accessor lists the backing-model props that drive it.
+        // Each backing-model prop lists the accessors it drives.
         _relay = new ModelNotificationRelay(
             _game,
             OnPropertyChanged,

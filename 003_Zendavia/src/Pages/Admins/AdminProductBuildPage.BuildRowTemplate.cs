@@ -7,7 +7,7 @@ using Microsoft.Maui.Graphics;
 
 public partial class AdminProductBuildPage : CoreContentPage
 {
-	private sealed partial class bbx
+	private sealed partial class BuildRowTemplate
 	{
 		/// <summary>
 		/// Builds a fresh view tree on each call, so every row gets its own controls; all bindings

@@ -8,6 +8,6 @@ public partial class AdminProductBuildPage : Zendavia.Controls.Layout.CoreConten
         InitializeComponent();
         BindingContext = viewModel;
         BindableLayout.SetItemTemplate(GamesLayout, CreateGameTemplate());
-        BindableLayout.SetItemTemplate(ProductBuildsLayout, new DataTemplate(new bbx().LoadDataTemplate));
+        BindableLayout.SetItemTemplate(ProductBuildsLayout, new DataTemplate(new BuildRowTemplate().LoadDataTemplate));
     }
 }

@@ -40,10 +40,10 @@ public partial class GeForceNOWLibraryPage : CoreContentPage
 	{
 		internal GeForceNOWLibraryPage root = null!;
 
-		internal object LoadDataTemplate() => new azr().LoadDataTemplate();
+		internal object LoadDataTemplate() => new GeForceNowCardTemplate().LoadDataTemplate();
 	}
 
-	private sealed partial class azr
+	private sealed partial class GeForceNowCardTemplate
 	{
 		/// <summary>
 		/// Each card created from the template gets its own name scope, so element names stay

@@ -28,8 +28,7 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
         if (drawConfig == null)
             return;
 
-        // Despite the name, this is the horizontal centre of the current bar.
-        var yPosition = drawConfig.StartDrawX;
+        var xPosition = drawConfig.StartDrawX;
         var drawY0 = GetDrawY(0);
 
         // Draw baseline at 0 if range spans negative and positive
@@ -49,16 +48,16 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
                 canvas.FillColor = options.BarAreaFill[0];
                 // Height is measured from zero toward the value, so bars for negative values get a
                 // negative height and extend below the baseline.
-                canvas.FillRectangle(yPosition - halfBarWidth, drawYValue, barWidth, drawY0 - drawYValue);
+                canvas.FillRectangle(xPosition - halfBarWidth, drawYValue, barWidth, drawY0 - drawYValue);
             }
 
             // Only the first colour of each array is used, for every bar.
             canvas.StrokeColor = options.BarBorderColor[0];
             canvas.StrokeSize = options.BarBorderSize;
             // Three sides are stroked; the bottom edge on the baseline is left open.
-            canvas.DrawLine(yPosition - halfBarWidth, drawY0, yPosition - halfBarWidth, drawYValue);
-            canvas.DrawLine(yPosition - halfBarWidth, drawYValue, yPosition + halfBarWidth, drawYValue);
-            canvas.DrawLine(yPosition + halfBarWidth, drawYValue, yPosition + halfBarWidth, drawY0);
+            canvas.DrawLine(xPosition - halfBarWidth, drawY0, xPosition - halfBarWidth, drawYValue);
+            canvas.DrawLine(xPosition - halfBarWidth, drawYValue, xPosition + halfBarWidth, drawYValue);
+            canvas.DrawLine(xPosition + halfBarWidth, drawYValue, xPosition + halfBarWidth, drawY0);
 
             var drawFloatingY = drawYValue;
 
@@ -75,7 +74,7 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
                 // 10 units above it.
                 drawFloatingY -= influencedFloatingValueSize.Height;
 
-                canvas.DrawString(influencedFloatingValueLabel, yPosition, drawFloatingY, HorizontalAlignment.Center);
+                canvas.DrawString(influencedFloatingValueLabel, xPosition, drawFloatingY, HorizontalAlignment.Center);
 
                 drawFloatingY -= 10;
             }
@@ -86,10 +85,10 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
 
                 drawFloatingY -= influencedFloatingLabelSize.Height;
 
-                canvas.DrawString(value.Label, yPosition, drawFloatingY, HorizontalAlignment.Center);
+                canvas.DrawString(value.Label, xPosition, drawFloatingY, HorizontalAlignment.Center);
             }
 
-            yPosition += drawConfig.DrawXInterval;
+            xPosition += drawConfig.DrawXInterval;
         }
     }
 
@@ -127,12 +126,12 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
 
         // The first bar is centred within its half slot from the origin, e.g. origin 70 plus 75/2
         // gives 107.5.
-        var newPointY0 = graphOriginX + drawSpace / 2;
+        var startDrawX = graphOriginX + drawSpace / 2;
         var newInterval = drawSpace;
 
         barWidth = influenceWidth;
         halfBarWidth = influenceWidth / 2;
 
-        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, newPointY0, newInterval);
+        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, startDrawX, newInterval);
     }
 }

@@ -1318,11 +1318,11 @@ public class SlidingCarouselView : ContentView
             _strip.Children.Insert(i, CreateSlotHostForIndex(i, itemIndex));
         }
 
-        double width2 = n * StepWidth;
+        double insertedWidth = n * StepWidth;
 
         // The strip is first shifted left by the inserted width so the current items stay still.
         // It then animates back to 0 to bring the new ones in.
-        _strip.TranslationX = -width2;
+        _strip.TranslationX = -insertedWidth;
         await _strip.TranslateToAsync(0, 0, SlideDuration, SlideEasing);
 
         if (generation != _itemsGeneration)

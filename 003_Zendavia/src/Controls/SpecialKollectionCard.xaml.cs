@@ -51,7 +51,7 @@ public partial class SpecialKollectionCard : GameMediaCore
 		var visualSize = this.GetActualRenderedSize();
 		var visualPosition = this.GetScaledAndScrolledLocationOnScreen();
 
-		var item2 = new Zendavia.Controls.SmartLayoutItem {
+		var layoutItem = new Zendavia.Controls.SmartLayoutItem {
 			LayoutKey = -1,
 			CollapsedWidth = visualSize.Width,
 			CollapsedHeight = visualSize.Height,
@@ -62,7 +62,7 @@ public partial class SpecialKollectionCard : GameMediaCore
 			CloseDelayMs = 200
 		};
 
-		item2.ShowAt(new Point(visualPosition.X, visualPosition.Y));
+		layoutItem.ShowAt(new Point(visualPosition.X, visualPosition.Y));
 	}
 
 	private bool TryGetTemplate(string key, out DataTemplate template)

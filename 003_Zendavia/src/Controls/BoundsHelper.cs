@@ -53,8 +53,8 @@ public static class BoundsHelper
         if (win is null || presenter.EnforcedWidth <= 0 || presenter.EnforcedHeight <= 0)
             return (1.0, default);
 
-        RectD win1 = GetBoundsInWindow(presenter, win);
-        if (win1.IsEmpty)
+        RectD presenterBounds = GetBoundsInWindow(presenter, win);
+        if (presenterBounds.IsEmpty)
             return (1.0, default);
 
         // A non-positive base size falls back to 1920x1080 so the divisions below never divide by
@@ -62,8 +62,8 @@ public static class BoundsHelper
         double baseW = presenter.BaseWidth <= 0 ? 1920 : presenter.BaseWidth;
         double baseH = presenter.BaseHeight <= 0 ? 1080 : presenter.BaseHeight;
 
-        double sX = win1.Width / baseW;
-        double sY = win1.Height / baseH;
+        double sX = presenterBounds.Width / baseW;
+        double sY = presenterBounds.Height / baseH;
         // The smaller factor keeps the whole content visible. Example: 960x720 over 1920x1080
         // gives 0.5 and 0.667, so scale is 0.5.
         double scale = Math.Min(sX, sY);
@@ -72,8 +72,8 @@ public static class BoundsHelper
         double contentH = presenter.EnforcedHeight * scale;
         // Centres the scaled content. Example: width 960, content 1920*0.5=960 gives offset 0;
         // height 720, content 540 gives offset 90.
-        double offX = win1.Left + (win1.Width - contentW) * 0.5;
-        double offY = win1.Top + (win1.Height - contentH) * 0.5;
+        double offX = presenterBounds.Left + (presenterBounds.Width - contentW) * 0.5;
+        double offY = presenterBounds.Top + (presenterBounds.Height - contentH) * 0.5;
 
         var rectContentWin = new RectD(offX, offY, contentW, contentH);
         return (scale, rectContentWin);

@@ -149,7 +149,7 @@ public partial class GameDetailsMediaControl : ContentView
 
 
         // Steps back one page and stops at the first item.
-        CurrentIndex = Math.Max(0, CurrentIndex - 3);
+        CurrentIndex = Math.Max(0, CurrentIndex - PageSize);
 
 
         UpdateDots();
@@ -162,12 +162,12 @@ public partial class GameDetailsMediaControl : ContentView
 
         // Last start index that still shows a full page of three; 0 when there are three or fewer
         // items.
-        var maxStart = Math.Max(0, Source.Count - 3);
+        var maxStart = Math.Max(0, Source.Count - PageSize);
 
         // Steps forward one page but never past maxStart, so the final page is always full.
         if (CurrentIndex < maxStart)
         {
-            CurrentIndex += 3;
+            CurrentIndex += PageSize;
             if (CurrentIndex > maxStart)
                 CurrentIndex = maxStart;
         }
@@ -246,7 +246,7 @@ public partial class GameDetailsMediaControl : ContentView
         // last dot, otherwise the middle of the three-item page.
         if (CurrentIndex == 0)
             center = 0;
-        else if (CurrentIndex >= Source.Count - 3)
+        else if (CurrentIndex >= Source.Count - PageSize)
             center = Source.Count - 1;
         else
             center = CurrentIndex + 1;

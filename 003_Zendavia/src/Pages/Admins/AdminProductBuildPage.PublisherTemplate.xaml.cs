@@ -21,7 +21,7 @@ public partial class AdminProductBuildPage : CoreContentPage
             // Only the first merged dictionary is searched, and First() throws if there is none.
             var label = new Label
             {
-                Style = App.Current.Resources.MergedDictionaries.First().TryGetValue("GenericLabelPlainBold", out var value2) ? (Style)value2 : null,
+                Style = App.Current.Resources.MergedDictionaries.First().TryGetValue("GenericLabelPlainBold", out var styleValue) ? (Style)styleValue : null,
                 VerticalOptions = LayoutOptions.Center,
                 Margin = new Thickness(5, 0,0,0),
                 LineBreakMode = LineBreakMode.WordWrap,

@@ -133,7 +133,7 @@ public class GenericHoverBehavior : Behavior<View>
 
     View? _associatedView;
     PointerGestureRecognizer? _gestureRecognizer;
-    private int _orginalZIndex;
+    private int _originalZIndex;
     private bool _isHoverInAnimated = false;
 
     #region Lifecycle
@@ -154,7 +154,7 @@ public class GenericHoverBehavior : Behavior<View>
         
         // Captured once at attach; a ZIndex change made later is not picked up, and hover-out
         // restores this value.
-        _orginalZIndex = _associatedView.ZIndex;
+        _originalZIndex = _associatedView.ZIndex;
         
         _gestureRecognizer.PointerEntered += OnPointerEntered;
         _gestureRecognizer.PointerExited += OnPointerExited;
@@ -203,7 +203,6 @@ public class GenericHoverBehavior : Behavior<View>
         var startRotY = _associatedView.RotationY;
         var startRotZ = _associatedView.Rotation;
         var startScale = _associatedView.Scale;
-        var startZIndex = _orginalZIndex;
 
         // Use configured values directly
         var endRotX = this.RotationAngleX;
@@ -264,14 +263,14 @@ public class GenericHoverBehavior : Behavior<View>
             _associatedView.RotationY = startRotY + (endRotY - startRotY) * d;
             _associatedView.Rotation = startRotZ + (endRotZ - startRotZ) * d;
             _associatedView.Scale = startScale + (endScale - startScale) * d;
-            _associatedView.ZIndex = _orginalZIndex;
+            _associatedView.ZIndex = _originalZIndex;
         }, 0, 1));
         
         // The finished callback also runs when the animation is interrupted, so the re-entry flag
         // is always released and ZIndex always restored.
         animation.Commit(_associatedView, "HoverOut", 16, AnimationDuration, Easing.CubicOut, (delta, interrupted) =>
         {
-            _associatedView.ZIndex = _orginalZIndex;
+            _associatedView.ZIndex = _originalZIndex;
             _isHoverInAnimated = false;
         } );
         

@@ -67,12 +67,11 @@ public class TintableImage : Image
             
             var tintedSource = await _staticImageStore.GetTintedImagePathAsync(_defaultSource, EffectiveTintColor);
             
-            var tintedImageSource = tintedSource;
-            _tintedSource = tintedImageSource;
+            _tintedSource = tintedSource;
             // The await may resume off the UI thread, so the new source is set on the main thread.
             MainThread.BeginInvokeOnMainThread(() =>
             {
-                Source = ImageSource.FromFile(tintedImageSource);
+                Source = ImageSource.FromFile(tintedSource);
             });
             
         }

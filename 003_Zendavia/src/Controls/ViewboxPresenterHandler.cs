@@ -188,13 +188,12 @@ public sealed class ViewboxPresenterHandler : ViewHandler<ViewboxPresenter, Micr
 
         if (native is not null)
         {
-            var natFe = native;
             // Centred so Uniform scaling letterboxes the content symmetrically; layout rounding
             // keeps the fixed-size child on whole pixels.
-            natFe.HorizontalAlignment = HorizontalAlignment.Center;
-            natFe.VerticalAlignment = VerticalAlignment.Center;
-            natFe.UseLayoutRounding = true;
-            h._nativeChild = natFe;
+            native.HorizontalAlignment = HorizontalAlignment.Center;
+            native.VerticalAlignment = VerticalAlignment.Center;
+            native.UseLayoutRounding = true;
+            h._nativeChild = native;
         }
         else
         {

@@ -19,23 +19,22 @@ namespace Zendavia.Converters
             if (original is null || string.IsNullOrEmpty(query)) return original;
 
             var formatted = new FormattedString();
-            var text = original;
             // Matching uses current-culture ignore-case, yet the bold span length is taken from
             // the query. Culture-specific matches of a different length can shift the split.
-            var idx = text.IndexOf(query, StringComparison.CurrentCultureIgnoreCase);
+            var idx = original.IndexOf(query, StringComparison.CurrentCultureIgnoreCase);
             if (idx < 0)
             {
-                formatted.Spans.Add(new Span { Text = text });
+                formatted.Spans.Add(new Span { Text = original });
                 return formatted;
             }
 
             if (idx > 0)
-                formatted.Spans.Add(new Span { Text = text.Substring(0, idx) });
+                formatted.Spans.Add(new Span { Text = original.Substring(0, idx) });
 
-            formatted.Spans.Add(new Span { Text = text.Substring(idx, query.Length), FontFamily = "MontyBold" });
+            formatted.Spans.Add(new Span { Text = original.Substring(idx, query.Length), FontFamily = "MontyBold" });
 
-            if (idx + query.Length < text.Length)
-                formatted.Spans.Add(new Span { Text = text.Substring(idx + query.Length) });
+            if (idx + query.Length < original.Length)
+                formatted.Spans.Add(new Span { Text = original.Substring(idx + query.Length) });
 
             return formatted;
         }

@@ -100,10 +100,9 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
         var graphHeight = drawHeight - graphOriginY - xAxisHeight;
         var graphWidth = drawWidth - graphOriginX - halfYAxisTextWidth;
 
-        var graphSpace = graphWidth;
         // Each entry gets an equal slot, e.g. 300 wide over 4 entries gives 75, so 75% width means
         // 56.25 and the bar is capped at 50.
-        var drawSpace = graphSpace / (entries?.Count() ?? 1);
+        var drawSpace = graphWidth / (entries?.Count() ?? 1);
         var influenceWidth = drawSpace * options.BarWidthPercent;
         var influenceSpace = drawSpace - influenceWidth;
 
@@ -127,11 +126,10 @@ public class BarGraphDrawable : BaseGraphDrawable<BarGraphOptions>
         // The first bar is centred within its half slot from the origin, e.g. origin 70 plus 75/2
         // gives 107.5.
         var startDrawX = graphOriginX + drawSpace / 2;
-        var newInterval = drawSpace;
 
         barWidth = influenceWidth;
         halfBarWidth = influenceWidth / 2;
 
-        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, startDrawX, newInterval);
+        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, startDrawX, drawSpace);
     }
 }

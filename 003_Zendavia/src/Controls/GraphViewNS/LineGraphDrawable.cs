@@ -98,12 +98,10 @@ public class LineGraphDrawable : BaseGraphDrawable<LineGraphOptions>
         var graphHeight = drawHeight - graphOriginY - xAxisHeight;
         var graphWidth = drawWidth - graphOriginX - halfYAxisTextWidth;
 
-        var startDrawX = graphOriginX;
-        var graphSpace = graphWidth;
         // Points span the full width, e.g. 5 entries over 400 gives 100. With a single entry this
         // divides by zero.
-        var newInterval = graphSpace / ((entries?.Count() ?? 2) - 1);
+        var newInterval = graphWidth / ((entries?.Count() ?? 2) - 1);
 
-        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, startDrawX, newInterval);
+        return new DrawConfig(drawHeight, drawWidth, graphHeight, graphWidth, graphOriginX, newInterval);
     }
 }

@@ -35,7 +35,7 @@ public partial class AdminProductBuildPage : CoreContentPage
                     true
                 ),
 
-                (man, name) => {}, new Tuple<Func<Publisher, object>, string>[]
+                (publisher, name) => {}, new Tuple<Func<Publisher, object>, string>[]
                 {
                         new (m => m, nameof(Models.Publisher.Name)),
                 }));

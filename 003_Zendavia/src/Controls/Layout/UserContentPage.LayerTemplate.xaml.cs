@@ -8,30 +8,29 @@ public partial class UserContentPage : global::Zendavia.Pages.Abstractions.PageB
 	/// </summary>
 	private object LoadLayerTemplate ()
 	{
-		var __rootDataTemplate__ = new global::Microsoft.Maui.Controls.Grid ();
+		var mainGrid = new global::Microsoft.Maui.Controls.Grid ();
 		// Registering the grids in this scope lets them be looked up by these names later.
-		global::Microsoft.Maui.Controls.Internals.INameScope __rootInstanceScope__ = new global::Microsoft.Maui.Controls.Internals.NameScope ();
-		global::Microsoft.Maui.Controls.Internals.NameScope.SetNameScope (__rootDataTemplate__, __rootInstanceScope__);
-		__rootInstanceScope__.RegisterName ("MainGrid", (__rootDataTemplate__));
+		global::Microsoft.Maui.Controls.Internals.INameScope nameScope = new global::Microsoft.Maui.Controls.Internals.NameScope ();
+		global::Microsoft.Maui.Controls.Internals.NameScope.SetNameScope (mainGrid, nameScope);
+		nameScope.RegisterName ("MainGrid", (mainGrid));
 		// Keeps any StyleId already set and falls back to the registered name.
-		__rootDataTemplate__.StyleId = __rootDataTemplate__.StyleId ?? ("MainGrid");
+		mainGrid.StyleId = mainGrid.StyleId ?? ("MainGrid");
 		var backgroundImageGrid = new global::Microsoft.Maui.Controls.Grid ();
-		__rootInstanceScope__.RegisterName ("BackgroundImageGrid", (backgroundImageGrid));
+		nameScope.RegisterName ("BackgroundImageGrid", (backgroundImageGrid));
 		backgroundImageGrid.StyleId = backgroundImageGrid.StyleId ?? ("BackgroundImageGrid");
 		var backgroundOverlayGrid = new global::Microsoft.Maui.Controls.Grid ();
-		__rootInstanceScope__.RegisterName ("BackgroundOverlayGrid", (backgroundOverlayGrid));
+		nameScope.RegisterName ("BackgroundOverlayGrid", (backgroundOverlayGrid));
 		backgroundOverlayGrid.StyleId = backgroundOverlayGrid.StyleId ?? ("BackgroundOverlayGrid");
 		var ForegroundPageGrid = new global::Microsoft.Maui.Controls.Grid ();
-		__rootInstanceScope__.RegisterName ("ForegroundPageGrid", (ForegroundPageGrid));
+		nameScope.RegisterName ("ForegroundPageGrid", (ForegroundPageGrid));
 		ForegroundPageGrid.StyleId = ForegroundPageGrid.StyleId ?? ("ForegroundPageGrid");
 		var ForegroundOverlayGrid = new global::Microsoft.Maui.Controls.Grid ();
-		__rootInstanceScope__.RegisterName ("ForegroundOverlayGrid", (ForegroundOverlayGrid));
+		nameScope.RegisterName ("ForegroundOverlayGrid", (ForegroundOverlayGrid));
 		ForegroundOverlayGrid.StyleId = ForegroundOverlayGrid.StyleId ?? ("ForegroundOverlayGrid");
 		var TopBarOverrideGrid = new global::Microsoft.Maui.Controls.Grid ();
-		__rootInstanceScope__.RegisterName ("TopBarOverrideGrid", (TopBarOverrideGrid));
+		nameScope.RegisterName ("TopBarOverrideGrid", (TopBarOverrideGrid));
 		TopBarOverrideGrid.StyleId = TopBarOverrideGrid.StyleId ?? ("TopBarOverrideGrid");
 		var contentPresenter = new global::Microsoft.Maui.Controls.ContentPresenter ();
-		var mainGrid = __rootDataTemplate__;
 		// With one star column and one star row, every child sits in the same cell and fills the
 		// whole area. This is what makes the layers stack.
 		mainGrid.ColumnDefinitions = new global::Microsoft.Maui.Controls.ColumnDefinitionCollection (new global::Microsoft.Maui.Controls.ColumnDefinition (global::Microsoft.Maui.GridLength.Star));

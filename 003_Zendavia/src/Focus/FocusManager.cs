@@ -893,8 +893,7 @@ public sealed class FocusManager : IDisposable
         if (_activeScopeIsPopup)
             return null;
 
-        var d = PushScopeCore(newVisual, commandRoot, isPopup: true);
-        return d;
+        return PushScopeCore(newVisual, commandRoot, isPopup: true);
     }
 
     private const double DefaultPanStep = 60;

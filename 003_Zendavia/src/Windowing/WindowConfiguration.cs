@@ -129,7 +129,7 @@ public class WindowConfiguration
 
     public static WindowConfiguration GetForType(ZendaviaWindowType windowType)
     {
-        var config = windowType switch
+        return windowType switch
         {
             ZendaviaWindowType.Unknown      => _unknownConfig,
             ZendaviaWindowType.Bootstrap    => GetBootstrapConfig(),
@@ -141,8 +141,6 @@ public class WindowConfiguration
             ZendaviaWindowType.Kollection   => GetKollectionConfig(),
             _                            => _unknownConfig,
         };
-
-        return config;
     }
 
     // Configuration getter methods

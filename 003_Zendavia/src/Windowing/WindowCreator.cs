@@ -43,8 +43,6 @@ public class WindowCreator : IWindowCreator
         // The shell's appearance is set before the window is built around it.
         _appearanceService.SetShellAppearance(shell);
 
-        var window = new ZendaviaWindow(shell, -1, ZendaviaWindowType.MainApp, _soundEffectService, _windowRegistry);
-
-        return window;
+        return new ZendaviaWindow(shell, -1, ZendaviaWindowType.MainApp, _soundEffectService, _windowRegistry);
     }
 }

@@ -250,8 +250,7 @@ public class ShellManagementService : IShellManagementService, INavigationServic
         // The identity must be set before the shell is resolved so that scoped services built for
         // it can read it.
         scopedProvider.GetRequiredService<ShellInitializationContext>().SetIdentity(identity);
-        var shell = (AppShellBase)scopedProvider.GetService(shellType)!;
-        return shell;
+        return (AppShellBase)scopedProvider.GetService(shellType)!;
     }
 
     /// <summary>

@@ -50,9 +50,7 @@ public class SearchService : ZendaviaServiceBase, ISearchService
         if (result.IgdbGames is null || result.IgdbGames.Length == 0)
             return [];
 
-        var games = _mapper.Map<List<IgdbSearchGame>>(result.IgdbGames);
-
-        return games;
+        return _mapper.Map<List<IgdbSearchGame>>(result.IgdbGames);
     }
 
     public async Task<List<QuickSearch>> QuickSearch(string? search, CancellationToken cancellationToken)

@@ -55,21 +55,21 @@ public class GameSubscriptionServiceService : ZendaviaServiceBase, IGameSubscrip
     {
         // The two lists are fetched one after the other; if either call fails it comes back empty
         // rather than throwing.
-        var gsil = await GetSubscriptionServiceInfo();
-        var agsl = await GetActiveSubscriptions();
+        var serviceInfos = await GetSubscriptionServiceInfo();
+        var activeSubscriptions = await GetActiveSubscriptions();
 
         // Every known service is listed even when the account has no subscription to it. Active is
         // true only when a matching subscription exists and is flagged active. For example, a
         // service with Id 3 and no entry whose GameSubscriptionServiceSourceId is 3 shows as
         // inactive.
-        return gsil.Select(g => new GameSubscriptionServiceDisplay
+        return serviceInfos.Select(g => new GameSubscriptionServiceDisplay
         {
             Id = g.Id,
             DisplayName = g.DisplayName,
             InternalName = g.InternalName,
             ProductSourceId = g.ProductSourceId,
             ProductSourceDisplayName = g.ProductSourceDisplayName,
-            Active = agsl.FirstOrDefault(a => a.GameSubscriptionServiceSourceId == g.Id) is { } match && match.IsActive
+            Active = activeSubscriptions.FirstOrDefault(a => a.GameSubscriptionServiceSourceId == g.Id) is { } match && match.IsActive
         }).ToList();
     }
 

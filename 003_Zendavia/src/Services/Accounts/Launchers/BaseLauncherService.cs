@@ -206,17 +206,17 @@ public abstract class BaseLauncherService<T>
     }
 
     /// <summary>
-    /// Sources with no matching local game are reset to Undetected with no progress, so stale
+    /// Sources with no matching local game are reset to Owned with no progress, so stale
     /// statuses from a previous scan do not linger.
     /// </summary>
     private void ApplyInstallationStatuses(Dictionary<string, T> allGames)
     {
         foreach (var source in LibrarySources())
         {
-            var my = allGames.TryGetValue(source.InstallationId, out var localGame);
-            source.InstallStatus = my ? localGame!.InstallStatus : InstallStatus.Owned;
-            source.CanInstallThroughLauncher = my && InstallsOnLaunch;
-            source.InstallProgress = my ? localGame!.InstallProgress : null;
+            var detected = allGames.TryGetValue(source.InstallationId, out var localGame);
+            source.InstallStatus = detected ? localGame!.InstallStatus : InstallStatus.Owned;
+            source.CanInstallThroughLauncher = detected && InstallsOnLaunch;
+            source.InstallProgress = detected ? localGame!.InstallProgress : null;
         }
     }
 

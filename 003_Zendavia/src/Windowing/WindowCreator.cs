@@ -1,3 +1,4 @@
+using Zendavia.Data.Constants;
 using Zendavia.Models;
 using Zendavia.Services.Appearance;
 using Zendavia.Services.Audio.Interfaces;
@@ -38,11 +39,11 @@ public class WindowCreator : IWindowCreator
     {
         // Identifier -1 marks the main window; the shell and the window must both use it so that
         // IsMainWindow and the close-all-on-exit behaviour apply.
-        var shell = _shellManagementService.CreateShellInstance(typeof(AppShell), new ShellIdentity() { Identifier = -1 });
+        var shell = _shellManagementService.CreateShellInstance(typeof(AppShell), new ShellIdentity() { Identifier = WindowIdentifiers.Main });
 
         // The shell's appearance is set before the window is built around it.
         _appearanceService.SetShellAppearance(shell);
 
-        return new ZendaviaWindow(shell, -1, ZendaviaWindowType.MainApp, _soundEffectService, _windowRegistry);
+        return new ZendaviaWindow(shell, WindowIdentifiers.Main, ZendaviaWindowType.MainApp, _soundEffectService, _windowRegistry);
     }
 }

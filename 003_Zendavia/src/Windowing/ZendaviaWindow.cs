@@ -1,3 +1,4 @@
+using Zendavia.Data.Constants;
 using Zendavia.Extensions;
 using Zendavia.Focus;
 using Zendavia.Services.Audio.Interfaces;
@@ -62,7 +63,7 @@ public class ZendaviaWindow : Window, IWindowHandle
     public long Identifier { get; private set; }
     public bool ApplyWindowSnapshots => WindowGeometryPolicy.PersistsSnapshot(_windowType);
 
-    public bool IsMainWindow => Identifier is -1;
+    public bool IsMainWindow => Identifier is WindowIdentifiers.Main;
 
     public AppShellBase? Shell => Page as AppShellBase;
 
@@ -186,7 +187,7 @@ public class ZendaviaWindow : Window, IWindowHandle
         _registry.Unregister(Identifier);
 
         // Closing the main window closes all other windows too.
-        if (Identifier is -1)
+        if (Identifier is WindowIdentifiers.Main)
         {
             WindowRegistryOperations.CloseAllExceptMain(_registry);
         }

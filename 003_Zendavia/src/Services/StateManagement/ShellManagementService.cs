@@ -1,6 +1,7 @@
 using System;
 using LormeDor.Core.Services;
 using Zendavia.Analytics;
+using Zendavia.Data.Constants;
 using Zendavia.Extensions;
 using Zendavia.Models;
 using Zendavia.Services.Appearance;
@@ -100,7 +101,7 @@ public class ShellManagementService : IShellManagementService, INavigationServic
 
             // The bootstrap shell reuses identity -1, so CreateShellInstance disposes the scope of
             // the shell being replaced.
-            var bootstrapShell = CreateShellInstance(typeof(Shells.AppShell), new ShellIdentity { Identifier = -1 });
+            var bootstrapShell = CreateShellInstance(typeof(Shells.AppShell), new ShellIdentity { Identifier = WindowIdentifiers.Main });
             ReplaceShell(mainWindow, bootstrapShell);
 
             mainWindow.FocusManager.ForceResetToWindowRoot();
@@ -351,7 +352,7 @@ public class ShellManagementService : IShellManagementService, INavigationServic
             // HideStartupSplashWhenReady.
             mainWindow.ShowStartupSplash();
 
-            var newShell = CreateShellInstance(shellType, new ShellIdentity { Identifier = -1 });
+            var newShell = CreateShellInstance(shellType, new ShellIdentity { Identifier = WindowIdentifiers.Main });
             ReplaceShell(mainWindow, newShell);
 
             mainWindow.FocusManager.ForceResetToWindowRoot();

@@ -107,13 +107,13 @@ public sealed partial class BsgLauncherLogReader
         var installedFile = UpdateFileInstalled().Match(message);
         // Installed lines carry no game name, so they go to the game whose update state last went
         // to downloading, checking or installing; with none such yet, the line is dropped.
-        if (installedFile.Success && _updating is { } game2)
+        if (installedFile.Success && _updating is { } updatingGame)
         {
             // The from-to pair is the key that size and download lines name with the pair group,
             // so installed files line up with their sizes.
-            game2.Installed.Add($"{installedFile.Groups["from"].Value}-{installedFile.Groups["to"].Value}");
+            updatingGame.Installed.Add($"{installedFile.Groups["from"].Value}-{installedFile.Groups["to"].Value}");
             // Each installed step moves the installed version forward to that step's target.
-            game2.InstalledVersion = installedFile.Groups["to"].Value;
+            updatingGame.InstalledVersion = installedFile.Groups["to"].Value;
         }
     }
 

@@ -147,7 +147,7 @@ public class LibraryIncrementalDataSource
         await _libraryStore.EnsureLoadedAsync().WaitAsync(cancellationToken);
 
         // Snapshot the filtered list under the lock so a concurrent SetFilter /
-        // RefreshFilter can't iterate/replace it mid-enumeration. We then operate
+        // OnLibraryLoaded can't iterate/replace it mid-enumeration. We then operate
         // on the local snapshot for the rest of the method.
         List<InventoryGame> filteredGames;
         using (_filterLock.EnterScope())

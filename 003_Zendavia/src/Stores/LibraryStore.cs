@@ -795,7 +795,7 @@ public class LibraryStore : ILibraryStore, ISessionService
     }
 
     /// <summary>
-    /// "IsFavorite"/"IsHidden" are overwritten with the service's value, not ORed with the stored one.
+    /// "Favorite"/"Hidden" are overwritten with the service's value, not ORed with the stored one.
     /// A change of either made while this fetch was running is compared against the toggle version
     /// taken before the fetch began in <see cref="KeepsPersonalState"/> and keeps the user's instead.
     /// </summary>

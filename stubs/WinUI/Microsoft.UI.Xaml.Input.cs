@@ -73,7 +73,7 @@ namespace Microsoft.UI.Xaml.Input
 			var candidates = Flatten(root).Where(IsFocusable).ToList();
 			if (candidates.Count == 0) return null;
 			var current = GetFocusedElement(root.XamlRoot) as UIElement;
-			var index = current is null ? -1 : candidates.IndexOf((UIElement)current);
+			var index = current is null ? -1 : candidates.IndexOf(current);
 			var backwards = focusNavigationDirection is FocusNavigationDirection.Previous or FocusNavigationDirection.Up or FocusNavigationDirection.Left;
 			if (index < 0) return backwards ? candidates[^1] : candidates[0];
 			var nextIndex = backwards ? index - 1 : index + 1;

@@ -18,7 +18,7 @@ public sealed class DynamicSortTransform<T>(string propertyName, SortDirection d
 	private readonly ISortTransform<T> _innerSorter = InnerSortTransformCache.Get<T>(propertyName, direction);
 
 	/// <inheritdoc/>
-	public IQueryable<T> Apply(IQueryable<T> query) => ((IQueryTransform<T>)_innerSorter).Apply(query);
+	public IQueryable<T> Apply(IQueryable<T> query) => _innerSorter.Apply(query);
 
 	/// <inheritdoc/>
 	public IOrderedQueryable<T> ThenApply(IOrderedQueryable<T> query) => _innerSorter.ThenApply(query);

@@ -36,8 +36,8 @@ internal class InputRepeater
         // The timer rate only feeds events; the state still enforces 350 ms before the first
         // repeat and then 200 ms, or 16 ms for continuous.
         var repeatRateMs = repeatability switch {
-            InputRepeatability.Repeatable          => 200,
-            InputRepeatability.Continuous       => 16,
+            InputRepeatability.Repeatable          => InputConstants.REPEATED_INPUT_GENERAL_DELAY_MS,
+            InputRepeatability.Continuous       => InputConstants.POLLING_INTERVAL_MS,
             _ => throw new ArgumentException($"InputRepeater cannot be initialized with repeatability type: '{repeatability}'", nameof(repeatability))
         };
         _repeatTimer.Interval = TimeSpan.FromMilliseconds(repeatRateMs);

@@ -66,10 +66,10 @@ internal class NavigationInputState {
         if(!buttonState.IsPressed) {
             buttonState.IsPressed = true;
         }
-        else if(!buttonState.IsRepeating && timeSinceLastMs >= 350) { // Repeat buffer
+        else if(!buttonState.IsRepeating && timeSinceLastMs >= InputConstants.REPEATED_INPUT_INITIAL_DELAY_MS) { // Repeat buffer
             buttonState.IsRepeating = true;
         }
-        else if(!buttonState.IsRepeating || timeSinceLastMs < 200) { // Repeat rate
+        else if(!buttonState.IsRepeating || timeSinceLastMs < InputConstants.REPEATED_INPUT_GENERAL_DELAY_MS) { // Repeat rate
             return false;
         }
         
@@ -80,7 +80,7 @@ internal class NavigationInputState {
         var timeSinceLastMs = timestampMs - buttonState.LastTimestampMs;
         // Presses less than 16 ms after the last emitted one are dropped, so intensity updates
         // reach the app at most about 60 times per second.
-        if(buttonState.IsPressed && timeSinceLastMs < 16) { // 60 Hz
+        if(buttonState.IsPressed && timeSinceLastMs < InputConstants.POLLING_INTERVAL_MS) { // 60 Hz
             return false;
         }
 

@@ -1,6 +1,7 @@
 using LormeDor.Input.Enums;
 using LormeDor.Input.Events;
 using LormeDor.Input.Interfaces;
+using LormeDor.Input.Utility;
 using LormeDor.Core.SDL.Interfaces;
 using Microsoft.Extensions.Logging;
 using SDL;
@@ -144,8 +145,8 @@ public unsafe class GamepadInputSource : ISdlEventHandler, IInputSource
 							  or SDL_GamepadAxis.SDL_GAMEPAD_AXIS_RIGHT_TRIGGER;
 
 		// トリガーは約 25%、スティックは約 30% を不感帯とする
-		const short TriggerThreshold = 8191;
-		const short StickThreshold = 9830;
+		const short TriggerThreshold = InputConstants.TRIGGER_DEADZONE;
+		const short StickThreshold = InputConstants.THUMBSTICK_DEADZONE;
 		short threshold = isTrigger ? TriggerThreshold : StickThreshold;
 
 		// Example: a trigger at 8000 is inside its 8191 dead zone, while a stick at 9830 is
@@ -165,7 +166,7 @@ public unsafe class GamepadInputSource : ISdlEventHandler, IInputSource
 		}
 
 		// アナログ軸値を -1.0 ～ 1.0 に正規化してイベントを発行
-		float intensity = axisValue / 32767f;
+		float intensity = axisValue / InputConstants.SHORT_MAX_AS_FLOAT;
 
 		var rawEvent = new RawInputEvent(SourceType, RawInputType.Axis, timestampMs, axis, intensity, isOnDeadZone);
 		InputReceived?.Invoke(this, rawEvent);

@@ -334,7 +334,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Menu("Settings");
         Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker]")), Host.Render());
 
-        // The first commit's settings buttons carry no text: after Save comes the deletion.
+        // The settings buttons carry no text: after Save comes the deletion.
         Tap("Button #2");
         Assert.True(Until(() => Host.CurrentPage is DeleteAccountPageEmbedded && Host.Render().Contains("/embedded/delete-account\n")), Host.Render());
 

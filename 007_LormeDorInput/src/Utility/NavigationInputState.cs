@@ -38,14 +38,12 @@ internal class NavigationInputState {
             return true;
         }
 
-        var emit =
-            buttonState.Repeatability switch {
+        return buttonState.Repeatability switch {
                 InputRepeatability.Discrete   => ShouldEmitDiscretePress(normalizedRaw.TimestampMs, ref buttonState),
                 InputRepeatability.Repeatable => ShouldEmitRepeatablePress(normalizedRaw.TimestampMs, ref buttonState),
                 InputRepeatability.Continuous => ShouldEmitContinuousPress(normalizedRaw.TimestampMs, ref buttonState),
                 _ => false
             };
-        return emit;
     }
     private static bool ShouldEmitDiscretePress(long timestampMs, ref NavigationButtonState buttonState) {
         if(buttonState.IsPressed){ 

@@ -41,14 +41,12 @@ public class ArchiveService : IArchiveService
         }
 
         // The default arm is reached only if GetActualArchiveType returns a type not listed here.
-        var decompressTask = archType switch
+        return archType switch
         {
             ArchiveType.TarGz => DecompressTarGzArchive(archivePath, outDir, options),
             ArchiveType.Zip => DecompressZipArchive(archivePath, outDir, options),
             _ => throw new InvalidOperationException($"An unknown error occurred while decompressing archive '{archivePath}'")
         };
-
-        return decompressTask;
     }
 
     public Task CompressToArchive(string archivePath, string inDir, CompressToArchiveOptions? options = null)
@@ -57,14 +55,12 @@ public class ArchiveService : IArchiveService
         options ??= CompressToArchiveOptions.Default;
         var archType = GetActualArchiveType(archivePath, options);
 
-        var compressTask = archType switch
+        return archType switch
         {
             ArchiveType.TarGz => CompressToTarGzArchive(archivePath, inDir, options),
             ArchiveType.Zip => CompressToZipArchive(archivePath, inDir, options),
             _ => throw new InvalidOperationException($"An unknown error occurred while compressing directory '{inDir}'")
         };
-        
-        return compressTask;
     }
 
     /// <summary>

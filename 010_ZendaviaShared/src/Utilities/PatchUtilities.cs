@@ -72,13 +72,11 @@ public class PatchUtilities
         var patchJson = JsonSerializer.Serialize(patches);
 
         var zip = ZipUtilities.CompressJsonToZip(patchJson);
-        var upload = new FileUpload()
+        return new FileUpload()
         {
             File = zip,
             Type = "zip"
         };
-
-        return upload;
     }
 
     /// <summary>

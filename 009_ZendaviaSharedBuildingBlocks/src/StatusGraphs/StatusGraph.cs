@@ -91,13 +91,13 @@ public sealed class StatusGraph<TStatus> where TStatus : struct
 
 				while (queue.Count > 0)
 				{
-					var dequeue = queue.Dequeue();
+					var reached = queue.Dequeue();
 					// The source is not pre-marked as visited, so a cycle back to it records
 					// (source, source). The visited set makes each status expand at most once per
 					// source, so cycles terminate.
-					if (!visited.Add(dequeue)) continue;
-					closure.Add((source, dequeue));
-					if (!adjacency.TryGetValue(dequeue, out var children)) continue;
+					if (!visited.Add(reached)) continue;
+					closure.Add((source, reached));
+					if (!adjacency.TryGetValue(reached, out var children)) continue;
 					foreach (var child in children)
 						queue.Enqueue(child);
 				}

@@ -18,7 +18,7 @@ public static class LogFingerprint
 	{
 		if (string.IsNullOrEmpty(value)) return null;
 		// 32 bytes is the SHA-256 output size. Buffering on the stack avoids a heap allocation.
-		Span<byte> hash = stackalloc byte[32];
+		Span<byte> hash = stackalloc byte[SHA256.HashSizeInBytes];
 		SHA256.HashData(Encoding.UTF8.GetBytes(value), hash);
 		var hex = Convert.ToHexString(hash);
 		// The hex string is 64 characters and uppercase by default. A chars value above 64 or

@@ -1,5 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
+using Zendavia.Shared.Constants;
 
 namespace Zendavia.Shared.Utilities;
 
@@ -32,10 +33,10 @@ public static partial class ExternalIdNormalizer
     {
         normalizedExternalId = productSourceId switch
         {
-            2 => NormalizeSteamId(externalId),
-            3 => NormalizeEpicId(externalId),
-            5 => NormalizeXboxId(externalId),
-            13 => NormalizeGogId(externalId),
+            ProductSourceTypes.SteamId => NormalizeSteamId(externalId),
+            ProductSourceTypes.EpicId => NormalizeEpicId(externalId),
+            ProductSourceTypes.XboxId => NormalizeXboxId(externalId),
+            ProductSourceTypes.GogId => NormalizeGogId(externalId),
             _ => throw new NotImplementedException($"Attempted to normalize an external ID with unsupported product source ID '{productSourceId}'")
         };
 

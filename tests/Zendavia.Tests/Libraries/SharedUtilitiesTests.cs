@@ -1,5 +1,6 @@
 using System.IO.Compression;
 using System.Text.Json;
+using Zendavia.Shared.Constants;
 using Zendavia.Shared.Converters;
 using Zendavia.Shared.Utilities;
 
@@ -21,11 +22,11 @@ public class SharedUtilitiesTests
     [Fact]
     public void External_ids_are_normalized_per_source()
     {
-        Assert.True(ExternalIdNormalizer.TryNormalize(" Fn:Abc1 ", 3, out var epic));
+        Assert.True(ExternalIdNormalizer.TryNormalize(" Fn:Abc1 ", ProductSourceTypes.EpicId, out var epic));
         Assert.Equal("fn:abc1", epic);
-        Assert.True(ExternalIdNormalizer.TryNormalize("9nblggh4r32n", 5, out var xbox));
+        Assert.True(ExternalIdNormalizer.TryNormalize("9nblggh4r32n", ProductSourceTypes.XboxId, out var xbox));
         Assert.Equal("9NBLGGH4R32N", xbox);
-        Assert.False(ExternalIdNormalizer.TryNormalize("12a", 2, out _));
+        Assert.False(ExternalIdNormalizer.TryNormalize("12a", ProductSourceTypes.SteamId, out _));
         Assert.Throws<NotImplementedException>(() => ExternalIdNormalizer.TryNormalize("1", 99, out _));
     }
 

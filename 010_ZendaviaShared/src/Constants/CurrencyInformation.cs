@@ -14,15 +14,15 @@ public static class CurrencyInformation
   {
     {
       CountryIds.US,
-      1
+      CurrencyIds.USD
     },
     {
       CountryIds.CA,
-      2
+      CurrencyIds.CAD
     },
     {
       CountryIds.JP,
-      3
+      CurrencyIds.JPY
     },
   };
 
@@ -45,15 +45,15 @@ public static class CurrencyInformation
   private static readonly Dictionary<long, string> _currencyIdsToIsos = new()
   {
     {
-      1,
+      CurrencyIds.USD,
       "USD"
     },
     {
-      2,
+      CurrencyIds.CAD,
       "CAD"
     },
     {
-      3,
+      CurrencyIds.JPY,
       "JPY"
     },
   };
@@ -67,7 +67,7 @@ public static class CurrencyInformation
       "USD",
       new CurrencyMetadata
       {
-        CurrencyId = 1,
+        CurrencyId = CurrencyIds.USD,
         CurrencyIso = "USD",
         DecimalPlaces = 2,
         MinimumChargeAmount = 50,
@@ -78,7 +78,7 @@ public static class CurrencyInformation
       "CAD", 
       new CurrencyMetadata
       {
-        CurrencyId = 2,
+        CurrencyId = CurrencyIds.CAD,
         CurrencyIso = "CAD",
         DecimalPlaces = 2,
         MinimumChargeAmount = 50,
@@ -89,7 +89,7 @@ public static class CurrencyInformation
       "JPY",
       new CurrencyMetadata
       {
-        CurrencyId = 3,
+        CurrencyId = CurrencyIds.JPY,
         CurrencyIso = "JPY",
         DecimalPlaces = 0,
         MinimumChargeAmount = 50,

@@ -1,6 +1,7 @@
 // Stands in for the Zendavia backend's catalogue and account tables: the shape of seed.json, the
 // small data file the stand-in server starts from.
 using System.Text.Json;
+using Zendavia.Shared.Constants;
 using Zendavia.Shared.Domain.Enums.EntityIds;
 
 namespace ZendaviaApi;
@@ -159,8 +160,8 @@ public sealed class SeedAccount
     public string Email { get; set; } = string.Empty;
     public string Password { get; set; } = string.Empty;
     public string DisplayName { get; set; } = string.Empty;
-    public long CountryId { get; set; } = 1;
-    public long LanguageId { get; set; } = 1;
+    public long CountryId { get; set; } = CountryIds.US;
+    public long LanguageId { get; set; } = LanguageIds.English;
     /// <summary>The account's first role (AccountRoleDto.Role); the admin console opens for Admin.</summary>
     public Zendavia.Shared.Enums.Role Role { get; set; }
     /// <summary>Roles the account holds beside Role (the admin also holds Gamer).</summary>

@@ -1,3 +1,5 @@
+using Zendavia.Shared.Constants;
+
 namespace Zendavia.Shared.Dtos.v1.Accounts;
 
 public class AccountProductBuildDto : DtoBase
@@ -18,14 +20,13 @@ public class AccountProductBuildDto : DtoBase
 
     private static string FormatSize(long bytes)
     {
-        // The long literal keeps the threshold from overflowing int; checks run largest unit first
-        // so the first match picks the unit.
-        if (bytes >= 1024L * 1024 * 1024)
-            return $"{(double)bytes / (1024 * 1024 * 1024):0.##} GB";
-        if (bytes >= 1024L * 1024)
-            return $"{(double)bytes / (1024 * 1024):0.##} MB";
-        if (bytes >= 1024)
-            return $"{(double)bytes / 1024:0.##} KB";
+        // Checks run largest unit first so the first match picks the unit.
+        if (bytes >= FileSizes.ONE_GB)
+            return $"{(double)bytes / FileSizes.ONE_GB:0.##} GB";
+        if (bytes >= FileSizes.ONE_MB)
+            return $"{(double)bytes / FileSizes.ONE_MB:0.##} MB";
+        if (bytes >= FileSizes.ONE_KB)
+            return $"{(double)bytes / FileSizes.ONE_KB:0.##} KB";
         // Anything under 1024, including zero and negative sizes, falls through to plain bytes.
         return $"{bytes} B";
     }

@@ -18,6 +18,7 @@ using Zendavia.ViewModels.Abstractions;
 using Microsoft.Maui.Controls;
 using Role = Zendavia.Shared.Enums.Role;
 using ProfileType = Zendavia.Shared.Domain.Enums.ProfileType;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels;
 
@@ -150,13 +151,13 @@ public partial class RoleChoiceViewModel : NavigationEnabledViewModelBase
             // shell and return without swapping role or logging in, and any other value falls
             // through to the null check with the current selection.
             case "2":
-                ShellManagementService.OpenShell<AppShell>(-4, ZendaviaWindowType.SecondaryApp,
+                ShellManagementService.OpenShell<AppShell>(WindowIdentifiers.ZendaviaWebView, ZendaviaWindowType.SecondaryApp,
         launchUrl:KreatorForm);
                 
                 SetIsBusy(false);
                 return;
             case "3":
-                ShellManagementService.OpenShell<AppShell>(-4, ZendaviaWindowType.SecondaryApp,
+                ShellManagementService.OpenShell<AppShell>(WindowIdentifiers.ZendaviaWebView, ZendaviaWindowType.SecondaryApp,
                 launchUrl: DevForm);
 
                 SetIsBusy(false);

@@ -2,6 +2,7 @@ using System.Windows.Input;
 using Zendavia.Services.StateManagement;
 using Zendavia.Shells.ZendaviaWebView;
 using Zendavia.Windowing;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.Controls.Popups;
 
@@ -81,7 +82,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
             // Opens the page in a secondary in-app window rather than the system browser used by
             // OnWebsite.
             _shellManagementService.OpenShell<AppShell>(
-                -4,
+                WindowIdentifiers.ZendaviaWebView,
                 ZendaviaWindowType.SecondaryApp,
                 launchUrl: "https://support.product.example");
         }
@@ -95,7 +96,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
         try
         {
             _shellManagementService.OpenShell<AppShell>(
-                -4,
+                WindowIdentifiers.ZendaviaWebView,
                 ZendaviaWindowType.SecondaryApp,
                 launchUrl: "https://feedback.product.example/insight-center");
         }
@@ -109,7 +110,7 @@ public partial class SettingsInfoPopup : ZendaviaPopup
         try
         {
             _shellManagementService.OpenShell<AppShell>(
-                -4,
+                WindowIdentifiers.ZendaviaWebView,
                 ZendaviaWindowType.SecondaryApp,
                 launchUrl: "https://support.product.example/en/categories/2435585-patch-notes");
         }

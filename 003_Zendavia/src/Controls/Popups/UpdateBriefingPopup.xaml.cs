@@ -3,6 +3,7 @@ using Zendavia.Resources.Strings;
 using Zendavia.Services.StateManagement;
 using Zendavia.Shells.ZendaviaWebView;
 using Zendavia.Windowing;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.Controls.Popups;
 
@@ -45,7 +46,7 @@ public partial class UpdateBriefingPopup : ZendaviaPopup
         {
             // Any exception is swallowed, so a failed open leaves the popup as it was.
             _shellManagementService.OpenShell<AppShell>(
-                -4,
+                WindowIdentifiers.ZendaviaWebView,
                 ZendaviaWindowType.SecondaryApp,
                 launchUrl: "https://support.example/s/topic/0TOUh0000001sXpOAI/patch-notes");
         }

@@ -15,6 +15,7 @@ using Zendavia.Shared.Enums;
 using Zendavia.Shared.Enums.Filters;
 using Zendavia.Stores;
 using Microsoft.Extensions.DependencyInjection;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels.Gamers;
 
@@ -194,7 +195,7 @@ public partial class ContinueExploringViewModel : ZendaviaViewModel
         if (game == null) return;
 
         await _navigation.GoToPageAsync(
-            -1,
+            WindowIdentifiers.Main,
             "GameDetailsPage",
             NavigationPageName.GameDetails,
             true,

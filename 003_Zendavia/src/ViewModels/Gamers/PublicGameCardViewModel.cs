@@ -2,6 +2,7 @@ using Zendavia.Analytics;
 using Zendavia.Models;
 using Zendavia.Mvvm;
 using Zendavia.Services.StateManagement;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels.Gamers;
 
@@ -27,7 +28,7 @@ public partial class PublicGameCardViewModel : ZendaviaViewModel
     {
         // An absent rating is passed as a new default instance, so the details page always
         // receives a Rating entry.
-        await _navigation.GoToPageAsync(-1, "GameDetailsPage", NavigationPageName.GameDetails, 
+        await _navigation.GoToPageAsync(WindowIdentifiers.Main, "GameDetailsPage", NavigationPageName.GameDetails, 
             true, new() { { "GameId", _game.Id }, { "Rating", _game.Rating ?? new()} }, true);
     }
 }

@@ -18,6 +18,7 @@ using Microsoft.Maui.ApplicationModel;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels.Icons
 {
@@ -203,7 +204,7 @@ namespace Zendavia.ViewModels.Icons
             ToggleVisibility();
             await System.Threading.Tasks.Task.Delay(200);
 
-            _shellManagementService.OpenShell<FriendsAppShell>(-2, ZendaviaWindowType.Friends);
+            _shellManagementService.OpenShell<FriendsAppShell>(WindowIdentifiers.Friends, ZendaviaWindowType.Friends);
             // Runs after the window opens, so the badge clears only once the friends list has been
             // shown.
             await MarkNotificationsReadAsync();

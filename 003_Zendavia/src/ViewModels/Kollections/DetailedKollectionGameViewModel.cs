@@ -15,6 +15,7 @@ using Zendavia.StateManagement;
 using Microsoft.Maui.Controls;
 
 using Zendavia.ViewModels.Gamers;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels.Kollections;
 
@@ -159,7 +160,7 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
     private async Task NavigateToGameDetails()
     {
         await _navigation.GoToPageAsync(
-            -1,
+            WindowIdentifiers.Main,
             "GameDetailsPage",
             NavigationPageName.GameDetails,
             true,
@@ -176,7 +177,7 @@ public partial class DetailedKollectionGameViewModel : ZendaviaViewModel
     private async Task NavigateToDiscovery()
     {
         await _navigation.GoToPageAsync(
-            -1,
+            WindowIdentifiers.Main,
             "DiscoverPage",
             NavigationPageName.DiscoverMore,
             true,

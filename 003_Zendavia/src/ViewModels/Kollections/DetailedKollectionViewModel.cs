@@ -9,6 +9,7 @@ using Zendavia.Shells.Kollection;
 using Zendavia.StateManagement;
 using Zendavia.Windowing;
 using Microsoft.Maui.Graphics;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.ViewModels.Kollections;
 
@@ -60,7 +61,7 @@ public partial class DetailedKollectionViewModel : ZendaviaViewModel, INavigatio
         // it starts.
         Instance = this;
         Deps.Messenger.Send(new KollectionSelectedMessage(this));
-        _shellManagementService.OpenShell<AppShell>(-3, ZendaviaWindowType.Kollection);
+        _shellManagementService.OpenShell<AppShell>(WindowIdentifiers.Kollection, ZendaviaWindowType.Kollection);
     }
 
     // ── Dispose ───────────────────────────────────────────────────────────

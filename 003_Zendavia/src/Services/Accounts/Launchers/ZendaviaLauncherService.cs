@@ -23,6 +23,7 @@ using LormeDor.Domain.Models;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Storage;
+using Zendavia.Data.Constants;
 
 namespace Zendavia.Services.Accounts.Launchers;
 
@@ -216,7 +217,7 @@ public sealed class ZendaviaLauncherService : BaseLauncherService<Models.Launche
     public async ValueTask<bool> InstallingGame(InventoryGame game, InventoryGameSource source)
     {
         // Transfers are shown in the main window, identifier -1.
-        await _navigationService.GoToTransferPageAsync(-1);
+        await _navigationService.GoToTransferPageAsync(WindowIdentifiers.Main);
         return true;
     }
 

@@ -137,4 +137,21 @@ public class AccountServicesTests
         http.On("GET /games/inventory", null, HttpStatusCode.ServiceUnavailable);
         Assert.Null(await service.GetAllLibraryGamesWithoutSideEffects());
     }
+
+    [Fact]
+    public void Battlestate_games_on_disk_are_listed_unnamed_while_the_launcher_settings_cannot_be_read()
+    {
+        var root = Directory.CreateTempSubdirectory().FullName;
+        var game = Directory.CreateDirectory(Path.Combine(root, "games", "Escape from Tarkov")).FullName;
+        File.WriteAllText(Path.Combine(game, "EscapeFromTarkov.exe"), "");
+        File.WriteAllText(Path.Combine(game, "ConsistencyInfo"), "{\"Version\":\"0.16.1\"}");
+        File.WriteAllText(Path.Combine(root, "settings"), "{ not json");
+        var scanner = new Zendavia.Services.Accounts.Launchers.Battlestate.BsgLibraryScanner(NullLogger.Instance);
+
+        var scan = scanner.Scan(new(Path.Combine(root, "settings"), Path.Combine(root, "logs"), [Path.Combine(root, "games")]), false);
+
+        var entry = Assert.Single(scan.Entries);
+        Assert.Equal(("eft", null, InstallStatus.Installed), (entry.GameId, entry.Name, entry.InstallStatus));
+        Assert.Contains("eft", scan.UnreadableGameIds);
+    }
 }

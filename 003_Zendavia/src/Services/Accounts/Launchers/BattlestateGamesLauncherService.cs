@@ -215,11 +215,11 @@ public class BattlestateGamesLauncherService : WatchedLauncherService<LauncherGa
         // Preserve already-detected games whose install metadata becomes unreadable temporarily.
         foreach (string gameId in scan.UnreadableGameIds)
         {
-            // Games unreadable on their first scan have no earlier entry and are left out of this
-            // result.
+            // Games unreadable on their first scan have no earlier entry and keep the unnamed one
+            // the scan gave them.
             if (AllGames.TryGetValue(gameId, out LauncherGame? previousGame))
             {
-                games.TryAdd(gameId, previousGame);
+                games[gameId] = previousGame;
             }
         }
 

@@ -40,7 +40,7 @@ public sealed class BsgLibraryScanner(ILogger logger)
 		var knownGames = new List<string>();
 		BsgSettings? settings = null;
 		// When the settings file exists but cannot be read, every game is added to knownGames and
-		// the loop below skips it.
+		// the loop below lists it without a name.
 		if (File.Exists(files.SettingsFile) && !TryRead(
 			files.SettingsFile,
 			BsgFilesReader.ReadSettings,
@@ -61,12 +61,12 @@ public sealed class BsgLibraryScanner(ILogger logger)
 		var entries = new List<BsgLibraryEntry>();
 		foreach (var game in _games)
 		{
-			if (knownGames.Contains(game.GameId))
-				continue;
+			var unnamed = knownGames.Contains(game.GameId);
 			var owned = settings?.Games.FirstOrDefault(candidate => candidate.Name.Equals(game.LauncherName, StringComparison.OrdinalIgnoreCase));
 			if (!TryFindInstall(gameRoots, game, out var install))
 			{
-				knownGames.Add(game.GameId);
+				if (!unnamed)
+					knownGames.Add(game.GameId);
 				continue;
 			}
 			var branch = owned?.SelectedBranch ?? "live";
@@ -84,7 +84,7 @@ public sealed class BsgLibraryScanner(ILogger logger)
 			var status = Status(install, owned, logged, isOpen, download);
 			if (status is not var (kind, progress))
 				continue;
-			entries.Add(new BsgLibraryEntry(game.GameId, game.Name, install?.Executable, kind, progress));
+			entries.Add(new BsgLibraryEntry(game.GameId, unnamed ? null : game.Name, install?.Executable, kind, progress));
 		}
 		return new BsgScan(entries, knownGames, gameRoots);
 	}

@@ -196,14 +196,13 @@ public class LibraryService : ZendaviaServiceBase, ILibraryService
     {
         var response = await _invoiceClient.Redeem(dto);
 
-        // A failed redeem also clears the gifted-library cache.
         if (!response.IsSuccessful)
         {
             _logger.LogError("Failed to redeem gift: {ErrorMessage}", response.Error?.Message);
-            _libraryCacheService.Invalidate(LibraryCacheScope.GiftedLibrary);
         }
 
-        // The library cache is cleared whether or not the redeem succeeded.
+        // The gifted-library and library caches are cleared whether or not the redeem succeeded.
+        _libraryCacheService.Invalidate(LibraryCacheScope.GiftedLibrary);
         _libraryCacheService.Invalidate(LibraryCacheScope.Library);
     }
     

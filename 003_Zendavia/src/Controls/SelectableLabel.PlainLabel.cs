@@ -6,7 +6,7 @@ namespace Zendavia.Controls;
 /// <summary>
 /// Inherits all of its label behaviour from Label unchanged.
 /// </summary>
-public class SelectableLabel : Label
+public partial class SelectableLabel : Label
 {
     
 }

@@ -2,7 +2,7 @@ using Microsoft.Maui.Controls;
 
 namespace Zendavia.Controls
 {
-    public class SelectableLabel : Label, ISelectableLabel
+    public partial class SelectableLabel : Label, ISelectableLabel
     {
         /// <summary>
         /// Defaults to true. No change callback is attached, so whatever consumes ISelectableLabel

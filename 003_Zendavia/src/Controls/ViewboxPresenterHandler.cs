@@ -33,10 +33,10 @@ public sealed class ViewboxPresenterHandler : ViewHandler<ViewboxPresenter, Micr
     private Microsoft.UI.Xaml.XamlRoot? _subscribedXamlRoot;
     private bool _inAdaptiveUpdate;
     /// <summary>
-    /// Container size of the last adaptive pass; changes under half a pixel are ignored so repeated
-    /// size events do no work.
+    /// Container size, base size and adaptive flag of the last adaptive pass; container changes
+    /// under half a pixel with the same base and flag are ignored so repeated size events do no work.
     /// </summary>
-    private (double width, double height) _lastContainer;
+    private (double width, double height, double baseWidth, double baseHeight, bool expand) _lastContainer;
 
     /// <summary>
     /// Subtracted from every measured height before the aspect is computed, so the usable height is
@@ -218,9 +218,11 @@ public sealed class ViewboxPresenterHandler : ViewHandler<ViewboxPresenter, Micr
         // becoming infinite or NaN.
         if (containerW <= 0 || containerH <= 0) return;
 
+        var inputs = (VirtualView.BaseWidth, VirtualView.BaseHeight, VirtualView.ExpandBaseWidthForUltraWide);
         if (Math.Abs(containerW - _lastContainer.width) < 0.5
-            && Math.Abs(containerH - _lastContainer.height) < 0.5) return;
-        _lastContainer = (containerW, containerH);
+            && Math.Abs(containerH - _lastContainer.height) < 0.5
+            && inputs == (_lastContainer.baseWidth, _lastContainer.baseHeight, _lastContainer.expand)) return;
+        _lastContainer = (containerW, containerH, inputs.BaseWidth, inputs.BaseHeight, inputs.ExpandBaseWidthForUltraWide);
 
         _inAdaptiveUpdate = true;
         try

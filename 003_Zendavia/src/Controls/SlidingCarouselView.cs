@@ -1360,7 +1360,9 @@ public class SlidingCarouselView : ContentView
 
     /// <summary>
     /// With a behavior set, selection follows the slot that behavior targets: left 0, center
-    /// VisibleCount/2, right VisibleCount-1. After any move the item there becomes SelectedItem.
+    /// VisibleCount/2, right VisibleCount-1. After any move the item there becomes SelectedItem,
+    /// unless the selection already leads to this start: without repeats the start is clamped at
+    /// 0, so an item picked near the list start stays selected outside the target slot.
     /// </summary>
     void UpdateSelectedItemFromViewport()
     {
@@ -1371,6 +1373,9 @@ public class SlidingCarouselView : ContentView
             return;
 
         int start = NormalizeStartIndex(_renderStartIndex);
+        int selectedIndex = SelectedItem is null ? -1 : _items.IndexOf(SelectedItem);
+        if (selectedIndex >= 0 && NormalizeStartIndex(StartIndexForSelection(selectedIndex)) == start)
+            return;
         int primarySlot = GetPrimarySlotOffset();
         int itemIndex = ComputeItemIndexForSlot(start, primarySlot, _items.Count);
         if (itemIndex < 0 || itemIndex >= _items.Count)

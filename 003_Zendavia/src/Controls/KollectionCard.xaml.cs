@@ -35,12 +35,14 @@ namespace Zendavia.Controls
                         };
 
                         card.SetMediaBinding();
+                        card.Content = card.overlayView;
                     }
                     else
                     {
-                        // Hiding only drops the reference; after this the options command does
-                        // nothing until the overlay is shown again.
+                        // Hiding drops the overlay and takes it off the card; after this the
+                        // options command does nothing until the overlay is shown again.
                         card.overlayView = null!;
+                        card.Content = null;
                     }
                 }
             }

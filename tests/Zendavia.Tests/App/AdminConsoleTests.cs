@@ -346,6 +346,15 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         Assert.True(App.Until(() => Host.CurrentPage is LoginPage), Host.Render());
         Assert.Contains("[button] Log in", Host.Render());
     }
+
+    [Fact]
+    public void A_build_rows_delete_button_lies_over_the_cover_that_selects_the_build()
+    {
+        var page = Open<AdminProductBuildPage>("Builds");
+        // A row's views share one grid cell, and a click there lands on the last one added.
+        var grid = Host.Dispatcher.Run(() => (Grid)((Border)BindableLayout.GetItemTemplate(page.FindByName<Layout>("ProductBuildsLayout")).CreateContent()).Content);
+        Assert.True(Host.Dispatcher.Run(() => grid.Children[^1] is Layout { Children: [Button { Text: "Delete" }] }));
+    }
 }
 
 /// <summary>

@@ -18,8 +18,8 @@ public partial class AdminProductBuildPage : CoreContentPage
 			var border = new Border();
 			border.Style = (Style)Application.Current.Resources["RoundedBorderTransparent"];
 
-			// The row, the delete holder and the select button all land in the same grid cell and
-			// overlap; the select button is added last, so it sits on top.
+			// The row, the select button and the delete holder all land in the same grid cell and
+			// overlap; the delete holder is added last, so Delete sits on top of the select button.
 			var grid = new Grid();
 
 			var row = new HorizontalStackLayout
@@ -137,7 +137,6 @@ public partial class AdminProductBuildPage : CoreContentPage
 			deleteButton.Text = "Delete";
 
 			deleteHolder.Children.Add(deleteButton);
-			grid.Children.Add(deleteHolder);
 
 			var selectButton = new Button();
 			selectButton.SetBinding(Button.CommandProperty, new Binding(
@@ -147,8 +146,9 @@ public partial class AdminProductBuildPage : CoreContentPage
 			selectButton.Style = (Style)Application.Current.Resources["GenericButtonTransparentCover"];
 
 			// With no text and a cover style, this button covers the whole row, making a tap
-			// anywhere select the build.
+			// anywhere but Delete select the build.
 			grid.Children.Add(selectButton);
+			grid.Children.Add(deleteHolder);
 
 			border.Content = grid;
 			return border;

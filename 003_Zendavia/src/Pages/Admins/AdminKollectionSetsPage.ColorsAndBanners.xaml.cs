@@ -317,7 +317,10 @@ public partial class AdminKollectionSetsPage : CoreContentPage
             // For example, 5 before and 0 after shows "Saved 3 changes" only if 2 remain. With an
             // equal count, such as 0 and 0, "Saved all changes" is shown instead.
             var currentChanges = ZendaviaCache.Current?.PendingChanges?.Count ?? 0;
-            await this.SaveAsync();
+            if (!await this.SaveAsync())
+            {
+                return;
+            }
             // The list is cleared so the fetch below rebuilds it from the server. Without this,
             // the items SendChange added would show as duplicates.
             this.TotalKollectionSets.Clear();
@@ -370,7 +373,10 @@ public partial class AdminKollectionSetsPage : CoreContentPage
             this.PageActivityIndicator.IsShowingProgress = true;
 
             var currentChanges = ZendaviaCache.Current?.PendingChanges?.Count ?? 0;
-            await this.SaveAsync();
+            if (!await this.SaveAsync())
+            {
+                return;
+            }
             this.TotalKollectionSets.Clear();
 
             if (AdminKollectionSetsRequest.Current == null)
@@ -441,18 +447,18 @@ public partial class AdminKollectionSetsPage : CoreContentPage
     /// <summary>
 	/// Saves pending kollection set changes.
 	/// </summary>
-	async Task SaveAsync()
+	/// <returns>False when the user cancels the save, so the caller reports no save.</returns>
+	async Task<bool> SaveAsync()
     {
         var props = RefreshProperties.Empty;
 
         if (ZendaviaCache.Current?.PendingChanges == null)
         {
-            return;
+            return true;
         }
 
         // Any entry that is no longer Pending (Sent or Loaded) triggers the prompt. If the user
-        // declines, those entries are recorded in props, the whole list is cleared and persisted,
-        // and nothing is sent.
+        // cancels, the save stops there: nothing is sent and the pending changes are kept.
         if (ZendaviaCache.Current.PendingChanges.Count(a => a.Status != PendingChangeStatus.Pending) != 0)
         {
             var result = await Shell.Current.DisplayAlert(
@@ -464,10 +470,7 @@ public partial class AdminKollectionSetsPage : CoreContentPage
 
             if (!result)
             {
-                props.AppendChangedItem<AdminKollectionSet>(ZendaviaCache.Current.PendingChanges);
-                ZendaviaCache.Current.PendingChanges.Clear();
-                this.persistCurrentState();
-                return;
+                return false;
             }
         }
 
@@ -495,6 +498,7 @@ public partial class AdminKollectionSetsPage : CoreContentPage
         this.persistCurrentState();
 
         await RefreshAsync(ZendaviaCache.Current.LastSavedItemProps);
+        return true;
     }
 
 	/// <summary>

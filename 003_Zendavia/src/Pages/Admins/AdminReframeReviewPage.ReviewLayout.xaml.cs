@@ -39,13 +39,14 @@ public partial class AdminReframeReviewPage : CoreContentPage
     /// </summary>
     private static View BuildReviewLayout()
     {
-        var playbackPicker = new Picker();
-        // The playback picker binds only its selection, so its choices come from elsewhere;
+        var playbackPicker = new Picker { ItemsSource = new[] { "sbs", "9x16", "16x9", "source" } };
+        // The playback picker offers the playbacks the XAML's buttons name and binds its selection;
         // ShowPlaybackCommand acts on whatever is selected here.
         playbackPicker.SetBinding(Picker.SelectedItemProperty, static (AdminReframeReviewViewModel vm) => vm.SelectedPlayback, BindingMode.TwoWay);
 
         var showPlaybackButton = new Button { Text = "Show" };
         showPlaybackButton.SetBinding(Button.CommandProperty, static (AdminReframeReviewViewModel vm) => vm.ShowPlaybackCommand);
+        showPlaybackButton.SetBinding(Button.CommandParameterProperty, static (Picker picker) => picker.SelectedItem, source: playbackPicker);
 
         // The player is sized to a fixed height so the scroll layout reserves room before a source
         // loads.

@@ -14,6 +14,7 @@ public partial class ProspectiveProductsPage : CoreContentPage
 {
     public ProspectiveProductsPage ()
     {
+        InitializeComponent();
         // One instance serves as both the stored view model and the binding source, so code and
         // bindings share state.
         this.BindingContext = this._viewModel = new ();

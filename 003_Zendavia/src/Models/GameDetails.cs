@@ -29,7 +29,7 @@ public partial class GameDetails : ZendaviaPresentationObject, INavigableGame
     [ObservableProperty] public partial string? Cover { get; set; }
     [ObservableProperty] public partial string? Icon { get; set; }
     [ObservableProperty] public partial string? TitleCard { get; set; }
-    public ObservableCollection<GameMedium> Media { get; set; } = [];
+    [ObservableProperty] public partial ObservableCollection<GameMedium> Media { get; set; } = [];
     [ObservableProperty] public partial ParentalRating? Rating { get; set; }
     public List<GamingGenreDto> Genres { get; set; } = [];
     public List<GamingTagDto> Tags { get; set; } = [];
@@ -102,9 +102,8 @@ public partial class GameDetails : ZendaviaPresentationObject, INavigableGame
 
     partial void OnBackgroundChanged(string? oldValue, string? newValue)
     {
-        // Only fills in when the background goes from null to null, so an explicit clear of a set
-        // value is not replaced by a media image.
-        if (oldValue is null && newValue is null)
+        // Fills in whenever the background is null, left unset (see OnMediaChanged) or cleared.
+        if (newValue is null)
         {
             // Use the image as a background if no background is provided
             var bgImageIndex = Media.FirstOrDefault(a => a.IsImage);
@@ -114,6 +113,9 @@ public partial class GameDetails : ZendaviaPresentationObject, INavigableGame
             }
         }
     }
+
+    // Mapping sets Media after Background, so a background left unset is filled in once Media arrives.
+    partial void OnMediaChanged(ObservableCollection<GameMedium> value) => OnBackgroundChanged(null, Background);
     
     partial void OnSourcesChanged(ObservableCollection<InventoryGameSource>? oldValue, ObservableCollection<InventoryGameSource>? newValue)
     {

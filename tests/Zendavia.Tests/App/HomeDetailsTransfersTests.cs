@@ -66,6 +66,9 @@ public class HomeDetailsTransfersTests(BootedApp app) : IClassFixture<BootedApp>
         Tap("Details");
         PastHelp("[button] Back\nGravel Rally 2\n");
         Assert.IsType<GameDetailsPage>(host.CurrentPage);
+        // The seed gives it no background: its image stands in.
+        var details = (GameDetailsViewModel)host.CurrentPage!.BindingContext;
+        Assert.Equal("https://gravelworks.example/media/gravel-rally-2-forest-stage.jpg", host.Dispatcher.Run(() => details.ActiveGame?.Background));
     }
 
     [Fact]

@@ -429,4 +429,20 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.Equal("key Down", Host.Execute("key Down"));
         Assert.True(Until(() => Host.Render().Contains("\n* ")), Host.Render());
     }
+
+    [Fact]
+    public void Account_settings_controller_buttons_each_choose_their_own_controller()
+    {
+        SignInBen();
+        Menu("Settings");
+        Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker]")), Host.Render());
+        var preferences = Host.Services.GetRequiredService<LormeDor.Core.Services.IZendaviaPreferences>();
+
+        // XBOX is the default; PS5 is chosen, then XBOX again.
+        Tap("PS5");
+        Assert.True(Until(() => preferences.DefaultControllerType == "PS5"), Host.Render());
+        Tap("XBOX");
+        Assert.True(Until(() => preferences.DefaultControllerType == "XBOX"), Host.Render());
+        app.HomeNav();
+    }
 }

@@ -188,9 +188,9 @@ public partial class AccountSettingsPage : CoreContentPage
 			localeFocusIndicator,
 			localePicker,
 			solreliolerFocusIndicator,
-			CreateSolreliolerButton(),
-			CreateSolreliolerButton(),
-			CreateSolreliolerButton(),
+			CreateSolreliolerButton("PS5"),
+			CreateSolreliolerButton("XBOX"),
+			CreateSolreliolerButton("SWITCH"),
 			volumeLabel,
 			volumeSlider,
 			muteButton,
@@ -200,13 +200,11 @@ public partial class AccountSettingsPage : CoreContentPage
 			familyProfileEditor,
 		};
 
-		// All three buttons this creates are identical. Each binds the same command and passes the
-		// current SelectedSolrelioler as its parameter, not a value of its own.
-		static Button CreateSolreliolerButton()
+		// Each button binds the same command and passes its own controller as the parameter.
+		static Button CreateSolreliolerButton(string solrelioler)
 		{
-			var button = new Button();
+			var button = new Button { CommandParameter = solrelioler };
 			button.SetBinding(Button.CommandProperty, "SetSelectedSolreliolerCommand");
-			button.SetBinding(Button.CommandParameterProperty, static (AccountSettingsViewModel x) => x.SelectedSolrelioler);
 			return button;
 		}
 

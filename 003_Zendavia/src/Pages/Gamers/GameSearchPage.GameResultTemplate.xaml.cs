@@ -26,6 +26,7 @@ public partial class GameSearchPage : CoreContentPage
     public GameSearchPage(GameSearchPageViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        _viewModel = viewModel;
 
         // Any exception while working out or adding the default name is swallowed, so the page
         // still opens, only without a default result.

@@ -188,9 +188,9 @@ public partial class AccountSettingsPage : CoreContentPage
 			localeFocusIndicator,
 			localePicker,
 			solreliolerFocusIndicator,
-			CreateSolreliolerButton("PS5"),
-			CreateSolreliolerButton("XBOX"),
-			CreateSolreliolerButton("SWITCH"),
+			CreateSolreliolerButton(0),
+			CreateSolreliolerButton(1),
+			CreateSolreliolerButton(2),
 			volumeLabel,
 			volumeSlider,
 			muteButton,
@@ -200,11 +200,12 @@ public partial class AccountSettingsPage : CoreContentPage
 			familyProfileEditor,
 		};
 
-		// Each button binds the same command and passes its own controller as the parameter.
-		static Button CreateSolreliolerButton(string solrelioler)
+		// Each button binds the same command and passes its own entry of Solreliolers as the parameter.
+		static Button CreateSolreliolerButton(int index)
 		{
-			var button = new Button { CommandParameter = solrelioler };
+			var button = new Button();
 			button.SetBinding(Button.CommandProperty, "SetSelectedSolreliolerCommand");
+			button.SetBinding(Button.CommandParameterProperty, $"Solreliolers[{index}]");
 			return button;
 		}
 

@@ -93,7 +93,7 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         Host.Execute("tap Create");
         Assert.True(App.Until(() => Host.Render().Contains("Rainy days\n[check] switch: off")), Host.Render());
         Host.Execute("tap Edit Games");
-        Assert.True(App.Until(() => Host.CurrentPage is KollectionGamesPage), Host.Render());
+        Assert.True(App.Until(() => Host.CurrentPage is KollectionGamesPage { Initialization.IsCompleted: true }), Host.Render());
         Host.Execute("type entry #2=Lantern");
         Host.Execute("tap Add the Following Games...");
         Assert.True(App.Until(() => Host.Render().Contains("[button] Tidepool Lantern")), Host.Render());
@@ -152,7 +152,8 @@ public class AdminConsoleTests(BootedApp app) : AdminTests(app), IClassFixture<B
         // The page takes no edit while it reloads the set's kollections.
         Assert.True(App.Until(() => Host.Render().Contains("[item] Spring picks") && Host.CurrentPage?.BindingContext is AdminKollectionsViewModel { CanEditKollections: true }), Host.Render());
         Host.Execute("tap Edit Games");
-        Assert.True(App.Until(() => Host.CurrentPage is AdminKollectionGamesPage), Host.Render());
+        // A game added before the page has loaded the kollection's games would go with the load.
+        Assert.True(App.Until(() => Host.CurrentPage is AdminKollectionGamesPage { Initialization.IsCompleted: true }), Host.Render());
         Host.Execute("type entry #2=Keeper");
         Assert.True(App.Until(() => Host.Render().Contains("[button] Lantern Keeper")), Host.Render());
         Host.Execute("tap Lantern Keeper");

@@ -166,7 +166,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         SignInAda();
         Nav("Kollections");
         Assert.True(Shows("[tap] Cozy evenings"), Host.Render());
-        Assert.Contains("[tap] Fast and loud", Host.Render());
+        // The tab's help popup may come up after the first card.
+        Assert.True(Shows("[tap] Fast and loud"), Host.Render());
 
         // Cozy evenings holds Tidepool Lantern and Lantern Keeper, shown by their cards.
         Tap("Explore all");

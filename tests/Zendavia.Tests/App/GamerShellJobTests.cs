@@ -370,7 +370,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         SignInAda();
         OpenDetailsFromHome("Gravel Rally 2");
         Assert.True(Shows("[button] Bookmark"), Host.Render());
-        var details = (GameDetailsViewModel)Host.CurrentPage!.BindingContext;
+        // The shell's page, under the help popup that may come up in front of it.
+        var details = (GameDetailsViewModel)Host.Dispatcher.Run(() => ((Shell)Host.Window.Page!).CurrentPage).BindingContext;
         Assert.True(Until(() => details.ActiveGame?.Name == "Gravel Rally 2"), Host.Render());
         Tap("Bookmark");
         Assert.True(Until(() => details.ActiveGame!.TrackingOptions.Bookmarked), Host.Render());

@@ -319,7 +319,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
 
         void Rename(string name)
         {
-            Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage && Host.Render().Contains("[picker]")), Host.Render());
+            // The page shows its entries before it has loaded the profile into them.
+            Assert.True(Until(() => Host.CurrentPage is AccountSettingsPage { Initialization.IsCompleted: true }), Host.Render());
             Host.Execute($"type entry={name}");
             Tap("Button");
             Assert.True(Shows("Saved profile") && Until(() => !Host.Render().Contains("Saved profile")), Host.Render());
@@ -369,10 +370,9 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     {
         SignInAda();
         OpenDetailsFromHome("Gravel Rally 2");
-        Assert.True(Shows("[button] Bookmark"), Host.Render());
+        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage { BindingContext: GameDetailsViewModel { ActiveGame.Name: "Gravel Rally 2" } }), Host.Render());
         // The shell's page, under the help popup that may come up in front of it.
         var details = (GameDetailsViewModel)Host.Dispatcher.Run(() => ((Shell)Host.Window.Page!).CurrentPage).BindingContext;
-        Assert.True(Until(() => details.ActiveGame?.Name == "Gravel Rally 2"), Host.Render());
         Tap("Bookmark");
         Assert.True(Until(() => details.ActiveGame!.TrackingOptions.Bookmarked), Host.Render());
 

@@ -352,6 +352,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Menu("Skins");
         // Loading the skins puts the page on My skins, so the tab is clicked once they are in.
         Assert.True(Until(() => Host.CurrentPage is SkinsPage { Initialization.IsCompleted: true }), Host.Render());
+        var skins = (SkinsViewModel)Host.Dispatcher.Run(() => ((Shell)Host.Window.Page!).CurrentPage).BindingContext;
         Tap("Available skins");
         Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
         Tap("Skin_Halloween");
@@ -362,7 +363,8 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
         Tap("Skin_Halloween");
         Tap("Apply skin");
-        Assert.True(Until(() => Host.Services.GetRequiredService<IAppearanceService>().ActiveSkin?.Name == "Halloween"), Host.Render());
+        // Applying ends once the shell has signed in again with the skin.
+        Assert.True(Until(() => !skins.ApplySkinCommand.IsRunning && Host.Services.GetRequiredService<IAppearanceService>().ActiveSkin?.Name == "Halloween"), Host.Render());
     }
 
     [Fact]

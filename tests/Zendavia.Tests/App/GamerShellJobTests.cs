@@ -121,6 +121,14 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     /// <summary>The popup over the main window's shell, if any.</summary>
     object? ActivePopup => Host.Dispatcher.Run(() => ((AppShellBase)Host.Window.Page!).ActivePopup);
 
+    /// <summary>The view model of the page in front once it is a <typeparamref name="T"/> that is <paramref name="ready"/>, help popups closed on the way.</summary>
+    T ViewModelOnceShown<T>(Func<T, bool> ready) where T : class
+    {
+        T? shown = null;
+        Assert.True(Until(() => (shown = Host.CurrentPage?.BindingContext as T) is not null && ready(shown)), Host.Render());
+        return shown!;
+    }
+
     /// <summary>Whether the window in front comes to show <paramref name="text"/>.</summary>
     bool Shows(string text) => Until(() => Host.Render().Contains(text));
 
@@ -352,7 +360,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         Menu("Skins");
         // Loading the skins puts the page on My skins, so the tab is clicked once they are in.
         Assert.True(Until(() => Host.CurrentPage is SkinsPage { Initialization.IsCompleted: true }), Host.Render());
-        var skins = (SkinsViewModel)Host.Dispatcher.Run(() => ((Shell)Host.Window.Page!).CurrentPage).BindingContext;
+        var skins = ViewModelOnceShown<SkinsViewModel>(_ => true);
         Tap("Available skins");
         Assert.True(Until(() => Host.Render().Contains("[tap] Skin_Halloween")), Host.Render());
         Tap("Skin_Halloween");
@@ -372,9 +380,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
     {
         SignInAda();
         OpenDetailsFromHome("Gravel Rally 2");
-        Assert.True(Until(() => Host.CurrentPage is GameDetailsPage { BindingContext: GameDetailsViewModel { ActiveGame.Name: "Gravel Rally 2" } }), Host.Render());
-        // The shell's page, under the help popup that may come up in front of it.
-        var details = (GameDetailsViewModel)Host.Dispatcher.Run(() => ((Shell)Host.Window.Page!).CurrentPage).BindingContext;
+        var details = ViewModelOnceShown<GameDetailsViewModel>(shown => shown.ActiveGame?.Name == "Gravel Rally 2");
         Tap("Bookmark");
         Assert.True(Until(() => details.ActiveGame!.TrackingOptions.Bookmarked), Host.Render());
 

@@ -381,6 +381,7 @@ public class GamerShellJobTests(BootedApp app) : IClassFixture<BootedApp>
         SignInAda();
         OpenDetailsFromHome("Gravel Rally 2");
         var details = ViewModelOnceShown<GameDetailsViewModel>(shown => shown.ActiveGame?.Name == "Gravel Rally 2");
+        Assert.True(Shows("[button] Bookmark"), Host.Render());
         Tap("Bookmark");
         Assert.True(Until(() => details.ActiveGame!.TrackingOptions.Bookmarked), Host.Render());
 
